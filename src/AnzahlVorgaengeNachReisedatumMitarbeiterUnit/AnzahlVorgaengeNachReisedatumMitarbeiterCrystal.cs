@@ -1,0 +1,67 @@
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+using System;
+namespace AnzahlVorgaengeNachReisedatumMitarbeiterUnit
+{
+    [Borland.Delphi.TUnitNameAttribute("AnzahlVorgaengeNachReisedatumMitarbeiterUnit")]
+    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
+    public partial class CachedAnzahlVorgaengeNachReisedatumMitarbeiter : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
+    {
+        [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+        [System.CLSCompliantAttribute(false)]
+        public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            /// <summary>
+            /// Metaclass for CachedAnzahlVorgaengeNachReisedatumMitarbeiter. It provides the type
+            /// handle and the factory for the cached report.
+            /// </summary>
+            public Meta()
+            {
+                // Keep this identical to the type in CreateInstance. The name differs from the
+                // Buchungsdatum variant by one word, so a mismatch is easy to introduce.
+                FInstanceTypeHandle = typeof(CachedAnzahlVorgaengeNachReisedatumMitarbeiter).TypeHandle;
+            }
+
+            /// <summary>
+            /// Creates the Meta instance, then explicitly runs the static constructor of the outer
+            /// type, so its static state exists before any instance is built.
+            /// </summary>
+            static Meta() { nv = new CachedAnzahlVorgaengeNachReisedatumMitarbeiter.Meta(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(CachedAnzahlVorgaengeNachReisedatumMitarbeiter).TypeHandle); }
+
+            /// <summary>
+            /// Builds a new instance on every call.
+            /// </summary>
+            public virtual object CreateInstance()
+            {
+                object a = new CachedAnzahlVorgaengeNachReisedatumMitarbeiter();
+                return a;
+            }
+        }
+    }
+
+    [Borland.Delphi.TUnitNameAttribute("AnzahlVorgaengeNachReisedatumMitarbeiterUnit")]
+    public partial class AnzahlVorgaengeNachReisedatumMitarbeiter : CrystalDecisions.CrystalReports.Engine.ReportClass
+    {
+        [System.CLSCompliantAttribute(false)]
+        [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+        public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            public Meta()
+            {
+                FInstanceTypeHandle = typeof(AnzahlVorgaengeNachReisedatumMitarbeiter).TypeHandle;
+            }
+
+            /// <summary>
+            /// Same pattern for AnzahlVorgaengeNachReisedatumMitarbeiter: create the Meta, then
+            /// force the report class's static constructor.
+            /// </summary>
+            static Meta() { nw = new AnzahlVorgaengeNachReisedatumMitarbeiter.Meta(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(AnzahlVorgaengeNachReisedatumMitarbeiter).TypeHandle); }
+
+            public virtual object CreateInstance()
+            {
+                object a = new AnzahlVorgaengeNachReisedatumMitarbeiter();
+                return a;
+            }
+        }
+    }
+}

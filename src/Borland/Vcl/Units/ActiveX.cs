@@ -1,0 +1,35 @@
+namespace Borland.Vcl.Units
+{
+	using System.Security;
+	using Borland.Delphi;
+    using Borland.Vcl;   
+	
+	using Borland.Delphi.Units;
+	sealed internal class ActiveX
+	{
+		
+		#region Borland Initialization
+		
+		/// <summary>
+		/// ActiveX needs Messages, Windows and Types initialized before its own hook runs.
+		/// </summary>
+		static ActiveX()
+		{
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Messages).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Windows).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
+            Initialize();
+        }
+		
+		/// <summary>
+		/// Empty hook run once by the static constructor.
+		/// </summary>
+		internal static void Initialize()
+		{
+		}
+		
+		#endregion
+
+	}
+}

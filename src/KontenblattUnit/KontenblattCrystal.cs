@@ -1,0 +1,67 @@
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+using System;
+namespace KontenblattUnit
+{
+    [Borland.Delphi.TUnitNameAttribute("KontenblattUnit")]
+    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
+    public partial class CachedKontenblatt : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
+    {
+        [System.CLSCompliantAttribute(false)]
+        [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+        public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            /// <summary>
+            /// Metaclass for CachedKontenblatt. It supplies the type handle and a factory for the
+            /// cached account-sheet report.
+            /// </summary>
+            public Meta()
+            {
+                // Keep this identical to the type created in CreateInstance, or the handle and the
+                // returned object refer to different types.
+                FInstanceTypeHandle = typeof(CachedKontenblatt).TypeHandle;
+            }
+
+            /// <summary>
+            /// Creates one Meta instance, then forces the outer type's static constructor to run
+            /// before any instance is requested.
+            /// </summary>
+            static Meta() { of = new CachedKontenblatt.Meta(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(CachedKontenblatt).TypeHandle); }
+
+            /// <summary>
+            /// Returns a fresh instance as object on every call.
+            /// </summary>
+            public virtual object CreateInstance()
+            {
+                object a = new CachedKontenblatt();
+                return a;
+            }
+        }
+    }
+
+    [Borland.Delphi.TUnitNameAttribute("KontenblattUnit")]
+    public partial class Kontenblatt : CrystalDecisions.CrystalReports.Engine.ReportClass
+    {
+        [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+        [System.CLSCompliantAttribute(false)]
+        public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            public Meta()
+            {
+                FInstanceTypeHandle = typeof(Kontenblatt).TypeHandle;
+            }
+
+            /// <summary>
+            /// Same order for Kontenblatt: create the Meta, then run the report class's static
+            /// constructor.
+            /// </summary>
+            static Meta() { og = new Kontenblatt.Meta(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Kontenblatt).TypeHandle); }
+
+            public virtual object CreateInstance()
+            {
+                object a = new Kontenblatt();
+                return a;
+            }
+        }
+    }
+}

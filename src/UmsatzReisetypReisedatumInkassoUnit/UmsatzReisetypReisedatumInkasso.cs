@@ -1,0 +1,174 @@
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Borland.Delphi;
+using Borland.Delphi.System;
+using Borland.Vcl;
+using CrystalDecisions.CrystalReports.Engine;
+using UmsatzReisetypReisedatumInkassoUnit.Units;
+
+namespace UmsatzReisetypReisedatumInkassoUnit
+{
+	/// <summary>
+	/// Typed wrapper over the collections report by trip type and travel date. Sections and
+	/// parameters are reached by index, so they are tied to the layout of the .rpt.
+	/// </summary>
+	[TUnitName("UmsatzReisetypReisedatumInkassoUnit")]
+	public class UmsatzReisetypReisedatumInkasso : ReportClass
+	{
+		
+		static UmsatzReisetypReisedatumInkasso()
+		{
+			// Runs the Delphi unit's initialization before the report is first constructed.
+			RuntimeHelpers.RunClassConstructor(typeof(UmsatzReisetypReisedatumInkassoUnit.Units.UmsatzReisetypReisedatumInkassoUnit).TypeHandle);
+		}
+
+		
+		public UmsatzReisetypReisedatumInkasso() : base()
+		{
+		}
+
+		
+		/// <summary>
+		/// The report layout is loaded from this resource name. The setter ignores any assigned
+		/// value.
+		/// </summary>
+		[Browsable(false)]
+		public override string ResourceName
+		{
+			get
+			{
+				string Result = "UmsatzReisetypReisedatumInkasso.rpt";
+				return Result;
+			}
+			set
+			{
+			}
+		}
+
+		
+		/// <summary>
+		/// Names do not follow position: Section3 is index 0 and Section2 is index 6. Reordering
+		/// sections in the .rpt shifts every accessor.
+		/// </summary>
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public Section Section3
+		{
+			get
+			{
+				Section Result = this.ReportDefinition.Sections[0];
+				return Result;
+			}
+		}
+
+		
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public Section Section1
+		{
+			get
+			{
+				Section Result = this.ReportDefinition.Sections[1];
+				return Result;
+			}
+		}
+
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public Section Section6
+		{
+			get
+			{
+				Section Result = this.ReportDefinition.Sections[2];
+				return Result;
+			}
+		}
+
+		
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public Section Section5
+		{
+			get
+			{
+				Section Result = this.ReportDefinition.Sections[3];
+				return Result;
+			}
+		}
+
+		
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public Section Section7
+		{
+			get
+			{
+				Section Result = this.ReportDefinition.Sections[4];
+				return Result;
+			}
+		}
+
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public Section Section4
+		{
+			get
+			{
+				Section Result = this.ReportDefinition.Sections[5];
+				return Result;
+			}
+		}
+
+		
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public Section Section2
+		{
+			get
+			{
+				Section Result = this.ReportDefinition.Sections[6];
+				return Result;
+			}
+		}
+
+		
+		/// <summary>
+		/// Von, Bis and Reisetyp must stay at parameter positions 0, 1 and 2. A different order in
+		/// the .rpt binds the wrong parameter.
+		/// </summary>
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public CrystalDecisions.Shared.IParameterField Parameter_Von
+		{
+			get
+			{
+				CrystalDecisions.Shared.IParameterField Result = this.DataDefinition.ParameterFields[0];
+				return Result;
+			}
+		}
+
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public CrystalDecisions.Shared.IParameterField Parameter_Bis
+		{
+			get
+			{
+				CrystalDecisions.Shared.IParameterField Result = this.DataDefinition.ParameterFields[1];
+				return Result;
+			}
+		}
+
+		
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public CrystalDecisions.Shared.IParameterField Parameter_Reisetyp
+		{
+			get
+			{
+				CrystalDecisions.Shared.IParameterField Result = this.DataDefinition.ParameterFields[2];
+				return Result;
+			}
+		}
+	}
+}

@@ -1,0 +1,139 @@
+using System;
+using System.Windows.Forms;
+using Datenmodul.Units;
+using Hauptformular.Units;
+using Borland.Vcl.Units;
+using Borland.Delphi;
+using Borland.Vcl;
+namespace VerwaltungMarketing1{
+[Borland.Delphi.TUnitNameAttribute("VerwaltungMarketing1")]
+public partial class TVerwaltungMarketing1_1 : Borland.Vcl.TDataModule{
+    public string Aktionsname;
+
+    public void MarketingAnzeigen(ref string MKT){
+        // ADOQAllgemain is shared, so it must be closed before its SQL is replaced. Its previous
+        // result set is lost to any other caller.
+        Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
+        Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
+        Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"VORGANG_STATUS_ID_PK\",\"STATUS_NAME\" from \"VORGANG_STATUS\"");
+        Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
+        // The list is cleared first so repeated calls don't add duplicates. It holds only trimmed
+        // names, not ids, in whatever order the database returns.
+        Hauptformular.Units.Hauptformular.FHauptformular.ComBMarketingStatus.Items.Clear();
+        // An empty VORGANG_STATUS table leaves the list empty.
+        while (!Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Eof) {
+            Hauptformular.Units.Hauptformular.FHauptformular.ComBMarketingStatus.Items.Add(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.FieldByName("STATUS_NAME").AsString));
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Next();
+        }
+    }
+
+    public void MarketingReisezielAuswaehlen(ref string MKT)
+    {
+        // Blank or whitespace-only input runs no query and shows no message; it only clears code,
+        // name and id together.
+        if (string.CompareOrdinal(Borland.Vcl.Units.SysUtils.Trim((Hauptformular.Units.Hauptformular.FHauptformular.EMarketingReiseziel1.Text)), "") != 0)
+        {
+            string Reiseziel = Borland.Vcl.Units.SysUtils.Trim((Hauptformular.Units.Hauptformular.FHauptformular.EMarketingReiseziel1.Text));
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
+            // Single quotes in the typed code are doubled so the whole code stays one SQL string
+            // literal, e.g. O'Neil becomes 'O''Neil'.
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"CODE\", \"REISEZIEL\",\"VORGANG_REISEZIEL_ID_PK\" from \"VORGANG_REISEZIEL\" where \"CODE\"='" + Reiseziel.Replace("'", "''") + "'");
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
+            string Anz = Borland.Vcl.Units.SysUtils.IntToStr(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount);
+            // The row count is compared as text against "0". With several matching rows, the first
+            // row's values are used.
+            if (string.CompareOrdinal(Anz, "0") != 0)
+            {
+                // Fields are read by position, so they must follow the SELECT order: 0 = CODE, 1 =
+                // REISEZIEL, 2 = VORGANG_REISEZIEL_ID_PK. Reordering the SELECT shifts which box
+                // gets which value.
+                Hauptformular.Units.Hauptformular.FHauptformular.EMarketingReiseziel1.Text = Borland.Vcl.Units.SysUtils.Trim((Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[0].Text));
+                Hauptformular.Units.Hauptformular.FHauptformular.EMarketingReiseziel2.Text = Borland.Vcl.Units.SysUtils.Trim((Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[1].Text));
+                Hauptformular.Units.Hauptformular.FHauptformular.EMarketingReiseziel_ID.Text = Borland.Vcl.Units.SysUtils.Trim((Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[2].Text));
+            }
+            else
+            {
+                Borland.Vcl.Units.Dialogs.ShowMessage("Reiseziel nicht vorhanden!");
+                Hauptformular.Units.Hauptformular.FHauptformular.EMarketingReiseziel1.Text = "";
+                Hauptformular.Units.Hauptformular.FHauptformular.EMarketingReiseziel2.Text = "";
+                Hauptformular.Units.Hauptformular.FHauptformular.EMarketingReiseziel_ID.Text = "";
+                // All three boxes are cleared before focus returns, so no stale id stays beside an
+                // unknown code.
+                Hauptformular.Units.Hauptformular.FHauptformular.EMarketingReiseziel1.SetFocus();
+            }
+        }
+        else
+        {
+            Hauptformular.Units.Hauptformular.FHauptformular.EMarketingReiseziel1.Text = "";
+            Hauptformular.Units.Hauptformular.FHauptformular.EMarketingReiseziel2.Text = "";
+            Hauptformular.Units.Hauptformular.FHauptformular.EMarketingReiseziel_ID.Text = "";
+        }
+    }
+    
+    public void MarketingVeranstalterAuswaehlen(ref string MKT)
+    {
+        Hauptformular.Units.Hauptformular.FHauptformular.MarketingVeranstalter = true;
+        // The dataset is reopened with a fresh command before the picker panel is made visible, so
+        // the picker shows current VERANSTALTER rows.
+        Hauptformular.Units.Hauptformular.FHauptformular.PMarketing2.Visible = false;
+        Datenmodul.Units.Datenmodul.DataModule1.ADODSVeranstalter.Active = false;
+        Datenmodul.Units.Datenmodul.DataModule1.ADODSVeranstalter.CommandText = "Select \"LF_NR\",\"VERANSTALTER_ID_PK\",\"AGENTUR_NR\",\"NAME1\",\"TEL_1\",\"FAX\",\"VERANST\" from \"VERANSTALTER\"";
+        Datenmodul.Units.Datenmodul.DataModule1.ADODSVeranstalter.Active = true;
+        Hauptformular.Units.Hauptformular.FHauptformular.PVeranstalter.Visible = true;
+    }
+
+    public void MarketingVeranstalterAuswaehlenExit(ref string MKT)
+    {
+        if (string.CompareOrdinal(Borland.Vcl.Units.SysUtils.Trim((Hauptformular.Units.Hauptformular.FHauptformular.EMarketingVeranstalter.Text)), "") != 0)
+        {
+            string Veranstalter = Borland.Vcl.Units.SysUtils.Trim((Hauptformular.Units.Hauptformular.FHauptformular.EMarketingVeranstalter.Text));
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
+            // Same quote doubling as the destination lookup; the code is matched against VERANST,
+            // not LF_NR or AGENTUR_NR.
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"VERANST\", \"NAME1\",\"VERANSTALTER_ID_PK\" from \"VERANSTALTER\" where \"VERANST\"='" + Veranstalter.Replace("'", "''") + "'");
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
+            string Anz = Borland.Vcl.Units.SysUtils.IntToStr(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount);
+            if (string.CompareOrdinal(Anz, "0") != 0)
+            {
+                // Positions follow the SELECT: 0 = VERANST, 1 = NAME1, 2 = VERANSTALTER_ID_PK. The
+                // code box is rewritten with the trimmed stored value.
+                Hauptformular.Units.Hauptformular.FHauptformular.EMarketingVeranstalter.Text = Borland.Vcl.Units.SysUtils.Trim((Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[0].Text));
+                Hauptformular.Units.Hauptformular.FHauptformular.EMarketingVeranstalter2.Text = Borland.Vcl.Units.SysUtils.Trim((Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[1].Text));
+                Hauptformular.Units.Hauptformular.FHauptformular.EMarketingVeranstalter_ID.Text = Borland.Vcl.Units.SysUtils.Trim((Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[2].Text));
+            }
+            else
+            {
+                Borland.Vcl.Units.Dialogs.ShowMessage("Veranstalter Nicht vorhanden!");
+                Hauptformular.Units.Hauptformular.FHauptformular.EMarketingVeranstalter.Text = "";
+                Hauptformular.Units.Hauptformular.FHauptformular.EMarketingVeranstalter2.Text = "";
+                Hauptformular.Units.Hauptformular.FHauptformular.EMarketingVeranstalter_ID.Text = "";
+                Hauptformular.Units.Hauptformular.FHauptformular.EMarketingVeranstalter.SetFocus();
+            }
+        }
+        else
+        {
+            Hauptformular.Units.Hauptformular.FHauptformular.EMarketingVeranstalter.Text = "";
+            Hauptformular.Units.Hauptformular.FHauptformular.EMarketingVeranstalter2.Text = "";
+            Hauptformular.Units.Hauptformular.FHauptformular.EMarketingVeranstalter_ID.Text = "";
+        }
+    }
+    
+    public void MarketingLeistungAuswaehlen(ref string MKT)
+    {
+    }
+
+    public void MarketingLeistungsartAuswaehlen(ref string MKT)
+    {
+    }
+
+    public void MarketingPLZVonKeyUp(ref string MKT)
+    {
+    }
+        
+    public void MarketingPLZVonExit(ref string MKT)
+    {
+    }
+}
+}
