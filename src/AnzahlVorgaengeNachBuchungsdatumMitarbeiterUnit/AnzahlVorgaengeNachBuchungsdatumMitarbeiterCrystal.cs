@@ -3,14 +3,13 @@ using CrystalDecisions.Shared;
 using System;
 namespace AnzahlVorgaengeNachBuchungsdatumMitarbeiterUnit
 {
-    [Borland.Delphi.TUnitNameAttribute("AnzahlVorgaengeNachBuchungsdatumMitarbeiterUnit")]
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     public partial class CachedAnzahlVorgaengeNachBuchungsdatumMitarbeiter : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta np;
             /// <summary>
             /// Metaclass for CachedAnzahlVorgaengeNachBuchungsdatumMitarbeiter. It supplies the
             /// type handle and the factory for the cached booking-count report.
@@ -39,13 +38,13 @@ namespace AnzahlVorgaengeNachBuchungsdatumMitarbeiterUnit
         }
     }
 
-    [Borland.Delphi.TUnitNameAttribute("AnzahlVorgaengeNachBuchungsdatumMitarbeiterUnit")]
     public partial class AnzahlVorgaengeNachBuchungsdatumMitarbeiter : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta nq;
             public Meta()
             {
                 FInstanceTypeHandle = typeof(AnzahlVorgaengeNachBuchungsdatumMitarbeiter).TypeHandle;

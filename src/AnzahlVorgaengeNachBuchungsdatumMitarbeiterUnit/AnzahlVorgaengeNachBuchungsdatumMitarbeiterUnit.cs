@@ -19,7 +19,7 @@ namespace AnzahlVorgaengeNachBuchungsdatumMitarbeiterUnit
     /// </summary>
     [TUnitName("AnzahlVorgaengeNachBuchungsdatumMitarbeiterUnit")]
     [ToolboxBitmap(typeof (ExportOptions), "report.bmp")]
-    public class CachedAnzahlVorgaengeNachBuchungsdatumMitarbeiter : Component, ICachedReport
+    public partial class CachedAnzahlVorgaengeNachBuchungsdatumMitarbeiter : Component, ICachedReport
     {
         static CachedAnzahlVorgaengeNachBuchungsdatumMitarbeiter()
         {
@@ -69,7 +69,7 @@ namespace AnzahlVorgaengeNachBuchungsdatumMitarbeiterUnit
     }
 
     [TUnitName("AnzahlVorgaengeNachBuchungsdatumMitarbeiterUnit")]
-    public class AnzahlVorgaengeNachBuchungsdatumMitarbeiter : ReportClass
+    public partial class AnzahlVorgaengeNachBuchungsdatumMitarbeiter : ReportClass
     {
         static AnzahlVorgaengeNachBuchungsdatumMitarbeiter()
         {

@@ -3,14 +3,13 @@ using CrystalDecisions.Shared;
 using System;
 namespace AnzahlVorgaengeNachReisedatumMitarbeiterUnit
 {
-    [Borland.Delphi.TUnitNameAttribute("AnzahlVorgaengeNachReisedatumMitarbeiterUnit")]
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     public partial class CachedAnzahlVorgaengeNachReisedatumMitarbeiter : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta nv;
             /// <summary>
             /// Metaclass for CachedAnzahlVorgaengeNachReisedatumMitarbeiter. It provides the type
             /// handle and the factory for the cached report.
@@ -39,13 +38,13 @@ namespace AnzahlVorgaengeNachReisedatumMitarbeiterUnit
         }
     }
 
-    [Borland.Delphi.TUnitNameAttribute("AnzahlVorgaengeNachReisedatumMitarbeiterUnit")]
     public partial class AnzahlVorgaengeNachReisedatumMitarbeiter : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta nw;
             public Meta()
             {
                 FInstanceTypeHandle = typeof(AnzahlVorgaengeNachReisedatumMitarbeiter).TypeHandle;

@@ -19,7 +19,7 @@ namespace AnzahlVorgaengeNachReisedatumMitarbeiterUnit
     /// </summary>
     [TUnitName("AnzahlVorgaengeNachReisedatumMitarbeiterUnit")]
     [ToolboxBitmap(typeof (ExportOptions), "report.bmp")]
-    public class CachedAnzahlVorgaengeNachReisedatumMitarbeiter : Component, ICachedReport
+    public partial class CachedAnzahlVorgaengeNachReisedatumMitarbeiter : Component, ICachedReport
     {
         static CachedAnzahlVorgaengeNachReisedatumMitarbeiter()
         {
@@ -69,7 +69,7 @@ namespace AnzahlVorgaengeNachReisedatumMitarbeiterUnit
     }
 
     [TUnitName("AnzahlVorgaengeNachReisedatumMitarbeiterUnit")]
-    public class AnzahlVorgaengeNachReisedatumMitarbeiter : ReportClass
+    public partial class AnzahlVorgaengeNachReisedatumMitarbeiter : ReportClass
     {
         static AnzahlVorgaengeNachReisedatumMitarbeiter()
         {

@@ -14,7 +14,7 @@ namespace BankSaldoUnit
     /// position, so their order here must match the .rpt file.
     /// </summary>
     [TUnitName("BankSaldoUnit")]
-    public class BankSaldo : ReportClass
+    public partial class BankSaldo : ReportClass
     {
 
         public BankSaldo()

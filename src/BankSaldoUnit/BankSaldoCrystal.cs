@@ -3,14 +3,13 @@ using CrystalDecisions.Shared;
 using System;
 namespace BankSaldoUnit
 {
-    [Borland.Delphi.TUnitNameAttribute("BankSaldoUnit")]
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     public partial class CachedBankSaldo : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta oh;
             /// <summary>
             /// Metaclass for CachedBankSaldo. It pairs the type handle with a factory for the
             /// cached bank-balance report.
@@ -39,13 +38,13 @@ namespace BankSaldoUnit
         }
     }
 
-    [Borland.Delphi.TUnitNameAttribute("BankSaldoUnit")]
     public partial class BankSaldo : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta oi;
             public Meta()
             {
                 FInstanceTypeHandle = typeof(BankSaldo).TypeHandle;

@@ -18,7 +18,7 @@ namespace BankSaldoUnit
     /// </summary>
     [ToolboxBitmapAttribute(typeof(ExportOptions), "report.bmp")]
     [TUnitName("BankSaldoUnit")]
-    public class CachedBankSaldo : Component, ICachedReport
+    public partial class CachedBankSaldo : Component, ICachedReport
     {
 
         public CachedBankSaldo()

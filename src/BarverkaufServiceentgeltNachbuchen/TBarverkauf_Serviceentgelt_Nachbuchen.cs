@@ -383,5 +383,15 @@ namespace BarverkaufServiceentgeltNachbuchen
 			: base(AOwner, Dummy, a)
 		{
 		}
+
+		public new class Meta : Borland.Vcl.TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TBarverkauf_Serviceentgelt_Nachbuchen).TypeHandle;
+			}
+		}
 	}
 }

@@ -522,5 +522,15 @@ namespace Buchung_Serviceentgelt
 		public TBuchungServiceentgelt(System.ComponentModel.Component AOwner) : base(AOwner)
 		{
 		}
+
+		public new class Meta : TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TBuchungServiceentgelt).TypeHandle;
+			}
+		}
 	}
 } // namespace Buchung_Serviceentgelt

@@ -457,5 +457,15 @@ namespace Buchung_Serviceentgelt_Barverkauf
 		public TBuchungenServiceentgeltBarverkauf(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((__nc9517ec8e1f70ab85f638fd0)0)] __nc9517ec8e1f70ab85f638fd0 a) : base(AOwner, Dummy, a)
 		{
 		}
+
+		public new class Meta : TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TBuchungenServiceentgeltBarverkauf).TypeHandle;
+			}
+		}
 	}
 }

@@ -122,7 +122,6 @@ namespace BuchungenNachBuchungsdatum3Unit
         /// </summary>
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section3
         {
@@ -134,7 +133,6 @@ namespace BuchungenNachBuchungsdatum3Unit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section1
@@ -148,7 +146,6 @@ namespace BuchungenNachBuchungsdatum3Unit
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section6
         {
@@ -160,7 +157,6 @@ namespace BuchungenNachBuchungsdatum3Unit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section5
@@ -174,7 +170,6 @@ namespace BuchungenNachBuchungsdatum3Unit
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section7
         {
@@ -187,7 +182,6 @@ namespace BuchungenNachBuchungsdatum3Unit
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section4
         {
@@ -199,7 +193,6 @@ namespace BuchungenNachBuchungsdatum3Unit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section2
@@ -217,7 +210,6 @@ namespace BuchungenNachBuchungsdatum3Unit
         /// </summary>
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.Shared.IParameterField Parameter_DatumVon
         {
@@ -229,7 +221,6 @@ namespace BuchungenNachBuchungsdatum3Unit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.Shared.IParameterField Parameter_DatumBis

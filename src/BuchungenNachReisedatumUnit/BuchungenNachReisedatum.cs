@@ -120,7 +120,6 @@ namespace BuchungenNachReisedatumUnit
         /// </summary>
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section3
         {
@@ -132,7 +131,6 @@ namespace BuchungenNachReisedatumUnit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section1
@@ -146,7 +144,6 @@ namespace BuchungenNachReisedatumUnit
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section6
         {
@@ -158,7 +155,6 @@ namespace BuchungenNachReisedatumUnit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section8
@@ -172,7 +168,6 @@ namespace BuchungenNachReisedatumUnit
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section5
         {
@@ -184,7 +179,6 @@ namespace BuchungenNachReisedatumUnit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section9
@@ -198,7 +192,6 @@ namespace BuchungenNachReisedatumUnit
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section7
         {
@@ -211,7 +204,6 @@ namespace BuchungenNachReisedatumUnit
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section4
         {
@@ -223,7 +215,6 @@ namespace BuchungenNachReisedatumUnit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section2
@@ -241,7 +232,6 @@ namespace BuchungenNachReisedatumUnit
         /// </summary>
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.Shared.IParameterField Parameter_DatumVon
         {
@@ -253,7 +243,6 @@ namespace BuchungenNachReisedatumUnit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.Shared.IParameterField Parameter_DatumBis

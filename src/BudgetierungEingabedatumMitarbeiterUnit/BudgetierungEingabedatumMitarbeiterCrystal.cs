@@ -3,14 +3,13 @@ using CrystalDecisions.Shared;
 using System;
 namespace BudgetierungEingabedatumMitarbeiterUnit
 {
-    [Borland.Delphi.TUnitNameAttribute("BudgetierungEingabedatumMitarbeiterUnit")]
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     public partial class CachedBudgetierungEingabedatumMitarbeiter : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta nt;
             /// <summary>
             /// Metaclass for CachedBudgetierungEingabedatumMitarbeiter. It pairs the type handle
             /// with a factory for the cached report.
@@ -40,13 +39,13 @@ namespace BudgetierungEingabedatumMitarbeiterUnit
         }
     }
 
-    [Borland.Delphi.TUnitNameAttribute("BudgetierungEingabedatumMitarbeiterUnit")]
     public partial class BudgetierungEingabedatumMitarbeiter : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta nu;
             public Meta()
             {
                 FInstanceTypeHandle = typeof(BudgetierungEingabedatumMitarbeiter).TypeHandle;

@@ -19,7 +19,7 @@ namespace BudgetierungEingabedatumMitarbeiterUnit
     /// </summary>
     [TUnitName("BudgetierungEingabedatumMitarbeiterUnit")]
     [ToolboxBitmap(typeof (ExportOptions), "report.bmp")]
-    public class CachedBudgetierungEingabedatumMitarbeiter : Component, ICachedReport
+    public partial class CachedBudgetierungEingabedatumMitarbeiter : Component, ICachedReport
     {
         static CachedBudgetierungEingabedatumMitarbeiter()
         {
@@ -69,7 +69,7 @@ namespace BudgetierungEingabedatumMitarbeiterUnit
     }
 
     [TUnitName("BudgetierungEingabedatumMitarbeiterUnit")]
-    public class BudgetierungEingabedatumMitarbeiter : ReportClass
+    public partial class BudgetierungEingabedatumMitarbeiter : ReportClass
     {
         static BudgetierungEingabedatumMitarbeiter()
         {

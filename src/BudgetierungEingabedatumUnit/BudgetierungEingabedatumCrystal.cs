@@ -3,14 +3,13 @@ using CrystalDecisions.Shared;
 using System;
 namespace BudgetierungEingabedatumUnit
 {
-    [Borland.Delphi.TUnitNameAttribute("BudgetierungEingabedatumUnit")]
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     public partial class CachedBudgetierungEingabedatum : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta nr;
             /// <summary>
             /// Metaclass for CachedBudgetierungEingabedatum. It holds the type handle and a factory
             /// for creating the cached report.
@@ -40,13 +39,13 @@ namespace BudgetierungEingabedatumUnit
         }
     }
 
-    [Borland.Delphi.TUnitNameAttribute("BudgetierungEingabedatumUnit")]
     public partial class BudgetierungEingabedatum : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta ns;
             public Meta()
             {
                 FInstanceTypeHandle = typeof(BudgetierungEingabedatum).TypeHandle;

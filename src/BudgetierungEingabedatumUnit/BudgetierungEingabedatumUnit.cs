@@ -19,7 +19,7 @@ namespace BudgetierungEingabedatumUnit
     /// </summary>
     [TUnitName("BudgetierungEingabedatumUnit")]
     [ToolboxBitmap(typeof (ExportOptions), "report.bmp")]
-    public class CachedBudgetierungEingabedatum : Component, ICachedReport
+    public partial class CachedBudgetierungEingabedatum : Component, ICachedReport
     {
         static CachedBudgetierungEingabedatum()
         {
@@ -69,7 +69,7 @@ namespace BudgetierungEingabedatumUnit
     }
 
     [TUnitName("BudgetierungEingabedatumUnit")]
-    public class BudgetierungEingabedatum : ReportClass
+    public partial class BudgetierungEingabedatum : ReportClass
     {
         static BudgetierungEingabedatum()
         {

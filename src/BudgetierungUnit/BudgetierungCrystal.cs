@@ -3,14 +3,13 @@ using CrystalDecisions.Shared;
 using System;
 namespace BudgetierungUnit
 {
-    [Borland.Delphi.TUnitNameAttribute("BudgetierungUnit")]
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     public partial class CachedBudgetierung : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta nf;
             /// <summary>
             /// Metaclass for CachedBudgetierung. It pairs a type handle with a factory, so the
             /// report can be created from the metaclass instead of a compile-time type.
@@ -41,13 +40,13 @@ namespace BudgetierungUnit
         }
     }
 
-    [Borland.Delphi.TUnitNameAttribute("BudgetierungUnit")]
     public partial class Budgetierung : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta ng;
             public Meta()
             {
                 FInstanceTypeHandle = typeof(Budgetierung).TypeHandle;

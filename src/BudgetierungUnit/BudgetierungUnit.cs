@@ -8,7 +8,7 @@ namespace BudgetierungUnit
     /// </summary>
     [global::Borland.Delphi.TUnitNameAttribute(@"BudgetierungUnit")]
     [global::System.Drawing.ToolboxBitmapAttribute(typeof(global::CrystalDecisions.Shared.ExportOptions), @"report.bmp")]
-    public class CachedBudgetierung : global::System.ComponentModel.Component, global::CrystalDecisions.ReportSource.ICachedReport
+    public partial class CachedBudgetierung : global::System.ComponentModel.Component, global::CrystalDecisions.ReportSource.ICachedReport
     {
         public CachedBudgetierung()
         {
@@ -77,7 +77,7 @@ namespace BudgetierungUnit
     /// position.
     /// </summary>
     [global::Borland.Delphi.TUnitNameAttribute(@"BudgetierungUnit")]
-    public class Budgetierung : global::CrystalDecisions.CrystalReports.Engine.ReportClass
+    public partial class Budgetierung : global::CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         public Budgetierung()
         {

@@ -911,5 +911,15 @@ namespace Datenmodul {
             }
             return Value.Replace("\'", "\'\'");
         }
+
+        public new class Meta : TDataModule.Meta
+        {
+            public static new Meta Instance = new Meta();
+
+            public Meta()
+            {
+                FInstanceTypeHandle = typeof(TDataModule1).TypeHandle;
+            }
+        }
     }
 }

@@ -31,5 +31,34 @@ namespace Druckmodul
             : base(AOwner, Dummy, a)
         {
         }
+
+		/// <summary>
+		/// Prints the main window as it stands, as VCL's TForm.Print does: the document on screen
+		/// (booking, invoice, list) goes to the default printer on one page, scaled to fit.
+		/// </summary>
+		public void FormularDrucken()
+		{
+			System.Windows.Forms.Control fenster = Hauptformular.Units.Hauptformular.FHauptformular.Control;
+			using (System.Drawing.Bitmap bild = new System.Drawing.Bitmap(fenster.Width, fenster.Height))
+			using (System.Drawing.Printing.PrintDocument dokument = new System.Drawing.Printing.PrintDocument())
+			{
+				fenster.DrawToBitmap(bild, new System.Drawing.Rectangle(0, 0, bild.Width, bild.Height));
+				dokument.DocumentName = "SolnoRia";
+				dokument.PrintPage += delegate(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+				{
+					System.Drawing.Rectangle rand = e.MarginBounds;
+					float faktor = System.Math.Min((float)rand.Width / bild.Width, (float)rand.Height / bild.Height);
+					e.Graphics.DrawImage(bild, rand.Left, rand.Top, bild.Width * faktor, bild.Height * faktor);
+				};
+				try
+				{
+					dokument.Print();
+				}
+				catch (System.Drawing.Printing.InvalidPrinterException)
+				{
+					Borland.Vcl.Units.Dialogs.ShowMessage("Kein Drucker eingerichtet!");
+				}
+			}
+		}
 	}
 }

@@ -12,6 +12,7 @@ namespace Duplizierung
 		[Borland.Delphi.TUnitNameAttribute("Duplizierung")]
 		public sealed class Duplizierung
 		{
+			public static TDuplizierung Duplizieren;
 		}
 	}
 	

@@ -148,7 +148,10 @@ namespace EPON
         /// </summary>
         private void EPON_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Application.Exit();
+            // Mono's Application.Exit raises FormClosing on each open form again and has no guard
+            // against being re-entered, so the closing it causes must not call it once more.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
         }
 
         /// <summary>
@@ -224,6 +227,9 @@ namespace EPON
             bool found_port = false;
             
             string[] strUSBnames = GetHarewareInfo(HardwareEnum.Win32_PnPEntity, "Name");
+            // No device list at all (WMI missing or failing) means no meter port either.
+            if (strUSBnames == null)
+                return found_port;
             Boolean win10_sys = isSystemWin10();
             string port;
             foreach (string strUSBname in strUSBnames)
@@ -1132,7 +1138,7 @@ namespace EPON
             // The help file is looked up in the current working directory, which can differ from
             // the program folder.
             string IE_PATH = Directory.GetCurrentDirectory();
-            IE_PATH = IE_PATH + @"\SOLNORIA HELP.CHM";
+            IE_PATH = Path.Combine(IE_PATH, "SOLNORIA HELP.CHM");
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             proc.StartInfo.FileName = IE_PATH;
             proc.Start();

@@ -11,6 +11,7 @@ namespace GeburtstagslisteAPUnit
         [System.CLSCompliantAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta nl;
             /// <summary>
             /// Metaclass for CachedGeburtstagslisteAP. It pairs the type handle with a factory used
             /// to create the cached report.
@@ -47,6 +48,7 @@ namespace GeburtstagslisteAPUnit
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta nm;
             public Meta()
             {
                 FInstanceTypeHandle = typeof(GeburtstagslisteAP).TypeHandle;

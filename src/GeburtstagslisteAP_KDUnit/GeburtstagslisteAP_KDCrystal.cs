@@ -11,6 +11,7 @@ namespace GeburtstagslisteAP_KDUnit
         [System.CLSCompliantAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta nn;
             /// <summary>
             /// Metaclass for CachedGeburtstagslisteAP_KD. It provides the type handle and a
             /// factory, so the cached report is created through the metaclass.
@@ -46,6 +47,7 @@ namespace GeburtstagslisteAP_KDUnit
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta no;
             public Meta()
             {
                 FInstanceTypeHandle = typeof(GeburtstagslisteAP_KD).TypeHandle;

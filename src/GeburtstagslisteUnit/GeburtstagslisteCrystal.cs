@@ -11,6 +11,7 @@ namespace GeburtstagslisteUnit
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta nj;
             /// <summary>
             /// Metaclass for CachedGeburtstagsliste. It holds the type handle and a factory for
             /// creating the cached report without naming it at compile time.
@@ -46,6 +47,7 @@ namespace GeburtstagslisteUnit
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta nk;
             public Meta()
             {
                 FInstanceTypeHandle = typeof(Geburtstagsliste).TypeHandle;

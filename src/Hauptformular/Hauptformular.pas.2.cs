@@ -303,7 +303,7 @@ namespace Hauptformular {
             // (VORGANG_ARCHIV). Both halves must select the same columns in the same order. UNION
             // also removes rows that appear in both tables.
             zeile = "Select Distinct " +
-                "\"LF_NR\",\"VORGANG_ID_PK\",\"VOM\",\"KUNDE\".\"NAME1\",\"KUNDE\".\"NAME2\",\"VORGANG_REISEZIEL\".\"RE" +
+                "\"VORGANG\".\"LF_NR\",\"VORGANG_ID_PK\",\"VOM\",\"KUNDE\".\"NAME1\",\"KUNDE\".\"NAME2\",\"VORGANG_REISEZIEL\".\"RE" +
                     "ISEZIEL\",\"VORGANG_STATUS\".\"STATUS_NAME\"";
             zeile2 = "from " +
                 "\"VORGANG\", \"KUNDE\", \"VORGANG_REISEZIEL\", \"VORGANG_STATUS\" where (\"VORGANG\".\"KD_ID_FK\"=\"KUND" +
@@ -312,7 +312,7 @@ namespace Hauptformular {
                         "PK\")and(\"VORGANG\".\"VORGANG_STATUS_ID_FK\"=\"VORGANG_STATUS\".\"VORGANG_STATUS_ID_PK\")an" +
                         "d (\"VORGANG\".\"KD_ID_FK\"=:KdNummer1) UNION";
             zeile4 = " Select Distinct " +
-                "\"LF_NR\",\"VORGANG_ID_PK\",\"VOM\",\"KUNDE\".\"NAME1\",\"KUNDE\".\"NAME2\",\"VORGANG_REISEZIEL\".\"RE" +
+                "\"VORGANG_ARCHIV\".\"LF_NR\",\"VORGANG_ID_PK\",\"VOM\",\"KUNDE\".\"NAME1\",\"KUNDE\".\"NAME2\",\"VORGANG_REISEZIEL\".\"RE" +
                     "ISEZIEL\",\"VORGANG_STATUS\".\"STATUS_NAME\"";
             zeile5 = "from " +
                 "\"VORGANG_ARCHIV\", \"KUNDE\", \"VORGANG_REISEZIEL\", \"VORGANG_STATUS\" where (\"VORGANG_ARCHIV\".\"KD" +

@@ -11,7 +11,6 @@ namespace Hauptformular
 	using CrystalDecisions.Windows.Forms;
 	using Buchung_Serviceentgelt_Barverkauf.Units;
 	using Datenmodul.Units;
-	using Anmeldeformular.Units;
 	public partial class TFHauptformular : Borland.Vcl.TForm
 	{
 		public void IAuszugDocumentNRClick(object Sender)

@@ -369,16 +369,5 @@ namespace Hauptformular {
 
 
     #endregion Event Handling Functions
-
-    /// <summary>
-    /// Doubles every single quote so a value can sit inside a quoted SQL literal, e.g. O'Neil
-    /// becomes O''Neil. A null value yields an empty string, so callers never concatenate null.
-    /// </summary>
-    private static string SqlText(string Value) {
-      if (Value == null) {
-        return "";
-      }
-      return Value.Replace("'", "''");
-    }
   }
 }

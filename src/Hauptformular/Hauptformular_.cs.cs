@@ -7,21 +7,8 @@ namespace Hauptformular
 
 
 	[Borland.Delphi.TUnitNameAttribute("Hauptformular")]
-	public class TFHauptformular : Borland.Vcl.TForm
+	public partial class TFHauptformular : Borland.Vcl.TForm
 	{
-		public TComboBox ComBAuszugArt;
-		public TEdit EAuszugZahlung;
-		public TEdit EAuszugProv;
-		public TEdit EAuszugProvEUR;
-		public TEdit EAuszugKontoMwstEUR;
-		public TEdit EAuszugProvNetto;
-		public TComboBox ComBAuszugArt2;
-		public TLabel LAktuellerSaldo;
-		public TLabel LSaldovorschau;
-		public TRadioGroup RGSteuerart;
-		public TEdit ESteuerEur;
-		public TEdit ESteuerProProv;
-		public TRadioGroup RGSteuerartProv;
 
 		/// <summary>
 		/// Turns a division by zero or an overflow into an OverflowException, so no infinite or NaN

@@ -8,11 +8,8 @@ using Borland.Delphi.Units;
 namespace Hauptformular
 {
 	[Borland.Delphi.TUnitName("Hauptformular")]
-	public class TFHauptformular : Borland.Vcl.TForm
+	public partial class TFHauptformular : Borland.Vcl.TForm
 	{
-		public Borland.Vcl.TEdit EFilialeGesJahrBis;
-		public Borland.Vcl.TEdit EFilialeGeJahrVon;
-
 		private static int StrCmp(string S1, string S2)
 		{
 			// Null is compared as empty, and the comparison is ordinal by character, not numeric,

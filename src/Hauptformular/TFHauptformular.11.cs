@@ -439,10 +439,10 @@ namespace Hauptformular
                }
                else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Rolle,"Benutzer") ==0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(MKasse, "X") ==0)                                                             
                {
-                 Auswahl2="Select \"LF_NR\", \"BANK_ID_PK\",\"BANKNAME\",\"KONTO_NR\",\"BLZ\",\"SALDO\",\"AUSZUG\",\"KASSE\",\"NOTIZ\",\"BANK_KONTOART\".\"KONTOART_NAME\",\"KONTOART_ID_FK\" from \"BANK\",\"BANK_KONTOART\",\"VERWALTUNG_MITARBEITER\",\"MITARBEITER_BANK_RELATION\"";
+                 Auswahl2="Select \"LF_NR\", \"BANK_ID_PK\",\"BANKNAME\",\"KONTO_NR\",\"BLZ\",\"SALDO\",\"AUSZUG\",\"KASSE\",\"BANK\".\"NOTIZ\",\"BANK_KONTOART\".\"KONTOART_NAME\",\"KONTOART_ID_FK\" from \"BANK\",\"BANK_KONTOART\",\"VERWALTUNG_MITARBEITER\",\"MITARBEITER_BANK_RELATION\"";
                  // The Group by lists every selected column, so the rows the joined tables repeat
                  // for a bank collapse into one per bank.
-                 FQuery="where (\"BANK\".\"KONTOART_ID_FK\"=\"BANK_KONTOART\".\"KONTOART_ID_PK\") and (\"BANK\".\"BANK_ANZEIGEN\" <>'X') and (\"BANK\".\"BANK_ID_PK\" = \"MITARBEITER_BANK_RELATION\".\"BANK_ID_FK\") and (\"MITARBEITER_BANK_RELATION\".\"MITARBEITER_ID_FK\" = :User) Group by \"BANK_ID_PK\",\"LF_NR\",\"BANKNAME\",\"KONTO_NR\",\"BLZ\",\"SALDO\",\"AUSZUG\",\"KASSE\",\"NOTIZ\",\"BANK_KONTOART\".\"KONTOART_NAME\",\"KONTOART_ID_FK\" order by \"BANKNAME\" ASC";
+                 FQuery="where (\"BANK\".\"KONTOART_ID_FK\"=\"BANK_KONTOART\".\"KONTOART_ID_PK\") and (\"BANK\".\"BANK_ANZEIGEN\" <>'X') and (\"BANK\".\"BANK_ID_PK\" = \"MITARBEITER_BANK_RELATION\".\"BANK_ID_FK\") and (\"MITARBEITER_BANK_RELATION\".\"MITARBEITER_ID_FK\" = :User) Group by \"BANK_ID_PK\",\"LF_NR\",\"BANKNAME\",\"KONTO_NR\",\"BLZ\",\"SALDO\",\"AUSZUG\",\"KASSE\",\"BANK\".\"NOTIZ\",\"BANK_KONTOART\".\"KONTOART_NAME\",\"KONTOART_ID_FK\" order by \"BANKNAME\" ASC";
                  // Only the user query contains :User, so the parameter is set only when this flag
                  // is true. ParamByName on the other command text would find no such parameter.
                  MitUser = true;

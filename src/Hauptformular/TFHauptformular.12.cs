@@ -8,17 +8,6 @@ namespace Hauptformular
     public partial class TFHauptformular : TForm
     {
         /// <summary>
-        /// Guards a computed amount before it is turned back into text. An infinite or NaN result
-        /// raises OverflowException here, so it never reaches FloatToStr or a price field.
-        /// </summary>
-        private static double Ueberlaufpruefung(double Wert)
-        {
-            if (double.IsInfinity(Wert) || double.IsNaN(Wert))
-                throw new OverflowException();
-            return Wert;
-        }
-
-        /// <summary>
         /// Starts one of the open-item lists. The list kind is chosen by matching the group box
         /// caption exactly, so a change to a caption text silently stops its list from being
         /// started. Only output mode 0 does anything here. Kundennummer is read but not passed on.

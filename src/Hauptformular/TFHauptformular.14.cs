@@ -5,21 +5,8 @@ namespace Hauptformular
     using Borland.Vcl.Units;
 
     [TUnitName("Hauptformular")]
-    public class TFHauptformular : TForm
+    public partial class TFHauptformular : TForm
     {
-        public TEdit EBarverkauf_ID;
-        public TEdit EBarDokNr;
-        public TEdit EBarBetrag;
-        public TEdit EBarKunde_ID;
-        public TEdit EBarDatum;
-        public TDBGrid DBGridBarServiceentgelt;
-        public TListBox LBBarServiceentgelt;
-        public TEdit EBarServiceentgeltMwSt;
-        public TEdit EBarServiceentgelt;
-        public TEdit EBarEinzelpreis;
-        public bool Serviceentgelt;
-        public string ServiceentgeltBetrag;
-        public string ServiceentgeltBetragAbbrechen;
 
         public void BitBtnBarServiceentgeltEntfernenClick(object Sender)
         {

@@ -9,7 +9,6 @@ using Borland.VclDbCtrls;
 using System.Reflection.Emit;
 using System.CodeDom;
 using Borland.Delphi.Units;
-using MsWord;
 using Screenshotmodul.Units;
 using Datenmodul.Units;
 using Hauptformular.Units;
@@ -185,13 +184,6 @@ namespace Hauptformular
 			string Mitarbeiter = Borland.Vcl.Units.SysUtils.Trim(ComBVorgangMitarbeiter.Text);
 			Borland.Vcl.Units.Dialogs.ShowMessage("Mitarbeiter darf nicht entfernt oder erweitert werden!");
 			ComBVorgangMitarbeiter.Text = Mitarbeiter;
-		}
-
-		private static string SqlText(string Wert)
-		{
-			// Single quotes are doubled so the value stays inside the SQL string literal: O'Neil
-			// becomes O''Neil. Null is returned unchanged.
-			return Wert == null ? Wert : Wert.Replace("'", "''");
 		}
 
 		/// ############## Anlegung Kassenbuch zur Barverkaufsrechnung

@@ -8,7 +8,7 @@ using static Datenmodul.Units.Datenmodul;
 namespace Hauptformular
 {
     [TUnitName("Hauptformular")]
-    public class TFHauptformular : TForm
+    public partial class TFHauptformular : TForm
     {
         /// <summary>
         /// On leaving the cash-sale selection box, capitalises the first letter, fills account

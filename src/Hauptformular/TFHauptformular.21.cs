@@ -15,7 +15,7 @@ namespace Hauptformular
 {
 	// Types
 	[Borland.Delphi.TUnitName("Hauptformular")]
-	public class TFHauptformular : TForm
+	public partial class TFHauptformular : TForm
 	{
 		// Methods
 		public void EBusDatumKeyUp(object Sender, ref ushort Key, TShiftState Shift)
@@ -507,23 +507,5 @@ namespace Hauptformular
 				}
 			}
 		}
-
-		// Fields
-		public TComboBox ComBVorgang_Status;
-		public TEdit EUnterlage_Eingang;
-		public TEdit EUnterlageAusgang;
-		public TEdit EVorgangDauer;
-		public TEdit EVorgangAP;
-		public TEdit EFlugdatenAb;
-		public TEdit EFlugdatenAn;
-		public TEdit EBusAb;
-		public TEdit EBusAn;
-		public TEdit Edit1;
-		public TEdit EVorgangVom;
-		public TEdit EVorgangBis;
-		public TEdit ELeistungVon;
-		public TEdit ELeistungBis;
-		public TEdit EFlugdaten;
-		public TEdit EBusDatum;
 	}
 }

@@ -3,7 +3,6 @@ namespace Hauptformular
     using Borland.Delphi.Units;
     using Borland.Vcl;
     using Borland.Vcl.Units;
-    using Datenmodul.Units;
     
     
     public partial class TFHauptformular : Borland.Vcl.TForm

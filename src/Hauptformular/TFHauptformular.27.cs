@@ -9,55 +9,8 @@ using Microsoft.Win32;
 namespace Hauptformular
 {
     [Borland.Delphi.TUnitNameAttribute("Hauptformular")]
-    public class TFHauptformular : TForm
+    public partial class TFHauptformular : TForm
     {
-        public Borland.Vcl.TPanel PKunden;
-        public Borland.Vcl.TPanel PVorgangsverwaltung2;
-        public Borland.Vcl.TPanel PStartpanel;
-        public Borland.Vcl.TPanel PMerkmaleReisetypen;
-        public Borland.Vcl.TPanel PBuchhaltungBuchhaltung;
-        public Borland.Vcl.TPanel PKostenrahmen;
-        public Borland.Vcl.TPanel PControlling;
-        public Borland.Vcl.TPanel PKontenrahmen;
-        public Borland.Vcl.TPanel PFiliale;
-        public Borland.Vcl.TPanel PMitarbeiterverwaltung;
-        public Borland.Vcl.TPanel PVeranstalter;
-        public Borland.Vcl.TPanel PUnterkuenfte;
-        public Borland.Vcl.TPanel PLeistungsartReiseziele;
-        public Borland.Vcl.TPanel PTermine;
-        public Borland.Vcl.TPanel PBarverkauf;
-        public Borland.Vcl.TPanel PGebuehrenordnung;
-        public Borland.Vcl.TDBGrid DBGrid1;
-        public Borland.Vcl.TPanel PMarketing2;
-        public Borland.Vcl.TPanel PParameter;
-        public Borland.Vcl.TPanel PKundeFahrzeug;
-        public Borland.Vcl.TEdit EVorgangReisetyp;
-        public Borland.Vcl.TEdit EVorgang_Reisetyp_ID;
-        public Borland.Vcl.TEdit ELeistungLeistung_ID;
-        public Borland.Vcl.TEdit EKundeVorname;
-        public Borland.Vcl.TEdit EKundeFirma;
-        public Borland.Vcl.TEdit EKundeStrasse;
-        public Borland.Vcl.TEdit EKundeGeburtsort;
-        public Borland.Vcl.TEdit EKundeEmail;
-        public Borland.Vcl.TEdit EAnsprechpartnerVorname;
-        public Borland.Vcl.TEdit EAnsprechpartnerStrasse;
-        public Borland.Vcl.TDBGrid DBGridLeistungReisende;
-        public Borland.Vcl.TDBGrid DBGridLeistungReisendeZugeordnet;
-        public Borland.Vcl.TPanel PKundendetail;
-        public Borland.Vcl.TEdit EKundeLEmail;
-        public Borland.Vcl.TPanel PKundeVorgang;
-        public Borland.Vcl.TLabel LEmailRenmero;
-        public Borland.Vcl.TLabel LAufloesung;
-        public Borland.Vcl.TPanel PKundeVerwaltung;
-        public Borland.Vcl.TLabel LVorgang3;
-        public Borland.Vcl.TPanel PStatistikAuswertungen;
-
-        public bool Kunde_Detail;
-        public bool Kunde_Liste;
-        public bool Vorgang;
-        public bool startpanel;
-        public bool TerminVorgangAnzeigen;
-        public bool VorgangAnzeigen;
 
 
 
@@ -338,10 +291,10 @@ namespace Hauptformular
 
             // UNION joins the current and the archived bookings and drops identical rows. The
             // customer ID is a parameter in each half.
-            var str = "Select Distinct \"LF_NR\",\"VORGANG_ID_PK\",\"VOM\",\"KUNDE\".\"NAME1\",\"KUNDE\".\"NAME2\",\"VORGANG_REISEZIEL\".\"REISEZIEL\",\"VORGANG_STATUS\".\"STATUS_NAME\"" +
+            var str = "Select Distinct \"VORGANG\".\"LF_NR\",\"VORGANG_ID_PK\",\"VOM\",\"KUNDE\".\"NAME1\",\"KUNDE\".\"NAME2\",\"VORGANG_REISEZIEL\".\"REISEZIEL\",\"VORGANG_STATUS\".\"STATUS_NAME\"" +
                         "from \"VORGANG\", \"KUNDE\", \"VORGANG_REISEZIEL\", \"VORGANG_STATUS\" where (\"VORGANG\".\"KD_ID_FK\"=\"KUNDE\".\"KD_ID_PK\")" +
                         "and (\"VORGANG\".\"REISEZIEL_ID_FK_ZIEL\"=\"VORGANG_REISEZIEL\".\"VORGANG_REISEZIEL_ID_PK\")and(\"VORGANG\".\"VORGANG_STATUS_ID_FK\"=\"VORGANG_STATUS\".\"VORGANG_STATUS_ID_PK\")and (\"VORGANG\".\"KD_ID_FK\"=:KDID1) UNION" +
-                        " Select Distinct \"LF_NR\",\"VORGANG_ID_PK\",\"VOM\",\"KUNDE\".\"NAME1\",\"KUNDE\".\"NAME2\",\"VORGANG_REISEZIEL\".\"REISEZIEL\",\"VORGANG_STATUS\".\"STATUS_NAME\"" +
+                        " Select Distinct \"VORGANG_ARCHIV\".\"LF_NR\",\"VORGANG_ID_PK\",\"VOM\",\"KUNDE\".\"NAME1\",\"KUNDE\".\"NAME2\",\"VORGANG_REISEZIEL\".\"REISEZIEL\",\"VORGANG_STATUS\".\"STATUS_NAME\"" +
                         "from \"VORGANG_ARCHIV\", \"KUNDE\", \"VORGANG_REISEZIEL\", \"VORGANG_STATUS\" where (\"VORGANG_ARCHIV\".\"KD_ID_FK\"=\"KUNDE\".\"KD_ID_PK\")" +
                         "and (\"VORGANG_ARCHIV\".\"REISEZIEL_ID_FK_ZIEL\"=\"VORGANG_REISEZIEL\".\"VORGANG_REISEZIEL_ID_PK\")and(\"VORGANG_ARCHIV\".\"VORGANG_STATUS_ID_FK\"=\"VORGANG_STATUS\".\"VORGANG_STATUS_ID_PK\")and (\"VORGANG_ARCHIV\".\"KD_ID_FK\"=:KDID2)";
 

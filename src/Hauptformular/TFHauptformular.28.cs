@@ -10,47 +10,8 @@ namespace Hauptformular
 	/// into its stored id.
 	/// </summary>
 	[Borland.Delphi.TUnitNameAttribute("Hauptformular")]
-	public class TFHauptformular : Borland.Vcl.TForm
+	public partial class TFHauptformular : Borland.Vcl.TForm
 	{
-		public TPanel PVorgangsverwaltung2;
-		public TDBGrid DBGridBuchhaltungBank;
-		public TComboBox ComBSuche;
-		public TEdit ESuchen;
-		public TEdit ELeistung_ID;
-		public TEdit ELeistungLeistungsart;
-		public TEdit ELeistungLeistungsart_ID;
-		public TComboBox ComBLeistung;
-		public TLabel LVorgang2;
-		public TLabel LVorgang3;
-		/// <summary>
-		/// [iDEA]1
-		/// Termin: Boolean;
-		/// [/iDEA]
-		/// </summary>
-		public bool Termin;
-		/// <summary>
-		/// [iDEA]2
-		/// Leistungsart: Boolean;
-		/// [/iDEA]
-		/// </summary>
-		public bool Leistungsart;
-		/// <summary>
-		/// [iDEA]3
-		/// Unterkunft: Boolean;
-		/// [/iDEA]
-		/// </summary>
-		public bool Unterkunft;
-		public bool Veranstalter;
-		/// <summary>
-		/// [iDEA]5
-		/// Vorgang_Leistung: Boolean;
-		/// [/iDEA]
-		/// </summary>
-		public bool Vorgang_Leistung;
-		public bool UntekunftListe;
-		public bool Leistung_Liste;
-		public bool Vorgang_Liste;
-		public bool AuszugListe;
 		/// <summary>
 		/// [iDEA]11
 		/// procedure ComBSucheSelect (Sender: TObject);

@@ -8,17 +8,6 @@ namespace Hauptformular
 {
 	public partial class TFHauptformular : Borland.Vcl.TForm
 	{
-		/// <summary>
-		/// Division by zero on doubles yields Infinity or NaN rather than throwing, so every
-		/// computed value is routed through here to turn those into an OverflowException.
-		/// </summary>
-		private static double CheckFinite(double value)
-		{
-			if (double.IsNaN(value) || double.IsInfinity(value))
-				throw new OverflowException();
-			return value;
-		}
-
 		public void CBLeistungPauschalClick(object Sender)
 		{
 			bool ausgewaehlt = true;

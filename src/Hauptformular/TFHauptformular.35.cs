@@ -356,8 +356,7 @@ namespace Hauptformular
                     TSLeistungen.Enabled = true;
                     TSListeFlugdaten.Enabled = true;
                     TSFlugdaten.Enabled = true;
-                    ILeistung_Veranstalter1.Enabled = false;
-                    ILeistung_Veranstalter2.Enabled = false;
+                    ILeistungVeranstalter.Enabled = false;
                     IBVLeistung.Enabled = false;
                     REVorgangNotiz.Enabled = false;
                     IBVVorgang_Eingang.Enabled = false;
@@ -401,8 +400,6 @@ namespace Hauptformular
                 CBKundeGesperrt.Enabled = false;
                 EKundeBewertung.Enabled = false;
                 EKundeStatus.Enabled = false;
-                DBLUKundeLand.Enabled = false;
-                DBLUKundeOrt.Enabled = false;
                 CBKundeOhneMwSt.Enabled = false;
             }
 
@@ -432,8 +429,6 @@ namespace Hauptformular
                 CBAdresse_Verwenden.Enabled = false;
                 CBKunde_AP_Sperren.Enabled = false;
                 REAnsprechpartnerDetailNotiz.Enabled = false;
-                DBLUAnsprechpartnerOrt.Enabled = false;
-                DBLUAnsprechpartnerLand.Enabled = false;
             }
 
             // Locking customer notes is handled by the notes unit.
@@ -498,7 +493,6 @@ namespace Hauptformular
                 // and marks marketing service mode.
                 if (LeistungVeranstalter2 == do_ && MarketingVeranstalter == do_)
                 {
-                   PVeranstalterM.Visible = false;
                    PVeranstalter.Visible = false;
                    PMarketing2.Visible = false;
                    PMarketing2.Visible = true;
@@ -519,7 +513,6 @@ namespace Hauptformular
                     Vorgang_Leistung = true;
                 }
 
-               PVeranstalterVorgang.Visible = false;
                PVeranstalter.Visible = false;
             }
 
@@ -580,8 +573,6 @@ namespace Hauptformular
                 EVeranstalterUst.Enabled = false;
                 EVeranstalterGesJahrVon.Enabled = false;
                 EVeranstalterGesJahrBis.Enabled = false;
-                DBLUVeranstalterOrt.Enabled = false;
-                DBLUVeranstalterLand.Enabled = false;
             };
 
             if (VeranstalterAPBearbeiten == do_ && Veranstalter_AP == do_)
@@ -604,8 +595,6 @@ namespace Hauptformular
                 EVeranstalterAP_Email.Enabled = false;
                 EVeranstalterAP_Internet.Enabled = false;
                 REVeranstalterAP_Notiz.Enabled = false;
-                DBLUVeranstalterAP_Strasse.Enabled = false;
-                DBLUVeranstalterAP_Ort.Enabled = false;
             };
 
             if (BankBearbeiten == do_ && Bank == do_)
@@ -809,8 +798,6 @@ namespace Hauptformular
                 IMitarbeiterBankEntfernen.Visible = false;
                 CBMitarbeiterAusblenden.Enabled = false;
                 CBMKasseFreigeben.Enabled = false;
-                DBLUMitarbeiterOrt.Enabled = false;
-                DBLUMitarbeiterLand.Enabled = false;
                 EMitarbeiterPosition.Enabled = false;
             };
 
@@ -840,8 +827,6 @@ namespace Hauptformular
                 EDocVorlage.Enabled = false;
                 EFilialeGeJahrVon.Enabled = false;
                 EFilialeGesJahrBis.Enabled = false;
-                DBLUFilialeLand.Enabled = false;
-                DBLUFilialeOrt.Enabled = false;
             };
 
             if (VernastalterProvBearbeiten == do_ && Veranstalter_Prov == do_)

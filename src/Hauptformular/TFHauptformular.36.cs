@@ -378,13 +378,5 @@ namespace Hauptformular
 		 if(BoBeenden==DialogResult.Yes)
 		 {Hauptformular.Units.Hauptformular.FHauptformular.Close();}
 		}
-		private static string SqlText(string value)
-		{
-		 if (value==null)
-		 {
-		  return "";
-		 }
-		 return value.Replace("'","''");
-		}
 	}
 }

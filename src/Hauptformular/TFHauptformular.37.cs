@@ -859,7 +859,7 @@ namespace Hauptformular
                             inhaltVariante = newInhalt.Substring(0, 1);
                             newInhalt = inhaltVariante.ToLower() + newInhalt.Substring(1);
                             inhaltVariante = inhaltVariante.ToUpper() + newInhalt.Substring(1);
-                            teil1 = "Select" + "\"LF_NR\",\"KD_ID_PK\",\"KUNDEN_ANREDE\".\"KUNDEN_ANREDE\",\"NAME1\",\"NAME2\",\"STRASSE\",\"VORGANG_LAND\".\"LAND_BZG\",\"PLZ\",\"ORT\",\"TEL_PRIVAT\",\"TEL_FIRMA\",\"FAX\",\"MOBIL\",\"EMAIL\",\"INTERNET\",\"NAME3\",\"SPERREN\" from \"KUNDE_AP\",\"KUNDE\",\"KUNDEN_ANREDE\",\"VORGANG_LAND\"";
+                            teil1 = "Select" + "\"KUNDE\".\"LF_NR\",\"KD_ID_PK\",\"KUNDEN_ANREDE\".\"KUNDEN_ANREDE\",\"KUNDE\".\"NAME1\",\"KUNDE\".\"NAME2\",\"KUNDE\".\"STRASSE\",\"VORGANG_LAND\".\"LAND_BZG\",\"KUNDE\".\"PLZ\",\"KUNDE\".\"ORT\",\"KUNDE\".\"TEL_PRIVAT\",\"KUNDE\".\"TEL_FIRMA\",\"KUNDE\".\"FAX\",\"KUNDE\".\"MOBIL\",\"KUNDE\".\"EMAIL\",\"KUNDE\".\"INTERNET\",\"NAME3\",\"KUNDE\".\"SPERREN\" from \"KUNDE_AP\",\"KUNDE\",\"KUNDEN_ANREDE\",\"VORGANG_LAND\"";
                             teil2 = "where (\"KUNDE\".\"ANREDE\"=\"KUNDEN_ANREDE\".\"KUNDEN_ANREDE_ID_PK\")" + "and (\"KUNDE\".\"LAND\"=\"VORGANG_LAND\".\"LAND_ID_PK\")";
                             // KUNDE_AP.NAME1 is qualified because KUNDE also has NAME1.
                             teil3 = "and (\"KUNDE_AP\".\"KD_ID_FK\"=\"KUNDE\".\"KD_ID_PK\")and (UPPER(\"KUNDE_AP\".\"NAME1\") Like'" + SqlText(newInhalt.ToUpper()) + "%" + "'" + " or \"KUNDE_AP\".\"NAME1\" Like" + "'" + SqlText(inhaltVariante) + "%" + "'" + ")";
@@ -2047,20 +2047,6 @@ namespace Hauptformular
                     Datenmodul.Units.Datenmodul.DataModule1.ADODSKundeNotiz.Active = true;
                 }
             }
-        }
-
-        /// <summary>
-        /// Makes a value usable inside a single-quoted SQL literal by doubling each single quote.
-        /// Example: O'Brien becomes O''Brien. Null is returned unchanged, and concatenating it adds
-        /// nothing to the statement.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            if (value == null)
-            {
-                return value;
-            }
-            return value.Replace("'", "''");
         }
 
         /// <summary>

@@ -4,23 +4,9 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 using VerwaltungReiseziele.Units;
 using static Datenmodul.Units.Datenmodul;
-using Auswahl.Units;
 
 namespace Hauptformular {
 	public partial class TFHauptformular : TForm {
-
-		/// <summary>
-		/// Doubles every single quote so a value can sit inside a quoted SQL literal, e.g. O'Brien
-		/// becomes O''Brien. A null input is returned unchanged as null rather than turned into an
-		/// empty string.
-		/// </summary>
-		private static String SqlText(String s_Wert)	{
-			if (s_Wert == null)
-			{
-				return s_Wert;
-			}
-			return s_Wert.Replace("'", "''");
-		}
 
 		/// <summary>
 		/// Switches the search context to the employee list: every search flag but

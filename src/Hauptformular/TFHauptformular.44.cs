@@ -9,7 +9,6 @@ namespace Hauptformular
 	using CrystalDecisions.ReportSource;
 	using CrystalDecisions.Shared;
 	using CrystalDecisions.Windows.Forms;
-	using Datenmodul.Units;
 	using Microsoft.Office.Interop.Word;
 	using System;
 	using System.Windows.Forms;

@@ -366,7 +366,7 @@ namespace Hauptformular
           Datenmodul.Units.Datenmodul.DataModule1.ADODSVorgangBank.Active = false;
           // The bank-statement grid is bound to booking key '0', so the new booking starts with no
           // statement lines.
-          Datenmodul.Units.Datenmodul.DataModule1.ADODSVorgangBank.CommandText = "Select \"AUSZUG_ID_PK\", \"BANK\".\"BANKNAME\", \"KONTENRAHMEN_ID_FK\", \"DATUM\", \"EINNAHME_AUSGABE\",\"TEXT\", \"BETRAG\" from \"BANK_AUSZUG\",\"BANK\" where (\"BANK_AUSZUG\".\"BANK_ID_FK\"=\"BANK\".\"BANK_ID_PK\") and (\"VORGANG_ID_FK\"='0')";
+          Datenmodul.Units.Datenmodul.DataModule1.ADODSVorgangBank.CommandText = "Select \"AUSZUG_ID_PK\", \"BANK\".\"BANKNAME\", \"BANK_AUSZUG\".\"KONTENRAHMEN_ID_FK\", \"DATUM\", \"EINNAHME_AUSGABE\",\"TEXT\", \"BETRAG\" from \"BANK_AUSZUG\",\"BANK\" where (\"BANK_AUSZUG\".\"BANK_ID_FK\"=\"BANK\".\"BANK_ID_PK\") and (\"VORGANG_ID_FK\"='0')";
           Datenmodul.Units.Datenmodul.DataModule1.ADODSVorgangBank.Active = true;
         }
       }

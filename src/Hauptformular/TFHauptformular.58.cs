@@ -463,12 +463,12 @@ namespace Hauptformular
                     ESuchen.Text = "";
                     
                     // Load bank/account data user has access to
-                    string sqlp1 = "Select \"LF_NR\", \"BANK_ID_PK\",\"BANKNAME\",\"KONTO_NR\",\"BLZ\",\"SALDO\",\"AUSZUG\",\"KASSE\",\"NOTIZ\",\"BANK_KONTOART\".\"KONTOART_NAME\",\"KONTOART_ID_FK\" from \"BANK\",\"BANK_KONTOART\",\"VERWALTUNG_MITARBEITER\",\"MITARBEITER_BANK_RELATION\"";
+                    string sqlp1 = "Select \"LF_NR\", \"BANK_ID_PK\",\"BANKNAME\",\"KONTO_NR\",\"BLZ\",\"SALDO\",\"AUSZUG\",\"KASSE\",\"BANK\".\"NOTIZ\",\"BANK_KONTOART\".\"KONTOART_NAME\",\"KONTOART_ID_FK\" from \"BANK\",\"BANK_KONTOART\",\"VERWALTUNG_MITARBEITER\",\"MITARBEITER_BANK_RELATION\"";
                     // A bank appears only if MITARBEITER_BANK_RELATION links it to the employee
                     // given by :MitarbeiterID. The joins can return several rows for the same
                     // bank. GROUP BY lists every selected column, so each bank shows once. Any
                     // column added to the select list must also be added here.
-                    string sqlp2 = "where (\"BANK\".\"KONTOART_ID_FK\"=\"BANK_KONTOART\".\"KONTOART_ID_PK\") and (\"BANK\".\"BANK_ANZEIGEN\" <>'X') and (\"BANK\".\"BANK_ID_PK\" = \"MITARBEITER_BANK_RELATION\".\"BANK_ID_FK\") and (\"MITARBEITER_BANK_RELATION\".\"MITARBEITER_ID_FK\" = :MitarbeiterID) Group by \"BANK_ID_PK\",\"LF_NR\",\"BANKNAME\",\"KONTO_NR\",\"BLZ\",\"SALDO\",\"AUSZUG\",\"KASSE\",\"NOTIZ\",\"BANK_KONTOART\".\"KONTOART_NAME\",\"KONTOART_ID_FK\" order by \"BANKNAME\" ASC";
+                    string sqlp2 = "where (\"BANK\".\"KONTOART_ID_FK\"=\"BANK_KONTOART\".\"KONTOART_ID_PK\") and (\"BANK\".\"BANK_ANZEIGEN\" <>'X') and (\"BANK\".\"BANK_ID_PK\" = \"MITARBEITER_BANK_RELATION\".\"BANK_ID_FK\") and (\"MITARBEITER_BANK_RELATION\".\"MITARBEITER_ID_FK\" = :MitarbeiterID) Group by \"BANK_ID_PK\",\"LF_NR\",\"BANKNAME\",\"KONTO_NR\",\"BLZ\",\"SALDO\",\"AUSZUG\",\"KASSE\",\"BANK\".\"NOTIZ\",\"BANK_KONTOART\".\"KONTOART_NAME\",\"KONTOART_ID_FK\" order by \"BANKNAME\" ASC";
                     Datenmodul.Units.Datenmodul.DataModule1.ADODSBank.Active = false;
                     // Assigning CommandText rebuilds the dataset's Parameters collection from the
                     // text. MitarbeiterID exists only after this line, and any earlier value is

@@ -5,13 +5,10 @@ namespace Hauptformular
     using Borland.Vcl;
     using Borland.Vcl.Units;
     using Datenmodul.Units;
-    using Funktionen.Units;
     using Funktionsmodul.Units;
     using ParameterStatistikVeranstalter.Units;
-    using Passwort.Units;
     using ServiceentgeltHauptmodul.Units;
     using Screenshotmodul.Units;
-    using Variablen.Units;
     using VerwaltungMarketing1.Units;
 
 	public partial class TFHauptformular : Borland.Vcl.TForm

@@ -7,10 +7,8 @@ using Borland.Vcl.Units;
 using System;
 
 [TUnitNameAttribute("Hauptformular")]
-public class TFHauptformular : Borland.Vcl.TForm
+public partial class TFHauptformular : Borland.Vcl.TForm
 {
-    public Borland.Vcl.TEdit EFilialeGesJahrBis;
-    public Borland.Vcl.TEdit EVeranstalterGesJahrVon;
     /// <summary>
     /// Runs after every key release in the organiser "from" field. It acts only when the trimmed
     /// text is 2, 3 or 5 characters long, so each check fires once as typing passes through that

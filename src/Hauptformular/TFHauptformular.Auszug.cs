@@ -236,8 +236,8 @@ namespace Hauptformular
 					// account number, 7 account name, 8 account tax percent, 9 amount, 14 to 18
 					// commission and tax values, 19 customer, 20 voucher number. Changing the
 					// column order in these three parts shifts all of them.
-					sqlTeil1 = "Select \"AUSZUG_ID_PK\",\"AUSZUG_NR\",\"AUSZUG_BLATT\",\"DATUM\", \"BANK_ID_FK\", \"VORGANG_ID_FK\",\"KONTENRAHMEN_ID_FK\",\"BANK_KONTENRAHMEN\".\"NAME\", \"BANK_KONTENRAHMEN\".\"MWST_PRO\", \"BETRAG\", \"BANK_KONTENRAHMEN\".\"ART\",\"POLICE\",\"NOTIZ\",\"TEXT\",";
-					sqlTeil2 = "\"PROV_PRO\",\"PROV_EUR\",\"MWST_PRO\",\"MWST_EUR\",\"NETTO\",\"KD_ID_FK\",\"BELEG_NR\" From \"BANK_AUSZUG\",\"BANK_KONTENRAHMEN\" where (\"BANK_AUSZUG\".\"KONTENRAHMEN_ID_FK\" = \"BANK_KONTENRAHMEN\".\"KONTO_NR\")";
+					sqlTeil1 = "Select \"AUSZUG_ID_PK\",\"AUSZUG_NR\",\"AUSZUG_BLATT\",\"DATUM\", \"BANK_ID_FK\", \"VORGANG_ID_FK\",\"KONTENRAHMEN_ID_FK\",\"BANK_KONTENRAHMEN\".\"NAME\", \"BANK_KONTENRAHMEN\".\"MWST_PRO\", \"BETRAG\", \"BANK_KONTENRAHMEN\".\"ART\",\"POLICE\",\"BANK_AUSZUG\".\"NOTIZ\",\"TEXT\",";
+					sqlTeil2 = "\"PROV_PRO\",\"PROV_EUR\",\"BANK_AUSZUG\".\"MWST_PRO\",\"MWST_EUR\",\"NETTO\",\"KD_ID_FK\",\"BELEG_NR\" From \"BANK_AUSZUG\",\"BANK_KONTENRAHMEN\" where (\"BANK_AUSZUG\".\"KONTENRAHMEN_ID_FK\" = \"BANK_KONTENRAHMEN\".\"KONTO_NR\")";
 					// sqlTeil2 ends with ")" and sqlTeil3 starts with "and" without a space in
 					// between, so the SQL relies on the closing bracket to separate them.
 					sqlTeil3 = "and (\"AUSZUG_ID_PK\"= :AuszugId)";

@@ -2140,6 +2140,47 @@ namespace Hauptformular
         public TDateTime LZDatum;
         public TDateTime GJahr;
 
+        /// <summary>
+        /// Only the cancel handler IAbbrechenClick locks these. It comes from a later version of
+        /// the form, and this version has no other control or flag for the same thing.
+        /// </summary>
+        public TEdit EKundeBewertung;
+        public TEdit EKundeStatus;
+        public TCheckBox CBKundeOhneMwSt;
+        public TImage IBVLeistung;
+        public TImage IBVVorgang_Eingang;
+        public TImage IBVVorgang_Ausgang;
+        public TComboBox DBLookupComboKundeBezahlt;
+        public TCheckBox CBKontenrahmenKredit;
+        public TComboBox ComBKontenrahmenSteuerrelevant;
+        public TComboBox ComBKontenrahmenSteuerart;
+        public TEdit EKontenrahmen_EU_Steuersatz;
+        public TEdit EKontenrahmen_EU_USTID;
+        public TImage IServiceentgelt;
+        public TEdit EMitarbeiterPosition;
+        public bool Ohne_Kunde_Tab;
+        public bool Pauschal_Abziehen;
+        public bool VorgangTerminWohin;
+
         //#EndRegion
+
+        public TFHauptformular(System.ComponentModel.Component AOwner) : base(AOwner)
+        {
+        }
+
+        [TIdentifier("CreateNew")]
+        public TFHauptformular(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue((__n42ae3995bb5a27f8201ec102)0)] __n42ae3995bb5a27f8201ec102 a) : base(AOwner, Dummy, a)
+        {
+        }
+
+        public new class Meta : TForm.Meta
+        {
+            public static new Meta Instance = new Meta();
+
+            public Meta()
+            {
+                FInstanceTypeHandle = typeof(TFHauptformular).TypeHandle;
+            }
+        }
     }
 }

@@ -49,11 +49,11 @@ namespace InkassoOPRUnit
             }
         }
         
-        public virtual System.TimeSpan CacheTimeOut
+        public virtual global::System.TimeSpan CacheTimeOut
         {
             get
             {
-                System.TimeSpan cacheTimeOut = CachedReportConstants.DEFAULT_TIMEOUT;
+                global::System.TimeSpan cacheTimeOut = CachedReportConstants.DEFAULT_TIMEOUT;
                 return cacheTimeOut;
             }
             set

@@ -51,12 +51,12 @@ namespace InkassoOPUnit
             }
         }
         
-        public virtual System.TimeSpan CacheTimeOut
+        public virtual global::System.TimeSpan CacheTimeOut
         {
             get
             {
                 // Uses the library default timeout. Assigned values are dropped.
-                System.TimeSpan cacheTimeOut = CachedReportConstants.DEFAULT_TIMEOUT;
+                global::System.TimeSpan cacheTimeOut = CachedReportConstants.DEFAULT_TIMEOUT;
                 return cacheTimeOut;
             }
             set

@@ -18,7 +18,7 @@ namespace KontenblattUnit
     /// </summary>
     [ToolboxBitmapAttribute(typeof(ExportOptions), "report.bmp")]
     [TUnitName("KontenblattUnit")]
-    public class CachedKontenblatt : Component, ICachedReport
+    public partial class CachedKontenblatt : Component, ICachedReport
     {
 
         public CachedKontenblatt()

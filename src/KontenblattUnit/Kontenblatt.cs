@@ -14,7 +14,7 @@ namespace KontenblattUnit
     /// position, so their order here must match the order in the .rpt file.
     /// </summary>
     [TUnitName("KontenblattUnit")]
-    public class Kontenblatt : ReportClass
+    public partial class Kontenblatt : ReportClass
     {
 
         public Kontenblatt()

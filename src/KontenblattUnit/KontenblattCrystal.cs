@@ -3,14 +3,13 @@ using CrystalDecisions.Shared;
 using System;
 namespace KontenblattUnit
 {
-    [Borland.Delphi.TUnitNameAttribute("KontenblattUnit")]
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     public partial class CachedKontenblatt : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta of;
             /// <summary>
             /// Metaclass for CachedKontenblatt. It supplies the type handle and a factory for the
             /// cached account-sheet report.
@@ -39,13 +38,13 @@ namespace KontenblattUnit
         }
     }
 
-    [Borland.Delphi.TUnitNameAttribute("KontenblattUnit")]
     public partial class Kontenblatt : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta og;
             public Meta()
             {
                 FInstanceTypeHandle = typeof(Kontenblatt).TypeHandle;

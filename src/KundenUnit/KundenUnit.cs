@@ -118,7 +118,7 @@ namespace KundenUnit
             { }
         }
 
-        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Section Section3
         {
             // Index 0, although the name says 3. Then Section1 is 1, Section5 is 2, Section4 is 3
@@ -132,7 +132,7 @@ namespace KundenUnit
             }
         }
 
-        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Section Section1
         {
             get
@@ -143,7 +143,7 @@ namespace KundenUnit
             }
         }
 
-        [Browsable(false), Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Section Section5
         {
             get
@@ -154,7 +154,7 @@ namespace KundenUnit
             }
         }
 
-        [Browsable(false), Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Section Section4
         {
             get
@@ -165,7 +165,7 @@ namespace KundenUnit
             }
         }
 
-        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Section Section2
         {
             get

@@ -3,14 +3,13 @@ using CrystalDecisions.Shared;
 using System;
 namespace KundendatenNachFilialeUnit
 {
-    [Borland.Delphi.TUnitNameAttribute("KundendatenNachFilialeUnit")]
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     public partial class CachedKundendatenNachFiliale : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta nx;
             /// <summary>
             /// Metaclass for CachedKundendatenNachFiliale. It supplies the type handle and a
             /// factory for the cached customer-data report.
@@ -39,13 +38,13 @@ namespace KundendatenNachFilialeUnit
         }
     }
 
-    [Borland.Delphi.TUnitNameAttribute("KundendatenNachFilialeUnit")]
     public partial class KundendatenNachFiliale : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta ny;
             public Meta()
             {
                 FInstanceTypeHandle = typeof(KundendatenNachFiliale).TypeHandle;

@@ -14,7 +14,7 @@ namespace KundendatenNachFilialeUnit {
   /// its setters has no effect.
   /// </summary>
   [TUnitName(@"KundendatenNachFilialeUnit"), ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
-  public class CachedKundendatenNachFiliale : Component, ICachedReport {
+  public partial class CachedKundendatenNachFiliale : Component, ICachedReport {
     public CachedKundendatenNachFiliale() {
     }
 
@@ -83,7 +83,7 @@ namespace KundendatenNachFilialeUnit {
   }
 
   [TUnitName(@"KundendatenNachFilialeUnit")]
-  public class KundendatenNachFiliale : ReportClass {
+  public partial class KundendatenNachFiliale : ReportClass {
     public KundendatenNachFiliale() {
     }
 

@@ -3,14 +3,13 @@ using CrystalDecisions.Shared;
 using System;
 namespace KundendatenNachMarketingaktionUnit
 {
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
-    [Borland.Delphi.TUnitNameAttribute("KundendatenNachMarketingaktionUnit")]
     public partial class CachedKundendatenNachMarketingaktion : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta nz;
             /// <summary>
             /// Metaclass for CachedKundendatenNachMarketingaktion. It pairs the type handle with a
             /// factory for the cached report.
@@ -40,13 +39,13 @@ namespace KundendatenNachMarketingaktionUnit
         }
     }
 
-    [Borland.Delphi.TUnitNameAttribute("KundendatenNachMarketingaktionUnit")]
     public partial class KundendatenNachMarketingaktion : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta oa;
             public Meta()
             {
                 FInstanceTypeHandle = typeof(KundendatenNachMarketingaktion).TypeHandle;

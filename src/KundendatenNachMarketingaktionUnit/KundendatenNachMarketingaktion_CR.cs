@@ -14,7 +14,7 @@ namespace KundendatenNachMarketingaktionUnit {
   /// any assignment.
   /// </summary>
   [TUnitName(@"KundendatenNachMarketingaktionUnit"), ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
-  public class CachedKundendatenNachMarketingaktion : Component, ICachedReport {
+  public partial class CachedKundendatenNachMarketingaktion : Component, ICachedReport {
     public CachedKundendatenNachMarketingaktion() {
     }
 
@@ -84,7 +84,7 @@ namespace KundendatenNachMarketingaktionUnit {
   }
 
   [TUnitName(@"KundendatenNachMarketingaktionUnit")]
-  public class KundendatenNachMarketingaktion : ReportClass {
+  public partial class KundendatenNachMarketingaktion : ReportClass {
     public KundendatenNachMarketingaktion() {
     }
 

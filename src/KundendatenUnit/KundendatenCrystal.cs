@@ -3,14 +3,13 @@ using CrystalDecisions.Shared;
 using System;
 namespace KundendatenUnit
 {
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
-    [Borland.Delphi.TUnitNameAttribute("KundendatenUnit")]
     public partial class CachedKundendaten : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta od;
             /// <summary>
             /// Metaclass for CachedKundendaten. It holds the type handle and a factory for the
             /// cached customer-data report.
@@ -39,13 +38,13 @@ namespace KundendatenUnit
         }
     }
 
-    [Borland.Delphi.TUnitNameAttribute("KundendatenUnit")]
     public partial class Kundendaten : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta oe;
             public Meta()
             {
                 FInstanceTypeHandle = typeof(Kundendaten).TypeHandle;

@@ -14,7 +14,7 @@ namespace KundendatenUnit {
   /// hard-coded, and their setters have no effect.
   /// </summary>
   [TUnitName(@"KundendatenUnit"), ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
-  public class CachedKundendaten : Component, ICachedReport {
+  public partial class CachedKundendaten : Component, ICachedReport {
     public CachedKundendaten() {
     }
 
@@ -82,7 +82,7 @@ namespace KundendatenUnit {
   }
 
   [TUnitName(@"KundendatenUnit")]
-  public class Kundendaten : ReportClass {
+  public partial class Kundendaten : ReportClass {
     public Kundendaten() {
     }
 

@@ -30,7 +30,7 @@ namespace KundenmarketingUnit
             { }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false), Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public Section Section3
         {
             // Section names do not follow index order: Section3 is index 0, Section1 is 1,
@@ -44,7 +44,7 @@ namespace KundenmarketingUnit
             }
         }
 
-        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Section Section1
         {
             get
@@ -55,7 +55,7 @@ namespace KundenmarketingUnit
             }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false), Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public Section Section5
         {
             get
@@ -66,7 +66,7 @@ namespace KundenmarketingUnit
             }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false), Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public Section Section4
         {
             get
@@ -77,7 +77,7 @@ namespace KundenmarketingUnit
             }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false), Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public Section Section2
         {
             get
@@ -88,7 +88,7 @@ namespace KundenmarketingUnit
             }
         }
 
-        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IParameterField Parameter_Von
         {
             // Parameters are fetched by position, not by name. Von is 0 and PLZ is 10, eleven
@@ -102,7 +102,7 @@ namespace KundenmarketingUnit
             }
         }
 
-        [Browsable(false), Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IParameterField Parameter_Bis
         {
             // Index 1, directly after Von.
@@ -114,7 +114,7 @@ namespace KundenmarketingUnit
             }
         }
 
-        [Browsable(false), Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IParameterField Parameter_Kundenmerkmal
         {
             get
@@ -127,7 +127,7 @@ namespace KundenmarketingUnit
             }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false), Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public IParameterField Parameter_Kundenreisetyp
         {
             get
@@ -138,7 +138,7 @@ namespace KundenmarketingUnit
             }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false), Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public IParameterField Parameter_Umsatz
         {
             get
@@ -149,7 +149,7 @@ namespace KundenmarketingUnit
             }
         }
 
-        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IParameterField Parameter_Veranstalter
         {
             get
@@ -162,7 +162,7 @@ namespace KundenmarketingUnit
             }
         }
 
-        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IParameterField Parameter_Reiseziel
         {
             get
@@ -173,7 +173,7 @@ namespace KundenmarketingUnit
             }
         }
 
-        [Browsable(false), Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IParameterField Parameter_Leistung
         {
             get
@@ -184,7 +184,7 @@ namespace KundenmarketingUnit
             }
         }
 
-        [Browsable(false), Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IParameterField Parameter_Leistungsart
         {
             get
@@ -195,7 +195,7 @@ namespace KundenmarketingUnit
             }
         }
 
-        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IParameterField Parameter_Datum
         {
             get
@@ -207,7 +207,7 @@ namespace KundenmarketingUnit
             }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false), Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public IParameterField Parameter_PLZ
         {
             get

@@ -121,7 +121,7 @@ namespace KundenmerkmalUnit
             { }
         }
 
-        [Browsable(false), Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Section Section3
         {
             // Index map: Section3 is 0, Section1 is 1, Section6 is 2, Section5 is 3, Section7 is
@@ -135,7 +135,7 @@ namespace KundenmerkmalUnit
             }
         }
 
-        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Section Section1
         {
             get
@@ -146,7 +146,7 @@ namespace KundenmerkmalUnit
             }
         }
 
-        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Section Section6
         {
             get
@@ -157,7 +157,7 @@ namespace KundenmerkmalUnit
             }
         }
 
-        [Browsable(false), Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Section Section5
         {
             get
@@ -168,7 +168,7 @@ namespace KundenmerkmalUnit
             }
         }
 
-        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Section Section7
         {
             get
@@ -179,7 +179,7 @@ namespace KundenmerkmalUnit
             }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false), Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public Section Section4
         {
             get
@@ -190,7 +190,7 @@ namespace KundenmerkmalUnit
             }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false), Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public Section Section2
         {
             // Highest index, 6. A .rpt with fewer sections throws here.
@@ -202,7 +202,7 @@ namespace KundenmerkmalUnit
             }
         }
 
-        [Browsable(false), Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IParameterField Parameter_Kundenmerkmal
         {
             // The only parameter, at index 0. In Kundenmarketing the same name is index 2, so the

@@ -58,5 +58,15 @@ namespace Marketingaktion
         public TFMarketingaktion(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue((__n42ae3995bb5a27f8201ec102)0)] __n42ae3995bb5a27f8201ec102 a) : base(AOwner, Dummy, a)
         {
         }
+
+        public new class Meta : TForm.Meta
+        {
+            public static new Meta Instance = new Meta();
+
+            public Meta()
+            {
+                FInstanceTypeHandle = typeof(TFMarketingaktion).TypeHandle;
+            }
+        }
     }
 }

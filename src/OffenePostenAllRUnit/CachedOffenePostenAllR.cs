@@ -48,11 +48,11 @@ namespace OffenePostenAllRUnit
             }
         }
         
-        public virtual System.TimeSpan CacheTimeOut
+        public virtual global::System.TimeSpan CacheTimeOut
         {
             get
             {
-                System.TimeSpan cacheTimeOut = CachedReportConstants.DEFAULT_TIMEOUT;
+                global::System.TimeSpan cacheTimeOut = CachedReportConstants.DEFAULT_TIMEOUT;
                 return cacheTimeOut;
             }
             set

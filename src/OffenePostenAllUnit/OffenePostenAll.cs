@@ -50,11 +50,11 @@ namespace OffenePostenAllUnit
             }
         }
         
-        public virtual System.TimeSpan CacheTimeOut
+        public virtual global::System.TimeSpan CacheTimeOut
         {
             get
             {
-                System.TimeSpan cacheTimeOut = CachedReportConstants.DEFAULT_TIMEOUT;
+                global::System.TimeSpan cacheTimeOut = CachedReportConstants.DEFAULT_TIMEOUT;
                 return cacheTimeOut;
             }
             set

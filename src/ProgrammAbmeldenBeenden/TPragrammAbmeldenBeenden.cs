@@ -182,5 +182,15 @@ namespace ProgrammAbmeldenBeenden
     public void ProgrammBeenden()
     {
     }
+
+    public new class Meta : TDataModule.Meta
+    {
+      public static new Meta Instance = new Meta();
+
+      public Meta()
+      {
+        FInstanceTypeHandle = typeof(TPragrammAbmeldenBeenden).TypeHandle;
+      }
+    }
   }
 }

@@ -12,6 +12,7 @@ namespace Programminfo
 		[Borland.Delphi.TUnitNameAttribute("Programminfo")]
 		public sealed class Programminfo
 		{
+			public static TProgramminfo Programm_Info;
 		}
 	}
 	

@@ -120,7 +120,7 @@ namespace Report1Unit
             { }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false), Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public Section Section3
         {
             // Names do not follow index order: Section3 is index 0, Section1 is 1, Section5 is 2,
@@ -134,7 +134,7 @@ namespace Report1Unit
             }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false), Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public Section Section1
         {
             get
@@ -145,7 +145,7 @@ namespace Report1Unit
             }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false), Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public Section Section5
         {
             get
@@ -156,7 +156,7 @@ namespace Report1Unit
             }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false), Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public Section Section4
         {
             get
@@ -167,7 +167,7 @@ namespace Report1Unit
             }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false), Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public Section Section2
         {
             get

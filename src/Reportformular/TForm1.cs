@@ -52,5 +52,15 @@ namespace Reportformular
 		#endregion
 		#endregion
 		#endregion
+
+		public new class Meta : TForm.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TForm1).TypeHandle;
+			}
+		}
 	}
 }

@@ -70,5 +70,15 @@ namespace ServiceentgeltBetrageingabe
 		[Borland.Delphi.TIdentifier("CreateNew")]
 		public TFServiceentgeltBetrageingabe(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.__n42ae3995bb5a27f8201ec102)0)] [System.Runtime.InteropServices.InAttribute()] Borland.Vcl.__n42ae3995bb5a27f8201ec102 a) : base(AOwner, Dummy, a)
 		{}
+
+		public new class Meta : TForm.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TFServiceentgeltBetrageingabe).TypeHandle;
+			}
+		}
 	}
 }

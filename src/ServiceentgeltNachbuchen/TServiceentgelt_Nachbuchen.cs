@@ -437,6 +437,16 @@ public class TServiceentgelt_Nachbuchen : Borland.Vcl.TDataModule
         : base(AOwner, Dummy, a)
     {
     }
+
+    public new class Meta : Borland.Vcl.TDataModule.Meta
+    {
+        public static new Meta Instance = new Meta();
+
+        public Meta()
+        {
+            FInstanceTypeHandle = typeof(TServiceentgelt_Nachbuchen).TypeHandle;
+        }
+    }
 }
 
 }

@@ -655,5 +655,15 @@ namespace ServiceentgeltRueckbuchen
         public TServiceentgelt_Rueckbuchen(Component AOwner) : base(AOwner)
         {
         }
+
+        public new class Meta : TDataModule.Meta
+        {
+            public static new Meta Instance = new Meta();
+
+            public Meta()
+            {
+                FInstanceTypeHandle = typeof(TServiceentgelt_Rueckbuchen).TypeHandle;
+            }
+        }
     }
 }

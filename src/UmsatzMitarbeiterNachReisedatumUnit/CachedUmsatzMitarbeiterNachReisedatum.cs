@@ -13,8 +13,8 @@ namespace UmsatzMitarbeiterNachReisedatumUnit
     /// Cache wrapper for UmsatzMitarbeiterNachReisedatum with fixed settings: cacheable, no shared
     /// logon info, default timeout. All setters ignore their value.
     /// </summary>
-    [ToolboxBitmap(typeof(ExportOptions), "report.bmp"), TUnitName("UmsatzMitarbeiterNachReisedatumUnit")]
-    public class CachedUmsatzMitarbeiterNachReisedatum : Component, ICachedReport
+    [TUnitName("UmsatzMitarbeiterNachReisedatumUnit")]
+    public partial class CachedUmsatzMitarbeiterNachReisedatum : Component, ICachedReport
     {
         public CachedUmsatzMitarbeiterNachReisedatum()
         {

@@ -3,14 +3,13 @@ using CrystalDecisions.Shared;
 using System;
 namespace VergleichsUmsaetzeNachVeranstalterUnit
 {
-    [Borland.Delphi.TUnitNameAttribute("VergleichsUmsaetzeNachVeranstalterUnit")]
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     public partial class CachedVergleichsUmsaetzeNachVeranstalter : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta nh;
             /// <summary>
             /// Metaclass for CachedVergleichsUmsaetzeNachVeranstalter. It gives a type handle and a
             /// factory, so the cached report can be created without naming the type at compile
@@ -40,13 +39,13 @@ namespace VergleichsUmsaetzeNachVeranstalterUnit
         }
     }
 
-    [Borland.Delphi.TUnitNameAttribute("VergleichsUmsaetzeNachVeranstalterUnit")]
     public partial class VergleichsUmsaetzeNachVeranstalter : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta ni;
             public Meta()
             {
                 FInstanceTypeHandle = typeof(VergleichsUmsaetzeNachVeranstalter).TypeHandle;

@@ -8,7 +8,7 @@ namespace VergleichsUmsaetzeNachVeranstalterUnit
     /// </summary>
     [global::Borland.Delphi.TUnitNameAttribute(@"VergleichsUmsaetzeNachVeranstalterUnit")]
     [global::System.Drawing.ToolboxBitmapAttribute(typeof(global::CrystalDecisions.Shared.ExportOptions), @"report.bmp")]
-    public class CachedVergleichsUmsaetzeNachVeranstalter : global::System.ComponentModel.Component, global::CrystalDecisions.ReportSource.ICachedReport
+    public partial class CachedVergleichsUmsaetzeNachVeranstalter : global::System.ComponentModel.Component, global::CrystalDecisions.ReportSource.ICachedReport
     {
         public CachedVergleichsUmsaetzeNachVeranstalter()
         {
@@ -84,7 +84,7 @@ namespace VergleichsUmsaetzeNachVeranstalterUnit
     /// positional parameters.
     /// </summary>
     [global::Borland.Delphi.TUnitNameAttribute(@"VergleichsUmsaetzeNachVeranstalterUnit")]
-    public class VergleichsUmsaetzeNachVeranstalter : global::CrystalDecisions.CrystalReports.Engine.ReportClass
+    public partial class VergleichsUmsaetzeNachVeranstalter : global::CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         public VergleichsUmsaetzeNachVeranstalter()
         {

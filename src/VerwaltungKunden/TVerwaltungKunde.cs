@@ -821,5 +821,15 @@ namespace VerwaltungKunden
                 base(AOwner, Dummy, a)
         {
         }
+
+        public new class Meta : Borland.Vcl.TDataModule.Meta
+        {
+            public static new Meta Instance = new Meta();
+
+            public Meta()
+            {
+                FInstanceTypeHandle = typeof(TVerwaltungKunde).TypeHandle;
+            }
+        }
     }
 }

@@ -476,5 +476,15 @@ namespace VerwaltungLeistungsarten
 			: base(AOwner, Dummy, ACreateNew)
 		{
 		}
+
+		public new class Meta : TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TVerwaltungLeistungsart).TypeHandle;
+			}
+		}
 	}
 }

@@ -30,5 +30,15 @@ namespace VerwaltungMarketing1
         public TVerwaltungMarketing1_1(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue((__nc9517ec8e1f70ab85f638fd0)0)] __nc9517ec8e1f70ab85f638fd0 a) : base(AOwner, Dummy, a)
         {
         }
+
+        public new class Meta : TDataModule.Meta
+        {
+            public static new Meta Instance = new Meta();
+
+            public Meta()
+            {
+                FInstanceTypeHandle = typeof(TVerwaltungMarketing1_1).TypeHandle;
+            }
+        }
     }
 }

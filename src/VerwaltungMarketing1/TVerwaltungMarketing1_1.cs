@@ -120,6 +120,58 @@ public partial class TVerwaltungMarketing1_1 : Borland.Vcl.TDataModule{
         }
     }
     
+    /// <summary>
+    /// Runs the marketing query as the Kundenmarketing report in the report window, fed by name
+    /// with the criteria of the marketing page; an empty criterion reaches the report as an empty
+    /// string, which the report reads as "any". The feature and travel-type lists go in as one
+    /// comma-separated text each. MKT is not read.
+    /// </summary>
+    public void MarketingReportAnzeigen(ref string MKT)
+    {
+        Hauptformular.TFHauptformular f = Hauptformular.Units.Hauptformular.FHauptformular;
+        Reportformular.TForm1 form1 = Reportformular.Units.Reportformular.Form1;
+        form1.ImpCrystalReportViewer1.ParameterFieldInfo = new CrystalDecisions.Shared.ParameterFields();
+        void Parameter(string name, string wert)
+        {
+            CrystalDecisions.Shared.ParameterDiscreteValue wertFeld = new CrystalDecisions.Shared.ParameterDiscreteValue();
+            wertFeld.Value = Borland.Vcl.Units.SysUtils.Trim(wert);
+            CrystalDecisions.Shared.ParameterField feld = new CrystalDecisions.Shared.ParameterField();
+            feld.ParameterFieldName = name;
+            feld.CurrentValues.Add(wertFeld);
+            form1.ImpCrystalReportViewer1.ParameterFieldInfo.Add(feld);
+        }
+        string Liste(TStrings eintraege)
+        {
+            string text = "";
+            for (int i = 0; i < eintraege.Count; i++)
+            {
+                text = text + (i == 0 ? "" : ",") + Borland.Vcl.Units.SysUtils.Trim(eintraege.get_Strings(i));
+            }
+            return text;
+        }
+        // The order is the report's own parameter order (Kundenmarketing.cs).
+        Parameter("Von", f.EMarketingBuchungVon.Text);
+        Parameter("Bis", f.EMarketingBuchungBis.Text);
+        Parameter("Kundenmerkmal", Liste(f.LBMarketingKundentypen.Items));
+        Parameter("Kundenreisetyp", Liste(f.LBMarketingReisetypen.Items));
+        Parameter("Umsatz", f.EMarketingReiseumsatz.Text);
+        Parameter("Veranstalter", f.EMarketingVeranstalter_ID.Text);
+        Parameter("Reiseziel", f.EMarketingReiseziel_ID.Text);
+        Parameter("Leistung", f.EMarketingLeistung_ID.Text);
+        Parameter("Leistungsart", f.EMarktingLeistungsart_ID.Text);
+        Parameter("Datum", f.EMarketingReisedatumVon.Text);
+        Parameter("PLZ", f.EMarketingPlzVon.Text);
+        form1.ImpCrystalReportViewer1.ReportSource = new KundenmarketingUnit.Kundenmarketing();
+        form1.ImpCrystalReportViewer1.DisplayGroupTree = false;
+        form1.ImpCrystalReportViewer1.Height = 700;
+        form1.ImpCrystalReportViewer1.Width = 1024;
+        form1.Show();
+        form1.Caption = "Kundenmarketing";
+        form1.ImpCrystalReportViewer1.CrystalReportViewer.Zoom(2);
+        // IMarketingAusfuehrenClick put up "Abfrage wird bearbeitet!"; the query is done now.
+        f.LMarketingInBearbeitung.Caption = "";
+    }
+
     public void MarketingLeistungAuswaehlen(ref string MKT)
     {
     }

@@ -154,6 +154,37 @@ namespace VerwaltungMerkmaleReisetypen {
         }
         
         /// <summary>
+        /// An empty ID field inserts the characteristic, a filled one renames that row. An empty
+        /// name writes nothing and leaves the field open for typing.
+        /// </summary>
+        public void VerwaltungMerkmalSpeichern(ref string MK) {
+            string name = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EKundenMerkmal.Text);
+            string id = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EKundenMerkmal_ID.Text);
+            if (string.IsNullOrEmpty(name)) {
+                Dialogs.ShowMessage("Merkmal muß angegeben werden!");
+                Hauptformular.Units.Hauptformular.FHauptformular.EKundenMerkmal.SetFocus();
+                return;
+            }
+            TADOQuery aDOQAllgemain = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain;
+            aDOQAllgemain.Active = false;
+            aDOQAllgemain.SQL.Clear();
+            if (string.IsNullOrEmpty(id)) {
+                aDOQAllgemain.SQL.Add("Insert into \"KUNDEN_MERKMAL\" (\"KUNDEN_MERKMAL\") VALUES (:NAME)");
+            }
+            else {
+                aDOQAllgemain.SQL.Add("Update \"KUNDEN_MERKMAL\" Set \"KUNDEN_MERKMAL\"=:NAME where \"KUNDEN_MERKMAL_ID_PK\"=:ID");
+                aDOQAllgemain.Parameters.ParamByName("ID").Value = id;
+            }
+            aDOQAllgemain.Parameters.ParamByName("NAME").Value = name;
+            aDOQAllgemain.ExecSQL();
+            Hauptformular.Units.Hauptformular.FHauptformular.EKundenMerkmal.Enabled = false;
+            ADODSKundenMerkmale.Active = false;
+            ADODSKundenMerkmale.CommandText = "Select \"KUNDEN_MERKMAL_ID_PK\",\"KUNDEN_MERKMAL\" from \"KUNDEN_MERKMAL\" order by \"KUNDEN_MERKMAL\" ASC";
+            ADODSKundenMerkmale.Active = true;
+            DSKundenMerkmale.DataSet = ADODSKundenMerkmale;
+        }
+        
+        /// <summary>
         /// Cancelling reloads the list without ORDER BY or a search filter. This drops the current
         /// filter and the row order is the one the database returns.
         /// </summary>
@@ -250,6 +281,38 @@ namespace VerwaltungMerkmaleReisetypen {
         
         public void VerwaltungReisetypBearbeiten(ref string RT) {
             Hauptformular.Units.Hauptformular.FHauptformular.EKundenReisetyp.Enabled = true;
+        }
+        
+        /// <summary>
+        /// Saves like VerwaltungMerkmalSpeichern. The travel-type cancel image also comes here,
+        /// with RT "Abbrechen", and then nothing is written.
+        /// </summary>
+        public void VerwaltungReisetypSpeichern(ref string RT) {
+            if (RT == "Abbrechen") {
+                VerwaltungReisetypAbbrechen(ref RT);
+                return;
+            }
+            string name = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EKundenReisetyp.Text);
+            string id = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EKundenReisetyp_ID.Text);
+            if (string.IsNullOrEmpty(name)) {
+                Dialogs.ShowMessage("Reisetyp muß angegeben werden!");
+                Hauptformular.Units.Hauptformular.FHauptformular.EKundenReisetyp.SetFocus();
+                return;
+            }
+            TADOQuery aDOQAllgemain = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain;
+            aDOQAllgemain.Active = false;
+            aDOQAllgemain.SQL.Clear();
+            if (string.IsNullOrEmpty(id)) {
+                aDOQAllgemain.SQL.Add("Insert into \"KUNDEN_REISETYP\" (\"NAME\") VALUES (:NAME)");
+            }
+            else {
+                aDOQAllgemain.SQL.Add("Update \"KUNDEN_REISETYP\" Set \"NAME\"=:NAME where \"KUNDEN_REISETYP_ID_PK\"=:ID");
+                aDOQAllgemain.Parameters.ParamByName("ID").Value = id;
+            }
+            aDOQAllgemain.Parameters.ParamByName("NAME").Value = name;
+            aDOQAllgemain.ExecSQL();
+            VerwaltungReisetypAbbrechen(ref RT);
+            DSKundenReisetyp.DataSet = ADODSKundenReisetyp;
         }
         
         /// <summary>
@@ -444,6 +507,16 @@ namespace VerwaltungMerkmaleReisetypen {
         [Borland.Delphi.TIdentifier("CreateNew")]
         public TVerwaltungMerkmalReisetyp(Component AOwner, int Dummy = 0, [System.Runtime.InteropServices.In] Borland.Vcl.__nc9517ec8e1f70ab85f638fd0 a = 0) : 
                 base(AOwner, Dummy, a) {
+        }
+
+        public new class Meta : TDataModule.Meta
+        {
+            public static new Meta Instance = new Meta();
+
+            public Meta()
+            {
+                FInstanceTypeHandle = typeof(TVerwaltungMerkmalReisetyp).TypeHandle;
+            }
         }
     }
 }

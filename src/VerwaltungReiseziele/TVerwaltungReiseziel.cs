@@ -709,5 +709,15 @@ namespace VerwaltungReiseziele
             Hauptformular.Units.Hauptformular.FHauptformular.BusNach = false;
             Hauptformular.Units.Hauptformular.FHauptformular.MarketingReiseziel = false;
         }
+
+        public new class Meta : TDataModule.Meta
+        {
+            public static new Meta Instance = new Meta();
+
+            public Meta()
+            {
+                FInstanceTypeHandle = typeof(TVerwaltungReiseziel).TypeHandle;
+            }
+        }
     }
 }

@@ -3,14 +3,13 @@ using CrystalDecisions.Shared;
 using System;
 namespace VorgaengeBuchungsartenNachReisedatumUnit
 {
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
-    [Borland.Delphi.TUnitNameAttribute("VorgaengeBuchungsartenNachReisedatumUnit")]
     public partial class CachedVorgaengeBuchungsartenNachReisedatum : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta oj;
             /// <summary>
             /// Metaclass for CachedVorgaengeBuchungsartenNachReisedatum. It provides the type
             /// handle and a factory for creating the cached report.

@@ -18,7 +18,7 @@ namespace VorgaengeBuchungsartenNachReisedatumUnit
     /// </summary>
     [ToolboxBitmapAttribute(typeof(ExportOptions), "report.bmp")]
     [TUnitName("VorgaengeBuchungsartenNachReisedatumUnit")]
-    public class CachedVorgaengeBuchungsartenNachReisedatum : Component, ICachedReport
+    public partial class CachedVorgaengeBuchungsartenNachReisedatum : Component, ICachedReport
     {
 
         public CachedVorgaengeBuchungsartenNachReisedatum()

@@ -3,14 +3,13 @@ using CrystalDecisions.Shared;
 using System;
 namespace VorgaengeNachBuchungsdatumKundenbezogenUnit
 {
-    [Borland.Delphi.TUnitNameAttribute("VorgaengeNachBuchungsdatumKundenbezogenUnit")]
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     public partial class CachedVorgaengeNachBuchungsdatumKundenbezogen : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta ob;
             /// <summary>
             /// Metaclass for CachedVorgaengeNachBuchungsdatumKundenbezogen. It provides the type
             /// handle and a factory for creating the cached report.
@@ -40,13 +39,13 @@ namespace VorgaengeNachBuchungsdatumKundenbezogenUnit
         }
     }
 
-    [Borland.Delphi.TUnitNameAttribute("VorgaengeNachBuchungsdatumKundenbezogenUnit")]
     public partial class VorgaengeNachBuchungsdatumKundenbezogen : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            static Meta oc;
             public Meta()
             {
                 FInstanceTypeHandle = typeof(VorgaengeNachBuchungsdatumKundenbezogen).TypeHandle;

@@ -14,7 +14,7 @@ namespace VorgaengeNachBuchungsdatumKundenbezogenUnit {
   /// setters do nothing.
   /// </summary>
   [TUnitName(@"VorgaengeNachBuchungsdatumKundenbezogenUnit"), ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
-  public class CachedVorgaengeNachBuchungsdatumKundenbezogen : Component, ICachedReport {
+  public partial class CachedVorgaengeNachBuchungsdatumKundenbezogen : Component, ICachedReport {
     public CachedVorgaengeNachBuchungsdatumKundenbezogen() {
     }
 
@@ -83,7 +83,7 @@ namespace VorgaengeNachBuchungsdatumKundenbezogenUnit {
   }
 
   [TUnitName(@"VorgaengeNachBuchungsdatumKundenbezogenUnit")]
-  public class VorgaengeNachBuchungsdatumKundenbezogen : ReportClass {
+  public partial class VorgaengeNachBuchungsdatumKundenbezogen : ReportClass {
     public VorgaengeNachBuchungsdatumKundenbezogen() {
     }
 

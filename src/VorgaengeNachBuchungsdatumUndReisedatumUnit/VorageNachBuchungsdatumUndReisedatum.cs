@@ -125,7 +125,6 @@ namespace VorgaengeNachBuchungsdatumUndReisedatumUnit
         /// </summary>
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section3
         {
@@ -137,7 +136,6 @@ namespace VorgaengeNachBuchungsdatumUndReisedatumUnit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section1
@@ -151,7 +149,6 @@ namespace VorgaengeNachBuchungsdatumUndReisedatumUnit
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section6
         {
@@ -163,7 +160,6 @@ namespace VorgaengeNachBuchungsdatumUndReisedatumUnit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section5
@@ -177,7 +173,6 @@ namespace VorgaengeNachBuchungsdatumUndReisedatumUnit
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section7
         {
@@ -190,7 +185,6 @@ namespace VorgaengeNachBuchungsdatumUndReisedatumUnit
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section4
         {
@@ -202,7 +196,6 @@ namespace VorgaengeNachBuchungsdatumUndReisedatumUnit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section2
@@ -221,7 +214,6 @@ namespace VorgaengeNachBuchungsdatumUndReisedatumUnit
         /// </summary>
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.Shared.IParameterField Parameter_Von
         {
@@ -233,7 +225,6 @@ namespace VorgaengeNachBuchungsdatumUndReisedatumUnit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.Shared.IParameterField Parameter_Bis
@@ -247,7 +238,6 @@ namespace VorgaengeNachBuchungsdatumUndReisedatumUnit
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.Shared.IParameterField Parameter_DatumVom
         {
@@ -259,7 +249,6 @@ namespace VorgaengeNachBuchungsdatumUndReisedatumUnit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.Shared.IParameterField Parameter_DatumBis

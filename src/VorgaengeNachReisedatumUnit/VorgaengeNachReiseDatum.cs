@@ -45,7 +45,6 @@ namespace VorgaengeNachReisedatumUnit
         /// </summary>
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section3
         {
@@ -57,7 +56,6 @@ namespace VorgaengeNachReisedatumUnit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section1
@@ -71,7 +69,6 @@ namespace VorgaengeNachReisedatumUnit
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section6
         {
@@ -83,7 +80,6 @@ namespace VorgaengeNachReisedatumUnit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section5
@@ -97,7 +93,6 @@ namespace VorgaengeNachReisedatumUnit
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section7
         {
@@ -110,7 +105,6 @@ namespace VorgaengeNachReisedatumUnit
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section4
         {
@@ -122,7 +116,6 @@ namespace VorgaengeNachReisedatumUnit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.CrystalReports.Engine.Section Section2
@@ -141,7 +134,6 @@ namespace VorgaengeNachReisedatumUnit
         /// </summary>
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         [System.ComponentModel.BrowsableAttribute(false)]
-        [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.Shared.IParameterField Parameter_Von
         {
@@ -153,7 +145,6 @@ namespace VorgaengeNachReisedatumUnit
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        [System.ComponentModel.BrowsableAttribute(false)]
         [System.ComponentModel.BrowsableAttribute(false)]
 
         public CrystalDecisions.Shared.IParameterField Parameter_Bis

@@ -15,6 +15,8 @@ namespace Borland.Vcl.Units
 	/// </summary>
 	sealed internal class Windows
 	{
+		/// <summary>Show command of ShellExecute: activate the window in its current size.</summary>
+		internal const Int32 SW_SHOW = 5;
 		
         #region external 
 
@@ -93,8 +95,8 @@ namespace Borland.Vcl.Units
 		/// </summary>
 		static Windows()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
             Initialize();
         }
 		
@@ -184,22 +186,22 @@ using VorgaengeBuchungsartenNachBuchungsdatum_VUnit.Units;
 		/// </summary>
 		static Reportformular()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Windows).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Messages).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Variants).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Controls).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Forms).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.NetControlContainer).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.NetControl).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.NetControlWrapper).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Windows).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Messages).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Variants).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Controls).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Forms).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.NetControlContainer).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.NetControl).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.NetControlWrapper).TypeHandle);
             // Initializing the viewer wrapper here means its static setup has finished before any
             // report form shows a viewer.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Wrapper.CrystalDecisions.Windows.Forms.Units.CrystalReportViewer).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Wrapper.CrystalDecisions.Windows.Forms.Units.CrystalReportViewer).TypeHandle);
             Initialize();
         }
 		
@@ -245,7 +247,7 @@ using Reportformular.Units;
 		/// </summary>
 		static ZahlungenNachBuchungsdatumUndReisedatumUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -287,7 +289,7 @@ using Reportformular.Units;
 		
 		static AnkunftslisteUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -330,7 +332,7 @@ using Reportformular.Units;
 		
 		static AbreiselisteUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -374,7 +376,7 @@ using Reportformular.Units;
 		
 		static VorgaengeNachReisedatumUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -417,7 +419,7 @@ using Reportformular.Units;
 		
 		static VorgaengeNachBuchungsdatumUndReisedatumUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -460,7 +462,7 @@ using Reportformular.Units;
 		
 		static BuchungenNachReisedatumUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -503,7 +505,7 @@ using Reportformular.Units;
 		
 		static BuchungenNachBuchungsdatum3Unit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -546,7 +548,7 @@ using Reportformular.Units;
 		
 		static IATAListeUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -589,7 +591,7 @@ using Reportformular.Units;
 		
 		static UmsatzNachReisedatumMonatUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -632,7 +634,7 @@ using Reportformular.Units;
 		
 		static UmsatzNachBuchungsdatumMonatUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -675,7 +677,7 @@ using Reportformular.Units;
 		
 		static UmsatzMitarbeiterNachReisedatumUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -718,7 +720,7 @@ using Reportformular.Units;
 		
 		static UmsatzMitarbeiterNachBuchungsdatumUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -761,7 +763,7 @@ namespace UmsatzFilialeMitarbeiterNachReisedatumUnit.Units
 		
 		static UmsatzFilialeMitarbeiterNachReisedatumUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -804,7 +806,7 @@ namespace UmsatzFilialeMitarbeiterNachReisedatumGebuchtAmUnit.Units
 		
 		static UmsatzFilialeMitarbeiterNachReisedatumGebuchtAmUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -847,7 +849,7 @@ using Reportformular.Units;
 		
 		static UmsatzFilialeMitarbeiterNachBuchungsdatumUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -890,7 +892,7 @@ using Reportformular.Units;
 		
 		static BudgetierungUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -933,7 +935,7 @@ using Reportformular.Units;
 		
 		static VergleichsUmsaetzeNachVeranstalterUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -976,7 +978,7 @@ using Reportformular.Units;
 		
 		static GeburtstagslisteUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1019,7 +1021,7 @@ using Reportformular.Units;
 		
 		static GeburtstagslisteAPUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1062,7 +1064,7 @@ using Reportformular.Units;
 		
 		static GeburtstagslisteAP_KDUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1105,7 +1107,7 @@ using Reportformular.Units;
 		
 		static AnzahlVorgaengeNachBuchungsdatumMitarbeiterUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1148,7 +1150,7 @@ using Reportformular.Units;
 		
 		static BudgetierungEingabedatumUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1191,7 +1193,7 @@ using Reportformular.Units;
 		
 		static BudgetierungEingabedatumMitarbeiterUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1234,7 +1236,7 @@ using Reportformular.Units;
 		
 		static AnzahlVorgaengeNachReisedatumMitarbeiterUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1277,7 +1279,7 @@ using Reportformular.Units;
 		
 		static KundendatenNachFilialeUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1320,7 +1322,7 @@ using Reportformular.Units;
 		
 		static KundendatenNachMarketingaktionUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1363,7 +1365,7 @@ using Reportformular.Units;
 		
 		static VorgaengeNachBuchungsdatumKundenbezogenUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1406,7 +1408,7 @@ using Reportformular.Units;
 		
 		static KundendatenUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1449,7 +1451,7 @@ using Reportformular.Units;
 		
 		static KontenblattUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1492,7 +1494,7 @@ using Reportformular.Units;
 		
 		static BankSaldoUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1535,7 +1537,7 @@ using Reportformular.Units;
 		
 		static VorgaengeBuchungsartenNachReisedatumUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1578,7 +1580,7 @@ using Reportformular.Units;
 		
 		static VorgaengeBuchungsartenNachReisedatum_VUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1621,7 +1623,7 @@ using Reportformular.Units;
 		
 		static VorgaengeBuchungsartenNachBuchungsdatumUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1664,7 +1666,7 @@ using Reportformular.Units;
 		
 		static VorgaengeBuchungsartenNachBuchungsdatum_VUnit()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 		
@@ -1677,4 +1679,160 @@ using Reportformular.Units;
 	}
 	
 	
+}
+
+
+// Report units that only their own report classes name, in typeof for RunClassConstructor; like the
+// ones above they initialize System alone.
+namespace Inkasso3Unit.Units
+{
+	public sealed class Inkasso3Unit
+	{
+		static Inkasso3Unit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace KontenrahmenNachKontonummerUnit.Units
+{
+	public sealed class KontenrahmenNachKontonummerUnit
+	{
+		static KontenrahmenNachKontonummerUnit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace KundenEmailUnit.Units
+{
+	public sealed class KundenEmailUnit
+	{
+		static KundenEmailUnit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace KundenUnit.Units
+{
+	public sealed class KundenUnit
+	{
+		static KundenUnit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace KundenmarketingUnit.Units
+{
+	public sealed class KundenmarketingUnit
+	{
+		static KundenmarketingUnit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace KundenmerkmalUnit.Units
+{
+	public sealed class KundenmerkmalUnit
+	{
+		static KundenmerkmalUnit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace Kundenzahlungen2Unit.Units
+{
+	public sealed class Kundenzahlungen2Unit
+	{
+		static Kundenzahlungen2Unit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace OPBarverkaufUnit.Units
+{
+	public sealed class OPBarverkaufUnit
+	{
+		static OPBarverkaufUnit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace Report1Unit.Units
+{
+	public sealed class Report1Unit
+	{
+		static Report1Unit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace SummenSaldenlisteUnit.Units
+{
+	public sealed class SummenSaldenlisteUnit
+	{
+		static SummenSaldenlisteUnit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace UebersichtKontenrahmenUnit.Units
+{
+	public sealed class UebersichtKontenrahmenUnit
+	{
+		static UebersichtKontenrahmenUnit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace UmsatzReisetypReisedatumInkassoUnit.Units
+{
+	public sealed class UmsatzReisetypReisedatumInkassoUnit
+	{
+		static UmsatzReisetypReisedatumInkassoUnit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace UmsatzReisetypReisedatum_VUnit.Units
+{
+	public sealed class UmsatzReisetypReisedatum_VUnit
+	{
+		static UmsatzReisetypReisedatum_VUnit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace UmsatzServiceentgeltReiseBuchungsdatumUnit.Units
+{
+	public sealed class UmsatzServiceentgeltReiseBuchungsdatumUnit
+	{
+		static UmsatzServiceentgeltReiseBuchungsdatumUnit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace Umsatzsteuererklaerung19Unit.Units
+{
+	public sealed class Umsatzsteuererklaerung19Unit
+	{
+		static Umsatzsteuererklaerung19Unit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace VorgaengeKundenVeranstalterzahlungUnit.Units
+{
+	public sealed class VorgaengeKundenVeranstalterzahlungUnit
+	{
+		static VorgaengeKundenVeranstalterzahlungUnit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace VorgaengeStatusNachReisedatumUnit.Units
+{
+	public sealed class VorgaengeStatusNachReisedatumUnit
+	{
+		static VorgaengeStatusNachReisedatumUnit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace VorgaengeStatusNachReisedatum_VUnit.Units
+{
+	public sealed class VorgaengeStatusNachReisedatum_VUnit
+	{
+		static VorgaengeStatusNachReisedatum_VUnit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
+}
+namespace ZahlungenVorgangUnit.Units
+{
+	public sealed class ZahlungenVorgangUnit
+	{
+		static ZahlungenVorgangUnit() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle); Initialize(); }
+		public static void Initialize() { }
+	}
 }

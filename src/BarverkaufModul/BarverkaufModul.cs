@@ -1,0 +1,10 @@
+namespace BarverkaufModul {
+namespace Units {
+	/// <summary>
+	/// Static holder of the unit's one instance, reached through this class.
+	/// </summary>
+	public sealed class BarverkaufModul {
+		public static TBarverkauf BarverkaufHauptmodul;
+	}
+}
+}

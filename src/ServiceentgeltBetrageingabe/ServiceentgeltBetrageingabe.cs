@@ -1,0 +1,10 @@
+namespace ServiceentgeltBetrageingabe {
+namespace Units {
+	/// <summary>
+	/// Static holder of the unit's one instance, reached through this class.
+	/// </summary>
+	public sealed class ServiceentgeltBetrageingabe {
+		public static TFServiceentgeltBetrageingabe FServiceentgeltBetrageingabe;
+	}
+}
+}

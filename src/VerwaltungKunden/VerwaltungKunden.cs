@@ -1,0 +1,10 @@
+namespace VerwaltungKunden {
+namespace Units {
+	/// <summary>
+	/// Static holder of the unit's one instance, reached through this class.
+	/// </summary>
+	public sealed class VerwaltungKunden {
+		public static TVerwaltungKunde VerwaltungKunde;
+	}
+}
+}

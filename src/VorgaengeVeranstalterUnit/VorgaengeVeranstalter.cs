@@ -1,0 +1,71 @@
+namespace VorgaengeVeranstalterUnit
+{
+	using System.ComponentModel;
+	using CrystalDecisions.CrystalReports.Engine;
+
+	/// <summary>
+	/// Typed wrapper over VorgaengeVeranstalter.rpt. Bookings of one tour operator by booking date (Art "Buchungsdatum"). The parameters are set by name through the
+	/// viewer's ParameterFieldInfo.
+	/// </summary>
+	[Borland.Delphi.TUnitName("VorgaengeVeranstalterUnit")]
+	public class VorgaengeVeranstalter : ReportClass
+	{
+		public VorgaengeVeranstalter()
+		{
+		}
+
+		[BrowsableAttribute(false)]
+		public override string ResourceName
+		{
+			get
+			{
+				// Must equal the layout's embedded file name, or the report cannot be loaded.
+				return "VorgaengeVeranstalter.rpt";
+			}
+			set
+			{
+			}
+		}
+
+		[BrowsableAttribute(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public CrystalDecisions.Shared.IParameterField Parameter_Von
+		{
+			get
+			{
+				// Positions follow the order in which the caller adds the values.
+				return this.DataDefinition.ParameterFields[0];
+			}
+		}
+
+		[BrowsableAttribute(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public CrystalDecisions.Shared.IParameterField Parameter_Bis
+		{
+			get
+			{
+				return this.DataDefinition.ParameterFields[1];
+			}
+		}
+
+		[BrowsableAttribute(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public CrystalDecisions.Shared.IParameterField Parameter_Ver_ID
+		{
+			get
+			{
+				return this.DataDefinition.ParameterFields[2];
+			}
+		}
+
+		[BrowsableAttribute(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public CrystalDecisions.Shared.IParameterField Parameter_Art
+		{
+			get
+			{
+				return this.DataDefinition.ParameterFields[3];
+			}
+		}
+	}
+}
