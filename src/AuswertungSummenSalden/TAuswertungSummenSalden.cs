@@ -542,5 +542,14 @@ namespace AuswertungSummenSalden
         {
         }
 
+    	public new class Meta : TDataModule.Meta
+    	{
+    		public static new Meta Instance = new Meta();
+
+    		public Meta()
+    		{
+    			FInstanceTypeHandle = typeof(TAuswertungSummenSalden).TypeHandle;
+    		}
+    	}
     }
 }

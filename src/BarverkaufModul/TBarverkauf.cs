@@ -1688,5 +1688,15 @@ namespace BarverkaufModul
 				Datenmodul.Units.Datenmodul.DataModule1.ADOQall.Next();
 			}
 		}
+
+		public new class Meta : TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TBarverkauf).TypeHandle;
+			}
+		}
 	}
 }

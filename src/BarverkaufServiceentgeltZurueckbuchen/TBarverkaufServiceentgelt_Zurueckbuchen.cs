@@ -417,5 +417,15 @@ namespace BarverkaufServiceentgeltZurueckbuchen {
         public TBarverkaufServiceentgelt_Zurueckbuchen(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue(((Borland.Vcl.__nc9517ec8e1f70ab85f638fd0)(0)))] [System.Runtime.InteropServices.InAttribute()] Borland.Vcl.__nc9517ec8e1f70ab85f638fd0 a) : 
                 base(AOwner, Dummy, a) {
         }
+
+    	public new class Meta : Borland.Vcl.TDataModule.Meta
+    	{
+    		public static new Meta Instance = new Meta();
+
+    		public Meta()
+    		{
+    			FInstanceTypeHandle = typeof(TBarverkaufServiceentgelt_Zurueckbuchen).TypeHandle;
+    		}
+    	}
     }
 }

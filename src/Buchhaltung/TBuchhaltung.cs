@@ -280,5 +280,15 @@ namespace Buchhaltung
         public TBuchhaltung(System.ComponentModel.Component AOwner, int Dummy = 0) : base(AOwner, Dummy)
         {
         }
+
+    	public new class Meta : Borland.Vcl.TDataModule.Meta
+    	{
+    		public static new Meta Instance = new Meta();
+
+    		public Meta()
+    		{
+    			FInstanceTypeHandle = typeof(TBuchhaltung).TypeHandle;
+    		}
+    	}
     }
 }

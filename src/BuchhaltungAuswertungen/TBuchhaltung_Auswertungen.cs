@@ -725,5 +725,15 @@ namespace BuchhaltungAuswertungen
                 Hauptformular.FHauptformular.PParameterBuchhaltungZahlungen.Visible = true;
             }
         }
+
+    	public new class Meta : TDataModule.Meta
+    	{
+    		public static new Meta Instance = new Meta();
+
+    		public Meta()
+    		{
+    			FInstanceTypeHandle = typeof(TBuchhaltung_Auswertungen).TypeHandle;
+    		}
+    	}
     }
 }

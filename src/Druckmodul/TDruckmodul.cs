@@ -60,5 +60,15 @@ namespace Druckmodul
 				}
 			}
 		}
+
+		public new class Meta : TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TDruckmodul).TypeHandle;
+			}
+		}
 	}
 }

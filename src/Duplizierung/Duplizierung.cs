@@ -163,5 +163,15 @@ namespace Duplizierung
 				}
 			}
 		}
+
+		public new class Meta : Borland.Vcl.TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TDuplizierung).TypeHandle;
+			}
+		}
 	}
 }

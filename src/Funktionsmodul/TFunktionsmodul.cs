@@ -362,5 +362,15 @@ namespace Funktionsmodul {
 		#endregion
 		#endregion
 		#endregion
+
+		public new class Meta : TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TFunktionsmodul).TypeHandle;
+			}
+		}
 	}
 }

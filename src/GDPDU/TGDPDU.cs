@@ -477,5 +477,14 @@ namespace GDPDU {
         }
         #endregion
 
+    	public new class Meta : TDataModule.Meta
+    	{
+    		public static new Meta Instance = new Meta();
+
+    		public Meta()
+    		{
+    			FInstanceTypeHandle = typeof(TGDPDU).TypeHandle;
+    		}
+    	}
     }
 }

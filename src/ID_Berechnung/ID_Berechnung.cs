@@ -288,5 +288,15 @@ namespace ID_Berechnung
 			result = rueck;
 			return result;
 		}
+
+		public new class Meta : Borland.Vcl.TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TIDBerechnung).TypeHandle;
+			}
+		}
 	}
 }

@@ -1717,5 +1717,14 @@ namespace ParameterAbreiseAnkunftslisteUnit
 
         }
 
+    	public new class Meta : TDataModule.Meta
+    	{
+    		public static new Meta Instance = new Meta();
+
+    		public Meta()
+    		{
+    			FInstanceTypeHandle = typeof(TParameterAbreise_Ankunftsliste).TypeHandle;
+    		}
+    	}
     }
 }

@@ -1037,5 +1037,15 @@ namespace ParameterBuchhaltungBHAuswertungen
 		public TParameter_BuchhaltungBHAuswertungen( System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.__nc9517ec8e1f70ab85f638fd0) 0)] Borland.Vcl.__nc9517ec8e1f70ab85f638fd0 a) : base( AOwner, Dummy, a)
 		{
 		}
+
+		public new class Meta : Borland.Vcl.TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TParameter_BuchhaltungBHAuswertungen).TypeHandle;
+			}
+		}
 	}
 }

@@ -460,5 +460,15 @@ namespace ParameterBuchhaltungOPListen
                     Hauptformular.Units.Hauptformular.FHauptformular.EABKUOPR.Text = Zeichen;
             }
         }
+
+    	public new class Meta : TDataModule.Meta
+    	{
+    		public static new Meta Instance = new Meta();
+
+    		public Meta()
+    		{
+    			FInstanceTypeHandle = typeof(TParameter_BuchhaltungOPListen).TypeHandle;
+    		}
+    	}
     }
 }

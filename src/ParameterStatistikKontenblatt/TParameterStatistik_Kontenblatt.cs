@@ -140,5 +140,15 @@ namespace ParameterStatistikKontenblatt
 		public TParameterStatistik_Kontenblatt(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(__nc9517ec8e1f70ab85f638fd0))] __nc9517ec8e1f70ab85f638fd0 a) : base(AOwner, Dummy, a)
 		{
 		}
+
+		public new class Meta : TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TParameterStatistik_Kontenblatt).TypeHandle;
+			}
+		}
 	}
 }

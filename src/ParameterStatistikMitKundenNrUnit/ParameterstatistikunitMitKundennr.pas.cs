@@ -190,5 +190,15 @@ namespace ParameterStatistikMitKundenNrUnit
                 base(AOwner, Dummy, a)
         {
         }
+
+    	public new class Meta : Borland.Vcl.TDataModule.Meta
+    	{
+    		public static new Meta Instance = new Meta();
+
+    		public Meta()
+    		{
+    			FInstanceTypeHandle = typeof(TParameterStatistik_MitKundenNr).TypeHandle;
+    		}
+    	}
     }
 }

@@ -160,5 +160,15 @@ namespace ParameterStatistikVeranstalter
 			: base(AOwner)
 		{
 		}
+
+		public new class Meta : TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TParameterStatistik_Veranstalter).TypeHandle;
+			}
+		}
 	}
 }

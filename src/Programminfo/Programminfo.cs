@@ -57,5 +57,15 @@ namespace Programminfo
 				Borland.Vcl.Units.ShellAPI.ShellExecute(0, "open", "\\\\" + server + "\\bb-reiseoffice\\SolnoRia-Info.txt", "", "", 5);
 			}
 		}
+
+		public new class Meta : Borland.Vcl.TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TProgramminfo).TypeHandle;
+			}
+		}
 	}
 }

@@ -84,6 +84,15 @@ namespace Screenshotmodul
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Screenshotmodul.Units.Screenshotmodul).TypeHandle);
 		}
 
+		public new class Meta : Borland.Vcl.TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TScreenshotmodul).TypeHandle;
+			}
+		}
 	}
 
 }

@@ -376,6 +376,15 @@ namespace ServiceentgeltHauptmodul
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ServiceentgeltHauptmodul.Units.ServiceentgeltHauptmodul).TypeHandle);
 		}
 
+		public new class Meta : Borland.Vcl.TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TServiceentgelt).TypeHandle;
+			}
+		}
 	}
 
 }

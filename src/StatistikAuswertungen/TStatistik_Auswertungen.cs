@@ -1129,5 +1129,15 @@ namespace StatistikAuswertungen
 		public TStatistik_Auswertungen(System.ComponentModel.Component AOwner) : base(AOwner)
 		{
 		}
+
+		public new class Meta : Borland.Vcl.TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TStatistik_Auswertungen).TypeHandle;
+			}
+		}
 	}
 }

@@ -398,5 +398,15 @@ namespace UKundeNotiz
 		public TUKunde_Notiz(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue((__nc9517ec8e1f70ab85f638fd0) 0)] __nc9517ec8e1f70ab85f638fd0 a) : base(AOwner, Dummy, a)
 		{
 		}
+
+		public new class Meta : TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TUKunde_Notiz).TypeHandle;
+			}
+		}
 	}
 }

@@ -501,5 +501,15 @@ namespace VorgangArchivieren
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(VorgangArchivieren.Units.VorgangArchivieren).TypeHandle);
 		}
+
+		public new class Meta : TDataModule.Meta
+		{
+			public static new Meta Instance = new Meta();
+
+			public Meta()
+			{
+				FInstanceTypeHandle = typeof(TVorgangArchivieren).TypeHandle;
+			}
+		}
 	}
 }

@@ -1687,5 +1687,15 @@ namespace VorgangHauptmodul.Units
         public TVorgang(Component AOwner): base(AOwner)
         {
         }
+
+    	public new class Meta : TDataModule.Meta
+    	{
+    		public static new Meta Instance = new Meta();
+
+    		public Meta()
+    		{
+    			FInstanceTypeHandle = typeof(TVorgang).TypeHandle;
+    		}
+    	}
     }
 }
