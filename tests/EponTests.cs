@@ -1,0 +1,197 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using EPON;
+using Xunit;
+
+// The power-meter tool closes itself through Application.Exit, which closes every open form of
+// the process, and the Help test changes the working directory: so these run alone.
+[CollectionDefinition("Epon", DisableParallelization = true)]
+public class EponCollection { }
+
+[Collection("Epon")]
+public class EponTests
+{
+    const BindingFlags Own = BindingFlags.NonPublic | BindingFlags.Instance;
+
+    static T Get<T>(SOLNORIA form, string field) => (T)typeof(SOLNORIA).GetField(field, Own).GetValue(form);
+
+    // Each test gets a fresh thread of its own, so that the quit message Application.Exit leaves
+    // behind reaches no later test; en-US makes the window start in English.
+    static void OnOwnThread(Action<SOLNORIA> body)
+    {
+        Exception failure = null;
+        var thread = new Thread(() =>
+        {
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                var form = new SOLNORIA();
+                form.Show();
+                Application.DoEvents();
+                body(form);
+                if (!form.IsDisposed)
+                    form.Dispose();
+            }
+            catch (Exception ex) { failure = ex; }
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        thread.Join();
+        if (failure != null)
+            ExceptionDispatchInfo.Capture(failure).Throw();
+    }
+
+    // The form opens its message boxes and its save dialog itself; a timer on the same thread
+    // ticks inside their modal loop and hands each dialog to answer.
+    static void Answering(Action<Form> answer, Action click)
+    {
+        var timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                answer(dialog);
+        };
+        timer.Start();
+        try { click(); }
+        finally { timer.Dispose(); }
+    }
+
+    // Caption and text of the message box the click shows; Mono's box keeps its text in msgbox_text.
+    static string MessageOf(Action click)
+    {
+        string seen = null;
+        Answering(box =>
+        {
+            seen = box.Text + ": " + box.GetType().GetField("msgbox_text", Own).GetValue(box);
+            box.Close();
+        }, click);
+        return seen;
+    }
+
+    [Fact]
+    public void EponWindowOpensLaidOut()
+    {
+        OnOwnThread(form =>
+        {
+            Assert.Equal("SOLNORIA OPM", form.Text);
+            Assert.Equal("Data Collection", Get<Button>(form, "BN_Collect").Text);
+            Assert.True(Get<Button>(form, "BN_Collect").Enabled);
+            Assert.False(Get<Button>(form, "BN_SaveAs").Enabled);
+            Assert.Equal(new[] { "No.", "1310nm", "1490nm", "1550nm" },
+                Get<DataGridView>(form, "DataGrid").Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+            // No device list here, so no meter port is offered.
+            Assert.Empty(Get<ToolStripComboBox>(form, "cb_port").Items);
+            var grid = Get<DataGridView>(form, "DataGrid").Bounds;
+            var collect = Get<Button>(form, "BN_Collect").Bounds;
+            Assert.True(grid.Bottom <= collect.Top && collect.Bottom <= form.ClientSize.Height);
+        });
+    }
+
+    [Fact]
+    public void EponLanguageSwitch()
+    {
+        OnOwnThread(form =>
+        {
+            Get<ToolStripMenuItem>(form, "Menu_LC_CN").PerformClick();
+            Assert.Equal("数据采集", Get<Button>(form, "BN_Collect").Text);
+            Assert.Equal("另存为", Get<Button>(form, "BN_SaveAs").Text);
+            Assert.Equal("帮助", Get<ToolStripMenuItem>(form, "MN_Help").Text);
+            Assert.Equal("序号", Get<DataGridViewColumn>(form, "ColumnNo").HeaderText);
+
+            Get<ToolStripMenuItem>(form, "Menu_LC_EN").PerformClick();
+            Assert.Equal("Data Collection", Get<Button>(form, "BN_Collect").Text);
+            Assert.Equal("Save as file path:", Get<Label>(form, "label1").Text);
+            Assert.Equal("About", Get<ToolStripMenuItem>(form, "MN_Hp_About").Text);
+        });
+    }
+
+    [Fact]
+    public void EponAbout()
+    {
+        OnOwnThread(form =>
+        {
+            var about = Get<ToolStripMenuItem>(form, "MN_Hp_About");
+            Assert.Equal("About: Version V1.0.15\n\nCopyright 2018", MessageOf(about.PerformClick));
+            Get<ToolStripMenuItem>(form, "Menu_LC_CN").PerformClick();
+            Assert.Equal("关于: 版本号 V1.0.15\n\n版权所有 2018", MessageOf(about.PerformClick));
+        });
+    }
+
+    // The help file is handed to the desktop (Process.Start with shell execute). Mono 6.8 only
+    // runs executables that way and never reaches an opener such as xdg-open, so the start fails:
+    // with "access denied" when the file is there, "not found" when it is not.
+    [Fact]
+    public void EponHelpStartsTheHelpFileOfTheWorkingDirectory()
+    {
+        OnOwnThread(form =>
+        {
+            var help = Get<ToolStripMenuItem>(form, "MN_Hp_Help");
+            string dir = Path.Combine(Path.GetTempPath(), "epon-help-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(dir);
+            try
+            {
+                Assert.Equal(2, Assert.Throws<Win32Exception>(help.PerformClick).NativeErrorCode);
+                File.WriteAllText(Path.Combine(dir, "SOLNORIA HELP.CHM"), "help");
+                Assert.Equal(5, Assert.Throws<Win32Exception>(help.PerformClick).NativeErrorCode);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+                Directory.Delete(dir, true);
+            }
+        });
+    }
+
+    // Collection looks for the meter's port in Windows' device list (WMI); there is none here, so
+    // the code takes its own way out: it warns and closes the tool.
+    [Fact]
+    public void EponCollectWithoutMeterWarnsAndCloses()
+    {
+        OnOwnThread(form =>
+        {
+            Assert.Equal("Warning: No serial port detected!",
+                MessageOf(Get<Button>(form, "BN_Collect").PerformClick));
+            Assert.True(form.IsDisposed);
+        });
+    }
+
+    // Readings only come from the meter; they are put where the old meter's timer leaves them
+    // (type 1, twelve bytes a row: sign, tens, units, tenths for 1310, 1490 and 1550 nm).
+    [Fact]
+    public void EponSaveWritesTheReadings()
+    {
+        OnOwnThread(form =>
+        {
+            var readings = new int[1200];
+            for (int row = 0; row < 100; row++)
+                Array.Copy(new[] { 1, 2, 3, 5, 0, 4, 0, 0, 1, 6, 0, 0 }, 0, readings, row * 12, 12);
+            typeof(SOLNORIA).GetField("m_RxHex", Own).SetValue(form, readings);
+            typeof(SOLNORIA).GetField("m_SolnoriaType", Own).SetValue(form, 1);
+            Get<Button>(form, "BN_SaveAs").Enabled = true;
+
+            string name = Path.Combine(Path.GetTempPath(), "epon-" + Guid.NewGuid().ToString("N"));
+            // After writing, the code opens the folder with Windows' explorer.exe, which is not here.
+            Assert.Throws<Win32Exception>(() => Answering(dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = name;
+                ((Button)dialog.AcceptButton).PerformClick();
+            }, Get<Button>(form, "BN_SaveAs").PerformClick));
+
+            Assert.Equal(name + ".xls", Get<TextBox>(form, "TB_FilePath").Text);
+            var lines = File.ReadAllText(name + ".xls").Split('\r');
+            Assert.Equal("     No.\t1310nm\t1490nm\t1550nm", lines[0]);
+            Assert.Equal("1\t-23.5dbm\tHI\tLO", lines[1]);
+            Assert.Equal("100\t-23.5dbm\tHI\tLO", lines[100]);
+            File.Delete(name + ".xls");
+        });
+    }
+}
