@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using Hauptformular;
+using Xunit;
+using WF = System.Windows.Forms;
+
+// One program for all tests, and Windows Forms wants one thread: nothing runs in parallel.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the back office once, through its own Main, on a thread of its own that then carries out
+/// every step of the tests. Run returns at once instead of entering the message loop, and every
+/// ShowMessage/ShowModal is recorded in Meldungen and answered with Antwort.
+/// </summary>
+public static class Programm
+{
+	static readonly BlockingCollection<Action> Auftraege = new BlockingCollection<Action>();
+	static Exception Startfehler;
+	public static readonly List<string> Meldungen = new List<string>();
+	public static int Antwort = 1;
+
+	static Programm()
+	{
+		var thread = new Thread(() =>
+		{
+			try
+			{
+				TApplication.MessageLoop = false;
+				Dialogs.Responder = text => { Meldungen.Add(text); return Antwort; };
+				global::SolnoRia.Units.SolnoRia.Main();
+			}
+			catch (Exception e) { Startfehler = e; }
+			foreach (var auftrag in Auftraege.GetConsumingEnumerable()) auftrag();
+		}) { IsBackground = true };
+		thread.SetApartmentState(ApartmentState.STA);
+		thread.Start();
+	}
+
+	/// <summary>Runs a step on the program's thread and lets the window catch up.</summary>
+	public static void Auf(Action schritt)
+	{
+		Exception fehler = null;
+		var fertig = new ManualResetEventSlim();
+		Auftraege.Add(() =>
+		{
+			try { if (Startfehler != null) throw new Exception("Start failed", Startfehler); schritt(); WF.Application.DoEvents(); }
+			catch (Exception e) { fehler = e; }
+			finally { fertig.Set(); }
+		});
+		fertig.Wait();
+		if (fehler != null) ExceptionDispatchInfo.Capture(fehler).Throw();
+	}
+
+	public static T Auf<T>(Func<T> schritt) { T wert = default(T); Auf(() => { wert = schritt(); }); return wert; }
+
+	public static TFHauptformular F => Hauptformular.Units.Hauptformular.FHauptformular;
+
+	/// <summary>Fires the event the form file bound to the component, as a click or key would.</summary>
+	public static void Ereignis(object komponente, string ereignis = "OnClick")
+	{
+		var handler = (Delegate)komponente.GetType().GetField(ereignis).GetValue(komponente);
+		Assert.True(handler != null, ereignis + " is not bound");
+		handler.DynamicInvoke(komponente);
+	}
+
+	/// <summary>Logs in through the login form and returns the messages it gave.</summary>
+	public static List<string> Anmelden(string benutzer = "admin", string passwort = "admin")
+	{
+		return Auf(() =>
+		{
+			Meldungen.Clear();
+			var login = Anmeldung.Units.Anmeldung.FStartformular;
+			if (!login.Visible) login.Show();
+			login.EBenutzer.Text = benutzer;
+			login.EPasswort.Text = passwort;
+			Ereignis(login.BtAnmelden);
+			return new List<string>(Meldungen);
+		});
+	}
+
+	/// <summary>Creates the database anew from db/schema.sql, for a test class that writes.</summary>
+	public static void DatenbankNeu()
+	{
+		Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.Free());
+		string skript = Path.Combine(Projekt, "db", "setup.sh");
+		var p = Process.Start(new ProcessStartInfo("bash", "\"" + skript + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+		p.StandardOutput.ReadToEnd();
+		p.WaitForExit();
+		Assert.Equal(0, p.ExitCode);
+	}
+
+	static string Projekt
+	{
+		get
+		{
+			var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+			while (!File.Exists(Path.Combine(dir.FullName, "SolnoRia.csproj"))) dir = dir.Parent;
+			return dir.FullName;
+		}
+	}
+}
