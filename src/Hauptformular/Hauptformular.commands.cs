@@ -721,5 +721,110 @@ namespace Hauptformular
 			this.PControlling.Visible = true;
 			startpanel = false;
 		}
+
+		/// <summary>
+		/// The side menu's group headers. A click shows the group's items and moves the headers below
+		/// it down by their height; a second click folds the group again. BenutzerAbmelden folds them
+		/// all and puts the headers back to their first positions.
+		/// </summary>
+		public void IVorgangsverwaltungUntermenueClick(object Sender)
+		{
+			VorgangsverwaltungClick = !VorgangsverwaltungClick;
+			UntermenueZeigen(VorgangsverwaltungClick, PVorgangsverwaltung, IMerkmale, IVeranstalter, ILeistungsart, IUnterkuenfte, IGebuehrenordnung);
+		}
+
+		public void IBuchhaltungUntermenueClick(object Sender)
+		{
+			BuchhaltungClick = !BuchhaltungClick;
+			UntermenueZeigen(BuchhaltungClick, PBuchhaltung, IKontenrahmen, IAuswertung, IControlling, IKostenrahmen, ICAuswertung);
+		}
+
+		public void IStatistikUntermenueClick(object Sender)
+		{
+			StatistikClick = !StatistikClick;
+			UntermenueZeigen(StatistikClick, PStatistiken, IUmsatzBuchungen, IUmsatzBarverkauf, IKunden, IBuchungen, IStBarverkauf);
+		}
+
+		/// <summary>
+		/// The settings have no work area of their own, so their header and its arrow both fold the group.
+		/// </summary>
+		public void IGrundeinstellungenClick(object Sender)
+		{
+			EinstellungenClick = !EinstellungenClick;
+			UntermenueZeigen(EinstellungenClick, PGrundeinstellungen, IMitarbeiterverwaltung, IFiliale, IParameter);
+		}
+
+		public void IGrundeinstellungUntermenueClick(object Sender)
+		{
+			IGrundeinstellungenClick(Sender);
+		}
+
+		// Each item is 26 pixels high under its header.
+		private void UntermenueZeigen(bool Zeigen, TPanel Kopf, params TImage[] Eintraege)
+		{
+			foreach (TImage eintrag in Eintraege)
+			{
+				eintrag.Visible = Zeigen;
+			}
+			int verschiebung = (Zeigen ? 26 : -26) * Eintraege.Length;
+			foreach (TPanel kopf in new TPanel[] { PVorgangsverwaltung, PBarVK, PKundenverwaltung, PMenueTermine, PBuchhaltung, PStatistiken, PMarketing, PGrundeinstellungen })
+			{
+				if (kopf.Top > Kopf.Top)
+				{
+					kopf.Top = kopf.Top + verschiebung;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Opens the booking list; TSVorgaengeShow loads it and sets the search flags.
+		/// </summary>
+		public void IVorgangsverwaltungClick(object Sender)
+		{
+			ArbeitsbereichZeigen(PVorgangsverwaltung2);
+			PCVorgangsverwaltung.ActivePage = TSVorgaenge;
+		}
+
+		/// <summary>
+		/// Opens the customer list; TSKundenShow loads it.
+		/// </summary>
+		public void IKundenverwaltungClick(object Sender)
+		{
+			ArbeitsbereichZeigen(PKunden);
+			PCKunden.ActivePage = TSKunden;
+		}
+
+		/// <summary>
+		/// Opens the tour operators; TSVeranstalterShow lists them and sets the search flags.
+		/// </summary>
+		public void IVeranstalterClick(object Sender)
+		{
+			ArbeitsbereichZeigen(PVeranstalter);
+			PCVeranstalter.ActivePage = TSVeranstalter;
+		}
+
+		/// <summary>
+		/// Opens the customer features and travel types; VerwaltungMerkmalAnzeigen shows the panel and
+		/// fills its lists.
+		/// </summary>
+		public void IMerkmaleClick(object Sender)
+		{
+			string AAnzeigen = "Anzeigen";
+			ArbeitsbereichZeigen(PMerkmaleReisetypen);
+			VerwaltungMerkmaleReisetypen.Units.VerwaltungMerkmaleReisetypen.VerwaltungMerkmalReisetyp.VerwaltungMerkmalAnzeigen(ref AAnzeigen);
+		}
+
+		// Only one work area is visible at a time, as in the other menu handlers.
+		private void ArbeitsbereichZeigen(TPanel Bereich)
+		{
+			foreach (TPanel panel in new TPanel[] { myPanel, PStartpanel, PKunden, PVorgangsverwaltung2, PMerkmaleReisetypen, PVeranstalter, PBuchhaltungBuchhaltung,
+				PKontenrahmen, PControlling, PKostenrahmen, PFiliale, PMitarbeiterverwaltung, PUnterkuenfte, PLeistungsartReiseziele, PTermine, PBarverkauf,
+				PGebuehrenordnung, PMarketing2, PParameter, PKundeFahrzeug, PStatistikAuswertungen, PBuchhaltungAuswertungen, PKundeVerwaltung })
+			{
+				panel.Visible = panel == Bereich;
+			}
+			RGVorgangArchiv.Visible = Bereich == PVorgangsverwaltung2;
+			startpanel = false;
+		}
 	}
 }

@@ -253,8 +253,10 @@ namespace Borland.Vcl
 				w = Math.Max(w, x);
 				y += h + Gap;
 			}
+			// VCL stacks controls in creation order, the last one in front (the side menu's headers
+			// overlap the sub-items of the headers above them).
 			foreach (var c in Children)
-				if (c.Align == TAlign.alNone && c.Placed) { w = Math.Max(w, c.Control.Right); y = Math.Max(y, c.Control.Bottom + Gap); }
+				if (c.Align == TAlign.alNone && c.Placed) { c.Control.BringToFront(); w = Math.Max(w, c.Control.Right); y = Math.Max(y, c.Control.Bottom + Gap); }
 			var need = new Size(Math.Max(w + Gap, docked) + right, Math.Max(y, top + clientH) + bottom);
 			if (!Sized && Children.Count > 0) Control.ClientSize = need;
 			return need;
