@@ -12,10 +12,10 @@ using Xunit;
 
 // The power-meter tool closes itself through Application.Exit, which closes every open form of
 // the process, and the Help test changes the working directory: so these run alone.
-[CollectionDefinition("Epon", DisableParallelization = true)]
+[CollectionDefinition("Zuletzt Epon", DisableParallelization = true)]
 public class EponCollection { }
 
-[Collection("Epon")]
+[Collection("Zuletzt Epon")]
 public class EponTests
 {
     const BindingFlags Own = BindingFlags.NonPublic | BindingFlags.Instance;

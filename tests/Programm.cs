@@ -3,16 +3,28 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using Hauptformular;
 using Xunit;
+using Xunit.Abstractions;
 using WF = System.Windows.Forms;
 
 // One program for all tests, and Windows Forms wants one thread: nothing runs in parallel.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("Reihenfolge", "Tests")]
+
+/// <summary>Collections named "Zuletzt …" end the program or every window, so they run last.</summary>
+public class Reihenfolge : ITestCollectionOrderer
+{
+	public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> sammlungen)
+	{
+		return sammlungen.OrderBy(s => s.DisplayName.StartsWith("Zuletzt") ? 1 : 0).ThenBy(s => s.DisplayName);
+	}
+}
 
 /// <summary>
 /// Starts the back office once, through its own Main, on a thread of its own that then carries out
@@ -104,5 +116,56 @@ public static class Programm
 			while (!File.Exists(Path.Combine(dir.FullName, "SolnoRia.csproj"))) dir = dir.Parent;
 			return dir.FullName;
 		}
+	}
+}
+
+/// <summary>Test data and message boxes that the program opens through Windows Forms directly.</summary>
+public static class Hilfen
+{
+	/// <summary>Runs statements on a connection of the test's own, as test data.</summary>
+	public static void Sql(params string[] anweisungen)
+	{
+		string verbindung = Programm.Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
+		using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(verbindung))
+		{
+			conn.Open();
+			foreach (string anweisung in anweisungen)
+				using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(anweisung, conn)) cmd.ExecuteNonQuery();
+		}
+	}
+
+	/// <summary>Fires a key event as a key released in the control.</summary>
+	public static void Taste(object komponente, ushort taste, string ereignis = "OnKeyUp")
+	{
+		var handler = (Delegate)komponente.GetType().GetField(ereignis).GetValue(komponente);
+		Assert.True(handler != null, ereignis + " is not bound");
+		handler.DynamicInvoke(komponente, taste, TShiftState.None);
+	}
+
+	/// <summary>
+	/// Runs a step on the program's thread while a timer answers the message box it opens
+	/// (System.Windows.Forms.MessageBox, which no responder reaches); returns the box's text.
+	/// </summary>
+	public static string MitMessageBox(WF.DialogResult antwort, Action schritt)
+	{
+		return Programm.Auf(() =>
+		{
+			string text = null;
+			var timer = new WF.Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (WF.Form box in WF.Application.OpenForms)
+					if (box.Modal)
+					{
+						text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(box);
+						box.DialogResult = antwort;
+						break;
+					}
+			};
+			timer.Start();
+			try { schritt(); }
+			finally { timer.Dispose(); }
+			return text;
+		});
 	}
 }

@@ -751,7 +751,7 @@ namespace Hauptformular
 		public void IGrundeinstellungenClick(object Sender)
 		{
 			EinstellungenClick = !EinstellungenClick;
-			UntermenueZeigen(EinstellungenClick, PGrundeinstellungen, IMitarbeiterverwaltung, IFiliale, IParameter);
+			UntermenueZeigen(EinstellungenClick, PGrundeinstellungen, IMitarbeiterverwaltung, IFiliale, IParameter, IVerwaltung);
 		}
 
 		public void IGrundeinstellungUntermenueClick(object Sender)

@@ -151,15 +151,12 @@ namespace Hauptformular
 			int y;
 			int x;
 			
-			Borland.Vcl.Units.Dialogs.ShowMessage("2");
 			canvas = Control.Canvas;
-			Borland.Vcl.Units.Dialogs.ShowMessage("3");
 			
 			switch (TabIndex)
 			{
 				case 0:
 					
-					Borland.Vcl.Units.Dialogs.ShowMessage("4");
 					canvas.Brush.Color = Borland.Vcl.TColor.clBtnFace;
 					canvas.Font.Color = Borland.Vcl.TColor.clWindowText;
 					break;
