@@ -81,4 +81,82 @@ public class VerwaltungTests : IClassFixture<NeueDatenbank>
 		Auf(() => { Zeile(F.DBGridOrt, 1, "München"); Ereignis(F.IVerwaltungOrtLoeschen); });
 		Assert.Equal("0", Wert("select count(*) from \"VERWALTUNG_PLZ\" where \"PLZ\"='80331'"));
 	}
+
+	/// <summary>Licence values that pass the checks of New and Edit, as a test sets them itself.</summary>
+	static void Lizenz()
+	{
+		Auf(() => { F.G_Berechtigung = "JA"; F.LZDatum = DateTime.Today.AddYears(1); F.GJahr = DateTime.Today.AddYears(1); });
+	}
+
+	[Fact]
+	public void MitarbeiterAnlegenUndBearbeiten()
+	{
+		Anmelden();
+		Lizenz();
+		Auf(() => { Ereignis(F.IMitarbeiterverwaltung); Ereignis(F.INeu); });
+		Assert.True(Auf(() => F.EMitarbeiterName1.Enabled));
+		// Without a branch the employee would vanish from the list, so the save stops.
+		Meldungen.Clear();
+		Auf(() => { F.EMitarbeiterName1.Text = "Berger"; F.EMitarbeiterName2.Text = "Eva"; Ereignis(F.ISpeichern); });
+		Assert.Equal(new[] { "Filiale darf nicht Leer sein!" }, Meldungen);
+		Assert.True(Auf(() => F.EMitarbeiterName1.Enabled));
+
+		Auf(() =>
+		{
+			F.ComBMitarbeiterFiliale.Text = "Zentrale"; F.ComBMitarbeiterAnrede.Text = "Frau"; F.ComBMitarbeiterLand.Text = "Deutschland";
+			F.EMitarbeiterGeb.Text = "12.03.1980"; F.EMitarbeiterUser.Text = "eva"; F.EMitarbeiterPW.Text = "geheim";
+			F.ComBRolle.Text = "Benutzer"; F.CBMKasseFreigeben.Checked = true;
+			Ereignis(F.ISpeichern);
+		});
+		string id = Wert("select \"MITARBEITER_ID_PK\" from \"VERWALTUNG_MITARBEITER\" where \"USER_NAME\"='eva'");
+		Assert.Equal("Berger|Eva|1|3|1|X|12.03.1980", Wert("select \"NAME1\"||'|'||\"NAME2\"||'|'||\"FILIALE_ID_FK\"||'|'||\"ANREDE_ID_FK\"||'|'||\"LAND\"||'|'||\"KASSEN_FREIGEBEN\"||'|'||lpad(extract(day from \"GEB_DATUM\"),2,'0')||'.'||lpad(extract(month from \"GEB_DATUM\"),2,'0')||'.'||extract(year from \"GEB_DATUM\") from \"VERWALTUNG_MITARBEITER\" where \"MITARBEITER_ID_PK\"='" + id + "'"));
+		Assert.Equal("Benutzer", Wert("select \"ROLLE\" from \"VERWALTUNG_MITARBEITER_RECHTE\" where \"MITARBEITER_ID_FK\"='" + id + "'"));
+		Assert.False(Auf(() => F.EMitarbeiterName1.Enabled));
+		Assert.Equal(2, Auf(() => F.DBGridMitarbeiter.DataSource.DataSet.RecordCount));
+
+		// The new employee logs in with the role saved; edited back by the administrator.
+		Auf(() => { Zeile(F.DBGridMitarbeiter, 0, id); Ereignis(F.DBGridMitarbeiter, "OnDblClick"); });
+		Assert.Equal("Benutzer", Auf(() => F.ComBRolle.Text));
+		Auf(() => { Ereignis(F.IBearbeiten); F.ComBRolle.Text = "Administrator"; F.EMitarbeiterName1.Text = "Berger-Huber"; Ereignis(F.ISpeichern); });
+		Assert.Equal("Berger-Huber", Wert("select \"NAME1\" from \"VERWALTUNG_MITARBEITER\" where \"MITARBEITER_ID_PK\"='" + id + "'"));
+		Assert.Equal("Administrator", Wert("select \"ROLLE\" from \"VERWALTUNG_MITARBEITER_RECHTE\" where \"MITARBEITER_ID_FK\"='" + id + "'"));
+		Assert.Empty(Anmelden("eva", "geheim"));
+		Assert.Equal("Administrator", Auf(() => F.Rolle));
+	}
+
+	[Fact]
+	public void FilialeAnlegenUndBearbeiten()
+	{
+		Anmelden();
+		Lizenz();
+		Auf(() => { Ereignis(F.IFiliale); Ereignis(F.INeu); });
+		Meldungen.Clear();
+		Auf(() => Ereignis(F.ISpeichern));
+		Assert.Equal(new[] { "Name muß angegeben werden!" }, Meldungen);
+		Auf(() => { F.EFilialeName1.Text = "Filiale Nord"; F.ComBFilialeLand.Text = "Deutschland"; F.EDocVorlage.Text = "/tmp/nord"; Ereignis(F.ISpeichern); });
+		Assert.Equal("1|/tmp/nord|01.01|31.12", Wert("select \"LAND\"||'|'||\"PFAD_VORLAGEN\"||'|'||\"GESCHAEFTSJAHR_VON\"||'|'||\"GESCHAEFTSJAHR_BIS\" from \"VERWALTUNG_FILIALE\" where \"NAME1\"='Filiale Nord'"));
+		Assert.False(Auf(() => F.EFilialeName1.Enabled));
+		Assert.Equal(2, Auf(() => F.DBGridFiliale.DataSource.DataSet.RecordCount));
+
+		Auf(() => { Zeile(F.DBGridFiliale, 2, "Filiale Nord"); Ereignis(F.IBearbeiten); F.EFilialeStrasse.Text = "Hafenweg 1"; Ereignis(F.ISpeichern); });
+		Assert.Equal("Hafenweg 1", Wert("select \"STRASSE\" from \"VERWALTUNG_FILIALE\" where \"NAME1\"='Filiale Nord'"));
+		Assert.Equal("2", Wert("select count(*) from \"VERWALTUNG_FILIALE\""));
+	}
+
+	[Fact]
+	public void ParameterBearbeiten()
+	{
+		Anmelden();
+		Auf(() => { Ereignis(F.IParameter); Meldungen.Clear(); });
+		// Without a licence nothing opens; then only numbers are taken as number ranges.
+		Assert.StartsWith("Ihre Lizenz ist abgelaufen!", MitMessageBox(System.Windows.Forms.DialogResult.OK, () => Ereignis(F.IBearbeiten)));
+		Assert.False(Auf(() => F.EKundenNR.Enabled));
+		Lizenz();
+		Auf(() => { Ereignis(F.IBearbeiten); F.EKundenNR.Text = "1A"; Ereignis(F.EKundenNR, "OnExit"); });
+		Assert.Equal(new[] { "Sie müssen einen gültigen Wert eingeben! z.B. 0001" }, Meldungen);
+		Auf(() => { F.EKundenNR.Text = "005000"; F.EParameterGesJahrVon.Text = "01.04"; F.EParameterGesJahrBis.Text = "31.03"; Ereignis(F.ISpeichern); });
+		Assert.Equal("005000|01.04|31.03", Wert("select \"KD_SCHLUESSEL\"||'|'||\"GESCHAEFTSJAHR_VON\"||'|'||\"GESCHAEFTSJAHR_BIS\" from \"VERWALTUNG_PARAMETER\" where \"PARAMETER_ID_PK\"=1"));
+		Assert.False(Auf(() => F.EKundenNR.Enabled));
+		Assert.Equal("005000", Auf(() => F.EKundenNR.Text));
+	}
 }

@@ -27,6 +27,24 @@ namespace Hauptformular
 			// Buchhaltung
 
 			// Verwaltung
+			// The edit flags are set only for the administrator (INeuClick, IBearbeitenClick). After
+			// a save the area is left as Abbrechen leaves it, with the list or row read anew.
+			if (MitarbeiterBearbeiten && Mitarbeiter_Detail && MitarbeiterSpeichern())
+			{
+				IAbbrechenClick(Sender);
+				TSListeMitarbeiter.Show();
+			}
+			if (FilialeBearbeiten && Filiale && FilialeSpeichern())
+			{
+				IAbbrechenClick(Sender);
+				TSFilialeShow(Sender);
+			}
+			if (ParameterBearbeiten && Parameter)
+			{
+				ParameterSpeichern();
+				IAbbrechenClick(Sender);
+				IParameterClick(Sender);
+			}
 		}
 	}
 }
