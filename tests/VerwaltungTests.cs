@@ -112,7 +112,7 @@ public class VerwaltungTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("Berger|Eva|1|3|1|X|12.03.1980", Wert("select \"NAME1\"||'|'||\"NAME2\"||'|'||\"FILIALE_ID_FK\"||'|'||\"ANREDE_ID_FK\"||'|'||\"LAND\"||'|'||\"KASSEN_FREIGEBEN\"||'|'||lpad(extract(day from \"GEB_DATUM\"),2,'0')||'.'||lpad(extract(month from \"GEB_DATUM\"),2,'0')||'.'||extract(year from \"GEB_DATUM\") from \"VERWALTUNG_MITARBEITER\" where \"MITARBEITER_ID_PK\"='" + id + "'"));
 		Assert.Equal("Benutzer", Wert("select \"ROLLE\" from \"VERWALTUNG_MITARBEITER_RECHTE\" where \"MITARBEITER_ID_FK\"='" + id + "'"));
 		Assert.False(Auf(() => F.EMitarbeiterName1.Enabled));
-		Assert.Equal(2, Auf(() => F.DBGridMitarbeiter.DataSource.DataSet.RecordCount));
+		Assert.Equal(Wert("select count(*) from \"VERWALTUNG_MITARBEITER\""), Auf(() => F.DBGridMitarbeiter.DataSource.DataSet.RecordCount.ToString()));
 
 		// The new employee logs in with the role saved; edited back by the administrator.
 		Auf(() => { Zeile(F.DBGridMitarbeiter, 0, id); Ereignis(F.DBGridMitarbeiter, "OnDblClick"); });
@@ -136,11 +136,11 @@ public class VerwaltungTests : IClassFixture<NeueDatenbank>
 		Auf(() => { F.EFilialeName1.Text = "Filiale Nord"; F.ComBFilialeLand.Text = "Deutschland"; F.EDocVorlage.Text = "/tmp/nord"; Ereignis(F.ISpeichern); });
 		Assert.Equal("1|/tmp/nord|01.01|31.12", Wert("select \"LAND\"||'|'||\"PFAD_VORLAGEN\"||'|'||\"GESCHAEFTSJAHR_VON\"||'|'||\"GESCHAEFTSJAHR_BIS\" from \"VERWALTUNG_FILIALE\" where \"NAME1\"='Filiale Nord'"));
 		Assert.False(Auf(() => F.EFilialeName1.Enabled));
-		Assert.Equal(2, Auf(() => F.DBGridFiliale.DataSource.DataSet.RecordCount));
+		Assert.Equal(Wert("select count(*) from \"VERWALTUNG_FILIALE\""), Auf(() => F.DBGridFiliale.DataSource.DataSet.RecordCount.ToString()));
 
 		Auf(() => { Zeile(F.DBGridFiliale, 2, "Filiale Nord"); Ereignis(F.IBearbeiten); F.EFilialeStrasse.Text = "Hafenweg 1"; Ereignis(F.ISpeichern); });
 		Assert.Equal("Hafenweg 1", Wert("select \"STRASSE\" from \"VERWALTUNG_FILIALE\" where \"NAME1\"='Filiale Nord'"));
-		Assert.Equal("2", Wert("select count(*) from \"VERWALTUNG_FILIALE\""));
+		Assert.Equal("1", Wert("select count(*) from \"VERWALTUNG_FILIALE\" where \"NAME1\"='Filiale Nord'"));
 	}
 
 	[Fact]
@@ -158,5 +158,62 @@ public class VerwaltungTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("005000|01.04|31.03", Wert("select \"KD_SCHLUESSEL\"||'|'||\"GESCHAEFTSJAHR_VON\"||'|'||\"GESCHAEFTSJAHR_BIS\" from \"VERWALTUNG_PARAMETER\" where \"PARAMETER_ID_PK\"=1"));
 		Assert.False(Auf(() => F.EKundenNR.Enabled));
 		Assert.Equal("005000", Auf(() => F.EKundenNR.Text));
+	}
+
+	[Fact]
+	public void MarketingAbfrageMitAktion()
+	{
+		Sql("insert into \"VORGANG_REISEZIEL\" (\"VORGANG_REISEZIEL_ID_PK\",\"CODE\",\"REISEZIEL\") values ('7','MAL','Mallorca')");
+		Anmelden();
+		Auf(() => Ereignis(F.IMarketing));
+		Assert.True(Auf(() => F.PMarketing2.Visible));
+		Assert.True(Auf(() => F.ComBMarketingStatus.Items.Count) > 0);
+
+		Meldungen.Clear();
+		Auf(() => { F.EMarketingReiseziel1.Text = "XYZ"; Ereignis(F.EMarketingReiseziel1, "OnExit"); });
+		Assert.Equal(new[] { "Reiseziel nicht vorhanden!" }, Meldungen);
+		Auf(() => { F.EMarketingReiseziel1.Text = "MAL"; Ereignis(F.EMarketingReiseziel1, "OnExit"); F.EMarketingPlzVon.Text = "80"; });
+		Assert.Equal("Mallorca", Auf(() => F.EMarketingReiseziel2.Text));
+
+		// The campaign form is answered as a user would: a new name typed, then OK.
+		var aktion = Marketingaktion.Units.Marketingaktion.FMarketingaktion;
+		var vorher = Borland.Vcl.Units.Dialogs.Responder;
+		Borland.Vcl.Units.Dialogs.Responder = text =>
+		{
+			if (text != "Marketingaktion") return vorher(text);
+			aktion.CBMarketingaktion.Text = "Sommer 2025";
+			Ereignis(aktion.BtMarketingaktion);
+			return 1;
+		};
+		try { Auf(() => Ereignis(F.IMarketingAusfuehren)); }
+		finally { Borland.Vcl.Units.Dialogs.Responder = vorher; }
+		Assert.Equal("1", Wert("select count(*) from \"MARKETING_KUNDE_AKTION_RELATION\" where \"BEZEICHNUNG\"='Sommer 2025'"));
+		string bericht = Auf(() => Reportformular.Units.Reportformular.Form1.ImpCrystalReportViewer1.CrystalReportViewer.Text);
+		Assert.Contains("Kundenmarketing", bericht);
+		Assert.Contains("Reiseziel = 7", bericht);
+		Assert.Contains("PLZ = 80", bericht);
+		Assert.Equal("", Auf(() => F.LMarketingInBearbeitung.Caption));
+		Assert.False(Auf(() => aktion.Visible));
+	}
+
+	[Fact]
+	public void SpalteSortiertBeimKlickAufDenTitel()
+	{
+		Sql("insert into \"VERWALTUNG_FILIALE\" (\"NAME1\",\"LAND\") values ('Alpha','1')");
+		Anmelden();
+		Auf(() => Ereignis(F.IFiliale));
+		System.Func<string> erste = () => Auf(() => { F.DBGridFiliale.DataSource.DataSet.First(); return F.DBGridFiliale.get_Fields(2).Text.Trim(); });
+		Auf(() => Spaltenkopf(F.DBGridFiliale, 2));
+		Assert.Equal("Alpha", erste());
+		Auf(() => Spaltenkopf(F.DBGridFiliale, 2));
+		Assert.NotEqual("Alpha", erste());
+	}
+
+	/// <summary>A click on the title of grid column i.</summary>
+	static void Spaltenkopf(TDBGrid grid, int i)
+	{
+		var g = (System.Windows.Forms.DataGridView)grid.Control;
+		typeof(System.Windows.Forms.DataGridView).GetMethod("OnColumnHeaderMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+			.Invoke(g, new object[] { new System.Windows.Forms.DataGridViewCellMouseEventArgs(i, -1, 0, 0, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 0, 0, 0)) });
 	}
 }

@@ -129,6 +129,27 @@ public partial class TVerwaltungMarketing1_1 : Borland.Vcl.TDataModule{
     public void MarketingReportAnzeigen(ref string MKT)
     {
         Hauptformular.TFHauptformular f = Hauptformular.Units.Hauptformular.FHauptformular;
+        // The campaign is named first: TFMarketingaktion offers the names used so far and its OK
+        // puts the chosen or typed one into Aktionsname. A new name is kept in
+        // MARKETING_KUNDE_AKTION_RELATION, where the statistics offer the campaigns.
+        Aktionsname = "";
+        Marketingaktion.Units.Marketingaktion.FMarketingaktion.ShowModal();
+        if (!string.IsNullOrEmpty(Aktionsname))
+        {
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"BEZEICHNUNG\" from \"MARKETING_KUNDE_AKTION_RELATION\" where \"BEZEICHNUNG\"=:BEZEICHNUNG");
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("BEZEICHNUNG").Value = Aktionsname;
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
+            if (Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount == 0)
+            {
+                Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
+                Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
+                Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Insert into \"MARKETING_KUNDE_AKTION_RELATION\" (\"BEZEICHNUNG\") values (:BEZEICHNUNG)");
+                Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("BEZEICHNUNG").Value = Aktionsname;
+                Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.ExecSQL();
+            }
+        }
         Reportformular.TForm1 form1 = Reportformular.Units.Reportformular.Form1;
         form1.ImpCrystalReportViewer1.ParameterFieldInfo = new CrystalDecisions.Shared.ParameterFields();
         void Parameter(string name, string wert)
