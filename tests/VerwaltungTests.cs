@@ -216,4 +216,55 @@ public class VerwaltungTests : IClassFixture<NeueDatenbank>
 		typeof(System.Windows.Forms.DataGridView).GetMethod("OnColumnHeaderMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 			.Invoke(g, new object[] { new System.Windows.Forms.DataGridViewCellMouseEventArgs(i, -1, 0, 0, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 0, 0, 0)) });
 	}
+
+	[System.Runtime.InteropServices.DllImport("libc")] static extern int dup(int fd);
+	[System.Runtime.InteropServices.DllImport("libc")] static extern int dup2(int fd, int ziel);
+	[System.Runtime.InteropServices.DllImport("libc")] static extern int close(int fd);
+	[System.Runtime.InteropServices.DllImport("libc")] static extern int open(string pfad, int flags, int modus);
+
+	/// <summary>What the native stand-in printed (its ShellExecute lines) while the step ran.</summary>
+	static string Ausgabe(Action schritt)
+	{
+		string datei = System.IO.Path.GetTempFileName();
+		int alt = dup(1), neu = open(datei, 1 | 512, 0);
+		dup2(neu, 1);
+		close(neu);
+		try { Auf(schritt); }
+		finally { dup2(alt, 1); close(alt); }
+		return System.IO.File.ReadAllText(datei);
+	}
+
+	[Fact]
+	public void WerkzeugeRufenAndereProgrammeAuf()
+	{
+		Anmelden();
+		Meldungen.Clear();
+		string aufrufe = Ausgabe(() =>
+		{
+			Ereignis(F.Fernwartung1);
+			Ereignis(F.Image1);
+			Ereignis(F.Label313);
+			Ereignis(F.LEmailRenmero);
+			Ereignis(F.Programminfo1);
+			Ereignis(F.Image2);
+		});
+		Assert.Contains("ShellExecute open fastviewer.exe", aufrufe);
+		Assert.Contains("ShellExecute open IEXPLORE.EXE www.booking-desk.example", aufrufe);
+		Assert.Contains("ShellExecute open IEXPLORE.EXE www.travel-vendor.example", aufrufe);
+		Assert.Contains("ShellExecute open mailto:info@booking-desk.example?subject=", aufrufe);
+		// No info file on the server: the program info does nothing.
+		Assert.DoesNotContain("SolnoRia-Info", aufrufe);
+		Assert.Empty(Meldungen);
+
+		// The screenshot is saved in the template folder of the user's branch (/tmp), then opened;
+		// cancelled in the dialog, nothing is written.
+		System.IO.File.Delete("/tmp/Screenshot.bmp");
+		Antwort = 2;
+		try { Auf(() => Ereignis(F.Screenshot1)); } finally { Antwort = 1; }
+		Assert.False(System.IO.File.Exists("/tmp/Screenshot.bmp"));
+		aufrufe = Ausgabe(() => Ereignis(F.Screenshorspeichernundffnen1));
+		Assert.True(System.IO.File.Exists("/tmp/Screenshot.bmp"));
+		Assert.Contains("ShellExecute open /tmp/Screenshot.bmp", aufrufe);
+		Assert.Contains("TSaveDialog: Screenshot.bmp", Meldungen);
+	}
 }
