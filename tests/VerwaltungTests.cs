@@ -114,8 +114,19 @@ public class VerwaltungTests : IClassFixture<NeueDatenbank>
 		Assert.False(Auf(() => F.EMitarbeiterName1.Enabled));
 		Assert.Equal(Wert("select count(*) from \"VERWALTUNG_MITARBEITER\""), Auf(() => F.DBGridMitarbeiter.DataSource.DataSet.RecordCount.ToString()));
 
-		// The new employee logs in with the role saved; edited back by the administrator.
-		Auf(() => { Zeile(F.DBGridMitarbeiter, 0, id); Ereignis(F.DBGridMitarbeiter, "OnDblClick"); });
+		// The new employee logs in with the role saved: a "Benutzer" neither opens marketing nor
+		// gets employee fields to fill.
+		Assert.Empty(Anmelden("eva", "geheim"));
+		Assert.Equal("Benutzer", Auf(() => F.Rolle));
+		Lizenz();
+		Auf(() => { Ereignis(F.IMarketing); Ereignis(F.IMitarbeiterverwaltung); Ereignis(F.INeu); });
+		Assert.False(Auf(() => F.PMarketing2.Visible));
+		Assert.False(Auf(() => F.EMitarbeiterName1.Enabled));
+
+		// The administrator makes her one.
+		Anmelden();
+		Lizenz();
+		Auf(() => { Ereignis(F.IMitarbeiterverwaltung); F.TSListeMitarbeiter.Show(); Zeile(F.DBGridMitarbeiter, 0, id); Ereignis(F.DBGridMitarbeiter, "OnDblClick"); });
 		Assert.Equal("Benutzer", Auf(() => F.ComBRolle.Text));
 		Auf(() => { Ereignis(F.IBearbeiten); F.ComBRolle.Text = "Administrator"; F.EMitarbeiterName1.Text = "Berger-Huber"; Ereignis(F.ISpeichern); });
 		Assert.Equal("Berger-Huber", Wert("select \"NAME1\" from \"VERWALTUNG_MITARBEITER\" where \"MITARBEITER_ID_PK\"='" + id + "'"));
