@@ -21,6 +21,12 @@ namespace Borland.Delphi
 
 		public DateTime AsDateTime { get { return DateTime.FromOADate(Value); } }
 
+		/// <summary>As DateTimeToStr writes it: the date, and the time only where there is one.</summary>
+		public override string ToString()
+		{
+			return AsDateTime.ToString(Value == Math.Floor(Value) ? "dd.MM.yyyy" : "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+		}
+
 		public int Year() { return AsDateTime.Year; }
 		public int Month() { return AsDateTime.Month; }
 		public int Day() { return AsDateTime.Day; }

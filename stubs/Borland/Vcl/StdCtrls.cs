@@ -142,7 +142,9 @@ namespace Borland.Vcl
 
 		public TCustomListBox(Component AOwner) : base(AOwner, new WF.ListBox { Size = new Size(145, 97), IntegralHeight = false })
 		{
-			Items = new TControlStrings(l => TControlStrings.Mirror(Box.Items, l));
+			// Lines change inside one update: Mono's list box, losing its selected last lines one by
+			// one, paints a line that is gone, and that error quits the application.
+			Items = new TControlStrings(l => { Box.BeginUpdate(); TControlStrings.Mirror(Box.Items, l); Box.EndUpdate(); });
 		}
 
 		WF.ListBox Box { get { return (WF.ListBox)Control; } }

@@ -70,7 +70,13 @@ namespace Borland.Vcl
 				Fields.List = new List<TField>();
 				foreach (var n in names) Fields.List.Add(new TField(null) { FieldName = n });
 			}
-			foreach (var f in Fields.List) { f.DataSet = this; f.Index = Array.FindIndex(ColumnNames, n => Same(n, f.FieldName)); }
+			// Fields made from the columns keep their position: two columns may share a name (SUM, SUM).
+			for (int i = 0; i < Fields.List.Count; i++)
+			{
+				var f = Fields.List[i];
+				f.DataSet = this;
+				f.Index = persistent.Count > 0 ? Array.FindIndex(ColumnNames, n => Same(n, f.FieldName)) : i;
+			}
 			recNo = 0;
 			eof = rows.Count == 0;
 			active = true;
