@@ -25,6 +25,18 @@ namespace Hauptformular
 			// Barverkauf
 
 			// Buchhaltung
+			if (BankBearbeiten == ja && Bank == ja)
+			{
+				BankSpeichern(Sender);
+			}
+			if (AuszugBearbeiten == ja && Auszug_Detail == ja)
+			{
+				AuszugSpeichern(Sender);
+			}
+			if (KontenrahmenBearbeiten == ja && Kontenrahmen == ja)
+			{
+				KontenrahmenSpeichern(Sender);
+			}
 
 			// Verwaltung
 		}
