@@ -33,13 +33,21 @@ public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 		});
 	}
 
+	/// <summary>Picks the grid's row whose column holds the value, as a click on it would.</summary>
+	static void Zeile(Borland.Vcl.TDBGrid grid, int spalte, string wert)
+	{
+		var daten = grid.DataSource.DataSet;
+		for (daten.First(); !daten.Eof && grid.get_Fields(spalte).Text != wert; daten.Next()) { }
+		Assert.Equal(wert, grid.get_Fields(spalte).Text);
+	}
+
 	[Fact]
 	public void AuszugszeileMitVorsteuerBuchen()
 	{
 		Sql("insert into \"BANK_KONTENRAHMEN\" (\"KONTO_NR\",\"NAME\",\"MWST_PRO\",\"ART\",\"KONTOART_ID_FK\",\"AUSWERTUNG_GUV_ID_FK\") values ('4930','Bürobedarf',19,'Ausgaben','3','2')");
 		BuchhaltungOeffnen();
 		Assert.True(Auf(() => F.PBuchhaltungBuchhaltung.Visible));
-		Assert.Equal("Kasse", Auf(() => F.DBGridBuchhaltungBank.get_Fields(2).Text));
+		Auf(() => Zeile(F.DBGridBuchhaltungBank, 2, "Kasse"));
 
 		Auf(() =>
 		{
@@ -65,5 +73,104 @@ public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 		Assert.Same(Auf(() => F.TSBuchhaltungAuszuege), Auf(() => F.PCBuchhaltung.ActivePage));
 		Assert.False(Auf(() => F.EAuszugZahlung.Enabled));
 		Assert.Equal(1, Auf(() => F.DBGridBankAuszug.DataSource.DataSet.RecordCount));
+	}
+
+	[Fact]
+	public void BenutzerSiehtNurSeineKassenUndAlleKontenMuessenAngegebenSein()
+	{
+		Sql("insert into \"BANK\" (\"BANK_ID_PK\",\"BANKNAME\",\"SALDO\",\"KONTOART_ID_FK\",\"BANK_ANZEIGEN\") values ('20','Girokonto',0,'2','')",
+			"insert into \"VERWALTUNG_MITARBEITER\" (\"MITARBEITER_ID_PK\",\"FILIALE_ID_FK\",\"NAME1\",\"USER_NAME\",\"USER_PW\",\"KASSEN_FREIGEBEN\",\"MITARBEITER_ANZEIGEN\") values ('20','1','Kassierer','kasse','kasse','X','')",
+			"insert into \"VERWALTUNG_MITARBEITER_RECHTE\" values ('20','Benutzer')",
+			"insert into \"MITARBEITER_BANK_RELATION\" (\"MITARBEITER_ID_FK\",\"BANK_ID_FK\") values ('20','20')");
+		Anmelden("kasse", "kasse");
+		Auf(() => Ereignis(F.IBuchhaltung));
+		Assert.Equal(1, Auf(() => F.DBGridBuchhaltungBank.DataSource.DataSet.RecordCount));
+		Assert.Equal("Girokonto", Auf(() => F.DBGridBuchhaltungBank.get_Fields(2).Text));
+
+		Anmelden();
+		Sql("update \"VERWALTUNG_PARAMETER\" set \"VST_16\"=''");
+		Auf(() => Ereignis(F.Info1));
+		string text = MitMessageBox(WF.DialogResult.OK, () => Ereignis(F.IBuchhaltung));
+		Sql("update \"VERWALTUNG_PARAMETER\" set \"VST_16\"='1575'");
+		Assert.StartsWith("Es sind noch nicht alle Konten unter Verwaltung Parameter angegeben!", text);
+		Assert.False(Auf(() => F.PBuchhaltungBuchhaltung.Visible));
+	}
+
+	[Fact]
+	public void BankAnlegen()
+	{
+		BuchhaltungOeffnen();
+		Auf(() =>
+		{
+			Ereignis(F.INeu);
+			F.EBankBankname.Text = "Sparkasse";
+			F.EBankKonto_Nr.Text = "4711";
+			F.ComBBank_Kontoart.Text = "Bank";
+			Ereignis(F.ComBBank_Kontoart, "OnSelect");
+			F.CBBankAuszug.Checked = true;
+			Ereignis(F.ISpeichern);
+		});
+		Assert.Equal("4711|2|X|0.00", Wert("select \"KONTO_NR\"||'|'||\"KONTOART_ID_FK\"||'|'||\"AUSZUG\"||'|'||\"SALDO\" from \"BANK\" where \"BANKNAME\"='Sparkasse'"));
+		Assert.False(Auf(() => F.EBankBankname.Enabled));
+		Assert.Contains("Sparkasse", Auf(() =>
+		{
+			var namen = new System.Collections.Generic.List<string>();
+			var daten = F.DBGridBuchhaltungBank.DataSource.DataSet;
+			for (daten.First(); !daten.Eof; daten.Next()) namen.Add(F.DBGridBuchhaltungBank.get_Fields(2).Text);
+			return namen;
+		}));
+	}
+
+	[Fact]
+	public void NurDieLetzteAuszugszeileLoeschen()
+	{
+		Sql("insert into \"BANK\" (\"BANK_ID_PK\",\"BANKNAME\",\"SALDO\",\"KONTOART_ID_FK\",\"BANK_ANZEIGEN\") values ('30','AAA Testbank',150,'2','')",
+			"insert into \"BANK_AUSZUG\" (\"AUSZUG_ID_PK\",\"BANK_ID_FK\",\"VORGANG_ID_FK\",\"KONTENRAHMEN_ID_FK\",\"DATUM\",\"EINNAHME_AUSGABE\",\"BETRAG\",\"EINNAHME\",\"AUSGABE\",\"SALDO\",\"TEXT\",\"AUSZUG_NR\",\"AUSZUG_BLATT\",\"BELEG_NR\",\"INTERN_NR\") values (901,'30','','8500','01.02.2024','Einnahmen',100,100,0,100,'Erste','0001','1','000007','7')",
+			"insert into \"BANK_AUSZUG\" (\"AUSZUG_ID_PK\",\"BANK_ID_FK\",\"VORGANG_ID_FK\",\"KONTENRAHMEN_ID_FK\",\"DATUM\",\"EINNAHME_AUSGABE\",\"BETRAG\",\"EINNAHME\",\"AUSGABE\",\"SALDO\",\"TEXT\",\"AUSZUG_NR\",\"AUSZUG_BLATT\",\"BELEG_NR\",\"INTERN_NR\") values (902,'30','','8500','02.02.2024','Einnahmen',50,50,0,150,'Zweite','0001','1','000008','8')");
+		BuchhaltungOeffnen();
+		Auf(() =>
+		{
+			Zeile(F.DBGridBuchhaltungBank, 2, "AAA Testbank");
+			F.PCBuchhaltung.ActivePage = F.TSBuchhaltungAuszuege;
+		});
+		Assert.Equal(2, Auf(() => F.DBGridBankAuszug.DataSource.DataSet.RecordCount));
+		Auf(() => Zeile(F.DBGridBankAuszug, 0, "901"));
+		MitMessageBox(WF.DialogResult.Yes, () => Ereignis(F.ILoeschen));
+		Assert.Contains("Auszug kann nicht gelöscht werden! Nicht der letzte Auszug!", Meldungen);
+		Assert.Equal("2", Wert("select count(*) from \"BANK_AUSZUG\" where \"BANK_ID_FK\"='30'"));
+
+		Auf(() => Zeile(F.DBGridBankAuszug, 0, "902"));
+		MitMessageBox(WF.DialogResult.Yes, () => Ereignis(F.ILoeschen));
+		Assert.Equal("901", Wert("select list(\"AUSZUG_ID_PK\") from \"BANK_AUSZUG\" where \"BANK_ID_FK\"='30'"));
+		Assert.Equal("100", Wert("select \"SALDO\" from \"BANK\" where \"BANK_ID_PK\"='30'"));
+		Assert.Equal(1, Auf(() => F.DBGridBankAuszug.DataSource.DataSet.RecordCount));
+		// The delete set the number ranges back; other tests of this class start from the start rows.
+		Sql("update \"VERWALTUNG_PARAMETER\" set \"BELEG_NR_KREIS\"='000001', \"INTERN_NR_KREIS\"='0'");
+	}
+
+	[Fact]
+	public void KontoAnlegenUndGesperrtNichtUebernehmen()
+	{
+		Anmelden();
+		Auf(() =>
+		{
+			F.G_Berechtigung = "JA";
+			Ereignis(F.IKontenrahmen);
+			Ereignis(F.INeu);
+			F.EKontenrahmenKontoNR.Text = "4940";
+			F.EKontenrahmenBezeichnung.Text = "Zeitschriften";
+			F.CBKontenrahmenArt.Text = "Ausgaben";
+			F.ComBKontenrahmenSteuer.Text = "VSt. 7%";
+			F.ComBKontorahmenKategorie.Text = "Sachkonten";
+			Ereignis(F.ComBKontorahmenKategorie, "OnSelect");
+			F.ComBKontorahmenKontoart.Text = "Erlöse";
+			Ereignis(F.ComBKontorahmenKontoart, "OnSelect");
+			F.ComBAuswertung.Text = "Aufwand";
+			Ereignis(F.ComBAuswertung, "OnSelect");
+			F.CBKontoSperren.Checked = true;
+			Ereignis(F.ISpeichern);
+		});
+		Assert.Equal("Zeitschriften|7.00|Ausgaben|3|2|X", Wert("select \"NAME\"||'|'||\"MWST_PRO\"||'|'||\"ART\"||'|'||\"KONTOART_ID_FK\"||'|'||\"AUSWERTUNG_GUV_ID_FK\"||'|'||\"GESPERRT\" from \"BANK_KONTENRAHMEN\" where \"KONTO_NR\"='4940'"));
+		Assert.False(Auf(() => F.EKontenrahmenBezeichnung.Enabled));
 	}
 }

@@ -253,7 +253,7 @@ namespace Buchhaltung
                 // The bank filter sits inside the left join condition and filters by the bank of
                 // the deleted entry. When the list was empty at the start, Bank_ID is still null,
                 // and SqlWert turns it into ''.
-                Betrag = " \"BANK_AUSZUG\".\"KONTENRAHMEN_ID_FK\") Left join \"VERWALTUNG_MITARBEITER\" on (\"BANK_AUSZUG\".\"USER_ID_FK\"=\"VERWALTUNG_MITARBEITER\".\"MITARBEITER_ID_PK\") and (\"BANK_AUSZUG\".\"BANK_ID_FK\" ='" + SqlWert(Bank_ID) + "'" + ") order by \"AUSZUG_ID_PK\" DESC";
+                Betrag = " \"BANK_AUSZUG\".\"KONTENRAHMEN_ID_FK\") Left join \"VERWALTUNG_MITARBEITER\" on (\"BANK_AUSZUG\".\"USER_ID_FK\"=\"VERWALTUNG_MITARBEITER\".\"MITARBEITER_ID_PK\") where (\"BANK_AUSZUG\".\"BANK_ID_FK\" ='" + SqlWert(Bank_ID) + "'" + ") order by \"AUSZUG_ID_PK\" DESC";
 
                 Datenmodul.Units.Datenmodul.DataModule1.ADODSBankAuszug.Active = false;
                 Datenmodul.Units.Datenmodul.DataModule1.ADODSBankAuszug.CommandText = Text + Kontierung + Betrag;

@@ -595,7 +595,7 @@ namespace Hauptformular
             string GrundSQL = "Select \"BANK_AUSZUG\".\"DATUM\",\"BANK_AUSZUG\".\"AUSZUG_ID_PK\",\"BANK_AUSZUG\".\"AUSZUG_NR\",\"BANK_AUSZUG\".\"AUSZUG_BLATT\",\"BANK_AUSZUG\".\"VORGANG_ID_FK\",\"BANK_AUSZUG\".\"TEXT\",\"BANK_KONTENRAHMEN\".\"KONTO_NR\",";
             string SQLVerbund = "\"BANK_KONTENRAHMEN\".\"NAME\",\"BANK_AUSZUG\".\"EINNAHME\",\"BANK_AUSZUG\".\"AUSGABE\",\"BANK_AUSZUG\".\"SALDO\",\"VERWALTUNG_MITARBEITER\".\"USER_NAME\",\"BANK_AUSZUG\".\"BELEG_NR\" from \"BANK_AUSZUG\" inner join \"BANK_KONTENRAHMEN\" on (\"BANK_KONTENRAHMEN\".\"KONTO_NR\" =";
             // Statements are sorted by AUSZUG_ID_PK descending, so the highest id is listed first.
-            string ID = " \"BANK_AUSZUG\".\"KONTENRAHMEN_ID_FK\") Left join \"VERWALTUNG_MITARBEITER\" on (\"BANK_AUSZUG\".\"USER_ID_FK\"=\"VERWALTUNG_MITARBEITER\".\"MITARBEITER_ID_PK\") and (\"BANK_AUSZUG\".\"BANK_ID_FK\" =:BANK_ID) order by \"AUSZUG_ID_PK\" DESC";
+            string ID = " \"BANK_AUSZUG\".\"KONTENRAHMEN_ID_FK\") Left join \"VERWALTUNG_MITARBEITER\" on (\"BANK_AUSZUG\".\"USER_ID_FK\"=\"VERWALTUNG_MITARBEITER\".\"MITARBEITER_ID_PK\") where (\"BANK_AUSZUG\".\"BANK_ID_FK\" =:BANK_ID) order by \"AUSZUG_ID_PK\" DESC";
             Datenmodul.Units.Datenmodul.DataModule1.ADODSBankAuszug.Active = false;
             Datenmodul.Units.Datenmodul.DataModule1.ADODSBankAuszug.CommandText = GrundSQL + SQLVerbund + ID;
             Datenmodul.Units.Datenmodul.DataModule1.ADODSBankAuszug.Parameters.ParamByName("BANK_ID").Value = KdNummerB;

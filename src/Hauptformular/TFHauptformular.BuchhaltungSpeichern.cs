@@ -170,7 +170,7 @@ namespace Hauptformular
 			// The booking's or cash sale's paid amounts follow the new line, as Auszug_Loeschen
 			// refreshes them after a delete.
 			string benutzer = User;
-			if (vorgangId != "" && vorgangId != "0")
+			if (vorgangId != "")
 			{
 				VorgangHauptmodul.Units.VorgangHauptmodul.Vorgang_Hauptmodul.VorgangBetraegeAktualisieren(ref benutzer, ref vorgangId);
 			}
@@ -196,8 +196,8 @@ namespace Hauptformular
 			q.SQL.Add("values (:BANK_ID,:VORGANG_ID,:KD_ID,'',:KONTO,:DATUM,:ART,:BETRAG,:EINNAHME,:AUSGABE,:SALDO,:TEXT,:NOTIZ,:POLICE,");
 			q.SQL.Add(":MWST_PRO,:MWST_EUR,:NETTO_BETRAG,:PROV_PRO,:PROV_EUR,:NETTO,:AUSZUG_NR,:AUSZUG_BLATT,:USER_ID,:BELEG_NR,:INTERN_NR)");
 			q.Parameters.ParamByName("BANK_ID").Value = bankId;
-			// '0' is how the postings mark a line without a booking.
-			q.Parameters.ParamByName("VORGANG_ID").Value = vorgangId == "" ? "0" : vorgangId;
+			// Left empty without a booking: Auszug_Loeschen refreshes the booking of any non-empty id.
+			q.Parameters.ParamByName("VORGANG_ID").Value = vorgangId;
 			q.Parameters.ParamByName("KD_ID").Value = SysUtils.Trim(EAuszugVorgangKD_ID.Text);
 			q.Parameters.ParamByName("KONTO").Value = konto;
 			q.Parameters.ParamByName("DATUM").Value = SysUtils.Trim(EAuszug.Text);
