@@ -660,6 +660,37 @@ namespace Datenmodul {
         }
         
         /// <summary>
+        /// Loads the tour operator of the current list row (id in grid column 1) into the detail
+        /// tab, which double click and IBearbeitenClick open. While the operator is being edited
+        /// the fields are left alone, so a reload behind them does not overwrite what was typed.
+        /// </summary>
+        public void DSVeranstalterDataChange(object Sender, TField Field) {
+            Hauptformular.TFHauptformular F = Hauptformular.Units.Hauptformular.FHauptformular;
+            if (F.VeranstalterBearbeiten || ADODSVeranstalter.RecordCount == 0) {
+                return;
+            }
+            ADOQAllgemain.Active = false;
+            ADOQAllgemain.SQL.Clear();
+            ADOQAllgemain.SQL.Add("Select \"VERANSTALTER_ID_PK\",\"LF_NR\",\"AGENTUR_NR\",\"VERANST\",\"NAME1\",\"PLZ\",\"ORT\",\"VORGANG_LAND\".\"LAND_BZG\",\"TEL_1\",\"FAX\",\"GESCHAEFTSJAHR_VON\",\"GESCHAEFTSJAHR_BIS\"");
+            ADOQAllgemain.SQL.Add("from \"VERANSTALTER\" left join \"VORGANG_LAND\" on (\"VERANSTALTER\".\"LAND\"=\"VORGANG_LAND\".\"LAND_ID_PK\") where \"VERANSTALTER_ID_PK\"=:ID");
+            ADOQAllgemain.Parameters.ParamByName("ID").Value = SysUtils.Trim(F.DBGridListeVeranstalter.get_Fields(1).Text);
+            ADOQAllgemain.Active = true;
+            F.EVeranstalter_ID.Text = SysUtils.Trim(ADOQAllgemain.Fields.get_Fields(0).Text);
+            F.EVeranstalterLF_NR.Text = SysUtils.Trim(ADOQAllgemain.Fields.get_Fields(1).Text);
+            F.EVeranstalterAgenturNR.Text = SysUtils.Trim(ADOQAllgemain.Fields.get_Fields(2).Text);
+            F.EVeranstalterVeranstalter.Text = SysUtils.Trim(ADOQAllgemain.Fields.get_Fields(3).Text);
+            F.EVeranstalterName1.Text = SysUtils.Trim(ADOQAllgemain.Fields.get_Fields(4).Text);
+            F.EVeranstalterPLZ.Text = SysUtils.Trim(ADOQAllgemain.Fields.get_Fields(5).Text);
+            F.ComBVeranstalterOrt.Text = SysUtils.Trim(ADOQAllgemain.Fields.get_Fields(6).Text);
+            F.ComBVeranstalterLand.Text = SysUtils.Trim(ADOQAllgemain.Fields.get_Fields(7).Text);
+            F.EVeranstalterTel1.Text = SysUtils.Trim(ADOQAllgemain.Fields.get_Fields(8).Text);
+            F.EVeranstalterFax.Text = SysUtils.Trim(ADOQAllgemain.Fields.get_Fields(9).Text);
+            F.EVeranstalterGesJahrVon.Text = SysUtils.Trim(ADOQAllgemain.Fields.get_Fields(10).Text);
+            F.EVeranstalterGesJahrBis.Text = SysUtils.Trim(ADOQAllgemain.Fields.get_Fields(11).Text);
+            ADOQAllgemain.Active = false;
+        }
+        
+        /// <summary>
         /// Loads the selected tour-operator contact by its id in grid column 0, then resolves the
         /// country, salutation and title ids to their display names.
         /// </summary>

@@ -594,7 +594,8 @@ namespace Hauptformular
 
                 if ((Veranstalter_Liste == true) && (Veranstalter_AP != true))
                 {
-                    TSVeranstalter.Show();
+                    // The fields to edit are on the detail tab, as INeuClick opens it.
+                    TSVeranstalterDetail.Show();
                     VeranstalterBearbeiten = true;
                     EVeranstalterAgenturNR.Enabled = true;
                     EVeranstalter.Enabled = true;

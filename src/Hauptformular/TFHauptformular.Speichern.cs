@@ -21,6 +21,31 @@ namespace Hauptformular
 			// Vorgänge, Leistungen und Termine
 
 			// Veranstalter und Stammdaten
+			// New and Edit set VeranstalterBearbeiten for the operator itself; a contact person open
+			// at the same time is not the operator.
+			if (VeranstalterBearbeiten == ja && Veranstalter_AP != ja)
+			{
+				VeranstalterSpeichern();
+			}
+			if (LeistungsartBearbeiten == ja && LeistungsartDetail == ja)
+			{
+				string leistungsart = "Speichern";
+				VerwaltungLeistungsarten.Units.VerwaltungLeistungsarten.VerwaltungLeistungsart.VerwaltungLeistungsartSpeichern(ref leistungsart);
+			}
+			if (ReisezielBearbeiten == ja && ReisezielDetail == ja)
+			{
+				string reiseziel = "Speichern";
+				VerwaltungReiseziele.Units.VerwaltungReiseziele.VerwaltungReiseziel.VerwaltungReisezielSpeichern(ref reiseziel);
+			}
+			if (UnterkunftBearbeiten == ja && Unterkunft == ja)
+			{
+				string unterkunft = "Speichern";
+				VerwaltungLeistungen.Units.VerwaltungLeistungen.VerwaltungLeistung.VerwaltungLeistungSpeichern(ref unterkunft);
+			}
+			if (ServiceentgeltBearbeiten == ja && Serviceentgelt == ja)
+			{
+				ServiceentgeltHauptmodul.Units.ServiceentgeltHauptmodul.Serviceentgelt_Hauptmodul.Serviceentgelt_Speichern(ref User);
+			}
 
 			// Barverkauf
 

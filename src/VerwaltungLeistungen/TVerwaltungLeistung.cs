@@ -240,6 +240,49 @@ namespace VerwaltungLeistungen
 		}
 
 		/// <summary>
+		/// The Save image while an accommodation is open for New or Edit: an empty ID edit inserts
+		/// (the database gives the ID), a filled one updates that row. The country is stored as
+		/// its VORGANG_LAND id, as the list's join reads it back. Afterwards the fields are locked
+		/// as VerwaltungLeistungAbbrechen leaves them and the list is reloaded on the saved row.
+		/// </summary>
+		public void VerwaltungLeistungSpeichern(ref string LA)
+		{
+			string id = SysUtils.Trim(F.EUnterkunft_ID.Text);
+			TADOQuery aDOQAllgemain = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain;
+			aDOQAllgemain.Active = false;
+			aDOQAllgemain.SQL.Clear();
+			if (id == "")
+			{
+				aDOQAllgemain.SQL.Add("Insert into \"VORGANG_UNTERKUNFT\" (\"NAME1\",\"NAME2\",\"STRASSE\",\"PLZ\",\"ORT\",\"LAND\",\"TEL1\",\"TEL2\",\"FAX\",\"MOBIL\",\"EMAIL\",\"INTERNET\",\"NOTIZ\",\"ZAHLUNGSVEREINBARUNG\")");
+				aDOQAllgemain.SQL.Add("VALUES (:NAME1,:NAME2,:STRASSE,:PLZ,:ORT,(Select \"LAND_ID_PK\" from \"VORGANG_LAND\" where \"LAND_BZG\"=:LAND),:TEL1,:TEL2,:FAX,:MOBIL,:EMAIL,:INTERNET,:NOTIZ,:ZAHLUNG)");
+			}
+			else
+			{
+				aDOQAllgemain.SQL.Add("Update \"VORGANG_UNTERKUNFT\" Set \"NAME1\"=:NAME1,\"NAME2\"=:NAME2,\"STRASSE\"=:STRASSE,\"PLZ\"=:PLZ,\"ORT\"=:ORT,\"LAND\"=(Select \"LAND_ID_PK\" from \"VORGANG_LAND\" where \"LAND_BZG\"=:LAND),");
+				aDOQAllgemain.SQL.Add("\"TEL1\"=:TEL1,\"TEL2\"=:TEL2,\"FAX\"=:FAX,\"MOBIL\"=:MOBIL,\"EMAIL\"=:EMAIL,\"INTERNET\"=:INTERNET,\"NOTIZ\"=:NOTIZ,\"ZAHLUNGSVEREINBARUNG\"=:ZAHLUNG where \"UNTERKUNFT_ID_PK\"=:ID");
+				aDOQAllgemain.Parameters.ParamByName("ID").Value = id;
+			}
+			aDOQAllgemain.Parameters.ParamByName("NAME1").Value = SysUtils.Trim(F.EUnterkunftName1.Text);
+			aDOQAllgemain.Parameters.ParamByName("NAME2").Value = SysUtils.Trim(F.EUnterkunftname2.Text);
+			aDOQAllgemain.Parameters.ParamByName("STRASSE").Value = SysUtils.Trim(F.EUnterkunftStrasse.Text);
+			aDOQAllgemain.Parameters.ParamByName("PLZ").Value = SysUtils.Trim(F.EUnterkunftPLZ.Text);
+			aDOQAllgemain.Parameters.ParamByName("ORT").Value = SysUtils.Trim(F.ComBUnterkunftOrt.Text);
+			aDOQAllgemain.Parameters.ParamByName("LAND").Value = SysUtils.Trim(F.ComBUnterkunftLand.Text);
+			aDOQAllgemain.Parameters.ParamByName("TEL1").Value = SysUtils.Trim(F.EUnterkunftTel1.Text);
+			aDOQAllgemain.Parameters.ParamByName("TEL2").Value = SysUtils.Trim(F.EUnterkunftTel2.Text);
+			aDOQAllgemain.Parameters.ParamByName("FAX").Value = SysUtils.Trim(F.EUnterkunftFax.Text);
+			aDOQAllgemain.Parameters.ParamByName("MOBIL").Value = SysUtils.Trim(F.EUnterkunftMobil.Text);
+			aDOQAllgemain.Parameters.ParamByName("EMAIL").Value = SysUtils.Trim(F.EUnterkunftEmail.Text);
+			aDOQAllgemain.Parameters.ParamByName("INTERNET").Value = SysUtils.Trim(F.EUnterkunftInternet.Text);
+			aDOQAllgemain.Parameters.ParamByName("NOTIZ").Value = SysUtils.Trim(F.REUnterkunftNotiz.Text);
+			aDOQAllgemain.Parameters.ParamByName("ZAHLUNG").Value = SysUtils.Trim(F.ComBUnterkunftZahlungsvereinbahrung.Text);
+			aDOQAllgemain.ExecSQL();
+			F.UnterkunftBearbeiten = false;
+			FelderFreigeben(false);
+			ListeLaden("", "NAME1");
+		}
+
+		/// <summary>
 		/// Deletes the current accommodation with its bank data, unless a booking service refers
 		/// to it through UNTERKUNFT_ID_FK.
 		/// </summary>
