@@ -64,7 +64,7 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 			F.EVeranstalterName1.Text = "Sonne & Meer GmbH";
 			Ereignis(F.ISpeichern);
 		});
-		Assert.Equal("1", Wert("select count(*) from \"VERANSTALTER\""));
+		Assert.Equal("1", Wert("select count(*) from \"VERANSTALTER\" where \"AGENTUR_NR\"='A-77'"));
 		Assert.Equal("Sonne & Meer GmbH", Wert("select \"NAME1\" from \"VERANSTALTER\" where \"VERANSTALTER_ID_PK\"='" + id + "'"));
 	}
 
@@ -167,5 +167,50 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 			Ereignis(F.IKundenmerkmaleSpeichern);
 		});
 		Assert.Equal("1", Wert("select count(*) from \"KUNDEN_MERKMAL\" where \"KUNDEN_MERKMAL\"='Golfer'"));
+	}
+
+	[Fact]
+	public void AnsprechpartnerUndProvision()
+	{
+		Sql("insert into \"VERANSTALTER\" (\"VERANSTALTER_ID_PK\",\"NAME1\",\"AGENTUR_NR\",\"VERANST\") values ('950','Nordland','C-1','NOR')");
+		Anmelden();
+		Lizenz();
+		Auf(() =>
+		{
+			Ereignis(F.IVeranstalter);
+			F.ComBSuche.Text = "NAME"; F.ESuchen.Text = "Nord"; Taste(F.ESuchen, 13);
+			Ereignis(F.DBGridListeVeranstalter, "OnDblClick");
+			F.PCVeranstalter.ActivePage = F.TSVeranstalterAnsprechpartner;
+			Ereignis(F.INeu);
+			F.ComBVeranstalterAP_Anrede.Text = "Frau";
+			F.EVeranstalterAP_Name1.Text = "Berg";
+			F.EVeranstalterAP_Name2.Text = "Eva";
+			F.EVeranstalterAP_Abteilung.Text = "Vertrieb";
+			Ereignis(F.ISpeichern);
+		});
+		Assert.Equal("Vertrieb", Wert("select \"ABTEILUNG\" from \"VERANSTALTER_AP\" where \"VERANSTALTER_ID_FK\"='950' and \"ANREDE_ID_FK\"='3'"));
+		Assert.Equal(1, Auf(() => F.DBGridVeranstalterAP.DataSource.DataSet.RecordCount));
+		Assert.False(Auf(() => F.EVeranstalterAP_Name1.Enabled));
+		// The operator itself was not written again.
+		Assert.Equal("1", Wert("select count(*) from \"VERANSTALTER\" where \"NAME1\"='Nordland'"));
+
+		// O5: a step of the commission scale, typed in German decimals.
+		Auf(() =>
+		{
+			F.PCVeranstalter.ActivePage = F.TSVeranstalterProvision;
+			Ereignis(F.INeu);
+			F.EVeranstalterProvisionUmsatz.Text = "10.000,00";
+			F.EVeranstalterProvisionProvision.Text = "8,5";
+			Ereignis(F.ISpeichern);
+		});
+		Assert.Equal("10000.00|8.50", Wert("select cast(\"UMSATZ\" as varchar(20)) || '|' || cast(\"PROVISION\" as varchar(20)) from \"VERANSTALTER_PROVISION\" where \"VERANSTALTER_ID_FK\"='950'"));
+		Assert.Equal(1, Auf(() => F.DBGridVeranstalterProvision.DataSource.DataSet.RecordCount));
+
+		// Deleting a contact asks first; No keeps it.
+		Auf(() => F.PCVeranstalter.ActivePage = F.TSVeranstalterAnsprechpartner);
+		Assert.Equal("Veranstalter Ansprechpartner wirklich löschen?", MitMessageBox(WF.DialogResult.No, () => Ereignis(F.ILoeschen)));
+		Assert.Equal("1", Wert("select count(*) from \"VERANSTALTER_AP\""));
+		MitMessageBox(WF.DialogResult.Yes, () => Ereignis(F.ILoeschen));
+		Assert.Equal("0", Wert("select count(*) from \"VERANSTALTER_AP\""));
 	}
 }

@@ -27,6 +27,14 @@ namespace Hauptformular
 			{
 				VeranstalterSpeichern();
 			}
+			if (VeranstalterAPBearbeiten == ja && Veranstalter_AP == ja)
+			{
+				VeranstalterAPSpeichern();
+			}
+			if (VernastalterProvBearbeiten == ja && Veranstalter_Prov == ja)
+			{
+				VeranstalterProvisionSpeichern();
+			}
 			if (LeistungsartBearbeiten == ja && LeistungsartDetail == ja)
 			{
 				string leistungsart = "Speichern";
