@@ -41,8 +41,12 @@ public class BarverkaufTests : IClassFixture<NeueDatenbank>
 		Assert.Empty(Meldungen);
 		int vorher = Auf(() => F.DBGridBarverkaufListe.DataSource.DataSet.RecordCount);
 		Assert.True(Auf(() => F.EBarDokNr.Enabled));
+		Auf(() => { F.EBarDokNr.Text = "D-100"; F.ComBBarZahlungsart.Text = "Bar"; Ereignis(F.ISpeichern); });
+		Assert.Equal(new[] { "Auswahl muss angegeben werden!" }, Meldungen);
 		Auf(() =>
 		{
+			Meldungen.Clear();
+			F.EBarDokNr.Text = "";
 			F.ComBBarAuswahl.Text = "Reiseversicherung";
 			F.EBarBetrag.Text = "200,00";
 			F.ComBBarZahlungsart.Text = "Bar";
@@ -98,5 +102,56 @@ public class BarverkaufTests : IClassFixture<NeueDatenbank>
 		Auf(() => Ereignis(F.DBGridBarverkaufListe, "OnDblClick"));
 		Assert.Equal("L-1|Fahrkarte|Bahn Berlin|59,00|02.03.2024|10.03.2024", Auf(() => string.Join("|", F.EBarDokNr.Text, F.ComBBarAuswahl.Text, F.EBarBezeichnung.Text, F.EBarBetrag.Text, F.EBarDatum.Text, F.EBarverkauf.Text)));
 		Assert.False(Auf(() => F.EBarDokNr.Enabled));
+	}
+
+	[Fact]
+	public void KundeZumBarverkaufWaehlen()
+	{
+		Sql("insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"STRASSE\",\"LAND\",\"PLZ\",\"ORT\") values ('000077','3','1','Krause','Eva','Hauptstr. 1','1','10115','Berlin')",
+			"insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"LAND\",\"SPERREN\") values ('000078','2','1','Zorn','Max','1','X')");
+		AnmeldenMitLizenz();
+		NeuerBarverkauf();
+		Auf(() => Ereignis(F.IBarKunde));
+		Assert.True(Auf(() => F.PKunden.Visible));
+
+		// A blocked customer is refused; the sale keeps waiting for one.
+		Auf(() => { F.ComBSuche.Text = "NAME, VORNAME"; F.ESuchen.Text = "Zorn"; Taste(F.ESuchen, 13); Ereignis(F.DBGrid1, "OnDblClick"); });
+		Assert.Equal(new[] { "Kunde kann nicht zugeordnet werden! Kunde ist gesperrt!" }, Meldungen);
+		Auf(() => { Meldungen.Clear(); F.ESuchen.Text = "Krause"; Taste(F.ESuchen, 13); Ereignis(F.DBGrid1, "OnDblClick"); });
+		Assert.True(Auf(() => F.PBarverkauf.Visible));
+		Assert.False(Auf(() => F.BarKunde));
+	}
+
+	[Fact]
+	public void ServiceentgeltZumBarverkauf()
+	{
+		Sql("insert into \"VORGANG_BARVERKAUF_AUSWAHL\" values ('4','Beratung','8400')",
+			"insert into \"LEISTUNG_SERVICEENTGELT\" values ('7','Buchungsgebühr',15,'VOLL','100','')",
+			"insert into \"LEISTUNG_SERVICEENTGELT\" values ('8','Sonderleistung',0,'VOLL','100','')");
+		AnmeldenMitLizenz();
+		NeuerBarverkauf();
+		Auf(() => { F.EBarEinzelpreis.Text = "100,00"; Ereignis(F.BitBtnBarServiceentgeltHinzufuegen); });
+		Assert.Equal("Buchungsgebühr | 7 ° 15|15,00|2,39|115,00", Auf(() => string.Join("|", F.LBBarServiceentgelt.Items.get_Strings(0), F.EBarServiceentgelt.Text, F.EBarServiceentgeltMwSt.Text, F.EBarBetrag.Text)));
+
+		// A fee without a fixed amount asks for it; cancelling adds nothing, an amount is taken over.
+		Auf(() => { F.DBGridBarServiceentgelt.DataSource.DataSet.Next(); Ereignis(F.BitBtnBarServiceentgeltHinzufuegen); });
+		Assert.Equal(1, Auf(() => F.LBBarServiceentgelt.Items.Count));
+		var dialog = ServiceentgeltBetrageingabe.Units.ServiceentgeltBetrageingabe.FServiceentgeltBetrageingabe;
+		var alt = Borland.Vcl.Units.Dialogs.Responder;
+		Borland.Vcl.Units.Dialogs.Responder = titel => { dialog.EEntgeltBetrag.Text = "10,00"; Ereignis(dialog.BTUebernehmen); return 1; };
+		try { Auf(() => Ereignis(F.BitBtnBarServiceentgeltHinzufuegen)); }
+		finally { Borland.Vcl.Units.Dialogs.Responder = alt; }
+		Assert.Equal("25,00|125,00", Auf(() => F.EBarServiceentgelt.Text + "|" + F.EBarBetrag.Text));
+
+		Auf(() => { Meldungen.Clear(); F.EBarDokNr.Text = "S-1"; F.ComBBarAuswahl.Text = "Beratung"; F.ComBBarZahlungsart.Text = "Bar"; Ereignis(F.ISpeichern); });
+		Assert.Empty(Meldungen);
+		Assert.Equal("7:15.00:2.39;8:10.00:1.60", Wert("select list(r.\"SERVICEENTGELT_ID_FK\" || ':' || r.\"ENTGELT\" || ':' || r.\"SERVICEENTGELT_MWST\", ';') from (select * from \"BARVERKAUF_SERVICE_RELATION\" order by \"SERVICEENTGELT_ID_FK\") r join \"VORGANG_BARVERKAUF\" b on b.\"BARVERKAUF_ID_PK\" = r.\"BARVERKAUF_ID_FK\" where b.\"POLICE\" = 'S-1'"));
+
+		// Once the sale's fees are posted to the till, removing one posts it back.
+		Sql("insert into \"BANK_AUSZUG\" (\"BANK_ID_FK\",\"POLICE\",\"TEXT\",\"DATUM\",\"AUSGABE\",\"SALDO\") values ('1','S-1','Serviceentgelt',current_date,0,0)");
+		string vorher = Wert("select count(*) from \"BANK_AUSZUG\" where \"POLICE\" = 'S-1'");
+		Auf(() => { Ereignis(F.IBearbeiten); F.LBBarServiceentgelt.ItemIndex = 0; Ereignis(F.BitBtnBarServiceentgeltEntfernen); });
+		Assert.Equal("8", Wert("select list(r.\"SERVICEENTGELT_ID_FK\") from \"BARVERKAUF_SERVICE_RELATION\" r join \"VORGANG_BARVERKAUF\" b on b.\"BARVERKAUF_ID_PK\" = r.\"BARVERKAUF_ID_FK\" where b.\"POLICE\" = 'S-1'"));
+		Assert.NotEqual(vorher, Wert("select count(*) from \"BANK_AUSZUG\" where \"POLICE\" = 'S-1'"));
 	}
 }

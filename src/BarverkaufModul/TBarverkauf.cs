@@ -323,7 +323,7 @@ namespace BarverkaufModul
 						string InBETRAG_NETTO = Strings.Substring(strPOS1 + 1);
 						Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
 						Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
-						Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"MWST_SATZ\",\"PRO_BERUECKSICHTIGEN\" from \"LEISTUNG_SERVICEENTGELT\" where \"LEISTUNG_SERVICEENTGELT_ID_PK\"=" + SysUtils.QuotedStr(InServiceID));
+						Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"MWST_SATZ\",\"PRO_BERUECKSICHTIGEN\" from \"LEISTUNG_SERVICEENTGELT\" where \"LEISTUNG_SERVICEENTGELT_ID_PK\"=" + SysUtils.QuotedStr(SysUtils.Trim(InServiceID)));
 						Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
 						string MwSt_Art = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[0].Text);
 						string MwSt_Pro = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[1].Text);
