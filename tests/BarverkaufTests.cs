@@ -154,4 +154,22 @@ public class BarverkaufTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("8", Wert("select list(r.\"SERVICEENTGELT_ID_FK\") from \"BARVERKAUF_SERVICE_RELATION\" r join \"VORGANG_BARVERKAUF\" b on b.\"BARVERKAUF_ID_PK\" = r.\"BARVERKAUF_ID_FK\" where b.\"POLICE\" = 'S-1'"));
 		Assert.NotEqual(vorher, Wert("select count(*) from \"BANK_AUSZUG\" where \"POLICE\" = 'S-1'"));
 	}
+
+	[Fact]
+	public void BarverkaufAuswahlKontoAendern()
+	{
+		Sql("insert into \"VORGANG_BARVERKAUF_AUSWAHL\" values ('9','Gepäckversicherung','8400')");
+		AnmeldenMitLizenz();
+		Auf(() => { Ereignis(F.IVerwaltung); F.PCKundeVerwaltung.ActivePage = F.TSBarverkaufAuswahl; Ereignis(F.TSBarverkaufAuswahl, "OnShow"); });
+		var liste = Auf(() => F.DBGridBarAuswahl.DataSource.DataSet);
+		Auf(() => { for (int n = 0; n < 20 && F.EVerwaltungBarAuswahlID.Text != "9"; n++) liste.Next(); });
+		Assert.Equal("Gepäckversicherung|8400", Auf(() => F.EVerwaltungBarAuswahl.Text + "|" + F.EVerwaltungBarAuswahlKonto.Text));
+
+		Auf(() => { Meldungen.Clear(); Ereignis(F.IBearbeiten); });
+		Assert.False(Auf(() => F.EVerwaltungBarAuswahlKonto.ReadOnly));
+		Auf(() => { F.EVerwaltungBarAuswahlKonto.Text = "8410"; Ereignis(F.ISpeichern); });
+		Assert.Empty(Meldungen);
+		Assert.Equal("8410", Wert("select \"KONTENRAHMEN_ID_FK\" from \"VORGANG_BARVERKAUF_AUSWAHL\" where \"BAR_AUSWAHL_ID_PK\" = '9'"));
+		Assert.True(Auf(() => F.EVerwaltungBarAuswahlKonto.ReadOnly));
+	}
 }
