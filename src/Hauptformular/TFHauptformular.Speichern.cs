@@ -17,6 +17,22 @@ namespace Hauptformular
 			bool ja = true;
 
 			// Kunden
+			if (KundeBearbeiten == ja && Kunde_Detail == ja)
+			{
+				KundeSpeichern();
+			}
+			if (KundeAPBearbeiten == ja && Kunde_AP == ja)
+			{
+				KundeAPSpeichern();
+			}
+			// The notes unit checks subject, category and author itself and saves for the
+			// customer the notes page shows (EKunde_ID4).
+			if (KundeNotizBearbeiten == ja && Kunde_Notiz == ja)
+			{
+				string kategorie = SysUtils.Trim(ComBKundeNotizKategorie.Text);
+				string kdId = SysUtils.Trim(EKunde_ID4.Text);
+				UKundeNotiz.Units.UKundeNotiz.UKunde_Notiz.Notiz_Speichern(ref kategorie, ref kdId);
+			}
 
 			// Vorgänge, Leistungen und Termine
 

@@ -94,15 +94,20 @@ namespace Kundenhauptmodul
 			f.Kunde_Detail = true;
 			f.Kunde_Liste = false;
 			f.KundeBearbeiten = false;
+			TADOQuery q = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain;
+			// The choices of the three boxes, as TSAnprechpartnerShow fills them for contacts; the
+			// Save image looks each text up again.
+			Auswahl(q, "Select \"KUNDEN_ANREDE\" from \"KUNDEN_ANREDE\"", f.ComBKundeAnrede);
+			Auswahl(q, "Select \"KUNDEN_TITEL\" from \"KUNDEN_TITEL\"", f.ComBKundeTitel);
+			Auswahl(q, "Select \"LAND_BZG\" from \"VORGANG_LAND\" order by \"LAND_BZG\"", f.ComBKundeLand);
 			if (f.VorgangKundeDetails || !f.ADODataSet1.Active || f.ADODataSet1.RecordCount == 0)
 			{
 				return;
 			}
-			TADOQuery q = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain;
 			q.Active = false;
 			q.SQL.Clear();
 			// Left joins: a customer with no salutation, title or country still shows.
-			q.SQL.Add("Select \"KUNDE\".\"LF_NR\",\"KD_ID_PK\",\"KUNDE_SEIT\",\"KUNDEN_TITEL\".\"KUNDEN_TITEL\",\"NAME1\",\"NAME2\",\"STRASSE\",\"VORGANG_LAND\".\"LAND_BZG\",\"PLZ\",\"ORT\",\"TEL_PRIVAT\",\"TEL_FIRMA\",\"FAX\",\"GEB_DATUM\",\"EMAIL\",\"MOBIL\",\"INTERNET\",\"GEB_ORT\",\"ERSTELL_DATUM\",\"MARKETING\",\"NAME3\",\"KUNDEN_ANREDE\".\"KUNDEN_ANREDE\"");
+			q.SQL.Add("Select \"KUNDE\".\"LF_NR\",\"KD_ID_PK\",\"KUNDE_SEIT\",\"KUNDEN_TITEL\".\"KUNDEN_TITEL\",\"NAME1\",\"NAME2\",\"STRASSE\",\"VORGANG_LAND\".\"LAND_BZG\",\"PLZ\",\"ORT\",\"TEL_PRIVAT\",\"TEL_FIRMA\",\"FAX\",\"GEB_DATUM\",\"EMAIL\",\"MOBIL\",\"INTERNET\",\"GEB_ORT\",\"ERSTELL_DATUM\",\"MARKETING\",\"NAME3\",\"KUNDEN_ANREDE\".\"KUNDEN_ANREDE\",\"SPERREN\"");
 			q.SQL.Add("from \"KUNDE\" left join \"KUNDEN_ANREDE\" on (\"KUNDE\".\"ANREDE\"=\"KUNDEN_ANREDE\".\"KUNDEN_ANREDE_ID_PK\") left join \"KUNDEN_TITEL\" on (\"KUNDE\".\"TITEL\"=\"KUNDEN_TITEL\".\"KUNDEN_TITEL_ID_PK\") left join \"VORGANG_LAND\" on (\"KUNDE\".\"LAND\"=\"VORGANG_LAND\".\"LAND_ID_PK\")");
 			q.SQL.Add("where \"KD_ID_PK\"=:KD_ID_PK");
 			// Column 1 of the list is the customer number.
@@ -136,6 +141,22 @@ namespace Kundenhauptmodul
 			f.EKundeDatum.Text = SysUtils.Trim(q.Fields.get_Fields(18).Text);
 			// Any text in MARKETING means the customer agreed to marketing mail.
 			f.CBKundeMarketing.Checked = SysUtils.Trim(q.Fields.get_Fields(19).Text) != "";
+			// "X" marks a blocked customer, as in the list; saving writes the box back.
+			f.CBKundeGesperrt.Checked = SysUtils.Trim(q.Fields.get_Fields(22).Text) == "X";
+		}
+
+		static void Auswahl(TADOQuery q, string sql, TComboBox box)
+		{
+			q.Active = false;
+			q.SQL.Clear();
+			q.SQL.Add(sql);
+			q.Active = true;
+			box.Items.Clear();
+			while (!q.Eof)
+			{
+				box.Items.Add(SysUtils.Trim(q.Fields.get_Fields(0).Text));
+				q.Next();
+			}
 		}
 
 		static TKundenmodul()
