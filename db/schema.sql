@@ -1154,6 +1154,12 @@ INSERT INTO "VORGANG_LAND" VALUES ('1', 'D', 'Deutschland');
 INSERT INTO "VORGANG_LAND" VALUES ('2', 'A', 'Österreich');
 INSERT INTO "VORGANG_LAND" VALUES ('3', 'CH', 'Schweiz');
 SET GENERATOR "GEN_VORGANG_LAND" TO 3;
+/* A customer note needs a category and a credit card a type; no screen creates either. */
+INSERT INTO "KUNDE_NOTIZ_KATEGORIE" VALUES ('1', 'Allgemein');
+INSERT INTO "KUNDE_NOTIZ_KATEGORIE" VALUES ('2', 'Reklamation');
+INSERT INTO "KUNDE_KREDIT_TYP" VALUES ('1', 'VISA');
+INSERT INTO "KUNDE_KREDIT_TYP" VALUES ('2', 'MASTERCARD');
+INSERT INTO "KUNDE_KREDIT_TYP" VALUES ('3', 'AMEX');
 /* Bookings in the first three states count for no revenue in the statistics; a duplicated booking
    gets state '1'. */
 INSERT INTO "VORGANG_STATUS" VALUES ('1', 'Buchung');

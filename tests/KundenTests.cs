@@ -63,7 +63,7 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("000002", Wert("select KD_SCHLUESSEL from VERWALTUNG_PARAMETER"));
 		Auf(() => { Ereignis(F.IBearbeiten); F.EKundeFirma.Text = "Kurz GmbH"; F.CBKundeGesperrt.Checked = true; Ereignis(F.ISpeichern); });
 		Assert.Equal("Kurz GmbH|X", Wert("select NAME3||'|'||SPERREN from KUNDE where KD_ID_PK='000002'"));
-		Assert.Equal("2", Wert("select count(*) from KUNDE"));
+		Assert.Equal("2", Wert("select count(*) from KUNDE where NAME1 in ('Berger','Kurz')"));
 	}
 
 	[Fact]
@@ -74,6 +74,7 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("Ihre Lizenz ist abgelaufen! Wenden Sie sich bitte an den Support!", MitMessageBox(WF.DialogResult.OK, () => Ereignis(F.INeu)));
 		Assert.True(Auf(() => F.Kunde_Liste));
 
+		string startnummer = Wert("select KD_SCHLUESSEL from VERWALTUNG_PARAMETER");
 		Sql("update VERWALTUNG_PARAMETER set KD_SCHLUESSEL=''");
 		try
 		{
@@ -82,6 +83,62 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 			Assert.Equal(new[] { "Sie müssen erst in den Parametern eine Startkundennummer vergeben!" }, Meldungen);
 			Assert.False(Auf(() => F.KundeBearbeiten));
 		}
-		finally { Sql("update VERWALTUNG_PARAMETER set KD_SCHLUESSEL='000001'"); }
+		finally { Sql("update VERWALTUNG_PARAMETER set KD_SCHLUESSEL='" + startnummer + "'"); }
+	}
+
+	/// <summary>A customer of the test's own, and the list opened on it.</summary>
+	static void KundeMitListe(string nummer, string name)
+	{
+		Sql("insert into KUNDE (KD_ID_PK,ANREDE,TITEL,NAME1,NAME2,LAND,STRASSE) values ('" + nummer + "','2','1','" + name + "','Max','1','Weg 2')");
+		KundenOeffnen();
+		Auf(() => Ereignis(F.IKundenverwaltung));
+	}
+
+	[Fact]
+	public void AnsprechpartnerAnlegenUndAendern()
+	{
+		KundeMitListe("000701", "Roth");
+		Auf(() =>
+		{
+			F.PCKunden.ActivePage = F.TSAnprechpartner;
+			Ereignis(F.INeu);
+			F.ComBAnsprechpartnerAnrede.Text = "Herr";
+			F.EAnsprechpartnerName.Text = "Roth";
+			F.EAnsprechpartnerVorname.Text = "Jonas";
+			F.EAnsprechpartnerGeb_Datum.Text = "01.02.2010";
+			F.CBAdresse_Verwenden.Checked = true;
+			Ereignis(F.ISpeichern);
+		});
+		Assert.Equal("Jonas|2|X", Wert("select NAME2||'|'||ANREDE||'|'||ADRESSE_VERWENDEN from KUNDE_AP where KD_ID_FK='000701'"));
+		Assert.Equal(1, Auf(() => F.DBGridAnsprechpartner.DataSource.DataSet.RecordCount));
+		Assert.False(Auf(() => F.EAnsprechpartnerName.Enabled));
+		Assert.Equal("Jonas", Auf(() => F.EAnsprechpartnerVorname.Text));
+
+		Auf(() => { Ereignis(F.IBearbeiten); F.EAnsprechpartnerVorname.Text = "Jona"; Ereignis(F.ISpeichern); });
+		Assert.Equal("1|Jona", Wert("select count(*)||'|'||max(NAME2) from KUNDE_AP where KD_ID_FK='000701'"));
+		Assert.Empty(Meldungen);
+	}
+
+	[Fact]
+	public void NotizAnlegenMitPflichtfeldern()
+	{
+		KundeMitListe("000601", "Notiz");
+		Auf(() =>
+		{
+			F.PCKunden.ActivePage = F.TSKundeNotiz;
+			Ereignis(F.INeu);
+			F.REKD_Notiz.Text = "Wünscht Fensterplatz";
+			Ereignis(F.ISpeichern);
+		});
+		Assert.Equal(new[] { "Keine Betreff angegeben!" }, Meldungen);
+		Auf(() => { Meldungen.Clear(); F.EKD_Betreff.Text = "Flug"; F.ComBKundeNotizKategorie.Text = "Gibt es nicht"; Ereignis(F.ISpeichern); });
+		Assert.Equal(new[] { "Keine Kategorie angegeben!" }, Meldungen);
+		Assert.Equal("0", Wert("select count(*) from KUNDE_NOTIZ_RELATION"));
+
+		Auf(() => { Meldungen.Clear(); F.ComBKundeNotizKategorie.Text = "Allgemein"; Ereignis(F.ISpeichern); });
+		Assert.Empty(Meldungen);
+		Assert.Equal("Flug|Wünscht Fensterplatz|1|1", Wert("select BETREFF||'|'||NOTIZ||'|'||KATEGORIE_ID_FK||'|'||USER_ID_FK from KUNDE_NOTIZ_RELATION where KD_ID_FK='000601'"));
+		Assert.Equal(1, Auf(() => F.DBGridKundeNotiz.DataSource.DataSet.RecordCount));
+		Assert.True(Auf(() => F.EKD_Betreff.ReadOnly));
 	}
 }
