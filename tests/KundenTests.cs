@@ -55,7 +55,7 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("000001", nummer);
 		Assert.Equal("Berger|Clara|3|1|03.04.1970|X", Wert("select NAME1||'|'||NAME2||'|'||ANREDE||'|'||LAND||'|'||lpad(extract(day from GEB_DATUM),2,'0')||'.'||lpad(extract(month from GEB_DATUM),2,'0')||'.'||extract(year from GEB_DATUM)||'|'||MARKETING from KUNDE where KD_ID_PK='000001'"));
 		Assert.False(Auf(() => F.EKundeName1.Enabled));
-		Assert.Equal("Berger", Auf(() => F.DBGrid1.get_Fields(3).Text));
+		Assert.Equal("Berger", Auf(() => F.DBGrid1.get_Fields(4).Text));
 
 		// A second customer gets the next number; editing changes the row in place.
 		Auf(() => { Ereignis(F.INeu); F.EKundeName1.Text = "Kurz"; Ereignis(F.ISpeichern); });
@@ -140,5 +140,183 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("Flug|Wünscht Fensterplatz|1|1", Wert("select BETREFF||'|'||NOTIZ||'|'||KATEGORIE_ID_FK||'|'||USER_ID_FK from KUNDE_NOTIZ_RELATION where KD_ID_FK='000601'"));
 		Assert.Equal(1, Auf(() => F.DBGridKundeNotiz.DataSource.DataSet.RecordCount));
 		Assert.True(Auf(() => F.EKD_Betreff.ReadOnly));
+	}
+
+	/// <summary>The detail page of a customer of the test's own, opened by a double click in the list.</summary>
+	static void KundeDetail(string nummer, string name)
+	{
+		KundeMitListe(nummer, name);
+		Auf(() => { F.ComBSuche.Text = "NUMMER"; F.ESuchen.Text = nummer; Taste(F.ESuchen, 13); Ereignis(F.DBGrid1, "OnDblClick"); });
+	}
+
+	[Fact]
+	public void KundeDetailZeigtDenKundenDerZeile()
+	{
+		KundeDetail("000301", "Detail");
+		Assert.True(Auf(() => F.TSKunde.Showing));
+		Assert.Equal("000301|Detail|Max|Herr|Deutschland", Auf(() => string.Join("|", F.EKundeNummer.Text, F.EKundeName1.Text, F.EKundeVorname.Text, F.ComBKundeAnrede.Text, F.ComBKundeLand.Text)));
+		Assert.True(Auf(() => F.Kunde_Detail && !F.Kunde_Liste));
+	}
+
+	[Fact]
+	public void ReisepassSpeichernUndLoeschen()
+	{
+		KundeDetail("000801", "Pass");
+		Auf(() =>
+		{
+			Ereignis(F.IKundeReisepass);
+			Ereignis(F.IKundeReisepassdatenNeu);
+			F.EReisepassNummer.Text = "C01X00T47";
+			F.EReisepass.Text = "31.12.2030";
+			Ereignis(F.IKundeReisepassdatenSpeichern);
+		});
+		Assert.Equal("C01X00T47| |2030", Wert("select REISEPASS_NR||'|'||AUSSTELLUNGSORT||'|'||extract(year from GUELTIG_BIS) from KUNDE_REISEPASSDATEN where KD_ID_FK='000801'"));
+		Assert.Equal("C01X00T47", Auf(() => F.EReisepassNummer.Text));
+		Auf(() => Ereignis(F.IKundeReisepassdatenLoeschen));
+		Assert.Equal("0", Wert("select count(*) from KUNDE_REISEPASSDATEN where KD_ID_FK='000801'"));
+	}
+
+	[Fact]
+	public void BankdatenMitPlatzhaltern()
+	{
+		KundeDetail("000901", "Bank");
+		Auf(() =>
+		{
+			Ereignis(F.IKundeBankdaten);
+			Ereignis(F.IKundeBankdatenNeu);
+			F.EBank1.Text = "Sparkasse";
+			F.EBankIBAN1.Text = "DE02120300000000202051";
+			Ereignis(F.IKundeBankdatenSpeichern);
+		});
+		// Empty fields are stored as "0" and " ", never empty.
+		Assert.Equal("Sparkasse|DE02120300000000202051|0|0| |", Wert("select BANKNAME||'|'||IBAN||'|'||KONTO_NR||'|'||BIC||'|'||INHABER||'|' from KUNDE_BANKDATEN where KD_ID_FK='000901'"));
+		Assert.Equal(1, Auf(() => F.DBGridKunden_Bankdaten.DataSource.DataSet.RecordCount));
+	}
+
+	[Fact]
+	public void KreditkarteMitTyp()
+	{
+		KundeDetail("001001", "Karte");
+		Auf(() =>
+		{
+			Ereignis(F.IKreditkarte);
+			Assert.Contains("AMEX", F.ComBKundeKreditkarteTyp.Items.Text);
+			Ereignis(F.IKreditkarteNeu);
+			F.ComBKundeKreditkarteTyp.Text = "AMEX";
+			F.EKundeKreditkarteNR.Text = "378282246310005";
+			Ereignis(F.IKreditkartespeichern);
+		});
+		Assert.Equal("3|378282246310005", Wert("select KREDITKARTENTYP||'|'||KREDITKARTEN_NR from KUNDE_KREDITKARTE where KD_ID_FK='001001'"));
+		Assert.Equal("AMEX", Auf(() => F.DBGridKreditkarte.DataSource.DataSet.FieldByName("CODE").AsString));
+	}
+
+	[Fact]
+	public void FahrzeugInBenutzungWirdNichtGeloescht()
+	{
+		KundeDetail("001101", "Kfz");
+		Auf(() =>
+		{
+			Ereignis(F.IKundeFahrzeug);
+			Ereignis(F.IKundeFahrzeugNeu);
+			F.EFahrzeugFahrzeugtyp.Text = "Wohnmobil";
+			F.EFahrzeugKennzeichen.Text = "B-XY 12";
+			F.CBMietwagen.Checked = true;
+			Ereignis(F.IKundeFahrzeugSpeichern);
+		});
+		string kfz = Wert("select KD_KFZ_ID_PK from KUNDE_KFZ where KD_ID_FK='001101'");
+		Assert.Equal("Wohnmobil|X", Wert("select FAHRZEUGTYP||'|'||MIETWAGEN from KUNDE_KFZ where KD_ID_FK='001101'"));
+		Sql("insert into VORGANG_BUS (VORGANG_BUS_ID_PK,VORGANG_ID_FK,KD_KFZ_ID_FK) values (1,'000001','" + kfz + "')");
+		Auf(() => { Meldungen.Clear(); Ereignis(F.IKundeFahrzeugLoeschen); });
+		Assert.Equal(new[] { "Fahrzeug kann nicht gelöscht werden! Wird verwendet!" }, Meldungen);
+		Sql("delete from VORGANG_BUS");
+		Auf(() => Ereignis(F.IKundeFahrzeugLoeschen));
+		Assert.Equal("0", Wert("select count(*) from KUNDE_KFZ where KD_ID_FK='001101'"));
+	}
+
+	[Fact]
+	public void MerkmalAnlegenZuordnenUndEntfernen()
+	{
+		KundeDetail("001201", "Merkmal");
+		Auf(() =>
+		{
+			Ereignis(F.IKundeKundentyp);
+			F.Edit2.Text = "Golfer";
+			Ereignis(F.BitBtnKundenKundentypAnlegen);
+			F.Edit2.Text = "Gol";
+			Taste(F.Edit2, 76);
+			Ereignis(F.BitBtnKundenKundentypHinzufuegen);
+			Ereignis(F.BitBtnKundenKundentypHinzufuegen);
+		});
+		// The second click finds the pair and adds nothing.
+		Assert.Equal("1|Golfer", Wert("select count(*)||'|'||max(M.KUNDEN_MERKMAL) from KUNDEMERKMALE_MERKMALE_RELATION R join KUNDEN_MERKMAL M on M.KUNDEN_MERKMAL_ID_PK=R.MERKMALE_ID_FK where R.KD_ID_FK='001201'"));
+		Assert.Equal(1, Auf(() => F.DBGridKundentypRelation.DataSource.DataSet.RecordCount));
+		Auf(() => Ereignis(F.BitBtnKundenKundentypLoeschen));
+		Assert.Equal("0", Wert("select count(*) from KUNDEMERKMALE_MERKMALE_RELATION where KD_ID_FK='001201'"));
+	}
+
+	[Fact]
+	public void ReisetypAnlegenUndZuordnen()
+	{
+		KundeDetail("001301", "Reisetyp");
+		Auf(() =>
+		{
+			Ereignis(F.IKundeReisetyp);
+			F.Edit3.Text = "Kreuzfahrt";
+			Ereignis(F.BitBtnKundenReisetypenAdd);
+			F.Edit3.Text = "Kreuz";
+			Taste(F.Edit3, 90);
+			Ereignis(F.BitBtnKundenReisetypenHinzufuegen);
+		});
+		Assert.Equal("Kreuzfahrt", Wert("select T.NAME from KUNDEREISETYP_REISETYP_RELATION R join KUNDEN_REISETYP T on T.KUNDEN_REISETYP_ID_PK=R.REISETYP_ID_FK where R.KD_ID_FK='001301'"));
+		Auf(() => Ereignis(F.BitBtnKundenReisetypenLoeschen));
+		Assert.Equal("0", Wert("select count(*) from KUNDEREISETYP_REISETYP_RELATION where KD_ID_FK='001301'"));
+	}
+
+	[Fact]
+	public void HistorieZeigtAuchArchivierteVorgaenge()
+	{
+		Sql("insert into VORGANG_REISEZIEL (VORGANG_REISEZIEL_ID_PK,CODE,REISEZIEL) values ('901','PMI','Mallorca')",
+			"insert into VORGANG (VORGANG_ID_PK,KD_ID_FK,REISEZIEL_ID_FK_ZIEL,VORGANG_STATUS_ID_FK,VOM) values ('001401','001401','901','1','01.06.2027')",
+			"insert into VORGANG_ARCHIV (VORGANG_ID_PK,KD_ID_FK,REISEZIEL_ID_FK_ZIEL,VORGANG_STATUS_ID_FK,VOM,LF_NR) values ('001402','001401','901','5','01.06.2020',9001)");
+		KundeDetail("001401", "Historie");
+		Auf(() => Ereignis(F.IKundeHistorie));
+		Assert.True(Auf(() => F.PKundeKundenhistorie.Visible));
+		Assert.Equal(2, Auf(() => F.DBGridKundenhistorie.DataSource.DataSet.RecordCount));
+
+		// The list's booking panel shows the same bookings of the row's customer.
+		Auf(() => { Ereignis(F.IKundenverwaltung); F.ComBSuche.Text = "NUMMER"; F.ESuchen.Text = "001401"; Taste(F.ESuchen, 13); Ereignis(F.IKundeVorgang); });
+		Assert.True(Auf(() => F.PKundeVorgang.Visible));
+		Assert.Equal(2, Auf(() => F.DBGKundeVorgang.DataSource.DataSet.RecordCount));
+	}
+
+	[Fact]
+	public void EmailDesKundenOeffnetMailEntwurf()
+	{
+		// A stand-in xdg-open on PATH notes what ShellExecute would open.
+		string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "kunden-xdg");
+		string datei = System.IO.Path.Combine(dir, "geoeffnet");
+		System.IO.Directory.CreateDirectory(dir);
+		System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + datei + "\n");
+		System.Diagnostics.Process.Start("chmod", "+x " + System.IO.Path.Combine(dir, "xdg-open")).WaitForExit();
+		string pfad = Environment.GetEnvironmentVariable("PATH");
+		Environment.SetEnvironmentVariable("PATH", dir + ":" + pfad);
+		try
+		{
+			Sql("insert into KUNDE (KD_ID_PK,ANREDE,TITEL,NAME1,LAND,EMAIL) values ('001501','1','1','Mail','1','mail@example.org')");
+			KundeDetail("001502", "Ohne");
+			Auf(() => { Ereignis(F.IKundenverwaltung); F.ComBSuche.Text = "NUMMER"; F.ESuchen.Text = "001501"; Taste(F.ESuchen, 13); });
+			Assert.Equal("mailto:mail@example.org?subject=", Geoeffnet(datei, () => Ereignis(F.Image3)));
+			Auf(() => Ereignis(F.DBGrid1, "OnDblClick"));
+			Assert.Equal("mailto:mail@example.org?subject=", Geoeffnet(datei, () => Ereignis(F.EKundeEmail, "OnDblClick")));
+		}
+		finally { Environment.SetEnvironmentVariable("PATH", pfad); }
+	}
+
+	static string Geoeffnet(string datei, Action schritt)
+	{
+		System.IO.File.Delete(datei);
+		Auf(schritt);
+		for (int i = 0; i < 50 && !System.IO.File.Exists(datei); i++) System.Threading.Thread.Sleep(100);
+		return System.IO.File.ReadAllText(datei).Trim();
 	}
 }

@@ -25,6 +25,6 @@ public class SuchTests : IClassFixture<NeueDatenbank>
 
 		Auf(() => { F.ComBSuche.Text = "NAME, VORNAME"; Taste(F.ESuchen, 13); });
 		Assert.Equal(1, Auf(() => F.DBGrid1.DataSource.DataSet.RecordCount));
-		Assert.Equal("Müller", Auf(() => F.DBGrid1.get_Fields(3).Text));
+		Assert.Equal("Müller", Auf(() => F.DBGrid1.get_Fields(4).Text));
 	}
 }

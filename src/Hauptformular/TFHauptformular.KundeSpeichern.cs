@@ -121,7 +121,7 @@ namespace Hauptformular
 
 		/// <summary>
 		/// Saves the contact person that INeuClick cleared (EAP_ID empty: a new row) or
-		/// IBearbeitenClick unlocked, for the customer TSAnprechpartnerShow chose (KdNummer), then
+		/// IBearbeitenClick unlocked, for the customer TSAnprechpartnerShow chose (EKunde_ID; KdNummer may be reset by DataSource4DataChange from the detail page), then
 		/// locks the fields as IAbbrechenClick does and reads the contact list again.
 		/// </summary>
 		void KundeAPSpeichern()
@@ -146,7 +146,7 @@ namespace Hauptformular
 				q.SQL.Add("where \"KD_ID_FK\"=:KD_ID and \"KD_AP_ID_PK\"=:KD_AP_ID");
 				q.Parameters.ParamByName("KD_AP_ID").Value = SysUtils.Trim(EAP_ID.Text);
 			}
-			q.Parameters.ParamByName("KD_ID").Value = KdNummer;
+			q.Parameters.ParamByName("KD_ID").Value = SysUtils.Trim(EKunde_ID.Text);
 			q.Parameters.ParamByName("ANREDE").Value = anrede;
 			q.Parameters.ParamByName("TITEL").Value = titel;
 			q.Parameters.ParamByName("NAME1").Value = SysUtils.Trim(EAnsprechpartnerName.Text);
