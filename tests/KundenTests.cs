@@ -64,6 +64,11 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 		Auf(() => { Ereignis(F.IBearbeiten); F.EKundeFirma.Text = "Kurz GmbH"; F.CBKundeGesperrt.Checked = true; Ereignis(F.ISpeichern); });
 		Assert.Equal("Kurz GmbH|X", Wert("select NAME3||'|'||SPERREN from KUNDE where KD_ID_PK='000002'"));
 		Assert.Equal("2", Wert("select count(*) from KUNDE where NAME1 in ('Berger','Kurz')"));
+
+		// Cancel locks the fields and saves nothing.
+		Auf(() => { Ereignis(F.IBearbeiten); F.EKundeFirma.Text = "Anders"; Ereignis(F.IAbbrechen); });
+		Assert.False(Auf(() => F.EKundeFirma.Enabled || F.KundeBearbeiten));
+		Assert.Equal("Kurz GmbH", Wert("select NAME3 from KUNDE where KD_ID_PK='000002'"));
 	}
 
 	[Fact]
@@ -140,6 +145,10 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("Flug|Wünscht Fensterplatz|1|1", Wert("select BETREFF||'|'||NOTIZ||'|'||KATEGORIE_ID_FK||'|'||USER_ID_FK from KUNDE_NOTIZ_RELATION where KD_ID_FK='000601'"));
 		Assert.Equal(1, Auf(() => F.DBGridKundeNotiz.DataSource.DataSet.RecordCount));
 		Assert.True(Auf(() => F.EKD_Betreff.ReadOnly));
+
+		// Editing the note shown updates it in place.
+		Auf(() => { Ereignis(F.IBearbeiten); F.EKD_Betreff.Text = "Flug ab BER"; Ereignis(F.ISpeichern); });
+		Assert.Equal("1|Flug ab BER", Wert("select count(*)||'|'||max(BETREFF) from KUNDE_NOTIZ_RELATION where KD_ID_FK='000601'"));
 	}
 
 	/// <summary>The detail page of a customer of the test's own, opened by a double click in the list.</summary>
@@ -147,6 +156,16 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 	{
 		KundeMitListe(nummer, name);
 		Auf(() => { F.ComBSuche.Text = "NUMMER"; F.ESuchen.Text = nummer; Taste(F.ESuchen, 13); Ereignis(F.DBGrid1, "OnDblClick"); });
+	}
+
+	[Fact]
+	public void F5LaedtDieNeuestenKunden()
+	{
+		KundenOeffnen();
+		Sql("insert into KUNDE (KD_ID_PK,ANREDE,TITEL,NAME1,LAND) values ('000201','1','1','Spaet','1')");
+		Auf(() => Taste(F.DBGrid1, 116));
+		Assert.Equal("Spaet", Auf(() => F.DBGrid1.get_Fields(4).Text));
+		Assert.Equal("Spaet", Auf(() => F.EKundeLName1.Text));
 	}
 
 	[Fact]
