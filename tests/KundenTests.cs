@@ -301,6 +301,9 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 		Auf(() => Ereignis(F.IKundeHistorie));
 		Assert.True(Auf(() => F.PKundeKundenhistorie.Visible));
 		Assert.Equal(2, Auf(() => F.DBGridKundenhistorie.DataSource.DataSet.RecordCount));
+		Auf(() => Ereignis(F.DBGridKundenhistorie, "OnDblClick"));
+		Assert.True(Auf(() => F.PVorgangsverwaltung2.Visible && !F.PKunden.Visible));
+		Assert.Equal("001401", Auf(() => F.EVorgangBuchungsNR.Text));
 
 		// The list's booking panel shows the same bookings of the row's customer.
 		Auf(() => { Ereignis(F.IKundenverwaltung); F.ComBSuche.Text = "NUMMER"; F.ESuchen.Text = "001401"; Taste(F.ESuchen, 13); Ereignis(F.IKundeVorgang); });
