@@ -19,6 +19,21 @@ namespace Hauptformular
 			// Kunden
 
 			// Vorgänge, Leistungen und Termine
+			if (LeistungBearbeiten && Vorgang_Leistung)
+			{
+				LeistungSpeichern(Sender);
+				return;
+			}
+			if (TerminBearbeiten && Termin)
+			{
+				TerminSpeichern(Sender);
+				return;
+			}
+			if (VorgangBearbeiten && Vorgang && !Termin && !KundeVorgangAnzeigen && !KundeVorgangAnzeigen2)
+			{
+				VorgangSpeichern(Sender);
+				return;
+			}
 
 			// Veranstalter und Stammdaten
 

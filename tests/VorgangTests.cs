@@ -1,0 +1,94 @@
+using System;
+using Xunit;
+using static Hilfen;
+using static Programm;
+using WF = System.Windows.Forms;
+
+/// <summary>Jobs V1-V21 and T1-T3: bookings, their services, travellers and appointments.</summary>
+public class VorgangTests : IClassFixture<NeueDatenbank>
+{
+	static bool angelegt;
+
+	/// <summary>A customer with one booking and its payment row, once for the class.</summary>
+	static void Testdaten()
+	{
+		if (angelegt) return;
+		angelegt = true;
+		Sql("insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"LAND\") values ('000100','2','1','Berger','Hans','1')",
+			"insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"VOM\",\"BIS\",\"DATUM\",\"VORGANG_STATUS_ID_FK\",\"BUCHUNGSART\",\"USER_ID_FK\",\"RECHNUNGS_NR\",\"ANZAHLUNG\",\"UMSATZ\",\"VORGANG_ABGESCHLOSSEN\") values ('000050','000100','01.06.2030','14.06.2030','02.01.2030','1','Filiale','1','0',0,'X','')",
+			"insert into \"VORGANG_ZAHLUNGEN\" (\"VORGANG_ID_FK\",\"PREIS\",\"ANZAHLUNG\",\"ZAHLUNG\",\"RESTZAHLUNG\",\"INKASSO\",\"VERANSTALTER_ZAHLUNG\",\"VERANSTALTER_RESTZAHLUNG\",\"PROVISION_EUR\",\"PROVISION_STEUERFREI\") values ('000050',0,0,0,0,0,0,0,0,0)");
+	}
+
+	static void Lizenz()
+	{
+		Auf(() => { F.G_Berechtigung = "JA"; F.LZDatum = DateTime.Today.AddYears(1); F.GJahr = DateTime.Today.AddYears(1); });
+	}
+
+	/// <summary>The first column of the first row, as text ("" for none), read on a connection of the test's own.</summary>
+	static string Wert(string abfrage)
+	{
+		string verbindung = Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
+		using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(verbindung))
+		{
+			conn.Open();
+			using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(abfrage, conn))
+				return Convert.ToString(cmd.ExecuteScalar(), System.Globalization.CultureInfo.InvariantCulture)?.Trim() ?? "";
+		}
+	}
+
+	[Fact]
+	public void VorgangNeuAnlegenUndSpeichern()
+	{
+		Testdaten();
+		Anmelden();
+		Auf(() => Ereignis(F.IVorgangsverwaltung));
+		Assert.Equal("Ihre Lizenz ist abgelaufen! Wenden Sie sich bitte an den Support!", MitMessageBox(WF.DialogResult.OK, () => Ereignis(F.INeu)));
+
+		Lizenz();
+		Auf(() => Ereignis(F.INeu));
+		Assert.Equal("Vorgang Neueingabe", Auf(() => F.LVorgangStatus.Text));
+		Auf(() => { Meldungen.Clear(); Ereignis(F.INeu); });
+		Assert.Equal(new[] { "Sie müssen den Vorgang erst speichern oder abbrechen!" }, Meldungen);
+
+		Auf(() =>
+		{
+			F.EVorgangKundeNR.Text = "000100";
+			F.ComBVorgang_Status.Text = "Angebot";
+			F.EVorgangVom.Text = "01.07.2031";
+			F.EVorgangBis.Text = "15.07.2031";
+			F.EVorgangDauer.Text = "14";
+			F.EVorgangPersonen.Text = "2";
+			F.EVorgangAnzahlung.Text = "1.200,50";
+			F.REVorgangNotiz.Text = "Meerblick";
+			Meldungen.Clear();
+			Ereignis(F.ISpeichern);
+		});
+		Assert.Empty(Meldungen);
+		Assert.Equal("000001", Auf(() => F.EVorgangBuchungsNR.Text));
+		Assert.False(Auf(() => F.EVorgangDauer.Enabled));
+		Assert.Equal("Berger", Auf(() => F.EvorgangKD_Name1.Text));
+		Assert.Equal("000100|2|2031-07-01|14|1200.50|X|1", Wert("select KD_ID_FK||'|'||VORGANG_STATUS_ID_FK||'|'||VOM||'|'||DAUER||'|'||ANZAHLUNG||'|'||UMSATZ||'|'||USER_ID_FK from VORGANG where VORGANG_ID_PK='000001'"));
+		Assert.Equal("0", Wert("select RESTZAHLUNG from VORGANG_ZAHLUNGEN where VORGANG_ID_FK='000001'"));
+		Assert.Equal("000001", Wert("select VORGANG_ID_FK from VERWALTUNG_PARAMETER"));
+	}
+
+	[Fact]
+	public void VorgangSuchenUndAnzeigen()
+	{
+		Testdaten();
+		Anmelden();
+		Auf(() => Ereignis(F.IVorgangsverwaltung));
+		Assert.True(Auf(() => F.DBGridVorgaenge_Liste.DataSource.DataSet.RecordCount) >= 1);
+		Auf(() => { F.ComBSuche.Text = "VORGANGS-NR"; F.ESuchen.Text = "50"; Taste(F.ESuchen, 13); });
+		Assert.Equal(1, Auf(() => F.DBGridVorgaenge_Liste.DataSource.DataSet.RecordCount));
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSVorgang);
+		Assert.Equal("000050", Auf(() => F.EVorgangBuchungsNR.Text));
+		Assert.Equal("Berger", Auf(() => F.EvorgangKD_Name1.Text));
+		Assert.Equal("01.06.2030", Auf(() => F.EVorgangVom.Text));
+		Assert.Equal("Buchung", Auf(() => F.ComBVorgang_Status.Text));
+		Assert.False(Auf(() => F.EVorgangVom.Enabled));
+
+		Auf(() => { Meldungen.Clear(); F.ESuchen.Text = "999"; Taste(F.ESuchen, 13); });
+		Assert.Equal(new[] { "Vorgang nicht vorhanden!" }, Meldungen);
+	}
+}
