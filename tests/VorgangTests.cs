@@ -16,6 +16,7 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 		angelegt = true;
 		Sql("insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"LAND\") values ('000100','2','1','Berger','Hans','1')",
 			"insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"VOM\",\"BIS\",\"DATUM\",\"VORGANG_STATUS_ID_FK\",\"BUCHUNGSART\",\"USER_ID_FK\",\"RECHNUNGS_NR\",\"ANZAHLUNG\",\"UMSATZ\",\"VORGANG_ABGESCHLOSSEN\") values ('000050','000100','01.06.2030','14.06.2030','02.01.2030','1','Filiale','1','0',0,'X','')",
+			"insert into \"VORGANG_LEISTUNGSART\" (\"LEISTUNGSART_ID_PK\",\"NAME\") values ('7','Hotel')",
 			"insert into \"VORGANG_ZAHLUNGEN\" (\"VORGANG_ID_FK\",\"PREIS\",\"ANZAHLUNG\",\"ZAHLUNG\",\"RESTZAHLUNG\",\"INKASSO\",\"VERANSTALTER_ZAHLUNG\",\"VERANSTALTER_RESTZAHLUNG\",\"PROVISION_EUR\",\"PROVISION_STEUERFREI\") values ('000050',0,0,0,0,0,0,0,0,0)");
 	}
 
@@ -90,5 +91,85 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 
 		Auf(() => { Meldungen.Clear(); F.ESuchen.Text = "999"; Taste(F.ESuchen, 13); });
 		Assert.Equal(new[] { "Vorgang nicht vorhanden!" }, Meldungen);
+	}
+
+	[Fact]
+	public void TerminAnlegenBearbeitenUndVorgangOeffnen()
+	{
+		Testdaten();
+		Anmelden();
+		Lizenz();
+		Auf(() => Ereignis(F.ITermine));
+		Assert.True(Auf(() => F.PTermine.Visible));
+		Auf(() => Ereignis(F.INeu));
+		Assert.True(Auf(() => F.ETerminDatum.Enabled));
+		Assert.Equal("Offen", Auf(() => F.ComBTerminStatus.Text));
+		Assert.Equal("admin", Auf(() => F.ComBTerminMitarbeiter.Text));
+		Auf(() =>
+		{
+			F.ETerminDatum.Text = DateTime.Today.ToString("dd.MM.yyyy");
+			F.ETerminOrt.Text = "Büro";
+			F.ETerminVorgangsnummer.Text = "000050";
+			F.RETerminNotiz.Text = "Unterlagen abholen";
+			Ereignis(F.ISpeichern);
+		});
+		Assert.False(Auf(() => F.ETerminOrt.Enabled));
+		Assert.Equal("Büro|Offen|000050|1", Wert("select ORT||'|'||STATUS||'|'||VORGANG_ID_FK||'|'||USER_ID_FK from TERMIN where NOTIZ='Unterlagen abholen'"));
+		string id = Wert("select TERMIN_ID_PK from TERMIN where NOTIZ='Unterlagen abholen'");
+		Assert.NotEqual("", id);
+
+		// Heute zeigt die Liste den neuen Termin; Bearbeiten ändert ihn, statt einen zweiten anzulegen.
+		Auf(() => Ereignis(F.ITermine));
+		Assert.Equal(id, Auf(() => F.ETermin_ID.Text));
+		Auf(() => { Ereignis(F.IBearbeiten); F.ComBTerminStatus.Text = "Erledigt"; Ereignis(F.ISpeichern); });
+		Assert.Equal("1|Erledigt", Wert("select count(*)||'|'||max(STATUS) from TERMIN"));
+
+		Auf(() => Ereignis(F.DBGridTermine, "OnDblClick"));
+		Assert.True(Auf(() => F.PVorgangsverwaltung2.Visible));
+		Assert.Equal("000050", Auf(() => F.EVorgangBuchungsNR.Text));
+	}
+
+	/// <summary>Opens booking 000050 from the list, as a user finds it by its number.</summary>
+	static void VorgangOeffnen()
+	{
+		Auf(() => Ereignis(F.IVorgangsverwaltung));
+		Auf(() => { F.ComBSuche.Text = "VORGANGS-NR"; F.ESuchen.Text = "50"; Taste(F.ESuchen, 13); });
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSVorgang);
+	}
+
+	[Fact]
+	public void LeistungAnlegenUndLoeschen()
+	{
+		Testdaten();
+		Anmelden();
+		Lizenz();
+		VorgangOeffnen();
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSLeistungen);
+		Auf(() => Ereignis(F.INeu));
+		Assert.True(Auf(() => F.ELeistungEinzelpreis.Enabled));
+		Assert.Equal("01.06.2030", Auf(() => F.ELeistungVon.Text));
+		Auf(() =>
+		{
+			// as the service-type picker leaves them
+			F.ELeistungLeistungsart.Text = "Hotel";
+			F.ELeistungLeistungsart_ID.Text = "7";
+			F.ELeistungEinzelpreis.Text = "450,00";
+			F.ELeistungAnzahl.Text = "2";
+			F.ComBLeistungZahlungsart.Text = "Bar";
+			Meldungen.Clear();
+			Ereignis(F.ISpeichern);
+		});
+		Assert.Empty(Meldungen);
+		Assert.False(Auf(() => F.ELeistungEinzelpreis.Enabled));
+		Assert.Equal("000050|7|900.00|450.00|2|1", Wert("select VORGANG_ID_FK||'|'||LEISTUNG_ID_FK||'|'||PREIS1||'|'||PREIS||'|'||ANZAHL_ZIMMER||'|'||ZAHLUNGSART_ID_FK from VORGANG_LEISTUNGEN"));
+		Assert.Equal("900", Wert("select PREIS from VORGANG_ZAHLUNGEN where VORGANG_ID_FK='000050'"));
+		string id = Wert("select VORGANG_LEISTUNGEN_ID_PK from VORGANG_LEISTUNGEN");
+		Assert.Equal(id, Auf(() => F.ELeistungLeistung_ID.Text));
+
+		Assert.Equal("Leistung wirklich löschen?", MitMessageBox(WF.DialogResult.No, () => Ereignis(F.ILoeschen)));
+		Assert.Equal("1", Wert("select count(*) from VORGANG_LEISTUNGEN"));
+		MitMessageBox(WF.DialogResult.Yes, () => Ereignis(F.ILoeschen));
+		Assert.Equal("0", Wert("select count(*) from VORGANG_LEISTUNGEN"));
+		Assert.Equal("0", Wert("select PREIS from VORGANG_ZAHLUNGEN where VORGANG_ID_FK='000050'"));
 	}
 }
