@@ -130,10 +130,10 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 	}
 
 	/// <summary>Opens booking 000050 from the list, as a user finds it by its number.</summary>
-	static void VorgangOeffnen()
+	static void VorgangOeffnen(string nr = "50")
 	{
 		Auf(() => Ereignis(F.IVorgangsverwaltung));
-		Auf(() => { F.ComBSuche.Text = "VORGANGS-NR"; F.ESuchen.Text = "50"; Taste(F.ESuchen, 13); });
+		Auf(() => { F.ComBSuche.Text = "VORGANGS-NR"; F.ESuchen.Text = nr; Taste(F.ESuchen, 13); });
 		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSVorgang);
 	}
 
@@ -171,5 +171,67 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 		MitMessageBox(WF.DialogResult.Yes, () => Ereignis(F.ILoeschen));
 		Assert.Equal("0", Wert("select count(*) from VORGANG_LEISTUNGEN"));
 		Assert.Equal("0", Wert("select PREIS from VORGANG_ZAHLUNGEN where VORGANG_ID_FK='000050'"));
+	}
+
+	[Fact]
+	public void VorgangBearbeitenUndAbschliessen()
+	{
+		Testdaten();
+		Sql("insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"VOM\",\"BIS\",\"DATUM\",\"VORGANG_STATUS_ID_FK\",\"USER_ID_FK\",\"RECHNUNGS_NR\",\"ANZAHLUNG\",\"UMSATZ\",\"VORGANG_ABGESCHLOSSEN\") values ('000060','000100','01.08.2030','08.08.2030','03.01.2030','1','1','0',0,'X','')");
+		Anmelden();
+		Lizenz();
+		VorgangOeffnen("60");
+		Auf(() => Ereignis(F.IBearbeiten));
+		Assert.Equal("Vorgang Bearbeiten", Auf(() => F.LVorgangStatus.Text));
+		Auf(() => { F.EVorgangDauer.Text = "7"; F.ComBVorgang_Status.Text = "Storno"; F.CBVorgangAbschliessen.Checked = true; Ereignis(F.ISpeichern); });
+		Assert.Equal("7|5|X", Wert("select DAUER||'|'||VORGANG_STATUS_ID_FK||'|'||VORGANG_ABGESCHLOSSEN from VORGANG where VORGANG_ID_PK='000060'"));
+		Assert.False(Auf(() => F.EVorgangDauer.Enabled));
+		Assert.Equal("1", Wert("select count(*) from VORGANG where VORGANG_ID_PK='000060'"));
+
+		// A closed booking stays locked; only an administrator may open it again.
+		Auf(() => Ereignis(F.IBearbeiten));
+		Assert.False(Auf(() => F.EVorgangDauer.Enabled));
+		Assert.True(Auf(() => F.CBVorgangAbschliessen.Enabled));
+		Auf(() => { F.CBVorgangAbschliessen.Checked = false; Ereignis(F.ISpeichern); });
+		Assert.Equal("", Wert("select VORGANG_ABGESCHLOSSEN from VORGANG where VORGANG_ID_PK='000060'"));
+	}
+
+	[Fact]
+	public void VorgangDuplizieren()
+	{
+		Testdaten();
+		Anmelden();
+		VorgangOeffnen();
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSVorgaenge);
+		string vorher = Wert("select count(*) from VORGANG");
+		Assert.Equal("Wollen Sie den Vorgang wirklich duplizieren?", MitMessageBox(WF.DialogResult.No, () => Ereignis(F.Duplizieren1)));
+		Assert.Equal(vorher, Wert("select count(*) from VORGANG"));
+		MitMessageBox(WF.DialogResult.Yes, () => Ereignis(F.Duplizieren1));
+		string neu = Wert("select VORGANG_ID_FK from VERWALTUNG_PARAMETER");
+		Assert.Equal("000100|2030-06-01|1", Wert("select KD_ID_FK||'|'||VOM||'|'||VORGANG_STATUS_ID_FK from VORGANG where VORGANG_ID_PK='" + neu + "'"));
+		Assert.Equal("01|Berger", Wert("select NR_REISENDE||'|'||NAME1 from VORGANG_REISENDE where VORGANG_ID_FK='" + neu + "'"));
+		Assert.Equal("1", Wert("select count(*) from VORGANG_ZAHLUNGEN where VORGANG_ID_FK='" + neu + "'"));
+	}
+
+	[Fact]
+	public void VorgaengeArchivierenUndWiederherstellen()
+	{
+		Testdaten();
+		Sql("insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"VOM\",\"BIS\",\"DATUM\",\"VORGANG_STATUS_ID_FK\",\"USER_ID_FK\",\"RECHNUNGS_NR\",\"ANZAHLUNG\",\"UMSATZ\",\"VORGANG_ABGESCHLOSSEN\") values ('000070','000100','01.05.2020','08.05.2020','05.05.2020','1','1','0',0,'X','X')",
+			"insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"VOM\",\"BIS\",\"DATUM\",\"VORGANG_STATUS_ID_FK\",\"USER_ID_FK\",\"RECHNUNGS_NR\",\"ANZAHLUNG\",\"UMSATZ\",\"VORGANG_ABGESCHLOSSEN\") values ('000071','000100','01.05.2020','08.05.2020','06.05.2020','1','1','0',0,'X','')");
+		Anmelden();
+		Auf(() => Ereignis(F.IVorgangsverwaltung));
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSvorgangArchivieren);
+		Auf(() => { F.EArchivVon.Text = "01.05.2020"; Ereignis(F.EArchivVon, "OnExit"); F.EArchivBis.Text = "31.05.2020"; Ereignis(F.EArchivBis, "OnExit"); });
+		Assert.Equal(1, Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADODSVorgangArchivOri.RecordCount));
+		Auf(() => Ereignis(F.BtVorgangArchivieren));
+		// only the closed booking of the range moves
+		Assert.Equal("000070", Wert("select list(VORGANG_ID_PK) from VORGANG_ARCHIV"));
+		Assert.Equal("0|1", Wert("select sum(iif(VORGANG_ID_PK='000070',1,0))||'|'||sum(iif(VORGANG_ID_PK='000071',1,0)) from VORGANG"));
+		Assert.Equal(1, Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADODSVorgangArchivArchiv.RecordCount));
+
+		Auf(() => Ereignis(F.BtVorgangWiederherstellen));
+		Assert.Equal("0", Wert("select count(*) from VORGANG_ARCHIV"));
+		Assert.Equal("1", Wert("select count(*) from VORGANG where VORGANG_ID_PK='000070'"));
 	}
 }
