@@ -15,6 +15,8 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 		if (angelegt) return;
 		angelegt = true;
 		Sql("insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"LAND\") values ('000100','2','1','Berger','Hans','1')",
+			"insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"LAND\",\"SPERREN\") values ('000101','2','1','Gesperrt','Karl','1','X')",
+			"insert into \"KUNDE_AP\" (\"KD_AP_ID_PK\",\"KD_ID_FK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"LAND\") values ('5','000100','3','1','Berger','Eva','1')",
 			"insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"VOM\",\"BIS\",\"DATUM\",\"VORGANG_STATUS_ID_FK\",\"BUCHUNGSART\",\"USER_ID_FK\",\"RECHNUNGS_NR\",\"ANZAHLUNG\",\"UMSATZ\",\"VORGANG_ABGESCHLOSSEN\") values ('000050','000100','01.06.2030','14.06.2030','02.01.2030','1','Filiale','1','0',0,'X','')",
 			"insert into \"VORGANG_LEISTUNGSART\" (\"LEISTUNGSART_ID_PK\",\"NAME\") values ('7','Hotel')",
 			"insert into \"VORGANG_ZAHLUNGEN\" (\"VORGANG_ID_FK\",\"PREIS\",\"ANZAHLUNG\",\"ZAHLUNG\",\"RESTZAHLUNG\",\"INKASSO\",\"VERANSTALTER_ZAHLUNG\",\"VERANSTALTER_RESTZAHLUNG\",\"PROVISION_EUR\",\"PROVISION_STEUERFREI\") values ('000050',0,0,0,0,0,0,0,0,0)");
@@ -51,9 +53,15 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 		Auf(() => { Meldungen.Clear(); Ereignis(F.INeu); });
 		Assert.Equal(new[] { "Sie müssen den Vorgang erst speichern oder abbrechen!" }, Meldungen);
 
+		// The customer number is padded to six digits; unknown and blocked customers are refused.
+		Auf(() => { Meldungen.Clear(); F.EVorgangKundeNR.Text = "999"; Ereignis(F.EVorgangKundeNR, "OnExit"); F.EVorgangKundeNR.Text = "101"; Ereignis(F.EVorgangKundeNR, "OnExit"); });
+		Assert.Equal(new[] { "Kunde nicht vorhanden!", "Kunde kann nicht zugeordnet werden! Kunde ist gesperrt!" }, Meldungen);
+		Assert.Equal("", Auf(() => F.EVorgangKundeNR.Text));
+		Auf(() => { F.EVorgangKundeNR.Text = "100"; Ereignis(F.EVorgangKundeNR, "OnExit"); });
+		Assert.Equal("000100", Auf(() => F.EVorgangKundeNR.Text));
+		Assert.Equal("Hans", Auf(() => F.EVorgangKD_Name2.Text));
 		Auf(() =>
 		{
-			F.EVorgangKundeNR.Text = "000100";
 			F.ComBVorgang_Status.Text = "Angebot";
 			F.EVorgangVom.Text = "01.07.2031";
 			F.EVorgangBis.Text = "15.07.2031";
@@ -233,5 +241,31 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 		Auf(() => Ereignis(F.BtVorgangWiederherstellen));
 		Assert.Equal("0", Wert("select count(*) from VORGANG_ARCHIV"));
 		Assert.Equal("1", Wert("select count(*) from VORGANG where VORGANG_ID_PK='000070'"));
+	}
+
+	[Fact]
+	public void ReisendeDesVorgangsUndDerLeistung()
+	{
+		Testdaten();
+		Sql("insert into \"VERANSTALTER\" (\"VERANSTALTER_ID_PK\",\"NAME1\",\"VERANST\") values ('V1','Sonnenreisen','SON')",
+			"insert into \"VORGANG_LEISTUNGEN\" (\"VORGANG_LEISTUNGEN_ID_PK\",\"VORGANG_ID_FK\",\"LEISTUNG_ID_FK\",\"VERANSTALTER_ID_FK\",\"PREIS1\",\"PREIS\",\"PROVISION_PRO\",\"PROVISION_EUR\",\"MWST_EUR\",\"MWST_PRO\",\"ANZAHL_ZIMMER\") values ('R1','000050','7','V1',100,100,0,0,0,19,1)");
+		Anmelden();
+		VorgangOeffnen();
+		// Showing the travellers puts the customer in as the first traveller.
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSReisende);
+		Assert.Equal("Berger Hans", Wert("select list(trim(NAME1)||' '||trim(NAME2)) from VORGANG_REISENDE where VORGANG_ID_FK='000050'"));
+		Auf(() => Ereignis(F.BitBtnVorgangReisendeAlle));
+		Assert.Equal("2", Wert("select count(*) from VORGANG_REISENDE where VORGANG_ID_FK='000050'"));
+		Auf(() => Ereignis(F.BitBtnVorgangReisendeAlle));
+		Assert.Equal("2", Wert("select count(*) from VORGANG_REISENDE where VORGANG_ID_FK='000050'"));
+
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSLeistungen);
+		Assert.Equal("Vorgang: 000050|1", Auf(() => F.LVorgang2.Caption + "|" + F.DBGridVorgangLeistungen.DataSource.DataSet.RecordCount));
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSLeistung);
+		Assert.Equal("R1", Auf(() => F.ELeistungLeistung_ID.Text));
+		Auf(() => Ereignis(F.BitBtnLeistungReiseteilnehmerAlle));
+		Assert.Equal("2", Wert("select count(*) from LEISTUNG_REISENDE where LEISTUNG_ID_FK='R1'"));
+		Auf(() => Ereignis(F.BitBtnLeistungReiseteilnehmerLoeschen));
+		Assert.Equal("1", Wert("select count(*) from LEISTUNG_REISENDE where LEISTUNG_ID_FK='R1'"));
 	}
 }
