@@ -35,6 +35,21 @@ namespace Hauptformular
 			}
 
 			// Vorgänge, Leistungen und Termine
+			if (LeistungBearbeiten && Vorgang_Leistung)
+			{
+				LeistungSpeichern(Sender);
+				return;
+			}
+			if (TerminBearbeiten && Termin)
+			{
+				TerminSpeichern(Sender);
+				return;
+			}
+			if (VorgangBearbeiten && Vorgang && !Termin && !KundeVorgangAnzeigen && !KundeVorgangAnzeigen2)
+			{
+				VorgangSpeichern(Sender);
+				return;
+			}
 
 			// Veranstalter und Stammdaten
 			// New and Edit set VeranstalterBearbeiten for the operator itself; a contact person open
