@@ -169,7 +169,8 @@ namespace Hauptformular
 			// do not duplicate entries.
 			this.LBStatistikAuswertungen.Items.Clear();
 			this.MStatistikBeschreibung.Lines.Clear();
-			this.LBStatistikHauptkategorien.get_Selected(0);
+			// The first category is marked as chosen, matching the report list filled below.
+			this.LBStatistikHauptkategorien.ItemIndex = 0;
 			// Abreiseliste is added first. The description, group caption and parameter panel set
 			// below match this first entry.
 			Hauptformular.Units.Hauptformular.FHauptformular.LBStatistikAuswertungen.Items.Add("Abreiseliste");

@@ -142,7 +142,13 @@ namespace Borland.Vcl
 
 		public TCustomListBox(Component AOwner) : base(AOwner, new WF.ListBox { Size = new Size(145, 97), IntegralHeight = false })
 		{
-			Items = new TControlStrings(l => TControlStrings.Mirror(Box.Items, l));
+			Items = new TControlStrings(l =>
+			{
+				// Mono's list box keeps its scroll position while items go and then paints rows
+				// that are gone (GetItemRectangle out of range): it is scrolled back first.
+				if (l.Count < Box.Items.Count) Box.TopIndex = 0;
+				TControlStrings.Mirror(Box.Items, l);
+			});
 		}
 
 		WF.ListBox Box { get { return (WF.ListBox)Control; } }
