@@ -1,0 +1,178 @@
+using System;
+using System.IO;
+using System.Linq;
+using Borland.Vcl;
+using Xunit;
+using static Hilfen;
+using static Programm;
+
+/// <summary>A new database with customers, a tour operator with bookings, till statements and a second, plain user.</summary>
+public class StatistikDaten : NeueDatenbank
+{
+	public StatistikDaten()
+	{
+		Sql("insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"GEB_DATUM\",\"USER_ID_FK\") values ('000001','3','2','Berger','Eva','07.04.1980','1')",
+			"insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"USER_ID_FK\",\"SPERREN\") values ('000002','2','1','Alt','Otto','1','X')",
+			"insert into \"VERANSTALTER\" (\"VERANSTALTER_ID_PK\",\"VERANST\",\"NAME1\",\"AGENTUR_NR\",\"GESCHAEFTSJAHR_VON\",\"GESCHAEFTSJAHR_BIS\") values ('V1','TUI','TUI Deutschland','4711','01.11','31.10')",
+			"insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"VOM\",\"DATUM\",\"VORGANG_STATUS_ID_FK\",\"UMSATZ\") values ('000001','000001','15.06.2024','10.01.2024','1','X')",
+			"insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"VOM\",\"DATUM\",\"VORGANG_STATUS_ID_FK\",\"UMSATZ\") values ('000002','000001','15.07.2024','20.02.2024','2','X')",
+			"insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"VOM\",\"DATUM\",\"VORGANG_STATUS_ID_FK\",\"UMSATZ\") values ('000003','000001','15.06.2023','10.01.2023','1','X')",
+			"insert into \"VORGANG_LEISTUNGEN\" (\"VORGANG_LEISTUNGEN_ID_PK\",\"VORGANG_ID_FK\",\"VERANSTALTER_ID_FK\",\"PREIS\",\"ANZAHL_ZIMMER\",\"EPREIS_PAUSCHAL\") values ('1','000001','V1',500,2,'')",
+			"insert into \"VORGANG_LEISTUNGEN\" (\"VORGANG_LEISTUNGEN_ID_PK\",\"VORGANG_ID_FK\",\"VERANSTALTER_ID_FK\",\"PREIS\",\"ANZAHL_ZIMMER\",\"EPREIS_PAUSCHAL\") values ('2','000001','V1',300,3,'X')",
+			"insert into \"VORGANG_LEISTUNGEN\" (\"VORGANG_LEISTUNGEN_ID_PK\",\"VORGANG_ID_FK\",\"VERANSTALTER_ID_FK\",\"PREIS\",\"ANZAHL_ZIMMER\",\"EPREIS_PAUSCHAL\") values ('3','000002','V1',999,1,'')",
+			"insert into \"VORGANG_LEISTUNGEN\" (\"VORGANG_LEISTUNGEN_ID_PK\",\"VORGANG_ID_FK\",\"VERANSTALTER_ID_FK\",\"PREIS\",\"ANZAHL_ZIMMER\",\"EPREIS_PAUSCHAL\") values ('4','000003','V1',650,1,'')",
+			"insert into \"BANK_AUSZUG\" (\"AUSZUG_ID_PK\",\"BANK_ID_FK\",\"DATUM\",\"SALDO\") values (1,'1','15.12.2023',120.50)",
+			"insert into \"BANK_AUSZUG\" (\"AUSZUG_ID_PK\",\"BANK_ID_FK\",\"DATUM\",\"SALDO\") values (2,'1','31.12.2023',80.25)",
+			"insert into \"BANK_AUSZUG\" (\"AUSZUG_ID_PK\",\"BANK_ID_FK\",\"DATUM\",\"SALDO\") values (3,'1','05.01.2024',999)",
+			"insert into \"MARKETING_KUNDE_AKTION_RELATION\" (\"BEZEICHNUNG\") values ('Sommer 2024')",
+			"insert into \"VERWALTUNG_MITARBEITER\" (\"MITARBEITER_ID_PK\",\"FILIALE_ID_FK\",\"NAME1\",\"USER_NAME\",\"USER_PW\") values ('2','1','Brandt','bea','bea')",
+			"insert into \"VERWALTUNG_MITARBEITER_RECHTE\" values ('2','Benutzer')");
+	}
+}
+
+/// <summary>Job S1 (the statistics screen) and its reports RS1-RS44, run from the side menu.</summary>
+public class StatistikTests : IClassFixture<StatistikDaten>
+{
+	static readonly string Heute = DateTime.Today.ToString("dd.MM.yyyy");
+
+	/// <summary>Opens the statistics screen and picks the category and the report as a user clicks them.</summary>
+	static void Waehlen(string kategorie, string eintrag)
+	{
+		Ereignis(F.IStatistik);
+		F.LBStatistikHauptkategorien.ItemIndex = F.LBStatistikHauptkategorien.Items.IndexOf(kategorie);
+		Ereignis(F.LBStatistikHauptkategorien);
+		int i = F.LBStatistikAuswertungen.Items.IndexOf(eintrag);
+		Assert.True(i >= 0, eintrag + " is not listed");
+		F.LBStatistikAuswertungen.ItemIndex = i;
+		Ereignis(F.LBStatistikAuswertungen);
+		Reportformular.Units.Reportformular.Form1.ImpCrystalReportViewer1.ReportSource = null;
+		Meldungen.Clear();
+	}
+
+	static void Tippen(TEdit feld, string text) { feld.Text = text; Ereignis(feld, "OnExit"); }
+
+	/// <summary>Types the range into the date fields of the panel on show and the choice into its visible choice field; returns its OK button.</summary>
+	static object Ausfuellen(string von, string bis, string auswahl)
+	{
+		if (F.PStatistikParameterAbreiseliste_Ankunftsliste.Visible)
+		{
+			Tippen(F.EStatistikVon, von); Tippen(F.EStatistikBis, bis);
+			if (auswahl != null && F.ComBStatistikMitarbeiter.Visible) F.ComBStatistikMitarbeiter.Text = auswahl;
+			if (auswahl != null && F.EStatistikDatum.Visible) Tippen(F.EStatistikDatum, auswahl);
+			return F.BTOK;
+		}
+		if (F.PStatistikVorgaengeBuchungsReisedatum.Visible)
+		{
+			Tippen(F.EStatistikVB_Von, von); Tippen(F.EStatistikVB_Bis, bis); Tippen(F.EStatistikVR_Von, von); Tippen(F.EStatistikVR_Bis, bis);
+			return F.BtStatistikVBR;
+		}
+		if (F.PParameterMitKunden.Visible)
+		{
+			Tippen(F.EStatistikKundeNr, auswahl); Tippen(F.EDatumVon2, von); Tippen(F.EDatumBis2, bis);
+			return F.BtOK2;
+		}
+		if (F.PStatistikParameterBuchungsarten.Visible)
+		{
+			Tippen(F.EDatumVon4, von); Tippen(F.EDatumBis4, bis);
+			if (auswahl != null) F.CBStatistikBuchungsart.Text = auswahl;
+			return F.Button1;
+		}
+		if (F.PStatistikParameterVeranstalter.Visible)
+		{
+			Tippen(F.EVeranstalterVon, von); Tippen(F.EVeranstalterBis, bis); Tippen(F.EStatistikVeranstalter1, auswahl);
+			return F.BtOKVeranstalter;
+		}
+		Assert.True(F.PParameterStatistikKontenblatt.Visible);
+		F.CBBank.Text = auswahl; Tippen(F.EDatumVon3, von); Tippen(F.EDatumBis3, bis);
+		return F.BtOK3;
+	}
+
+	/// <summary>The viewer's page: the report's layout on the first line, then "name = value" per parameter.</summary>
+	static string[] Bericht()
+	{
+		var form = Reportformular.Units.Reportformular.Form1;
+		Assert.True(form.Visible);
+		return form.ImpCrystalReportViewer1.CrystalReportViewer.Text.Split(new[] { "\r\n" }, StringSplitOptions.None);
+	}
+
+	[Fact]
+	public void StatistikseiteZeigtBerichteJeKategorieUndRolle()
+	{
+		Anmelden();
+		Auf(() => Ereignis(F.IStatistik));
+		Assert.True(Auf(() => F.PStatistikAuswertungen.Visible));
+		Assert.Equal("Vorgänge", Auf(() => F.LBStatistikHauptkategorien.Items[F.LBStatistikHauptkategorien.ItemIndex]));
+		Assert.Equal(14, Auf(() => F.LBStatistikAuswertungen.Count));
+		Assert.Equal("Parameter Abreiseliste", Auf(() => F.GBStatistikParameterAuswertungen.Caption));
+
+		Auf(() => Waehlen("Umsätze", "IATA Liste"));
+		Assert.Equal(19, Auf(() => F.LBStatistikAuswertungen.Count));
+		Assert.Equal("Parameter IATA Liste", Auf(() => F.GBStatistikParameterAuswertungen.Caption));
+		Assert.True(Auf(() => F.PStatistikParameterAbreiseliste_Ankunftsliste.Visible && !F.EStatistikDatum.Visible));
+
+		Auf(() => Waehlen("Kassen", "Erfassungsprotokoll Kassen"));
+		Assert.Equal("Kasse\r\n", Auf(() => F.CBBank.Items.Text));
+		Assert.True(Auf(() => F.PParameterStatistikKontenblatt.Visible && !F.PStatistikParameterAbreiseliste_Ankunftsliste.Visible));
+
+		// Revenue is for the administrator only: for a plain user the category leaves the list as it was.
+		Anmelden("bea", "bea");
+		Auf(() => { Ereignis(F.IStatistik); F.LBStatistikHauptkategorien.ItemIndex = 1; Ereignis(F.LBStatistikHauptkategorien); });
+		Assert.Equal(14, Auf(() => F.LBStatistikAuswertungen.Count));
+		Assert.Equal("Abreiseliste", Auf(() => F.LBStatistikAuswertungen.Items[0]));
+		Anmelden();
+	}
+
+	[Theory]
+	[InlineData("Vorgänge", "Abreiseliste", null, "Abreiseliste.rpt", "Von = 01.01.2024|Bis = 31.12.2024")]
+	[InlineData("Vorgänge", "Ankunftsliste", null, "Ankunftsliste.rpt", "Von = 01.01.2024|Bis = 31.12.2024")]
+	[InlineData("Vorgänge", "Vorgänge nach Reisedatum", null, "VorgaengeNachReisedatum.rpt", "Von = 01.01.2024|Bis = 31.12.2024")]
+	[InlineData("Vorgänge", "Vorgänge nach Buchungsdatum und Reisedatum", null, "VorgaengeNachBuchungsdatumUndReisedatum.rpt", "Von = 01.01.2024|Bis = 31.12.2024|DatumVom = 01.01.2024|DatumBis = 31.12.2024")]
+	[InlineData("Vorgänge", "Vorgänge für Kunden", "1", "VorgaengeNachBuchungsdatumKundenbezogen.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Kd_ID = 000001|KD_NR = 000001")]
+	[InlineData("Vorgänge", "Vorgänge Buchungsarten nach Reisedatum", "Telefon", "VorgaengeBuchungsartenNachReisedatum_V.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Buchungsart = Telefon")]
+	[InlineData("Vorgänge", "Vorgänge Buchungsarten nach Buchungsdatum", null, "VorgaengeBuchungsartenNachBuchungsdatum_V.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Buchungsart = Filiale")]
+	[InlineData("Vorgänge", "Vorgänge Status nach Reisedatum", "Storno", "VorgaengeStatusNachReisedatum_V.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Status = Storno|All = ")]
+	[InlineData("Vorgänge", "Vorgänge Status nach Buchungsdatum", "Buchung", "VorgaengeStatusNachBuchungsdatum_V.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Status = Buchung|All = ")]
+	[InlineData("Vorgänge", "Vorgänge Veranstalter nach Reisedatum", "TUI", "VorgaengeVeranstalterReisedatum.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Ver_ID = V1|Art = Reisedatum")]
+	[InlineData("Vorgänge", "Vorgänge Veranstalter nach Buchungsdatum", "TUI", "VorgaengeVeranstalter.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Ver_ID = V1|Art = Buchungsdatum")]
+	[InlineData("Vorgänge", "Anzahl Vorgänge nach Buchungsdatum pro Mitarbeiter", null, "AnzahlVorgaengeNachBuchungsdatumMitarbeiter.rpt", "Von = 01.01.2024|Bis = 31.12.2024")]
+	[InlineData("Vorgänge", "Anzahl Vorgänge nach Reisedatum pro Mitarbeiter", null, "AnzahlVorgaengeNachReisedatumMitarbeiter.rpt", "Von = 01.01.2024|Bis = 31.12.2024")]
+	[InlineData("Vorgänge", "Zahlungsein/ausgänge Vorgänge nach Buchungsdatum und Reisedatum", null, "ZahlungenNachBuchungsdatumUndReisedatum.rpt", "Von = 01.01.2024|Bis = 31.12.2024|DatumVom = 01.01.2024|DatumBis = 31.12.2024")]
+	[InlineData("Umsätze", "Buchungen nach Reisedatum", null, "BuchungenNachReisedatum.rpt", "DatumVon = 01.01.2024|DatumBis = 31.12.2024")]
+	[InlineData("Umsätze", "Buchungen nach Buchungsdatum", null, "BuchungenNachBuchungsdatum3.rpt", "DatumVon = 01.01.2024|DatumBis = 31.12.2024")]
+	[InlineData("Umsätze", "IATA Liste", null, "IATAListe.rpt", "Von = 01.01.2024|Bis = 31.12.2024")]
+	[InlineData("Umsätze", "Umsatz nach Buchungsdatum nach Monat", null, "UmsatzNachBuchungsdatumMonat.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Datum = ")]
+	[InlineData("Umsätze", "Umsatz nach Reisedatum nach Monat", null, "UmsatzNachReisedatumMonat.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Datum = ")]
+	[InlineData("Umsätze", "Umsatz Mitarbeiter nach Buchungsdatum", null, "UmsatzMitarbeiterNachBuchungsdatum.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Datum = ")]
+	[InlineData("Umsätze", "Umsatz Mitarbeiter nach Reisedatum", null, "UmsatzMitarbeiterNachReisedatum.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Datum = ")]
+	[InlineData("Umsätze", "Umsatz Filiale Mitarbeiter nach Buchungsdatum", null, "UmsatzFilialeMitarbeiterNachBuchungsdatum.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Datum = ")]
+	[InlineData("Umsätze", "Umsatz Filiale Mitarbeiter nach Reisedatum", null, "UmsatzFilialeMitarbeiterNachReisedatum.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Datum = ")]
+	[InlineData("Umsätze", "Umsatz Filiale Mitarbeiter nach Reisedatum Gebucht Bis", "30.06.2024", "UmsatzFilialeMitarbeiterNachReisedatumGebuchtAm.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Datum = 30.06.2024")]
+	[InlineData("Umsätze", "Umsatz Veranstalter nach Reisedatum", null, "VergleichsUmsaetzeNachVeranstalter.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Art = Reisedatum|Datum = {heute}")]
+	[InlineData("Umsätze", "Umsatz Veranstalter nach Reisedatum Gebucht Bis", "30.06.2024", "VergleichsUmsaetzeNachVeranstalter.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Art = GebuchtBis|Datum = 30.06.2024")]
+	[InlineData("Umsätze", "Umsatz Veranstalter nach Buchungsdatum", null, "VergleichsUmsaetzeNachVeranstalter.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Art = Buchungsdatum|Datum = {heute}")]
+	[InlineData("Umsätze", "Umsatz Reisetyp nach Reisedatum", null, "UmsatzReisetypReisedatum_V.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Reisetyp = ")]
+	[InlineData("Umsätze", "Umsatz Reisetyp nach Buchungsdatum", null, "UmsatzReisetypBuchungsdatum_V.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Reisetyp = ")]
+	[InlineData("Umsätze", "Umsatz Reisetyp nach Reisedatum inkl. Inkasso", null, "UmsatzReisetypReisedatumInkasso.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Reisetyp = ")]
+	[InlineData("Umsätze", "Umsatz Reisetyp nach Buchungsdatum inkl. Inkasso", null, "UmsatzReisetypBuchungsdatumInkasso.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Reisetyp = ")]
+	[InlineData("Umsätze", "Umsatz Serviceentgelt nach Reisedatum", null, "UmsatzServiceentgeltReiseBuchungsdatum.rpt", "Von = 01.01.2024|Bis = 31.12.2024|BRDatum = RDatum")]
+	[InlineData("Umsätze", "Umsatz Serviceentgelt nach Buchungsdatum", null, "UmsatzServiceentgeltReiseBuchungsdatum.rpt", "Von = 01.01.2024|Bis = 31.12.2024|BRDatum = BDatum")]
+	[InlineData("Kunden", "Budgetierung", null, "Budgetierung.rpt", "KundeSeitVon = 01.01.2024|KundeSeitBis = 31.12.2024")]
+	[InlineData("Kunden", "Budgetierung nach Eingabedatum", null, "BudgetierungEingabedatum.rpt", "KundeSeitVon = 01.01.2024|KundeSeitBis = 31.12.2024")]
+	[InlineData("Kunden", "Budgetierung nach Eingabedatum nach Mitarbeiter", "bea", "BudgetierungEingabedatumMitarbeiter.rpt", "KundeSeitVon = 01.01.2024|KundeSeitBis = 31.12.2024|Mitarbeiter = 2")]
+	[InlineData("Kunden", "Geburtstagsliste", null, "Geburtstagsliste.rpt", "GebVon = 01.01.2024|GebBis = 31.12.2024|Tag1 = 1|Monat1 = 1|Tag2 = 31|Monat2 = 12")]
+	[InlineData("Kunden", "Geburtstagsliste AP", null, "GeburtstagslisteAP.rpt", "GebVon = 01.01.2024|GebBis = 31.12.2024|Tag1 = 1|Monat1 = 1|Tag2 = 31|Monat2 = 12")]
+	[InlineData("Kunden", "Geburtstagsliste AP nach Kunde", null, "GeburtstagslisteAP_KD.rpt", "GebVon = 01.01.2024|GebBis = 31.12.2024|Tag1 = 1|Monat1 = 1|Tag2 = 31|Monat2 = 12")]
+	[InlineData("Kunden", "Kundendaten nach Filiale", "Zentrale", "KundendatenNachFiliale.rpt", "Filiale = Zentrale|Filiale_ID = 1")]
+	[InlineData("Kunden", "Kundendaten nach Marketingaktion", "Sommer 2024", "KundendatenNachMarketingaktion.rpt", "Aktion = SOMMER 2024")]
+	[InlineData("Kunden", "Kundendaten", "1", "Kundendaten.rpt", "Von = 01.01.2024|Bis = 31.12.2024|Kd_ID = 000001|KD_NR = 000001")]
+	[InlineData("Kassen", "Erfassungsprotokoll Kassen", "Kasse", "BankSaldo.rpt", "Bankname = Kasse|DatumVon = 01.01.2024|DatumBis = 31.12.2024|Saldo = 80,25")]
+	public void BerichtZeigtSeineParameter(string kategorie, string eintrag, string auswahl, string bericht, string parameter)
+	{
+		Anmelden();
+		Auf(() => { Waehlen(kategorie, eintrag); F.EStatistikDatum.Text = ""; Ereignis(Ausfuellen("01.01.2024", "31.12.2024", auswahl)); });
+		Assert.Empty(Meldungen);
+		string[] seite = Auf(() => Bericht());
+		Assert.StartsWith("Bericht: " + bericht + " (", seite[0]);
+		Assert.Equal(parameter.Replace("{heute}", Heute), string.Join("|", seite.Skip(1)));
+	}
+}
