@@ -175,4 +175,114 @@ public class StatistikTests : IClassFixture<StatistikDaten>
 		Assert.StartsWith("Bericht: " + bericht + " (", seite[0]);
 		Assert.Equal(parameter.Replace("{heute}", Heute), string.Join("|", seite.Skip(1)));
 	}
+
+	[Fact]
+	public void DatumWirdBeimVerlassenGeprueftUndErgaenzt()
+	{
+		Anmelden();
+		Auf(() => { Waehlen("Vorgänge", "Abreiseliste"); Tippen(F.EStatistikVon, "31.02.2024"); });
+		Assert.Equal(new[] { "Hier darf nur ein gültiges Datum eingegeben werden! z.B. 11.11.2005" }, Meldungen);
+		Assert.Equal("", Auf(() => F.EStatistikVon.Text));
+
+		Auf(() => Tippen(F.EStatistikVon, "1.2.24"));
+		Assert.Equal("01.02.2024", Auf(() => F.EStatistikVon.Text));
+	}
+
+	[Fact]
+	public void KundennummerWirdAufgefuelltUndGeprueft()
+	{
+		Anmelden();
+		Auf(() => { Waehlen("Vorgänge", "Vorgänge für Kunden"); Tippen(F.EStatistikKundeNr, "7"); });
+		Assert.Equal(new[] { "Kunde nicht vorhanden!" }, Meldungen);
+		Assert.Equal("", Auf(() => F.EStatistikKundeNr.Text));
+
+		Auf(() => Tippen(F.EStatistikKundeNr, " 1 "));
+		Assert.Equal("000001", Auf(() => F.EStatistikKundeNr.Text));
+	}
+
+	[Fact]
+	public void VeranstalterAusDerListeGewaehltOderAlsKuerzelGeprueft()
+	{
+		Anmelden();
+		Auf(() => { Waehlen("Vorgänge", "Vorgänge Veranstalter nach Reisedatum"); Ereignis(F.IStatistikVeranstalter); });
+		Assert.True(Auf(() => F.PVeranstalter.Visible && !F.PStatistikAuswertungen.Visible));
+		Auf(() => Ereignis(F.DBGridListeVeranstalter, "OnDblClick"));
+		Assert.True(Auf(() => F.PStatistikAuswertungen.Visible && !F.PVeranstalter.Visible));
+		Assert.Equal(new[] { "TUI", "4711", "V1" }, Auf(() => new[] { F.EStatistikVeranstalter1.Text, F.EStatistikVeranstalter2.Text, F.EStatistikVeranstalter_ID.Text }));
+
+		Auf(() => Tippen(F.EStatistikVeranstalter1, "XYZ"));
+		Assert.Equal(new[] { "Veranstalter Nicht vorhanden!" }, Meldungen);
+		Assert.Equal(new[] { "", "", "" }, Auf(() => new[] { F.EStatistikVeranstalter1.Text, F.EStatistikVeranstalter2.Text, F.EStatistikVeranstalter_ID.Text }));
+	}
+
+	[Theory]
+	[InlineData("Budgetierung nach Eingabedatum nach Mitarbeiter", "", "Mitarbeiter darf nicht Leer sein!")]
+	[InlineData("Budgetierung nach Eingabedatum nach Mitarbeiter", "niemand", "Mitarbeiter nicht vorhanden!")]
+	[InlineData("Kundendaten nach Filiale", "", "Filiale darf nicht Leer sein!")]
+	[InlineData("Kundendaten nach Marketingaktion", "", "Aktion darf nicht Leer sein!")]
+	public void OhneGueltigeAuswahlKeinBericht(string eintrag, string auswahl, string meldung)
+	{
+		Anmelden();
+		Auf(() => { Waehlen("Kunden", eintrag); Ereignis(Ausfuellen("01.01.2024", "31.12.2024", auswahl)); });
+		Assert.Equal(new[] { meldung }, Meldungen);
+		Assert.Equal("", Auf(() => Reportformular.Units.Reportformular.Form1.ImpCrystalReportViewer1.CrystalReportViewer.Text));
+	}
+
+	[Fact]
+	public void MitarbeiterAlleUndListeDerMitarbeiter()
+	{
+		Anmelden();
+		Auf(() => Waehlen("Kunden", "Budgetierung nach Eingabedatum nach Mitarbeiter"));
+		Assert.Equal("Alle\r\nadmin\r\nbea\r\n", Auf(() => F.ComBStatistikMitarbeiter.Items.Text));
+		Assert.Equal("Mitarbeiter:", Auf(() => F.LStatistikMitarbeiter.Caption));
+		Auf(() => Ereignis(Ausfuellen("01.01.2024", "31.12.2024", "Alle")));
+		Assert.Equal("Mitarbeiter = Alle", Auf(() => Bericht()).Last());
+	}
+
+	[Fact]
+	public void VeranstalterUmsatzFuelltDieAuswertungstabelle()
+	{
+		Anmelden();
+		Sql("insert into \"AUSWERTUNG_VERANSTALTER_UMSATZ\" (\"VERANSTALTER_ID_FK\") values ('ALT')");
+		Auf(() => { Waehlen("Umsätze", "Umsatz Veranstalter nach Buchungsdatum"); Ereignis(Ausfuellen("01.01.2024", "31.12.2024", null)); });
+		Assert.StartsWith("Bericht: VergleichsUmsaetzeNachVeranstalter.rpt", Auf(() => Bericht())[0]);
+		// Booked 2024: 500 x 2 rooms + 300 flat; the offer (Angebot) is left out; 2023 gives 650, so 200 %.
+		Assert.Equal(new[] { "V1|TUI Deutschland|1300|650|200" }, Zeilen(
+			"select \"VERANSTALTER_ID_FK\",\"VERANSTALTER_NAME\",\"UMSATZ_GEW_ZEITRAUM\",\"UMSATZ_GEW_ZEITRAUM_VORJAHR\",\"DIFFERENZ_GEW_ZEITRAUM_PRO\" from \"AUSWERTUNG_VERANSTALTER_UMSATZ\""));
+	}
+
+	[Fact]
+	public void KundendatenNachFilialeAlsCsvDatei()
+	{
+		Anmelden();
+		File.Delete("/tmp/Kundendaten.csv");
+		Auf(() => { Waehlen("Kunden", "Kundendaten nach Filiale"); F.RGStatistikAusgabeart.ItemIndex = 1; });
+		Assert.Equal("Filiale:", Auf(() => F.LStatistikMitarbeiter.Caption));
+		Assert.Equal("Zentrale\r\n", Auf(() => F.ComBStatistikMitarbeiter.Items.Text));
+		try
+		{
+			Auf(() => Ereignis(Ausfuellen("", "", "Zentrale")));
+		}
+		finally { Auf(() => F.RGStatistikAusgabeart.ItemIndex = 0); }
+		Assert.Equal(new[] { "TSaveDialog: Kundendaten.csv", "Datei wurde in /tmp/Kundendaten.csv erstellt!" }, Meldungen);
+		// The blocked customer is left out.
+		Assert.Equal(new[] { "KdNr;Anrede;Titel;Name;Vorname;Firma;Strasse;PLZ;Ort;Geburtsdatum;Geburtsort;Telefon_Privat;Telefon_Firma;Fax;Mobil;E-Mail;Internet;Filiale",
+			"000001;Frau;Dr.;Berger;Eva;;;;;07.04.1980;;;;;;;;Zentrale" }, File.ReadAllLines("/tmp/Kundendaten.csv"));
+	}
+
+	/// <summary>Rows of a query on the test's own connection, columns joined with "|".</summary>
+	static string[] Zeilen(string abfrage)
+	{
+		string verbindung = Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
+		var zeilen = new System.Collections.Generic.List<string>();
+		using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(verbindung))
+		{
+			conn.Open();
+			using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(abfrage, conn))
+			using (var r = cmd.ExecuteReader())
+				while (r.Read())
+					zeilen.Add(string.Join("|", Enumerable.Range(0, r.FieldCount).Select(i => Convert.ToString(r.GetValue(i), System.Globalization.CultureInfo.GetCultureInfo("de-DE")).Trim())));
+		}
+		return zeilen.ToArray();
+	}
 }

@@ -64,13 +64,17 @@ namespace Borland.Vcl
 			ColumnNames = names.ToArray();
 			Rows = rows;
 			if (persistent.Count > 0)
+			{
 				Fields.List = persistent;
+				foreach (var f in Fields.List) f.Index = Array.FindIndex(ColumnNames, n => Same(n, f.FieldName));
+			}
 			else
 			{
+				// One field a column, by position: a select may name two columns alike (NAME1 of two tables).
 				Fields.List = new List<TField>();
-				foreach (var n in names) Fields.List.Add(new TField(null) { FieldName = n });
+				for (int i = 0; i < names.Count; i++) Fields.List.Add(new TField(null) { FieldName = names[i], Index = i });
 			}
-			foreach (var f in Fields.List) { f.DataSet = this; f.Index = Array.FindIndex(ColumnNames, n => Same(n, f.FieldName)); }
+			foreach (var f in Fields.List) f.DataSet = this;
 			recNo = 0;
 			eof = rows.Count == 0;
 			active = true;
