@@ -142,9 +142,16 @@ namespace Borland.Vcl
 
 		public TCustomListBox(Component AOwner) : base(AOwner, new WF.ListBox { Size = new Size(145, 97), IntegralHeight = false })
 		{
-			// Lines change inside one update: Mono's list box, losing its selected last lines one by
-			// one, paints a line that is gone, and that error quits the application.
-			Items = new TControlStrings(l => { Box.BeginUpdate(); TControlStrings.Mirror(Box.Items, l); Box.EndUpdate(); });
+			Items = new TControlStrings(l =>
+			{
+				// Mono's list box keeps its scroll position while items go and then paints rows
+				// that are gone (GetItemRectangle out of range), which quits the application: it is
+				// scrolled back first, and the lines change inside one update.
+				if (l.Count < Box.Items.Count) Box.TopIndex = 0;
+				Box.BeginUpdate();
+				TControlStrings.Mirror(Box.Items, l);
+				Box.EndUpdate();
+			});
 		}
 
 		WF.ListBox Box { get { return (WF.ListBox)Control; } }

@@ -64,19 +64,17 @@ namespace Borland.Vcl
 			ColumnNames = names.ToArray();
 			Rows = rows;
 			if (persistent.Count > 0)
+			{
 				Fields.List = persistent;
+				foreach (var f in Fields.List) f.Index = Array.FindIndex(ColumnNames, n => Same(n, f.FieldName));
+			}
 			else
 			{
+				// One field a column, by position: a select may name two columns alike (NAME1 of two tables).
 				Fields.List = new List<TField>();
-				foreach (var n in names) Fields.List.Add(new TField(null) { FieldName = n });
+				for (int i = 0; i < names.Count; i++) Fields.List.Add(new TField(null) { FieldName = names[i], Index = i });
 			}
-			// Fields made from the columns keep their position: two columns may share a name (SUM, SUM).
-			for (int i = 0; i < Fields.List.Count; i++)
-			{
-				var f = Fields.List[i];
-				f.DataSet = this;
-				f.Index = persistent.Count > 0 ? Array.FindIndex(ColumnNames, n => Same(n, f.FieldName)) : i;
-			}
+			foreach (var f in Fields.List) f.DataSet = this;
 			recNo = 0;
 			eof = rows.Count == 0;
 			active = true;
