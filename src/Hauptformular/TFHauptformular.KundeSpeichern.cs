@@ -172,29 +172,8 @@ namespace Hauptformular
 			q.Parameters.ParamByName("SPERREN").Value = CBKunde_AP_Sperren.Checked ? "X" : "";
 			q.ExecSQL();
 
-			KundeAPBearbeiten = false;
-			ComBAnsprechpartnerAnrede.Enabled = false;
-			ComBAnsprechpartnerTitel.Enabled = false;
-			EAnsprechpartnerName.Enabled = false;
-			EAnsprechpartnerVorname.Enabled = false;
-			EAnsprechpartnerStrasse.Enabled = false;
-			ComBAnsprechpartnerOrt.Enabled = false;
-			EAnsprechpartnerPLZ.Enabled = false;
-			ComBKundeAPLand.Enabled = false;
-			EAnsprechpartnerGeb_Datum.Enabled = false;
-			EAnsprechpartnerGeburtsort.Enabled = false;
-			EAnsprechpartnerReisepassNr.Enabled = false;
-			EAnsprechpartnerAusstellungsort.Enabled = false;
-			EAnsprechpartnerDatum.Enabled = false;
-			EAnsprechpartnerInternet.Enabled = false;
-			EAnsprechpartnerEmail.Enabled = false;
-			EAnsprechpartnerTelefonPrivat.Enabled = false;
-			EAnsprechpartnerTelefonFirma.Enabled = false;
-			EAnsprechpartnerTelefax.Enabled = false;
-			EAnsprechpartnerMobil.Enabled = false;
-			CBAdresse_Verwenden.Enabled = false;
-			CBKunde_AP_Sperren.Enabled = false;
-			REAnsprechpartnerDetailNotiz.Enabled = false;
+			// Locked as Cancel locks them.
+			IAbbrechenClick(this);
 			ADODataSet4.Active = false;
 			ADODataSet4.Active = true;
 			DataSource4.DataSet = ADODataSet4;
