@@ -172,4 +172,24 @@ public class BarverkaufTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("8410", Wert("select \"KONTENRAHMEN_ID_FK\" from \"VORGANG_BARVERKAUF_AUSWAHL\" where \"BAR_AUSWAHL_ID_PK\" = '9'"));
 		Assert.True(Auf(() => F.EVerwaltungBarAuswahlKonto.ReadOnly));
 	}
+
+	[Fact]
+	public void ServiceentgelteEinesVorgangsVerbuchen()
+	{
+		Sql("insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"DATUM\") values ('000501','','01.03.2024')",
+			"insert into \"VORGANG_LEISTUNGEN\" (\"VORGANG_LEISTUNGEN_ID_PK\",\"VORGANG_ID_FK\",\"PREIS\") values ('9501','000501',500)",
+			"insert into \"LEISTUNG_SERVICEENTGELT\" values ('51','Visaservice',20,'VOLL','100','')",
+			"insert into \"VORGANG_SERVICE_RELATION\" values ('9601','9501','51',20,1,3.19,'')");
+		AnmeldenMitLizenz();
+		Auf(() => { Meldungen.Clear(); Ereignis(F.IBuchhaltung); F.PCBuchhaltung.ActivePage = F.TSBuchhaltungAuszuege; Ereignis(F.INeu); F.EAuszug.Text = "15.03.2024"; F.EAuszugVorgang.Text = "501"; });
+		// Leaving the booking number offers the booking's fees that are not yet posted; "no" posts nothing, "yes" posts them.
+		MitMessageBox(System.Windows.Forms.DialogResult.No, () => Ereignis(F.EAuszugVorgang, "OnExit"));
+		Assert.Equal(new[] { "Serviceentgelte werden nicht verbucht!" }, Meldungen);
+		Assert.Equal("0", Wert("select count(*) from \"BANK_AUSZUG\" where \"VORGANG_ID_FK\" = '000501'"));
+		Meldungen.Clear();
+		Assert.Equal("Serviceentgelt für diesen Vorgang jetzt verbuchen?\rVisaservice", MitMessageBox(System.Windows.Forms.DialogResult.Yes, () => Ereignis(F.EAuszugVorgang, "OnExit")));
+		Assert.Equal(new[] { "Serviceentgelte wurden verbucht!" }, Meldungen);
+		Assert.Equal("X", Wert("select \"VERBUCHT\" from \"VORGANG_SERVICE_RELATION\" where \"VORGANG_SERVICE_RELATION_ID_PK\" = '9601'"));
+		Assert.Equal("1610:0.00:20.00;8410:20.00:0.00;1776:3.19:0.00", Wert("select list(\"KONTENRAHMEN_ID_FK\" || ':' || \"EINNAHME\" || ':' || \"AUSGABE\", ';') from (select * from \"BANK_AUSZUG\" where \"VORGANG_ID_FK\" = '000501' order by \"AUSZUG_ID_PK\")"));
+	}
 }
