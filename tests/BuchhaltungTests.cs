@@ -173,4 +173,111 @@ public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("Zeitschriften|7.00|Ausgaben|3|2|X", Wert("select \"NAME\"||'|'||\"MWST_PRO\"||'|'||\"ART\"||'|'||\"KONTOART_ID_FK\"||'|'||\"AUSWERTUNG_GUV_ID_FK\"||'|'||\"GESPERRT\" from \"BANK_KONTENRAHMEN\" where \"KONTO_NR\"='4940'"));
 		Assert.False(Auf(() => F.EKontenrahmenBezeichnung.Enabled));
 	}
+
+	/// <summary>Lines of a bank of their own, so the other tests' lines stay apart.</summary>
+	static void AuszugszeilenAnlegen(string bank, string name, int erste)
+	{
+		string zeile = "insert into \"BANK_AUSZUG\" (\"AUSZUG_ID_PK\",\"BANK_ID_FK\",\"VORGANG_ID_FK\",\"KONTENRAHMEN_ID_FK\",\"DATUM\",\"EINNAHME_AUSGABE\",\"BETRAG\",\"EINNAHME\",\"AUSGABE\",\"SALDO\",\"TEXT\",\"AUSZUG_NR\",\"AUSZUG_BLATT\",\"BELEG_NR\",\"INTERN_NR\") values ";
+		Sql("insert into \"BANK\" (\"BANK_ID_PK\",\"BANKNAME\",\"SALDO\",\"KONTOART_ID_FK\",\"BANK_ANZEIGEN\") values ('" + bank + "','" + name + "',0,'2','')",
+			zeile + "(" + erste + ",'" + bank + "','000010','1410','01.02.2024','Einnahmen',100,100,0,100,'Anzahlung','0001','1','','')",
+			zeile + "(" + (erste + 1) + ",'" + bank + "','','8500','02.02.2024','Einnahmen',50,50,0,150,'Provision','0001','1','','')",
+			zeile + "(" + (erste + 2) + ",'" + bank + "','','8500','03.02.2024','Einnahmen',75,75,0,225,'Provision','0001','1','','')");
+	}
+
+	[Fact]
+	public void AuszugszeilenSuchen()
+	{
+		AuszugszeilenAnlegen("50", "AAB Suchbank", 950);
+		BuchhaltungOeffnen();
+		Auf(() =>
+		{
+			Zeile(F.DBGridBuchhaltungBank, 2, "AAB Suchbank");
+			F.PCBuchhaltung.ActivePage = F.TSBuchhaltungAuszuege;
+		});
+		Assert.Equal(3, Auf(() => F.DBGridBankAuszug.DataSource.DataSet.RecordCount));
+		// Newest line first.
+		Assert.Equal("952", Auf(() => F.DBGridBankAuszug.get_Fields(0).Text));
+		Func<string, string, int> suchen = (spalte, text) => Auf(() =>
+		{
+			F.ComBSuche.Text = spalte;
+			F.ESuchen.Text = text;
+			Taste(F.ESuchen, 13);
+			return F.DBGridBankAuszug.DataSource.DataSet.RecordCount;
+		});
+		Assert.Equal(2, suchen("KONTO-NR", "85"));
+		Assert.Equal(1, suchen("VORGANG-NR", "000010"));
+		Assert.Equal(1, suchen("BETRAG", "75"));
+		Assert.Equal(1, suchen("DATUM", "02.02.2024"));
+		Assert.Equal("951", Auf(() => F.DBGridBankAuszug.get_Fields(0).Text));
+		// A date that does not parse leaves the list as it was.
+		Assert.Equal(1, suchen("DATUM", "morgen"));
+		Assert.Equal(3, suchen("BETRAG", ""));
+	}
+
+	[Fact]
+	public void AuszugszeileBearbeitenNurImGeschaeftsjahr()
+	{
+		AuszugszeilenAnlegen("60", "AAC Bearbeitbank", 960);
+		BuchhaltungOeffnen();
+		Auf(() =>
+		{
+			Zeile(F.DBGridBuchhaltungBank, 2, "AAC Bearbeitbank");
+			F.PCBuchhaltung.ActivePage = F.TSBuchhaltungAuszuege;
+			Zeile(F.DBGridBankAuszug, 0, "961");
+		});
+		// The business year has ended: editing is refused and the list stays.
+		Auf(() => F.GJahr = DateTime.Today);
+		Assert.StartsWith("Ihre Lizenz ist abgelaufen!", MitMessageBox(WF.DialogResult.OK, () => Ereignis(F.IBearbeiten)));
+		Assert.Same(Auf(() => F.TSBuchhaltungAuszuege), Auf(() => F.PCBuchhaltung.ActivePage));
+
+		Auf(() =>
+		{
+			F.GJahr = DateTime.Today.AddYears(1);
+			Ereignis(F.IBearbeiten);
+		});
+		Assert.Same(Auf(() => F.TSBuchhaltungAuszug), Auf(() => F.PCBuchhaltung.ActivePage));
+		Assert.Equal("961", Auf(() => F.EAuszug_ID.Text));
+		Assert.True(Auf(() => F.EAuszugText.Enabled));
+		Auf(() =>
+		{
+			F.EAuszugText.Text = "Provision März";
+			F.EAuszugBlatt.Text = "2";
+			Ereignis(F.ISpeichern);
+		});
+		// Text and sheet change; amount and balance stay, since later lines carry the balance.
+		Assert.Equal("Provision März|2|50.00|150.00", Wert("select \"TEXT\"||'|'||\"AUSZUG_BLATT\"||'|'||\"BETRAG\"||'|'||\"SALDO\" from \"BANK_AUSZUG\" where \"AUSZUG_ID_PK\"=961"));
+		Assert.False(Auf(() => F.EAuszugText.Enabled));
+
+		// Cancel writes nothing.
+		Auf(() =>
+		{
+			F.PCBuchhaltung.ActivePage = F.TSBuchhaltungAuszuege;
+			Zeile(F.DBGridBankAuszug, 0, "961");
+			Ereignis(F.IBearbeiten);
+			F.EAuszugText.Text = "verworfen";
+			Ereignis(F.IAbbrechen);
+		});
+		Assert.Equal("Provision März", Wert("select \"TEXT\" from \"BANK_AUSZUG\" where \"AUSZUG_ID_PK\"=961"));
+		Assert.False(Auf(() => F.EAuszugText.Enabled));
+	}
+
+	[Fact]
+	public void UmsatzsteuerKontenAlterBuchungenUmstellen()
+	{
+		string zeile = "insert into \"BANK_AUSZUG\" (\"AUSZUG_ID_PK\",\"BANK_ID_FK\",\"KONTENRAHMEN_ID_FK\",\"DATUM\",\"BETRAG\",\"TEXT\") values ";
+		Sql(zeile + "(971,'70','1775','31.12.2006',16,'USt alt')",
+			zeile + "(972,'70','1575','15.06.2006',16,'VSt alt')",
+			zeile + "(973,'70','1775','01.01.2007',19,'USt neu')");
+		Anmelden();
+		Auf(() => { Ereignis(F.IParameter); Meldungen.Clear(); Ereignis(F.BTUpdateVstUst); });
+		Assert.Equal(new[] { "Fertig!" }, Meldungen);
+		// Before 2007 the 16% accounts become the parameters' full-rate accounts (UST_VOLL, ABZIEH_VORST_VOLL).
+		Assert.Equal("1776,1576,1775", Wert("select list(\"KONTENRAHMEN_ID_FK\") from (select \"KONTENRAHMEN_ID_FK\" from \"BANK_AUSZUG\" where \"BANK_ID_FK\"='70' order by \"AUSZUG_ID_PK\")"));
+
+		Sql("update \"VERWALTUNG_PARAMETER\" set \"VST_16\"=''", "update \"BANK_AUSZUG\" set \"KONTENRAHMEN_ID_FK\"='1775' where \"AUSZUG_ID_PK\"=971");
+		Auf(() => { Meldungen.Clear(); Ereignis(F.BTUpdateVstUst); });
+		Sql("update \"VERWALTUNG_PARAMETER\" set \"VST_16\"='1575'");
+		Assert.Equal(new[] { "Es müssen erst alle Konten ausgefüllt sien!" }, Meldungen);
+		Assert.Equal("1775", Wert("select \"KONTENRAHMEN_ID_FK\" from \"BANK_AUSZUG\" where \"AUSZUG_ID_PK\"=971"));
+	}
 }
