@@ -280,4 +280,36 @@ public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 		Assert.Equal(new[] { "Es müssen erst alle Konten ausgefüllt sien!" }, Meldungen);
 		Assert.Equal("1775", Wert("select \"KONTENRAHMEN_ID_FK\" from \"BANK_AUSZUG\" where \"AUSZUG_ID_PK\"=971"));
 	}
+
+	[Fact]
+	public void KontoartAnlegenUndUmbenennen()
+	{
+		Anmelden();
+		Auf(() =>
+		{
+			F.G_Berechtigung = "JA";
+			Ereignis(F.IVerwaltung);
+			F.PCKundeVerwaltung.ActivePage = F.TSKategorie;
+			Zeile(F.DBGridKategorie, 1, "Finanzkonten");
+			Ereignis(F.INeu);
+			F.EKontoart.Text = "kreditkarte";
+			Ereignis(F.EKontoart, "OnExit");
+			Ereignis(F.ISpeichern);
+		});
+		Assert.Equal("7|2", Wert("select \"KONTOART_ID_PK\"||'|'||\"KATEGORIE_ID_FK\" from \"BANK_KONTOART\" where \"KONTOART_NAME\"='Kreditkarte'"));
+		Assert.True(Auf(() => F.EKontoart.ReadOnly));
+		// The list of the category shows it; picking it and editing renames it.
+		Auf(() =>
+		{
+			Zeile(F.DBGridKontoart, 1, "Kreditkarte");
+			Ereignis(F.IBearbeiten);
+			F.EKontoart.Text = "Kreditkarten";
+			Ereignis(F.ISpeichern);
+		});
+		Assert.Equal("Kreditkarten|2", Wert("select \"KONTOART_NAME\"||'|'||\"KATEGORIE_ID_FK\" from \"BANK_KONTOART\" where \"KONTOART_ID_PK\"='7'"));
+		Assert.Equal("7", Wert("select count(*) from \"BANK_KONTOART\""));
+		// Save without New or Edit writes nothing.
+		Auf(() => { F.EKontoart.Text = "Anders"; Ereignis(F.ISpeichern); });
+		Assert.Equal("0", Wert("select count(*) from \"BANK_KONTOART\" where \"KONTOART_NAME\"='Anders'"));
+	}
 }

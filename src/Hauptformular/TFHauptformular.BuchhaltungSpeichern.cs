@@ -264,5 +264,32 @@ namespace Hauptformular
 			Datenmodul.Units.Datenmodul.DataModule1.ADODSKontenrahmen.Active = false;
 			Datenmodul.Units.Datenmodul.DataModule1.ADODSKontenrahmen.Active = true;
 		}
+
+		/// <summary>
+		/// Account type of a category (F10): a new type (EKontoart_ID emptied by INeuClick) goes to
+		/// the category selected in DBGridKategorie, as DSKategorieDataChange lists its types; an
+		/// existing one only gets its new name.
+		/// </summary>
+		public void KontoartSpeichern(object Sender)
+		{
+			var dm = Datenmodul.Units.Datenmodul.DataModule1;
+			dm.ADOQall.SQL.Clear();
+			if (SysUtils.Trim(EKontoart_ID.Text) == "")
+			{
+				dm.ADOQall.SQL.Add("Insert into \"BANK_KONTOART\" (\"KATEGORIE_ID_FK\",\"KONTOART_NAME\") values (:KATEGORIE_ID,:NAME)");
+				dm.ADOQall.Parameters.ParamByName("KATEGORIE_ID").Value = SysUtils.Trim(DBGridKategorie.get_Fields(0).Text);
+			}
+			else
+			{
+				dm.ADOQall.SQL.Add("Update \"BANK_KONTOART\" set \"KONTOART_NAME\"=:NAME where \"KONTOART_ID_PK\"=:KONTOART_ID");
+				dm.ADOQall.Parameters.ParamByName("KONTOART_ID").Value = SysUtils.Trim(EKontoart_ID.Text);
+			}
+			dm.ADOQall.Parameters.ParamByName("NAME").Value = SysUtils.Trim(EKontoart.Text);
+			dm.ADOQall.ExecSQL();
+			IAbbrechenClick(Sender);
+			// The types' list keeps the category it was filtered to.
+			dm.ADODSKontoart.Active = false;
+			dm.ADODSKontoart.Active = true;
+		}
 	}
 }

@@ -128,6 +128,11 @@ namespace Hauptformular
 			{
 				KontenrahmenSpeichern(Sender);
 			}
+			// INeuClick and IBearbeitenClick open the account type for typing by lifting ReadOnly.
+			if (KontorahmenKategorie == ja && EKontoart.ReadOnly == false)
+			{
+				KontoartSpeichern(Sender);
+			}
 
 			// Verwaltung
 			// The edit flags are set only for the administrator (INeuClick, IBearbeitenClick). After
