@@ -312,4 +312,43 @@ public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 		Auf(() => { F.EKontoart.Text = "Anders"; Ereignis(F.ISpeichern); });
 		Assert.Equal("0", Wert("select count(*) from \"BANK_KONTOART\" where \"KONTOART_NAME\"='Anders'"));
 	}
+
+	[Fact]
+	public void AuszugszeileFuerVorgangMitServiceentgelt()
+	{
+		Sql("insert into \"BANK\" (\"BANK_ID_PK\",\"BANKNAME\",\"SALDO\",\"KONTOART_ID_FK\",\"BANK_ANZEIGEN\") values ('80','AAD Vorgangbank',0,'2','')",
+			"insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\") values ('000020','2','1','Reisender','Rudi')",
+			"insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"DATUM\",\"VORGANG_ABGESCHLOSSEN\") values ('000020','000020','01.03.2024','')",
+			"insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"VORGANG_ABGESCHLOSSEN\") values ('000021','000020','X')",
+			"insert into \"VORGANG_LEISTUNGEN\" (\"VORGANG_LEISTUNGEN_ID_PK\",\"VORGANG_ID_FK\",\"PREIS1\",\"ZAHLUNGSART_ID_FK\") values ('920','000020',200,'2')",
+			"insert into \"LEISTUNG_SERVICEENTGELT\" (\"LEISTUNG_SERVICEENTGELT_ID_PK\",\"NAME\",\"BETRAG\",\"MWST_SATZ\",\"PRO_BERUECKSICHTIGEN\") values ('920','Beratung',20,'VOLL','0')",
+			"insert into \"VORGANG_SERVICE_RELATION\" (\"VORGANG_SERVICE_RELATION_ID_PK\",\"LEISTUNG_ID_FK\",\"SERVICEENTGELT_ID_FK\",\"ENTGELT\",\"ANZAHL\",\"SERVICEENTGELT_MWST\",\"VERBUCHT\") values ('920','920','920',20,1,3.19,'')");
+		BuchhaltungOeffnen();
+		Auf(() =>
+		{
+			Zeile(F.DBGridBuchhaltungBank, 2, "AAD Vorgangbank");
+			F.PCBuchhaltung.ActivePage = F.TSBuchhaltungAuszuege;
+			Ereignis(F.INeu);
+			F.EAuszug.Text = "15.03.2024";
+			F.EAuszugVorgang.Text = "99";
+			Ereignis(F.EAuszugVorgang, "OnExit");
+			F.EAuszugVorgang.Text = "21";
+			Ereignis(F.EAuszugVorgang, "OnExit");
+		});
+		Assert.Equal(new[] { "Vorgang nicht vorhanden!", "Vorgang kann nicht gebucht werden! Der Vorgang ist abgeschlossen!" }, Meldungen);
+		Assert.Equal("", Auf(() => F.EAuszugVorgang.Text));
+
+		Auf(() => { Meldungen.Clear(); F.EAuszugVorgang.Text = "20"; });
+		string frage = MitMessageBox(WF.DialogResult.Yes, () => Ereignis(F.EAuszugVorgang, "OnExit"));
+		Assert.StartsWith("Serviceentgelt für diesen Vorgang jetzt verbuchen?", frage);
+		Assert.Contains("Beratung", frage);
+		Assert.Equal(new[] { "Serviceentgelte wurden verbucht!" }, Meldungen);
+		Assert.Equal("000020", Auf(() => F.EAuszugVorgang.Text));
+		Assert.Equal("200,00", Auf(() => F.EAuszugReisepreis.Text));
+		Assert.Equal("Reisender", Auf(() => F.DBEAuszugName.Text));
+		Assert.Equal("X", Wert("select \"VERBUCHT\" from \"VORGANG_SERVICE_RELATION\" where \"VORGANG_SERVICE_RELATION_ID_PK\"='920'"));
+		Assert.Equal("1610:20.00:Ausgaben,8440:20.00:Einnahmen", Wert("select list(\"KONTENRAHMEN_ID_FK\"||':'||\"BETRAG\"||':'||\"EINNAHME_AUSGABE\") from \"BANK_AUSZUG\" where \"VORGANG_ID_FK\"='000020'"));
+		// The posting moved the number ranges on; other tests of this class start from the start rows.
+		Sql("delete from \"BANK_AUSZUG\" where \"VORGANG_ID_FK\"='000020'", "update \"VERWALTUNG_PARAMETER\" set \"BELEG_NR_KREIS\"='000001', \"INTERN_NR_KREIS\"='0'");
+	}
 }
