@@ -54,6 +54,7 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 		Auf(() =>
 		{
 			Ereignis(F.IVeranstalter);
+			F.ComBSuche.Text = "NAME"; F.ESuchen.Text = "Sonnen"; Taste(F.ESuchen, 13);
 			Ereignis(F.DBGridListeVeranstalter, "OnDblClick");
 		});
 		Assert.Equal("Sonnenreisen GmbH", Auf(() => F.EVeranstalterName1.Text));
@@ -205,6 +206,7 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 		});
 		Assert.Equal("10000.00|8.50", Wert("select cast(\"UMSATZ\" as varchar(20)) || '|' || cast(\"PROVISION\" as varchar(20)) from \"VERANSTALTER_PROVISION\" where \"VERANSTALTER_ID_FK\"='950'"));
 		Assert.Equal(1, Auf(() => F.DBGridVeranstalterProvision.DataSource.DataSet.RecordCount));
+		Assert.Equal("0", Wert("select count(*) from \"VERANSTALTER\" where coalesce(\"NAME1\",'')=''"));
 
 		// Deleting a contact asks first; No keeps it.
 		Auf(() => F.PCVeranstalter.ActivePage = F.TSVeranstalterAnsprechpartner);
@@ -212,5 +214,112 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("1", Wert("select count(*) from \"VERANSTALTER_AP\""));
 		MitMessageBox(WF.DialogResult.Yes, () => Ereignis(F.ILoeschen));
 		Assert.Equal("0", Wert("select count(*) from \"VERANSTALTER_AP\""));
+	}
+	[Fact]
+	public void VeranstalterFuerLeistungUndMarketingWaehlen()
+	{
+		Sql("insert into \"VERANSTALTER\" (\"VERANSTALTER_ID_PK\",\"NAME1\",\"AGENTUR_NR\",\"VERANST\") values ('960','Inselreisen','D-9','INS')");
+		Anmelden();
+		// O2: from a booking's service the list opens as a picker; the double click copies the
+		// operator into the service and goes back to the booking, without opening the detail tab.
+		Auf(() =>
+		{
+			Ereignis(F.IVorgangsverwaltung);
+			F.PCVorgangsverwaltung.ActivePage = F.TSLeistung;
+			Ereignis(F.ILeistungVeranstalter);
+			Assert.False(F.PVorgangsverwaltung2.Visible);
+			F.ComBSuche.Text = "NAME"; F.ESuchen.Text = "Insel"; Taste(F.ESuchen, 13);
+			Ereignis(F.DBGridListeVeranstalter, "OnDblClick");
+		});
+		Assert.Equal(new[] { "INS", "D-9", "960" }, Auf(() => new[] { F.ELeistungVeranstalter1.Text, F.ELeistungVeranstalter2.Text, F.ELeistungVeranstalter_ID.Text }));
+		Assert.True(Auf(() => F.PVorgangsverwaltung2.Visible && !F.PVeranstalter.Visible));
+
+		// The same row picked for marketing lands in the marketing fields only.
+		Auf(() =>
+		{
+			Ereignis(F.IMarketing);
+			Ereignis(F.IMarketingVeranstalter);
+			F.ComBSuche.Text = "NAME"; F.ESuchen.Text = "Insel"; Taste(F.ESuchen, 13);
+			Ereignis(F.DBGridListeVeranstalter, "OnDblClick");
+		});
+		Assert.Equal(new[] { "INS", "D-9", "960" }, Auf(() => new[] { F.EMarketingVeranstalter.Text, F.EMarketingVeranstalter2.Text, F.EMarketingVeranstalter_ID.Text }));
+		Assert.True(Auf(() => F.PMarketing2.Visible && !F.PVeranstalter.Visible));
+	}
+
+	[Fact]
+	public void VeranstalterReisetypen()
+	{
+		Sql("insert into \"VERANSTALTER\" (\"VERANSTALTER_ID_PK\",\"NAME1\",\"AGENTUR_NR\",\"VERANST\") values ('970','Wanderwelt','E-1','WAN')");
+		Anmelden();
+		// O7: a new travel type typed in, found by its first letters, linked to the operator once
+		// even when added twice, then removed again.
+		Auf(() =>
+		{
+			Ereignis(F.IVeranstalter);
+			F.ComBSuche.Text = "NAME"; F.ESuchen.Text = "Wander"; Taste(F.ESuchen, 13);
+			Ereignis(F.DBGridListeVeranstalter, "OnDblClick");
+			Ereignis(F.IVeranstalterReisetyp);
+			F.EVeranstalterReisetyp.Text = "Trekking";
+			Ereignis(F.BitBtnVeranstalterReisetypAdd);
+			Assert.Equal("", F.EVeranstalterReisetyp.Text);
+			F.EVeranstalterReisetyp.Text = "Trek";
+			Taste(F.EVeranstalterReisetyp, 13);
+			Assert.Equal(1, F.DBGridVeranstalterReisetypen.DataSource.DataSet.RecordCount);
+			Ereignis(F.BitBtnVeranstalterReisetypHinzufuegen);
+			Ereignis(F.BitBtnVeranstalterReisetypHinzufuegen);
+		});
+		Assert.Equal("1", Wert("select count(*) from \"VERANSTALTER_REISETYP_RELATION\" r join \"KUNDEN_REISETYP\" t on r.\"REISETYP_ID_FK\"=t.\"KUNDEN_REISETYP_ID_PK\" where r.\"VERANSTALTER_ID_FK\"='970' and t.\"NAME\"='Trekking'"));
+		Assert.Equal(1, Auf(() => F.DBGridVeranstalterReisetypenzugeordnet.DataSource.DataSet.RecordCount));
+		// The operator list searched by travel type finds it.
+		Auf(() => { Ereignis(F.IVeranstalter); F.ComBSuche.Text = "REISETYP"; F.ESuchen.Text = "Trekking"; Taste(F.ESuchen, 13); });
+		Assert.Equal("970", Auf(() => F.EVeranstalter_ID.Text));
+		Auf(() => { Ereignis(F.DBGridListeVeranstalter, "OnDblClick"); Ereignis(F.IVeranstalterReisetyp); Ereignis(F.BitBtnVeranstalterReisetypEntfernen); });
+		Assert.Equal("0", Wert("select count(*) from \"VERANSTALTER_REISETYP_RELATION\""));
+		Assert.Equal(0, Auf(() => F.DBGridVeranstalterReisetypenzugeordnet.DataSource.DataSet.RecordCount));
+	}
+	[Fact]
+	public void ProvisionUndBankAendernAbbrechenLoeschen()
+	{
+		Sql("insert into \"VERANSTALTER\" (\"VERANSTALTER_ID_PK\",\"NAME1\",\"AGENTUR_NR\",\"VERANST\") values ('980','Seenland','F-1','SEE')",
+			"insert into \"VERANSTALTER_PROVISION\" (\"VERANSTALTER_ID_FK\",\"UMSATZ\",\"PROVISION\") values ('980',5000,5)",
+			"insert into \"VERANSTALTER_BANKDATEN\" (\"VERANSTALTER_ID_FK\",\"BANKNAME\",\"KONTO_NR\",\"BLZ\",\"BIC\",\"IBAN\") values ('980','Seebank','11','22','SEEBIC','DE11')");
+		Anmelden();
+		Lizenz();
+		// O5: the step picked in the grid is the one Edit changes; Cancel keeps the stored value.
+		Auf(() =>
+		{
+			Ereignis(F.IVeranstalter);
+			F.ComBSuche.Text = "NAME"; F.ESuchen.Text = "Seen"; Taste(F.ESuchen, 13);
+			Ereignis(F.DBGridListeVeranstalter, "OnDblClick");
+			F.PCVeranstalter.ActivePage = F.TSVeranstalterProvision;
+			Assert.Equal("5000", F.EVeranstalterProvisionUmsatz.Text);
+			Ereignis(F.IBearbeiten);
+			F.EVeranstalterProvisionProvision.Text = "6,5";
+			Ereignis(F.ISpeichern);
+			Ereignis(F.IBearbeiten);
+			F.EVeranstalterProvisionProvision.Text = "9";
+			Ereignis(F.IAbbrechen);
+			Assert.False(F.EVeranstalterProvisionProvision.Enabled);
+			Ereignis(F.ISpeichern);
+		});
+		Assert.Equal("1|6.50", Wert("select count(*) || '|' || max(cast(\"PROVISION\" as varchar(20))) from \"VERANSTALTER_PROVISION\" where \"VERANSTALTER_ID_FK\"='980'"));
+		MitMessageBox(WF.DialogResult.Yes, () => Ereignis(F.ILoeschen));
+		Assert.Equal("0", Wert("select count(*) from \"VERANSTALTER_PROVISION\" where \"VERANSTALTER_ID_FK\"='980'"));
+		Assert.Equal(0, Auf(() => F.DBGridVeranstalterProvision.DataSource.DataSet.RecordCount));
+
+		// O6: the bank row shown is edited in place, then deleted by the delete image.
+		Auf(() =>
+		{
+			F.PCVeranstalter.ActivePage = F.TSVeranstalterDetail;
+			Ereignis(F.IVeranstalterBankdaten);
+			Assert.Equal("Seebank", F.EVeranstalterBankname.Text);
+			Ereignis(F.IVeranstalterBankBearbeiten);
+			F.EVeranstalterIBAN.Text = "DE99";
+			Ereignis(F.IVeranstalterBankSpeichern);
+		});
+		Assert.Equal("1|DE99", Wert("select count(*) || '|' || max(\"IBAN\") from \"VERANSTALTER_BANKDATEN\" where \"VERANSTALTER_ID_FK\"='980'"));
+		Auf(() => Ereignis(F.IVeranstalterBankLoeschen));
+		Assert.Equal("0", Wert("select count(*) from \"VERANSTALTER_BANKDATEN\" where \"VERANSTALTER_ID_FK\"='980'"));
+		Assert.Equal(0, Auf(() => F.DBGridVeranstalterBank.DataSource.DataSet.RecordCount));
 	}
 }

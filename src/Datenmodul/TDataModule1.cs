@@ -691,6 +691,39 @@ namespace Datenmodul {
         }
         
         /// <summary>
+        /// Copies the current step of the commission grid into its edits, so that Edit and Delete
+        /// (IBearbeitenClick, ILoeschenClick) act on the row the user picked by its id. While a
+        /// step is being edited the edits are left alone.
+        /// </summary>
+        public void DSVeranstalterProvisionDataChange(object Sender, TField Field) {
+            Hauptformular.TFHauptformular F = Hauptformular.Units.Hauptformular.FHauptformular;
+            if (F.VernastalterProvBearbeiten || ADODSVeranstalterProvision.RecordCount == 0) {
+                return;
+            }
+            F.EVeranstalterProvision_ID.Text = SysUtils.Trim(ADODSVeranstalterProvision.FieldByName("VERANSTALTER_PROVISION_ID_PK").Text);
+            F.EVeranstalterProvisionUmsatz.Text = SysUtils.Trim(ADODSVeranstalterProvision.FieldByName("UMSATZ").Text);
+            F.EVeranstalterProvisionProvision.Text = SysUtils.Trim(ADODSVeranstalterProvision.FieldByName("PROVISION").Text);
+        }
+
+        /// <summary>
+        /// Copies the current row of the operator's bank grid into the bank edits, so that the
+        /// bank Edit and Delete images act on it. The two queries that fill the grid list the
+        /// columns in different orders, hence by name.
+        /// </summary>
+        public void DSVeranstalterBankDataChange(object Sender, TField Field) {
+            Hauptformular.TFHauptformular F = Hauptformular.Units.Hauptformular.FHauptformular;
+            if (ADODSVeranstalterBank.RecordCount == 0) {
+                return;
+            }
+            F.EVeranstalterBank_ID.Text = SysUtils.Trim(ADODSVeranstalterBank.FieldByName("VERANSTALTER_BANKDATEN_ID_PK").Text);
+            F.EVeranstalterBankname.Text = SysUtils.Trim(ADODSVeranstalterBank.FieldByName("BANKNAME").Text);
+            F.EVeranstalterKonto_NR.Text = SysUtils.Trim(ADODSVeranstalterBank.FieldByName("KONTO_NR").Text);
+            F.EVeranstalterBLZ.Text = SysUtils.Trim(ADODSVeranstalterBank.FieldByName("BLZ").Text);
+            F.EVeranstalterBIC.Text = SysUtils.Trim(ADODSVeranstalterBank.FieldByName("BIC").Text);
+            F.EVeranstalterIBAN.Text = SysUtils.Trim(ADODSVeranstalterBank.FieldByName("IBAN").Text);
+        }
+
+        /// <summary>
         /// Loads the selected tour-operator contact by its id in grid column 0, then resolves the
         /// country, salutation and title ids to their display names.
         /// </summary>

@@ -53,7 +53,6 @@ namespace Hauptformular
 				EVeranstalterLF_NR.Text = SysUtils.Trim(aDOQAllgemain.Fields.get_Fields(1).Text);
 				aDOQAllgemain.Active = false;
 			}
-			VeranstalterBearbeiten = false;
 			foreach (TControl feld in new TControl[] { EVeranstalterAgenturNR, EVeranstalter, EVeranstalterVeranstalter, EVeranstalterName1, EVeranstalterName2, EVeranstalterStrasse,
 				ComBVeranstalterLand, EVeranstalterPLZ, ComBVeranstalterOrt, EVeranstalterTel1, EVeranstalterTel2, EVeranstalterFax, EVeranstalterMobil, EVeranstalterEmail,
 				EVeranstalterInternet, ComBVeranstalterZahlungsart, REVeranstalterNotiz, EVeranstalterSteuerNR, EVeranstalterUst, EVeranstalterGesJahrVon, EVeranstalterGesJahrBis })
@@ -63,6 +62,9 @@ namespace Hauptformular
 			Datenmodul.Units.Datenmodul.DataModule1.ADODSVeranstalter.Active = false;
 			Datenmodul.Units.Datenmodul.DataModule1.ADODSVeranstalter.CommandText = "Select \"LF_NR\",\"VERANSTALTER_ID_PK\",\"AGENTUR_NR\",\"NAME1\",\"TEL_1\",\"FAX\",\"VERANST\" from \"VERANSTALTER\" order By \"VERANSTALTER_ID_PK\" DESC";
 			Datenmodul.Units.Datenmodul.DataModule1.ADODSVeranstalter.Active = true;
+			// Only now: while the flag is set, DSVeranstalterDataChange leaves the detail showing
+			// the operator just saved instead of the top row of the reloaded list.
+			VeranstalterBearbeiten = false;
 		}
 
 		/// <summary>
@@ -95,7 +97,10 @@ namespace Hauptformular
 
 		public void TSVeranstalterProvisionShow(object Sender)
 		{
+			// New and Edit open the operator itself while Veranstalter is set and no contact
+			// person is open; on this tab they are meant for a commission step only.
 			Veranstalter_Liste = false;
+			Veranstalter = false;
 			Veranstalter_Prov = true;
 			Veranstalter_AP = false;
 			VeranstalterProvisionLaden();
@@ -196,6 +201,28 @@ namespace Hauptformular
 			EVeranstalterProvisionProvision.Enabled = false;
 			EVeranstalterProvisionUmsatz.Enabled = false;
 			VeranstalterProvisionLaden();
+		}
+
+		/// <summary>
+		/// Deletes the bank row shown in the bank edits (the grid row picked) and lists the
+		/// operator's remaining bank data, as the accommodation's bank delete does.
+		/// </summary>
+		public void IVeranstalterBankLoeschenClick(object Sender)
+		{
+			string bankId = SysUtils.Trim(EVeranstalterBank_ID.Text);
+			if (bankId == "")
+			{
+				return;
+			}
+			TADOQuery aDOQAllgemain = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain;
+			aDOQAllgemain.Active = false;
+			aDOQAllgemain.SQL.Clear();
+			aDOQAllgemain.SQL.Add("Delete from \"VERANSTALTER_BANKDATEN\" where \"VERANSTALTER_BANKDATEN_ID_PK\"=:ID");
+			aDOQAllgemain.Parameters.ParamByName("ID").Value = bankId;
+			aDOQAllgemain.ExecSQL();
+			IVeranstalterBankAbbrechenClick(Sender);
+			EVeranstalterBank_ID.Text = "";
+			IVeranstalterBankdatenClick(Sender);
 		}
 	}
 }

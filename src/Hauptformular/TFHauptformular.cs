@@ -1135,6 +1135,7 @@ namespace Hauptformular
         public TLabel Label290;
         public TLabel Label291;
         public TDBGrid DBGridVeranstalterReisetypen;
+        public TBitBtn BitBtnVeranstalterReisetypHinzufuegen;
         public TBitBtn BitBtnVeranstalterReisetypEntfernen;
         public TBitBtn BitBtnVeranstalterReisetypAdd;
         public TDBGrid DBGridVeranstalterReisetypenzugeordnet;
