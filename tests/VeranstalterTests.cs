@@ -322,4 +322,40 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("0", Wert("select count(*) from \"VERANSTALTER_BANKDATEN\" where \"VERANSTALTER_ID_FK\"='980'"));
 		Assert.Equal(0, Auf(() => F.DBGridVeranstalterBank.DataSource.DataSet.RecordCount));
 	}
+	[Fact]
+	public void AbbrechenVerwirftAenderungen()
+	{
+		Sql("insert into \"VERANSTALTER\" (\"VERANSTALTER_ID_PK\",\"NAME1\",\"AGENTUR_NR\",\"VERANST\") values ('990','Fjordreisen','G-1','FJO')",
+			"insert into \"VORGANG_LEISTUNGSART\" (\"NAME\") values ('Flug')");
+		Anmelden();
+		Lizenz();
+		// O3: Cancel locks the operator's fields, and a Save after it writes nothing.
+		Auf(() =>
+		{
+			Ereignis(F.IVeranstalter);
+			F.ComBSuche.Text = "NAME"; F.ESuchen.Text = "Fjord"; Taste(F.ESuchen, 13);
+			Ereignis(F.DBGridListeVeranstalter, "OnDblClick");
+			Ereignis(F.IBearbeiten);
+			Assert.True(F.EVeranstalterName1.Enabled);
+			F.EVeranstalterName1.Text = "Geändert";
+			Ereignis(F.IAbbrechen);
+			Assert.False(F.EVeranstalterName1.Enabled);
+			Ereignis(F.ISpeichern);
+		});
+		Assert.Equal("Fjordreisen", Wert("select \"NAME1\" from \"VERANSTALTER\" where \"VERANSTALTER_ID_PK\"='990'"));
+
+		// L1: the same for a service type.
+		Auf(() =>
+		{
+			Ereignis(F.ILeistungsart);
+			F.ComBSuche.Text = "NAME"; F.ESuchen.Text = "Flug"; Taste(F.ESuchen, 13);
+			Ereignis(F.IBearbeiten);
+			Assert.True(F.ELeistungsart.Enabled);
+			F.ELeistungsart.Text = "Bahn";
+			Ereignis(F.IAbbrechen);
+			Assert.False(F.ELeistungsart.Enabled);
+			Ereignis(F.ISpeichern);
+		});
+		Assert.Equal("1|0", Wert("select sum(iif(\"NAME\"='Flug',1,0)) || '|' || sum(iif(\"NAME\"='Bahn',1,0)) from \"VORGANG_LEISTUNGSART\""));
+	}
 }
