@@ -130,7 +130,7 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 		Auf(() => Ereignis(F.ITermine));
 		Assert.Equal(id, Auf(() => F.ETermin_ID.Text));
 		Auf(() => { Ereignis(F.IBearbeiten); F.ComBTerminStatus.Text = "Erledigt"; Ereignis(F.ISpeichern); });
-		Assert.Equal("1|Erledigt", Wert("select count(*)||'|'||max(STATUS) from TERMIN"));
+		Assert.Equal("1|Erledigt", Wert("select count(*)||'|'||max(STATUS) from TERMIN where NOTIZ='Unterlagen abholen'"));
 
 		Auf(() => Ereignis(F.DBGridTermine, "OnDblClick"));
 		Assert.True(Auf(() => F.PVorgangsverwaltung2.Visible));
@@ -267,5 +267,35 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("2", Wert("select count(*) from LEISTUNG_REISENDE where LEISTUNG_ID_FK='R1'"));
 		Auf(() => Ereignis(F.BitBtnLeistungReiseteilnehmerLoeschen));
 		Assert.Equal("1", Wert("select count(*) from LEISTUNG_REISENDE where LEISTUNG_ID_FK='R1'"));
+	}
+
+	[Fact]
+	public void ReisezielAbfahrtReisetypUndTerminDesVorgangs()
+	{
+		Testdaten();
+		Sql("insert into \"VORGANG_REISEZIEL\" (\"VORGANG_REISEZIEL_ID_PK\",\"CODE\",\"REISEZIEL\") values ('Z1','PMI','Palma')",
+			"insert into \"KUNDEN_REISETYP\" (\"KUNDEN_REISETYP_ID_PK\",\"NAME\") values ('R7','Badeurlaub')",
+			"insert into \"TERMIN\" (\"TERMIN_ID_PK\",\"VORGANG_ID_FK\",\"ORT\",\"STATUS\",\"DATUM\",\"NOTIZ\",\"USER_ID_FK\") values ('T9','000050','Büro','Offen','01.05.2030','Pässe','1')",
+			"update \"VORGANG\" set \"TERMIN_ID_FK\"='T9' where \"VORGANG_ID_PK\"='000050'");
+		Anmelden();
+		Lizenz();
+		VorgangOeffnen();
+		Auf(() => Ereignis(F.IBearbeiten));
+		Auf(() => { Ereignis(F.IVorgangReiseziel_Ab); Ereignis(F.DBGridReiseziel, "OnDblClick"); });
+		Auf(() => { Ereignis(F.IVorgang_Reiseziel_Ziel); Ereignis(F.DBGridReiseziel, "OnDblClick"); });
+		Auf(() => Ereignis(F.IVorgangReisetyp));
+		Assert.True(Auf(() => F.PMerkmaleReisetypen.Visible));
+		Auf(() => Ereignis(F.DBGridReisetyp, "OnDblClick"));
+		Assert.True(Auf(() => F.PVorgangsverwaltung2.Visible));
+		Assert.Equal("PMI|Palma|Palma|Badeurlaub", Auf(() => F.EVorgang_Ab1.Text + "|" + F.EVorgang_Ab2.Text + "|" + F.EVorgang_Reiseziel2.Text + "|" + F.EVorgangReisetyp.Text));
+		Auf(() => Ereignis(F.ISpeichern));
+		Assert.Equal("Z1|Z1|R7|T9", Wert("select REISEZIEL_ID_FK_AB||'|'||REISEZIEL_ID_FK_ZIEL||'|'||REISETYP_ID_FK||'|'||TERMIN_ID_FK from VORGANG where VORGANG_ID_PK='000050'"));
+
+		// The booking's appointment button lists only its own appointment; Abbrechen returns to the booking.
+		Auf(() => Ereignis(F.IVorgangTermin));
+		Assert.True(Auf(() => F.PTermine.Visible));
+		Assert.Equal(1, Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOSTermine.RecordCount));
+		Auf(() => Ereignis(F.IAbbrechen));
+		Assert.True(Auf(() => F.PVorgangsverwaltung2.Visible));
 	}
 }
