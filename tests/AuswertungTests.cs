@@ -51,18 +51,6 @@ public class AuswertungTests : IClassFixture<AuswertungsDaten>
 		});
 	}
 
-	/// <summary>The first column of the first row, as text.</summary>
-	static string Wert(string abfrage)
-	{
-		string verbindung = Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
-		using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(verbindung))
-		{
-			conn.Open();
-			using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(abfrage, conn))
-				return Convert.ToString(cmd.ExecuteScalar(), CultureInfo.InvariantCulture);
-		}
-	}
-
 	static void Zeitraum(Borland.Vcl.TEdit von, Borland.Vcl.TEdit bis, string v = "01.01.2024", string b = "31.12.2024") { von.Text = v; bis.Text = b; }
 
 	public AuswertungTests() { Anmelden(); }

@@ -14,18 +14,6 @@ public class BarverkaufTests : IClassFixture<NeueDatenbank>
 		Auf(() => { F.G_Berechtigung = "JA"; F.LZDatum = DateTime.Today.AddYears(1); F.GJahr = DateTime.Today.AddYears(1); });
 	}
 
-	/// <summary>First column of the first row, as text ("" for none or NULL).</summary>
-	static string Wert(string sql)
-	{
-		string verbindung = Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
-		using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(verbindung))
-		{
-			conn.Open();
-			using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, conn))
-				return Convert.ToString(cmd.ExecuteScalar(), System.Globalization.CultureInfo.InvariantCulture);
-		}
-	}
-
 	/// <summary>Opens the cash-sale list and starts a new sale on it.</summary>
 	static void NeuerBarverkauf()
 	{

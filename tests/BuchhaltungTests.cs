@@ -7,17 +7,6 @@ using WF = System.Windows.Forms;
 /// <summary>Jobs F1-F13: accounting, from the side menu on.</summary>
 public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 {
-	/// <summary>A value of the test's own connection, as text.</summary>
-	static string Wert(string sql)
-	{
-		string verbindung = Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
-		using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(verbindung))
-		{
-			conn.Open();
-			using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, conn))
-				return Convert.ToString(cmd.ExecuteScalar(), System.Globalization.CultureInfo.InvariantCulture);
-		}
-	}
 
 	/// <summary>Logs in with a licence that passes the checks and opens accounting.</summary>
 	static void BuchhaltungOeffnen()

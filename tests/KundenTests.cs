@@ -22,17 +22,6 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 		});
 	}
 
-	/// <summary>One value of the database, through a connection of the test's own.</summary>
-	static string Wert(string sql)
-	{
-		string verbindung = Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
-		using (var conn = new FbConnection(verbindung))
-		{
-			conn.Open();
-			using (var cmd = new FbCommand(sql, conn)) return Convert.ToString(cmd.ExecuteScalar())?.Trim();
-		}
-	}
-
 	[Fact]
 	public void KundeNeuAnlegenUndBearbeiten()
 	{

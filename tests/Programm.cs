@@ -134,6 +134,18 @@ public static class Hilfen
 		}
 	}
 
+	/// <summary>One value of the database, read on a connection of the test's own, as trimmed text.</summary>
+	public static string Wert(string abfrage)
+	{
+		string verbindung = Programm.Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
+		using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(verbindung))
+		{
+			conn.Open();
+			using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(abfrage, conn))
+				return Convert.ToString(cmd.ExecuteScalar(), System.Globalization.CultureInfo.InvariantCulture)?.Trim() ?? "";
+		}
+	}
+
 	/// <summary>Fires a key event as a key released in the control.</summary>
 	public static void Taste(object komponente, ushort taste, string ereignis = "OnKeyUp")
 	{

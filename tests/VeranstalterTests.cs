@@ -13,16 +13,6 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 		Auf(() => { F.G_Berechtigung = "JA"; F.LZDatum = DateTime.Today.AddYears(1); F.GJahr = DateTime.Today.AddYears(1); });
 	}
 
-	static string Wert(string sql)
-	{
-		string verbindung = Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
-		using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(verbindung))
-		{
-			conn.Open();
-			using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, conn)) return Convert.ToString(cmd.ExecuteScalar())?.Trim();
-		}
-	}
-
 	[Fact]
 	public void VeranstalterNeuSpeichernUndBearbeiten()
 	{

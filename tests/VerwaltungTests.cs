@@ -7,17 +7,6 @@ using static Programm;
 /// <summary>Jobs D1-D5 (administration), M1-M3 (marketing), A5-A9 (tools) and X2 (sorting by column title).</summary>
 public class VerwaltungTests : IClassFixture<NeueDatenbank>
 {
-	/// <summary>The first column of the first row a query gives, on the test's own connection ("" for none).</summary>
-	static string Wert(string abfrage)
-	{
-		string verbindung = Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
-		using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(verbindung))
-		{
-			conn.Open();
-			using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(abfrage, conn))
-				return Convert.ToString(cmd.ExecuteScalar())?.Trim() ?? "";
-		}
-	}
 
 	/// <summary>Makes the row of the grid's data set current whose column holds the text, as a click on it would.</summary>
 	static void Zeile(TDBGrid grid, int spalte, string text)
