@@ -1,0 +1,80 @@
+using System;
+using Xunit;
+using static Hilfen;
+using static Programm;
+using WF = System.Windows.Forms;
+
+/// <summary>Job F6: a statement line pays a cash sale, typed or picked from the cash-sale list.</summary>
+public class BuchhaltungBarverkaufTests : IClassFixture<NeueDatenbank>
+{
+	static string Wert(string sql)
+	{
+		string verbindung = Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
+		using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(verbindung))
+		{
+			conn.Open();
+			using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, conn))
+				return Convert.ToString(cmd.ExecuteScalar(), System.Globalization.CultureInfo.InvariantCulture);
+		}
+	}
+
+	static void Zeile(Borland.Vcl.TDBGrid grid, int spalte, string wert)
+	{
+		var daten = grid.DataSource.DataSet;
+		for (daten.First(); !daten.Eof && grid.get_Fields(spalte).Text != wert; daten.Next()) { }
+		Assert.Equal(wert, grid.get_Fields(spalte).Text);
+	}
+
+	/// <summary>Logs in with a licence that passes, opens the bank's statement lines and starts a new line.</summary>
+	static void NeueAuszugszeile(string bank)
+	{
+		Anmelden();
+		Auf(() =>
+		{
+			F.G_Berechtigung = "JA";
+			F.LZDatum = DateTime.Today.AddYears(1);
+			F.GJahr = DateTime.Today.AddYears(1);
+			Meldungen.Clear();
+			Ereignis(F.IBuchhaltung);
+			Zeile(F.DBGridBuchhaltungBank, 2, bank);
+			F.PCBuchhaltung.ActivePage = F.TSBuchhaltungAuszuege;
+			Ereignis(F.INeu);
+			F.EAuszug.Text = "15.03.2024";
+		});
+	}
+
+	[Fact]
+	public void BarverkaufPerDokumentennummerBezahlen()
+	{
+		Sql("insert into \"BANK\" (\"BANK_ID_PK\",\"BANKNAME\",\"SALDO\",\"KONTOART_ID_FK\",\"BANK_ANZEIGEN\") values ('40','AAE Barbank',0,'2','')",
+			"insert into \"VORGANG_BARVERKAUF\" (\"BARVERKAUF_ID_PK\",\"POLICE\",\"BEZEICHNUNG\",\"PREIS\",\"ANZAHLUNG\",\"RESTZAHLUNG\",\"DATUM\") values (40,'F6-1','Fähre Kiel',120,0,120,'01.03.2024')");
+		NeueAuszugszeile("AAE Barbank");
+		Auf(() =>
+		{
+			F.EAuszugDocumentNR.Text = "F6-X";
+			Ereignis(F.EAuszugDocumentNR, "OnExit");
+		});
+		Assert.Equal(new[] { "Dokumentennummer nicht vorhanden!" }, Meldungen);
+		Assert.Equal("", Auf(() => F.EAuszugDocumentNR.Text));
+
+		Auf(() =>
+		{
+			Meldungen.Clear();
+			F.EAuszugDocumentNR.Text = "F6-1";
+			Ereignis(F.EAuszugDocumentNR, "OnExit");
+		});
+		Assert.Equal("120,00|120,00|Einnahmen|Fähre Kiel|40", Auf(() => F.EAuszugZahlung.Text + "|" + F.EAuszugReisepreis.Text + "|" + F.ComBAuszugArt.Text + "|" + F.EAuszugText.Text + "|" + F.EAuszugDocument_ID.Text));
+		Auf(() =>
+		{
+			F.EAuszugZahlung.Text = "100,00";
+			F.EAuszugKonto1_1.Text = "1410";
+			Ereignis(F.EAuszugKonto1_1, "OnExit");
+			Ereignis(F.ISpeichern);
+		});
+		Assert.Empty(Meldungen);
+		Assert.Equal("Einnahmen|100.00|40", Wert("select \"EINNAHME_AUSGABE\"||'|'||\"BETRAG\"||'|'||\"BANK_ID_FK\" from \"BANK_AUSZUG\" where \"POLICE\"='F6-1'"));
+		// The sale's amounts follow the line: 100 paid, 20 left.
+		Assert.Equal("100.00|20.00", Wert("select \"ANZAHLUNG\"||'|'||\"RESTZAHLUNG\" from \"VORGANG_BARVERKAUF\" where \"POLICE\"='F6-1'"));
+		Sql("delete from \"BANK_AUSZUG\" where \"POLICE\"='F6-1'", "update \"VERWALTUNG_PARAMETER\" set \"BELEG_NR_KREIS\"='000001', \"INTERN_NR_KREIS\"='0'");
+	}
+}
