@@ -7,16 +7,6 @@ using WF = System.Windows.Forms;
 /// <summary>Job F6: a statement line pays a cash sale, typed or picked from the cash-sale list.</summary>
 public class BuchhaltungBarverkaufTests : IClassFixture<NeueDatenbank>
 {
-	static string Wert(string sql)
-	{
-		string verbindung = Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
-		using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(verbindung))
-		{
-			conn.Open();
-			using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, conn))
-				return Convert.ToString(cmd.ExecuteScalar(), System.Globalization.CultureInfo.InvariantCulture);
-		}
-	}
 
 	static void Zeile(Borland.Vcl.TDBGrid grid, int spalte, string wert)
 	{
