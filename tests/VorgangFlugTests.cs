@@ -1,0 +1,88 @@
+using System;
+using Xunit;
+using static Hilfen;
+using static Programm;
+using WF = System.Windows.Forms;
+
+/// <summary>Jobs V14 and V15: service fees on a service, flights and tickets of a booking.</summary>
+public class VorgangFlugTests : IClassFixture<NeueDatenbank>
+{
+	static bool angelegt;
+
+	/// <summary>A customer with booking 000080 and one service S1, once for the class.</summary>
+	static void Testdaten()
+	{
+		if (angelegt) return;
+		angelegt = true;
+		Sql("insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"LAND\") values ('000200','2','1','Flieger','Otto','1')",
+			"insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"VOM\",\"BIS\",\"DATUM\",\"VORGANG_STATUS_ID_FK\",\"BUCHUNGSART\",\"USER_ID_FK\",\"RECHNUNGS_NR\",\"ANZAHLUNG\",\"UMSATZ\",\"VORGANG_ABGESCHLOSSEN\") values ('000080','000200','01.06.2030','14.06.2030','02.01.2030','1','Filiale','1','0',0,'X','')",
+			"insert into \"VORGANG_ZAHLUNGEN\" (\"VORGANG_ID_FK\",\"PREIS\",\"ANZAHLUNG\",\"ZAHLUNG\",\"RESTZAHLUNG\",\"INKASSO\",\"VERANSTALTER_ZAHLUNG\",\"VERANSTALTER_RESTZAHLUNG\",\"PROVISION_EUR\",\"PROVISION_STEUERFREI\") values ('000080',0,0,0,0,0,0,0,0,0)",
+			"insert into \"VORGANG_LEISTUNGSART\" (\"LEISTUNGSART_ID_PK\",\"NAME\") values ('8','Flug')",
+			"insert into \"VERANSTALTER\" (\"VERANSTALTER_ID_PK\",\"NAME1\",\"VERANST\") values ('V2','Luftreisen','LUF')",
+			"insert into \"VORGANG_LEISTUNGEN\" (\"VORGANG_LEISTUNGEN_ID_PK\",\"VORGANG_ID_FK\",\"LEISTUNG_ID_FK\",\"VERANSTALTER_ID_FK\",\"PREIS1\",\"PREIS\",\"PROVISION_PRO\",\"PROVISION_EUR\",\"MWST_EUR\",\"MWST_PRO\",\"ANZAHL_ZIMMER\") values ('S1','000080','8','V2',100,100,0,0,0,19,1)",
+			"insert into \"LEISTUNG_SERVICEENTGELT\" values ('7','Buchungsgebühr',15,'VOLL','100','')",
+			"insert into \"LEISTUNG_SERVICEENTGELT\" values ('8','Sonderleistung',0,'VOLL','100','')");
+	}
+
+	static void Lizenz()
+	{
+		Auf(() => { F.G_Berechtigung = "JA"; F.LZDatum = DateTime.Today.AddYears(1); F.GJahr = DateTime.Today.AddYears(1); });
+	}
+
+	static string Wert(string abfrage)
+	{
+		string verbindung = Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
+		using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(verbindung))
+		{
+			conn.Open();
+			using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(abfrage, conn))
+				return Convert.ToString(cmd.ExecuteScalar(), System.Globalization.CultureInfo.InvariantCulture)?.Trim() ?? "";
+		}
+	}
+
+	static void VorgangOeffnen()
+	{
+		Auf(() => Ereignis(F.IVorgangsverwaltung));
+		Auf(() => { F.ComBSuche.Text = "VORGANGS-NR"; F.ESuchen.Text = "80"; Taste(F.ESuchen, 13); });
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSVorgang);
+	}
+
+	[Fact]
+	public void ServiceentgeltZurLeistung()
+	{
+		Testdaten();
+		Anmelden();
+		Lizenz();
+		VorgangOeffnen();
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSLeistung);
+		Assert.Equal("S1", Auf(() => F.ELeistungLeistung_ID.Text));
+		Auf(() => Ereignis(F.IBearbeiten));
+		Auf(() => { Meldungen.Clear(); Ereignis(F.BitBtnLeistungServiceentgeltHinzufuegen); });
+		Assert.Empty(Meldungen);
+		Assert.Equal("Buchungsgebühr | 7 ° 15|15,00", Auf(() => F.LBLeistungServiceentgelt.Items.get_Strings(0) + "|" + F.ELeistungGebuehr.Text));
+		Assert.Equal("7|15.00|2.39", Wert("select SERVICEENTGELT_ID_FK||'|'||ENTGELT||'|'||SERVICEENTGELT_MWST from VORGANG_SERVICE_RELATION where LEISTUNG_ID_FK='S1'"));
+
+		// A fee without a fixed amount asks for it: a wrong amount is refused, cancelling adds nothing.
+		var dialog = ServiceentgeltBetrageingabe.Units.ServiceentgeltBetrageingabe.FServiceentgeltBetrageingabe;
+		var alt = Borland.Vcl.Units.Dialogs.Responder;
+		Auf(() => F.DBGridLeistungServiceentgelt.DataSource.DataSet.Next());
+		try
+		{
+			Meldungen.Clear();
+			Borland.Vcl.Units.Dialogs.Responder = titel => { if (titel.StartsWith("Hier")) return alt(titel); dialog.EEntgeltBetrag.Text = "zehn"; Ereignis(dialog.BTUebernehmen); Ereignis(dialog.Button1); return 2; };
+			Auf(() => Ereignis(F.BitBtnLeistungServiceentgeltHinzufuegen));
+			Assert.Equal(new[] { "Hier darf nur ein gültiger Betrag eingegeben werden! z.B. 12,99" }, Meldungen);
+			Assert.Equal(1, Auf(() => F.LBLeistungServiceentgelt.Items.Count));
+			Borland.Vcl.Units.Dialogs.Responder = titel => { dialog.EEntgeltBetrag.Text = "10,00"; Ereignis(dialog.BTUebernehmen); return 1; };
+			Auf(() => Ereignis(F.BitBtnLeistungServiceentgeltHinzufuegen));
+		}
+		finally { Borland.Vcl.Units.Dialogs.Responder = alt; }
+		Assert.Equal("25,00", Auf(() => F.ELeistungGebuehr.Text));
+		Assert.Equal("7:15.00;8:10.00", Wert("select list(SERVICEENTGELT_ID_FK||':'||ENTGELT, ';') from (select * from VORGANG_SERVICE_RELATION where LEISTUNG_ID_FK='S1' order by SERVICEENTGELT_ID_FK)"));
+
+		// Removing the first fee deletes its link.
+		Auf(() => { F.LBLeistungServiceentgelt.ItemIndex = 0; Ereignis(F.BitBtnLeistungServiceentgeltEntfernen); });
+		Assert.Equal("8", Wert("select list(SERVICEENTGELT_ID_FK) from VORGANG_SERVICE_RELATION where LEISTUNG_ID_FK='S1'"));
+		Assert.Equal(1, Auf(() => F.LBLeistungServiceentgelt.Items.Count));
+	}
+}
