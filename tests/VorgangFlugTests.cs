@@ -20,6 +20,8 @@ public class VorgangFlugTests : IClassFixture<NeueDatenbank>
 			"insert into \"VORGANG_LEISTUNGSART\" (\"LEISTUNGSART_ID_PK\",\"NAME\") values ('8','Flug')",
 			"insert into \"VERANSTALTER\" (\"VERANSTALTER_ID_PK\",\"NAME1\",\"VERANST\") values ('V2','Luftreisen','LUF')",
 			"insert into \"VORGANG_LEISTUNGEN\" (\"VORGANG_LEISTUNGEN_ID_PK\",\"VORGANG_ID_FK\",\"LEISTUNG_ID_FK\",\"VERANSTALTER_ID_FK\",\"PREIS1\",\"PREIS\",\"PROVISION_PRO\",\"PROVISION_EUR\",\"MWST_EUR\",\"MWST_PRO\",\"ANZAHL_ZIMMER\") values ('S1','000080','8','V2',100,100,0,0,0,19,1)",
+			"insert into \"VORGANG_REISEZIEL\" (\"VORGANG_REISEZIEL_ID_PK\",\"CODE\",\"REISEZIEL\") values ('Z5','MUC','München')",
+			"insert into \"VORGANG_FLUG_KLASSE\" (\"VORGANG_FLUG_KLASSE_ID_PK\",\"CODE\") values ('K2','Y')",
 			"insert into \"LEISTUNG_SERVICEENTGELT\" values ('7','Buchungsgebühr',15,'VOLL','100','')",
 			"insert into \"LEISTUNG_SERVICEENTGELT\" values ('8','Sonderleistung',0,'VOLL','100','')");
 	}
@@ -84,5 +86,41 @@ public class VorgangFlugTests : IClassFixture<NeueDatenbank>
 		Auf(() => { F.LBLeistungServiceentgelt.ItemIndex = 0; Ereignis(F.BitBtnLeistungServiceentgeltEntfernen); });
 		Assert.Equal("8", Wert("select list(SERVICEENTGELT_ID_FK) from VORGANG_SERVICE_RELATION where LEISTUNG_ID_FK='S1'"));
 		Assert.Equal(1, Auf(() => F.LBLeistungServiceentgelt.Items.Count));
+	}
+
+	[Fact]
+	public void FlugUndTicketsDesVorgangs()
+	{
+		Testdaten();
+		Anmelden();
+		VorgangOeffnen();
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSListeFlugdaten);
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSFlugdaten);
+		Auf(() => Ereignis(F.IFlugdatenNeu));
+		Assert.Equal("01.06.2030", Auf(() => F.EFlugdaten.Text));
+		Auf(() => { Meldungen.Clear(); Ereignis(F.IFlugdatenSpeichern); });
+		Assert.Equal(new[] { "Von muß angegeben werden!" }, Meldungen);
+		Auf(() => { Ereignis(F.IFlugdatenVon); Ereignis(F.DBGridReiseziel, "OnDblClick"); });
+		Auf(() => { Meldungen.Clear(); Ereignis(F.IFlugdatenSpeichern); });
+		Assert.Equal(new[] { "Nach muß angegeben werden!" }, Meldungen);
+		Auf(() => { Ereignis(F.IFlugdatenNach); Ereignis(F.DBGridReiseziel, "OnDblClick"); });
+		Auf(() => { F.EFlugdatenFlug.Text = "LH 100"; F.EFlugdatenAb.Text = "10:15:00"; F.ComBFlugdatenKlasse.Text = "Y"; F.CBFlugdatenHin.Checked = true; Meldungen.Clear(); Ereignis(F.IFlugdatenSpeichern); });
+		Assert.Empty(Meldungen);
+		Assert.Equal("000080|LH 100|Z5|Z5|10:15|K2|X", Wert("select VORGANG_ID_FK||'|'||FLUG_NR||'|'||REISEZIEL_ID_FK_AB||'|'||REISEZIEL_ID_FK_ZIEL||'|'||AB||'|'||KLASSE||'|'||HIN from VORGANG_FLUG"));
+		Assert.Equal(1, Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADODSFlugdaten.RecordCount));
+		// A second save updates the same flight.
+		Auf(() => { Ereignis(F.IFlugdatenBearbeiten); F.EFlugdatenFlug.Text = "LH 200"; Ereignis(F.IFlugdatenSpeichern); });
+		Assert.Equal("1|LH 200", Wert("select count(*)||'|'||max(FLUG_NR) from VORGANG_FLUG"));
+
+		Auf(() => { Ereignis(F.IFlugdatenTicketNeu); Meldungen.Clear(); Ereignis(F.IFlugdatenTicketSpeichern); });
+		Assert.Equal(new[] { "Ticket-Nr. muß angegeben werden!" }, Meldungen);
+		Auf(() => { F.EFlugdatenTicketNr.Text = "220-123"; F.CBFlugdatenFilekey.Checked = true; Ereignis(F.IFlugdatenTicketSpeichern); });
+		Assert.Equal("220-123|X", Wert("select TICKET_NR||'|'||FILEKEY from VORGANG_FLUG_TICKET"));
+		Assert.Equal(1, Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADODSFlugTicket.RecordCount));
+
+		// A flight with tickets is not deleted.
+		Auf(() => { Meldungen.Clear(); Ereignis(F.IFlugdatenLoeschen); });
+		Assert.Contains("Datensatz kann nicht gelöscht werden! Wird verwendet", string.Join("|", Meldungen));
+		Assert.Equal("1", Wert("select count(*) from VORGANG_FLUG"));
 	}
 }
