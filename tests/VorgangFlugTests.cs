@@ -31,17 +31,6 @@ public class VorgangFlugTests : IClassFixture<NeueDatenbank>
 		Auf(() => { F.G_Berechtigung = "JA"; F.LZDatum = DateTime.Today.AddYears(1); F.GJahr = DateTime.Today.AddYears(1); });
 	}
 
-	static string Wert(string abfrage)
-	{
-		string verbindung = Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
-		using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(verbindung))
-		{
-			conn.Open();
-			using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(abfrage, conn))
-				return Convert.ToString(cmd.ExecuteScalar(), System.Globalization.CultureInfo.InvariantCulture)?.Trim() ?? "";
-		}
-	}
-
 	static void VorgangOeffnen()
 	{
 		Auf(() => Ereignis(F.IVorgangsverwaltung));
