@@ -484,6 +484,9 @@ namespace Hauptformular
                 BitBtnLeistungReiseteilnehmerLoeschen.Visible = false;
                 BitBtnLeistungReiseteilnehmerAlle.Visible = false;
             } ;
+            // Vorgang_Leistung2 only spares the service this one cancel (the accommodation picker's);
+            // the next cancel or save locks it again.
+            Vorgang_Leistung2 = false;
 
             // This can only run when the earlier LeistungVeranstalter block did not clear the flag
             // first.

@@ -147,12 +147,13 @@ namespace VerwaltungLeistungen
 			F.UntekunftListe = false;
 			if (LA == "Zuordnen")
 			{
-				F.ELeistung_ID.Text = id;
-				F.ComBLeistung.Text = name;
 				F.LeistungUnterkunft = false;
 				F.Vorgang_Leistung = true;
 				F.LeistungBearbeiten = true;
 				F.PVorgangsverwaltung2.Visible = true;
+				// After the panel shows: TSLeistungShow fills the service edits anew.
+				F.ELeistung_ID.Text = id;
+				F.ComBLeistung.Text = name;
 			}
 			else if (LA == "Marketing")
 			{
@@ -177,6 +178,9 @@ namespace VerwaltungLeistungen
 				F.Vorgang_Leistung = true;
 				F.LeistungBearbeiten = true;
 				F.PVorgangsverwaltung2.Visible = true;
+				// Only the picker is left: IAbbrechenClick must not cancel the service under it too
+				// (set after the panel shows, since TSLeistungShow clears it).
+				F.Vorgang_Leistung2 = true;
 			}
 			else if (LA == "MarketingLeistung")
 			{

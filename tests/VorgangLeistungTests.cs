@@ -1,0 +1,95 @@
+using System;
+using Xunit;
+using static Hilfen;
+using static Programm;
+
+/// <summary>Jobs V12, V20, V21: a service's accommodation, printing, and the booking's payment figures.</summary>
+public class VorgangLeistungTests : IClassFixture<NeueDatenbank>
+{
+	static bool angelegt;
+
+	/// <summary>A customer with booking 000070 and its payment row, an accommodation, once for the class.</summary>
+	static void Testdaten()
+	{
+		if (angelegt) return;
+		angelegt = true;
+		Sql("insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"LAND\") values ('000200','2','1','Lehmann','Jana','1')",
+			"insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"VOM\",\"BIS\",\"DATUM\",\"VORGANG_STATUS_ID_FK\",\"BUCHUNGSART\",\"USER_ID_FK\",\"RECHNUNGS_NR\",\"ANZAHLUNG\",\"UMSATZ\",\"VORGANG_ABGESCHLOSSEN\") values ('000070','000200','01.06.2030','14.06.2030','02.01.2030','1','Filiale','1','0',0,'X','')",
+			"insert into \"VORGANG_LEISTUNGSART\" (\"LEISTUNGSART_ID_PK\",\"NAME\") values ('8','Pension')",
+			"insert into \"VORGANG_UNTERKUNFT\" (\"UNTERKUNFT_ID_PK\",\"NAME1\",\"ORT\",\"LAND\",\"UNTERKUNFT_ANZEIGEN\") values ('31','Haus Seeblick','Binz','1','X')",
+			"insert into \"VORGANG_ZAHLUNGEN\" (\"VORGANG_ID_FK\",\"PREIS\",\"ANZAHLUNG\",\"ZAHLUNG\",\"RESTZAHLUNG\",\"INKASSO\",\"VERANSTALTER_ZAHLUNG\",\"VERANSTALTER_RESTZAHLUNG\",\"PROVISION_EUR\",\"PROVISION_STEUERFREI\") values ('000070',0,0,0,0,0,0,0,0,0)");
+	}
+
+	static void Lizenz()
+	{
+		Auf(() => { F.G_Berechtigung = "JA"; F.LZDatum = DateTime.Today.AddYears(1); F.GJahr = DateTime.Today.AddYears(1); });
+	}
+
+	/// <summary>The first column of the first row, as text ("" for none), read on a connection of the test's own.</summary>
+	static string Wert(string abfrage)
+	{
+		string verbindung = Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
+		using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(verbindung))
+		{
+			conn.Open();
+			using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(abfrage, conn))
+				return Convert.ToString(cmd.ExecuteScalar(), System.Globalization.CultureInfo.InvariantCulture)?.Trim() ?? "";
+		}
+	}
+
+	/// <summary>Opens booking 000070 on its services tab and starts a new service of type Pension.</summary>
+	static void NeueLeistung(string einzelpreis, string zahlungsart)
+	{
+		Auf(() => Ereignis(F.IVorgangsverwaltung));
+		Auf(() => { F.ComBSuche.Text = "VORGANGS-NR"; F.ESuchen.Text = "70"; Taste(F.ESuchen, 13); });
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSVorgang);
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSLeistungen);
+		Auf(() => Ereignis(F.INeu));
+		Auf(() =>
+		{
+			F.ELeistungLeistungsart.Text = "Pension";
+			F.ELeistungLeistungsart_ID.Text = "8";
+			F.ELeistungEinzelpreis.Text = einzelpreis;
+			F.ELeistungAnzahl.Text = "1";
+			F.ComBLeistungZahlungsart.Text = zahlungsart;
+		});
+	}
+
+	[Fact]
+	public void LeistungUnterkunftAuswaehlenUndSpeichern()
+	{
+		Testdaten();
+		Anmelden();
+		Lizenz();
+		NeueLeistung("300,00", "Bar");
+
+		// Cancel in the picker returns to the service being edited, with no accommodation.
+		Auf(() => Ereignis(F.ILeistungUnterkunft));
+		Assert.True(Auf(() => F.PUnterkuenfte.Visible));
+		Assert.False(Auf(() => F.PVorgangsverwaltung2.Visible));
+		Auf(() => Ereignis(F.IAbbrechen));
+		Assert.True(Auf(() => F.PVorgangsverwaltung2.Visible));
+		Assert.True(Auf(() => F.ELeistungEinzelpreis.Enabled));
+		Assert.Equal("", Auf(() => F.ELeistung_ID.Text));
+
+		Auf(() => Ereignis(F.ILeistungUnterkunft));
+		Assert.Equal("Haus Seeblick", Auf(() => F.DBGridUnterkunft.DataSource.DataSet.Fields.get_Fields(1).Text.Trim()));
+		Auf(() => Ereignis(F.DBGridUnterkunft, "OnDblClick"));
+		Assert.False(Auf(() => F.PUnterkuenfte.Visible));
+		Assert.True(Auf(() => F.PVorgangsverwaltung2.Visible));
+		Assert.Equal("31", Auf(() => F.ELeistung_ID.Text));
+		Assert.Equal("Haus Seeblick", Auf(() => F.ComBLeistung.Text));
+		// The booking's service tab is filled anew on return, so the rest is typed after the pick.
+		Auf(() =>
+		{
+			F.ELeistungLeistungsart.Text = "Pension";
+			F.ELeistungLeistungsart_ID.Text = "8";
+			F.ELeistungEinzelpreis.Text = "300,00";
+			F.ComBLeistungZahlungsart.Text = "Bar";
+		});
+
+		Auf(() => { Meldungen.Clear(); Ereignis(F.ISpeichern); });
+		Assert.Empty(Meldungen);
+		Assert.Equal("31|8", Wert("select UNTERKUNFT_ID_FK||'|'||LEISTUNG_ID_FK from VORGANG_LEISTUNGEN where VORGANG_ID_FK='000070' and PREIS=300"));
+	}
+}
