@@ -92,4 +92,27 @@ public class VorgangLeistungTests : IClassFixture<NeueDatenbank>
 		Assert.Empty(Meldungen);
 		Assert.Equal("31|8", Wert("select UNTERKUNFT_ID_FK||'|'||LEISTUNG_ID_FK from VORGANG_LEISTUNGEN where VORGANG_ID_FK='000070' and PREIS=300"));
 	}
+
+	[Fact]
+	public void DruckenOhneDrucker()
+	{
+		Anmelden();
+		Auf(() => { Meldungen.Clear(); Ereignis(F.IDrucken); });
+		Assert.Equal(new[] { "Kein Drucker eingerichtet!" }, Meldungen);
+	}
+
+	[Fact]
+	public void ZahlungenNachLeistungNeuBerechnet()
+	{
+		Testdaten();
+		// 300 paid by the customer on the customer payment account (parameter ZAHLUNG_KUNDE_ID_FK 1410).
+		Sql("insert into \"BANK_AUSZUG\" (\"AUSZUG_ID_PK\",\"VORGANG_ID_FK\",\"KONTENRAHMEN_ID_FK\",\"EINNAHME\",\"AUSGABE\",\"TEXT\") values (901,'000070','1410',300,0,'Anzahlung')");
+		Anmelden();
+		Lizenz();
+		NeueLeistung("500,00", "Bar");
+		Auf(() => Ereignis(F.ISpeichern));
+		// The price is the sum of the booking's services (the accommodation test may add one); the rest is price minus paid.
+		Assert.Equal("300|0", Wert("select cast(ANZAHLUNG as integer)||'|'||cast(PREIS-ANZAHLUNG-RESTZAHLUNG as integer) from VORGANG_ZAHLUNGEN where VORGANG_ID_FK='000070'"));
+		Assert.Equal(Wert("select cast(sum(PREIS1) as integer) from VORGANG_LEISTUNGEN where VORGANG_ID_FK='000070'"), Wert("select cast(PREIS as integer) from VORGANG_ZAHLUNGEN where VORGANG_ID_FK='000070'"));
+	}
 }
