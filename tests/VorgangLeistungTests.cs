@@ -25,18 +25,6 @@ public class VorgangLeistungTests : IClassFixture<NeueDatenbank>
 		Auf(() => { F.G_Berechtigung = "JA"; F.LZDatum = DateTime.Today.AddYears(1); F.GJahr = DateTime.Today.AddYears(1); });
 	}
 
-	/// <summary>The first column of the first row, as text ("" for none), read on a connection of the test's own.</summary>
-	static string Wert(string abfrage)
-	{
-		string verbindung = Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADOConn.ConnectionString);
-		using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(verbindung))
-		{
-			conn.Open();
-			using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(abfrage, conn))
-				return Convert.ToString(cmd.ExecuteScalar(), System.Globalization.CultureInfo.InvariantCulture)?.Trim() ?? "";
-		}
-	}
-
 	/// <summary>Opens booking 000070 on its services tab and starts a new service of type Pension.</summary>
 	static void NeueLeistung(string einzelpreis, string zahlungsart)
 	{
