@@ -82,29 +82,10 @@ namespace Hauptformular
 			q.ExecSQL();
 			EKundeNummer.Text = kdNummer;
 
-			KundeBearbeiten = false;
-			EKundeSeit.Enabled = false;
-			EKundeDatum.Enabled = false;
-			ComBKundeAnrede.Enabled = false;
-			ComBKundeTitel.Enabled = false;
-			EKundeName1.Enabled = false;
-			EKundeVorname.Enabled = false;
-			EKundeFirma.Enabled = false;
-			EKundeStrasse.Enabled = false;
-			ComBKundeLand.Enabled = false;
-			EKundePlz.Enabled = false;
-			ComBKundeOrt.Enabled = false;
-			EKundeGebDatum.Enabled = false;
-			EKundeGeburtsort.Enabled = false;
-			CBKundeMarketing.Enabled = false;
-			EKundeTelefonPrivat.Enabled = false;
-			EKundeTelefonFirma.Enabled = false;
-			EKundeTelefax.Enabled = false;
+			// Locked as Cancel locks them; Cancel leaves mobile and web site open.
+			IAbbrechenClick(this);
 			EKundeMobil.Enabled = false;
 			EKundeInternet.Enabled = false;
-			EKundeEmail.Enabled = false;
-			EVorgangText.Enabled = false;
-			CBKundeGesperrt.Enabled = false;
 			// The list keeps its query; opening it again shows the new or changed customer.
 			if (DataSource1.DataSet != null)
 			{
