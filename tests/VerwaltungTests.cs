@@ -115,7 +115,7 @@ public class VerwaltungTests : IClassFixture<NeueDatenbank>
 		// The administrator makes her one.
 		Anmelden();
 		Lizenz();
-		Auf(() => { Ereignis(F.IMitarbeiterverwaltung); F.TSListeMitarbeiter.Show(); Zeile(F.DBGridMitarbeiter, 0, id); Ereignis(F.DBGridMitarbeiter, "OnDblClick"); });
+		Auf(() => { Ereignis(F.IMitarbeiterverwaltung); Zeile(F.DBGridMitarbeiter, 0, id); Ereignis(F.DBGridMitarbeiter, "OnDblClick"); });
 		Assert.Equal("Benutzer", Auf(() => F.ComBRolle.Text));
 		Auf(() => { Ereignis(F.IBearbeiten); F.ComBRolle.Text = "Administrator"; F.EMitarbeiterName1.Text = "Berger-Huber"; Ereignis(F.ISpeichern); });
 		Assert.Equal("Berger-Huber", Wert("select \"NAME1\" from \"VERWALTUNG_MITARBEITER\" where \"MITARBEITER_ID_PK\"='" + id + "'"));
@@ -201,7 +201,8 @@ public class VerwaltungTests : IClassFixture<NeueDatenbank>
 	{
 		Sql("insert into \"VERWALTUNG_FILIALE\" (\"NAME1\",\"LAND\") values ('Alpha','1')");
 		Anmelden();
-		Auf(() => Ereignis(F.IFiliale));
+		// The branch list is read when its page first comes on screen, and this program has shown it before.
+		Auf(() => { Ereignis(F.IFiliale); Ereignis(F.TSFiliale, "OnShow"); });
 		System.Func<string> erste = () => Auf(() => { F.DBGridFiliale.DataSource.DataSet.First(); return F.DBGridFiliale.get_Fields(2).Text.Trim(); });
 		Auf(() => Spaltenkopf(F.DBGridFiliale, 2));
 		Assert.Equal("Alpha", erste());

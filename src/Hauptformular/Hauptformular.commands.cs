@@ -530,7 +530,9 @@ namespace Hauptformular
 			this.PBuchhaltungAuswertungen.Visible = false;
 			this.PKundeVerwaltung.Visible = false;
 			this.RGVorgangArchiv.Visible = false;
-			this.PMitarbeiterverwaltung.Visible = true;
+			// The list page sets Mitarbeiter_Liste, which New and Save go by; SeiteZeigen shows it
+			// again even when it stayed the active page while the area was hidden.
+			SeiteZeigen(PMitarbeiterverwaltung, PCMitarbeiter, TSListeMitarbeiter, TSListeMitarbeiterShow);
 			Filiale = false;
 			Kunde_Detail = false;
 			Kunde_AP = false;
@@ -781,8 +783,7 @@ namespace Hauptformular
 		/// </summary>
 		public void IVorgangsverwaltungClick(object Sender)
 		{
-			ArbeitsbereichZeigen(PVorgangsverwaltung2);
-			PCVorgangsverwaltung.ActivePage = TSVorgaenge;
+			SeiteZeigen(PVorgangsverwaltung2, PCVorgangsverwaltung, TSVorgaenge, TSVorgaengeShow);
 		}
 
 		/// <summary>
@@ -790,8 +791,7 @@ namespace Hauptformular
 		/// </summary>
 		public void IKundenverwaltungClick(object Sender)
 		{
-			ArbeitsbereichZeigen(PKunden);
-			PCKunden.ActivePage = TSKunden;
+			SeiteZeigen(PKunden, PCKunden, TSKunden, TSKundenShow);
 		}
 
 		/// <summary>
@@ -799,8 +799,7 @@ namespace Hauptformular
 		/// </summary>
 		public void IVeranstalterClick(object Sender)
 		{
-			ArbeitsbereichZeigen(PVeranstalter);
-			PCVeranstalter.ActivePage = TSVeranstalter;
+			SeiteZeigen(PVeranstalter, PCVeranstalter, TSVeranstalter, TSVeranstalterShow);
 		}
 
 		/// <summary>
@@ -812,6 +811,19 @@ namespace Hauptformular
 			string AAnzeigen = "Anzeigen";
 			ArbeitsbereichZeigen(PMerkmaleReisetypen);
 			VerwaltungMerkmaleReisetypen.Units.VerwaltungMerkmaleReisetypen.VerwaltungMerkmalReisetyp.VerwaltungMerkmalAnzeigen(ref AAnzeigen);
+		}
+
+		// VCL gives a tab sheet OnShow only when the sheet itself comes on screen, not each time its
+		// panel does, so a list that stayed the active page while its area was hidden is loaded here.
+		private void SeiteZeigen(TPanel Bereich, TPageControl Seiten, TTabSheet Seite, TNotifyEvent Anzeigen)
+		{
+			bool gezeigt = Seiten.ActivePage == Seite && Seite.Showing;
+			ArbeitsbereichZeigen(Bereich);
+			Seiten.ActivePage = Seite;
+			if (gezeigt)
+			{
+				Anzeigen(this);
+			}
 		}
 
 		// Only one work area is visible at a time, as in the other menu handlers.

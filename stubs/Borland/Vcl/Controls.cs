@@ -114,19 +114,16 @@ namespace Borland.Vcl
 			get { return visible; }
 			set
 			{
-				bool shown = value && !visible;
+				bool changed = value != visible;
 				visible = value;
 				Control.Visible = value;
-				if (shown && Showing) NotifyShown();
+				if (changed) (this as TWinControl)?.UpdateControlState();
 			}
 		}
 		public virtual bool Enabled { get { return enabled; } set { enabled = value; Control.Enabled = value; } }
 
 		/// <summary>Visible here and in every parent up to a form on screen.</summary>
-		public virtual bool Showing { get { return Visible && parent != null && parent.ShowsChild(this); } }
-
-		/// <summary>This control came on screen: VCL shows the active tab sheets within it.</summary>
-		internal virtual void NotifyShown() { }
+		public virtual bool Showing { get { return Visible && parent != null && parent.Showing; } }
 
 		public int Left { get { return Control.Left; } set { Control.Left = value; Placed = true; } }
 		public int Top { get { return Control.Top; } set { Control.Top = value; Placed = true; } }
@@ -185,11 +182,28 @@ namespace Borland.Vcl
 		/// <summary>Brings a child on screen (a tab sheet becomes the active page), and this control with it.</summary>
 		public virtual void ShowControl(TControl child) { Parent?.ShowControl(this); }
 
-		internal virtual bool ShowsChild(TControl child) { return Showing; }
+		// VCL's FShowing: it changes only when the change of a Visible reaches a form on screen, and
+		// hiding a parent leaves it as it is, so a tab sheet's OnShow runs again only after the sheet
+		// itself was off screen, not each time its panel comes back.
+		bool showing;
+		public override bool Showing { get { return showing; } }
+		internal virtual bool ShowsSelf { get { return Visible; } }
+		protected virtual void ShowingChanged() { }
 
-		internal override void NotifyShown()
+		internal void UpdateShowing()
 		{
-			foreach (var c in Children) if (c.Visible) c.NotifyShown();
+			bool show = ShowsSelf;
+			if (show) foreach (var c in Children) (c as TWinControl)?.UpdateShowing();
+			if (show == showing) return;
+			showing = show;
+			ShowingChanged();
+		}
+
+		internal void UpdateControlState()
+		{
+			TWinControl top = this;
+			while (top.Parent != null) { top = top.Parent; if (!top.Showing) return; }
+			if (top is TForm) UpdateShowing();
 		}
 
 		const int Gap = 6;

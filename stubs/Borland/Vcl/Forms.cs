@@ -50,7 +50,7 @@ namespace Borland.Vcl
 			{
 				if (!Form.Visible) { active = false; OnHide?.Invoke(this); return; }
 				OnShow?.Invoke(this);
-				NotifyShown();
+				UpdateShowing();
 				Activate();
 			};
 			Form.FormClosing += Closing;

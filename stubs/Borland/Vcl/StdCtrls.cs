@@ -352,8 +352,9 @@ namespace Borland.Vcl
 				var old = active;
 				active = value;
 				if (value != null) ((WF.TabControl)Control).SelectedTab = (WF.TabPage)value.Control;
-				old?.OnHide?.Invoke(old);
-				if (value != null && value.Showing) value.NotifyShown();
+				// As in VCL, the new page is made visible before the old one is hidden.
+				value?.UpdateControlState();
+				old?.UpdateControlState();
 			}
 		}
 
@@ -369,8 +370,6 @@ namespace Borland.Vcl
 			if (child is TTabSheet) ActivePage = (TTabSheet)child;
 			base.ShowControl(child);
 		}
-
-		internal override void NotifyShown() { if (active != null && active.Visible) active.NotifyShown(); }
 
 		internal override Size LayOut()
 		{
@@ -395,13 +394,12 @@ namespace Borland.Vcl
 		public TPageControl PageControl { get { return Parent as TPageControl; } set { Parent = value; } }
 
 		// The tab control decides which page is on screen; Visible only keeps VCL's flag.
-		public override bool Visible { get { return visible; } set { visible = value; } }
-		public override bool Showing { get { return visible && PageControl != null && PageControl.ActivePage == this && PageControl.Showing; } }
+		public override bool Visible { get { return visible; } set { visible = value; UpdateControlState(); } }
+		internal override bool ShowsSelf { get { return visible && PageControl != null && PageControl.ActivePage == this; } }
 
-		internal override void NotifyShown()
+		protected override void ShowingChanged()
 		{
-			OnShow?.Invoke(this);
-			base.NotifyShown();
+			if (Showing) OnShow?.Invoke(this); else OnHide?.Invoke(this);
 		}
 	}
 
