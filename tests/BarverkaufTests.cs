@@ -95,7 +95,8 @@ public class BarverkaufTests : IClassFixture<NeueDatenbank>
 	[Fact]
 	public void KundeZumBarverkaufWaehlen()
 	{
-		Sql("insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"STRASSE\",\"LAND\",\"PLZ\",\"ORT\") values ('000077','3','1','Krause','Eva','Hauptstr. 1','1','10115','Berlin')",
+		Sql("insert into \"VORGANG_BARVERKAUF_AUSWAHL\" values ('5','Visum','8400')",
+			"insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"STRASSE\",\"LAND\",\"PLZ\",\"ORT\") values ('000077','3','1','Krause','Eva','Hauptstr. 1','1','10115','Berlin')",
 			"insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"LAND\",\"SPERREN\") values ('000078','2','1','Zorn','Max','1','X')");
 		AnmeldenMitLizenz();
 		NeuerBarverkauf();
@@ -108,6 +109,14 @@ public class BarverkaufTests : IClassFixture<NeueDatenbank>
 		Auf(() => { Meldungen.Clear(); F.ESuchen.Text = "Krause"; Taste(F.ESuchen, 13); Ereignis(F.DBGrid1, "OnDblClick"); });
 		Assert.True(Auf(() => F.PBarverkauf.Visible));
 		Assert.False(Auf(() => F.BarKunde));
+		Assert.Equal("000077|Krause|Eva|Hauptstr. 1|10115|Berlin", Auf(() => string.Join("|", F.EBarKunde_ID.Text, F.EBarKundeName.Text, F.EBarKundeVorname.Text, F.EBarKundeStrasse.Text, F.EBarKundePLZ.Text, F.ComBBarKundeOrt.Text)));
+
+		// Cancelling a second pick goes back to the sale, which keeps the customer and stays open.
+		Auf(() => { Ereignis(F.IBarKunde); Ereignis(F.IAbbrechen); });
+		Assert.True(Auf(() => F.PBarverkauf.Visible && F.EBarDokNr.Enabled));
+		Auf(() => { F.EBarDokNr.Text = "K-1"; F.ComBBarAuswahl.Text = "Visum"; F.ComBBarZahlungsart.Text = "Bar"; Ereignis(F.ISpeichern); });
+		Assert.Empty(Meldungen);
+		Assert.Equal("000077|Krause|Eva", Wert("select \"KD_ID_FK\" || '|' || \"KD_NAME1\" || '|' || \"KD_NAME2\" from \"VORGANG_BARVERKAUF\" where \"POLICE\" = 'K-1'"));
 	}
 
 	[Fact]

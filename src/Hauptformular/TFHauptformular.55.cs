@@ -96,16 +96,17 @@ namespace Hauptformular
           Borland.Vcl.Units.Dialogs.ShowMessage("Kunde kann nicht zugeordnet werden! Kunde ist gesperrt!");
           return;
         }
-        // Grid columns 1 to 8 (the order IBarKundeClick selects) map to ID, salutation, name,
-        // first name, street, country, postcode and town on the cash-sale form.
+        // Grid column 1 is the ID and columns 3 to 9 are salutation, name, first name, street,
+        // country, postcode and town; column 2 is the block flag, as the booking branch above and
+        // DataSource1DataChange read the grid.
         EBarKunde_ID.Text = DBGrid1.get_Fields(1).Text;
-        ComBBarKundeAnrede.Text = DBGrid1.get_Fields(2).Text;
-        EBarKundeName.Text = DBGrid1.get_Fields(3).Text;
-        EBarKundeVorname.Text = DBGrid1.get_Fields(4).Text;
-        EBarKundeStrasse.Text = DBGrid1.get_Fields(5).Text;
-        ComBBarKundeLand.Text = DBGrid1.get_Fields(6).Text;
-        EBarKundePLZ.Text = DBGrid1.get_Fields(7).Text;
-        ComBBarKundeOrt.Text = DBGrid1.get_Fields(8).Text;
+        ComBBarKundeAnrede.Text = DBGrid1.get_Fields(3).Text;
+        EBarKundeName.Text = DBGrid1.get_Fields(4).Text;
+        EBarKundeVorname.Text = DBGrid1.get_Fields(5).Text;
+        EBarKundeStrasse.Text = DBGrid1.get_Fields(6).Text;
+        ComBBarKundeLand.Text = DBGrid1.get_Fields(7).Text;
+        EBarKundePLZ.Text = DBGrid1.get_Fields(8).Text;
+        ComBBarKundeOrt.Text = DBGrid1.get_Fields(9).Text;
         Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
         Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
         // Joins the customer to its title table by the TITEL key. A customer whose title has no
