@@ -67,4 +67,26 @@ public class BuchhaltungBarverkaufTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("100.00|20.00", Wert("select \"ANZAHLUNG\"||'|'||\"RESTZAHLUNG\" from \"VORGANG_BARVERKAUF\" where \"POLICE\"='F6-1'"));
 		Sql("delete from \"BANK_AUSZUG\" where \"POLICE\"='F6-1'", "update \"VERWALTUNG_PARAMETER\" set \"BELEG_NR_KREIS\"='000001', \"INTERN_NR_KREIS\"='0'");
 	}
+
+	[Fact]
+	public void BarverkaufAusListeWaehlen()
+	{
+		Sql("insert into \"BANK\" (\"BANK_ID_PK\",\"BANKNAME\",\"SALDO\",\"KONTOART_ID_FK\",\"BANK_ANZEIGEN\") values ('41','AAG Pickerkasse',0,'2','')",
+			"insert into \"VORGANG_BARVERKAUF\" (\"BARVERKAUF_ID_PK\",\"POLICE\",\"BEZEICHNUNG\",\"PREIS\",\"ANZAHLUNG\",\"RESTZAHLUNG\",\"DATUM\") values (41,'F6-2','Bus Rom',80,30,50,'01.03.2024')");
+		NeueAuszugszeile("AAG Pickerkasse");
+		// Cancelling the pick goes back to accounting and, as the flags cascade, drops the unsaved line too.
+		Auf(() => { Ereignis(F.IAuszugDocumentNR); Ereignis(F.IAbbrechen); });
+		Assert.True(Auf(() => F.PBuchhaltungBuchhaltung.Visible && !F.PBarverkauf.Visible && !F.EAuszugZahlung.Enabled));
+		Auf(() => { Ereignis(F.INeu); F.EAuszug.Text = "15.03.2024"; });
+		// The picked sale comes back into the line with its amounts, as a typed number does.
+		Auf(() => { Ereignis(F.IAuszugDocumentNR); Zeile(F.DBGridBarverkaufListe, 2, "F6-2"); Ereignis(F.DBGridBarverkaufListe, "OnDblClick"); });
+		Assert.Empty(Meldungen);
+		Assert.True(Auf(() => F.PBuchhaltungBuchhaltung.Visible && !F.PBarverkauf.Visible));
+		Assert.Equal("F6-2|41|80,00|30,00|50,00|50,00|Einnahmen|Bus Rom", Auf(() => string.Join("|", F.EAuszugDocumentNR.Text, F.EAuszugDocument_ID.Text, F.EAuszugReisepreis.Text, F.EAuszugZahlungErhalten.Text, F.EAuszugRestzahlung.Text, F.EAuszugZahlung.Text, F.ComBAuszugArt.Text, F.EAuszugText.Text)));
+		Auf(() => { F.EAuszugKonto1_1.Text = "1410"; Ereignis(F.EAuszugKonto1_1, "OnExit"); Ereignis(F.ISpeichern); });
+		Assert.Empty(Meldungen);
+		// The sale's paid amount is the sum of its posted lines: the 50 of this one.
+		Assert.Equal("50.00|30.00", Wert("select \"ANZAHLUNG\"||'|'||\"RESTZAHLUNG\" from \"VORGANG_BARVERKAUF\" where \"POLICE\"='F6-2'"));
+		Sql("delete from \"BANK_AUSZUG\" where \"POLICE\"='F6-2'", "update \"VERWALTUNG_PARAMETER\" set \"BELEG_NR_KREIS\"='000001', \"INTERN_NR_KREIS\"='0'");
+	}
 }

@@ -340,4 +340,38 @@ public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 		// The posting moved the number ranges on; other tests of this class start from the start rows.
 		Sql("delete from \"BANK_AUSZUG\" where \"VORGANG_ID_FK\"='000020'", "update \"VERWALTUNG_PARAMETER\" set \"BELEG_NR_KREIS\"='000001', \"INTERN_NR_KREIS\"='0'");
 	}
+
+	[Fact]
+	public void AuszugszeileVorgangAusListeWaehlen()
+	{
+		Sql("insert into \"BANK\" (\"BANK_ID_PK\",\"BANKNAME\",\"SALDO\",\"KONTOART_ID_FK\",\"BANK_ANZEIGEN\") values ('81','AAF Pickerbank',0,'2','')",
+			"insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\") values ('000030','2','1','Picker','Paul')",
+			"insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"DATUM\",\"VORGANG_ABGESCHLOSSEN\") values ('000030','000030','01.03.2024','')",
+			"insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"VORGANG_ABGESCHLOSSEN\") values ('000031','000030','X')",
+			"insert into \"VORGANG_LEISTUNGEN\" (\"VORGANG_LEISTUNGEN_ID_PK\",\"VORGANG_ID_FK\",\"PREIS1\",\"ZAHLUNGSART_ID_FK\") values ('930','000030',300,'2')",
+			"insert into \"VORGANG_ZAHLUNGEN\" (\"VORGANG_ID_FK\",\"PREIS\",\"ANZAHLUNG\",\"ZAHLUNG\",\"RESTZAHLUNG\",\"INKASSO\",\"VERANSTALTER_ZAHLUNG\",\"VERANSTALTER_RESTZAHLUNG\",\"PROVISION_EUR\",\"PROVISION_STEUERFREI\") values ('000030',0,0,0,0,0,0,0,0,0)");
+		BuchhaltungOeffnen();
+		Auf(() =>
+		{
+			Zeile(F.DBGridBuchhaltungBank, 2, "AAF Pickerbank");
+			F.PCBuchhaltung.ActivePage = F.TSBuchhaltungAuszuege;
+			Ereignis(F.INeu);
+			F.EAuszug.Text = "15.03.2024";
+			// Enter on a closed booking refuses it and goes back to the line.
+			Ereignis(F.IAuszugVorgangNR);
+			Zeile(F.DBGridVorgaenge_Liste, 1, "000031");
+			Taste(F.DBGridVorgaenge_Liste, 13);
+		});
+		Assert.Equal(new[] { "Vergang kann nicht gebucht werden! Vorgang ist abgeschlossen!" }, Meldungen);
+		Assert.True(Auf(() => F.PBuchhaltungBuchhaltung.Visible));
+		// A double-click takes the booking over with its figures, as typing its number does.
+		Auf(() => { Meldungen.Clear(); Ereignis(F.IAuszugVorgangNR); Zeile(F.DBGridVorgaenge_Liste, 1, "000030"); Ereignis(F.DBGridVorgaenge_Liste, "OnDblClick"); });
+		Assert.Empty(Meldungen);
+		Assert.True(Auf(() => F.PBuchhaltungBuchhaltung.Visible && !F.PVorgangsverwaltung2.Visible));
+		Assert.Equal("000030|300,00|Picker", Auf(() => F.EAuszugVorgang.Text + "|" + F.EAuszugReisepreis.Text + "|" + F.DBEAuszugName.Text));
+		Auf(() => { F.EAuszugZahlung.Text = "300,00"; F.EAuszugKonto1_1.Text = "1410"; Ereignis(F.EAuszugKonto1_1, "OnExit"); Ereignis(F.ISpeichern); });
+		Assert.Empty(Meldungen);
+		Assert.Equal("Einnahmen|300.00|81", Wert("select \"EINNAHME_AUSGABE\"||'|'||\"BETRAG\"||'|'||\"BANK_ID_FK\" from \"BANK_AUSZUG\" where \"VORGANG_ID_FK\"='000030'"));
+		Sql("delete from \"BANK_AUSZUG\" where \"VORGANG_ID_FK\"='000030'", "update \"VERWALTUNG_PARAMETER\" set \"BELEG_NR_KREIS\"='000001', \"INTERN_NR_KREIS\"='0'");
+	}
 }
