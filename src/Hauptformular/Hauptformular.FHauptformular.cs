@@ -373,6 +373,9 @@ namespace Hauptformular {
                 EBusLF_NR.Text = "";
                 EBusTicketNR.Text = "";
                 EBusTransportmittel.Text = "";
+                // The vehicle of a new leg belongs to the booking's customer as well, so the
+                // customer key is taken even while the booking has no flight or bus leg yet.
+                EBusKD_ID.Text = SysUtils.Trim(DBGridVorgaenge_Liste.get_Fields(7).Text);
                 // No ticket row has the foreign key '0', so this query returns an empty result. It
                 // empties the bus ticket grid until a real bus row is loaded below.
                 Datenmodul.Units.Datenmodul.DataModule1.ADODSBusTicket.Active = false;

@@ -237,7 +237,7 @@ namespace Hauptformular {
                         global::Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"LF_NR\" from \"VORGANG_BUS\" where \"VORGANG_BUS_ID_PK\"=:BUS_ID");
                         global::Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("BUS_ID").Value = neueBusId;
                         ((Borland.Vcl.TCustomADODataSet)(global::Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Active = true;
-                        EFlugdatenLF_NR.Text = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TField)(((Borland.Vcl.TDataSet)(global::Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0))).Text);
+                        EBusLF_NR.Text = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TField)(((Borland.Vcl.TDataSet)(global::Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0))).Text);
                     }
                     else {
                         // Update path: the row is matched by LF_NR, not by VORGANG_BUS_ID_PK.

@@ -1,0 +1,82 @@
+using System;
+using Xunit;
+using static Hilfen;
+using static Programm;
+
+/// <summary>Job V16: bus / transport legs of a booking, their tickets and the customer's vehicle.</summary>
+public class VorgangBusTests : IClassFixture<NeueDatenbank>
+{
+	static bool angelegt;
+
+	/// <summary>A customer with booking 000090 from Berlin to Wien, once for the class.</summary>
+	static void Testdaten()
+	{
+		if (angelegt) return;
+		angelegt = true;
+		Sql("insert into \"KUNDE\" (\"KD_ID_PK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"LAND\") values ('000300','2','1','Fahrer','Fritz','1')",
+			"insert into \"VORGANG_REISEZIEL\" (\"VORGANG_REISEZIEL_ID_PK\",\"CODE\",\"REISEZIEL\") values ('Z7','BER','Berlin')",
+			"insert into \"VORGANG_REISEZIEL\" (\"VORGANG_REISEZIEL_ID_PK\",\"CODE\",\"REISEZIEL\") values ('Z8','VIE','Wien')",
+			"insert into \"VORGANG_ABFAHRTORT\" (\"VORGANG_ABFAHRTORT_ID_PK\",\"ABFAHRTORT\") values ('A3','Busbahnhof')",
+			"insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"VOM\",\"BIS\",\"DATUM\",\"VORGANG_STATUS_ID_FK\",\"BUCHUNGSART\",\"USER_ID_FK\",\"RECHNUNGS_NR\",\"ANZAHLUNG\",\"UMSATZ\",\"VORGANG_ABGESCHLOSSEN\") values ('000090','000300','03.07.2030','10.07.2030','02.01.2030','1','Filiale','1','0',0,'X','')",
+			"insert into \"VORGANG_ZAHLUNGEN\" (\"VORGANG_ID_FK\",\"PREIS\",\"ANZAHLUNG\",\"ZAHLUNG\",\"RESTZAHLUNG\",\"INKASSO\",\"VERANSTALTER_ZAHLUNG\",\"VERANSTALTER_RESTZAHLUNG\",\"PROVISION_EUR\",\"PROVISION_STEUERFREI\") values ('000090',0,0,0,0,0,0,0,0,0)");
+	}
+
+	/// <summary>Opens booking 000090 from the booking list and shows its "Flug / Bus" tab.</summary>
+	static void BusTabOeffnen()
+	{
+		Auf(() => Ereignis(F.IVorgangsverwaltung));
+		Auf(() => { F.ComBSuche.Text = "VORGANGS-NR"; F.ESuchen.Text = "90"; Taste(F.ESuchen, 13); });
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSVorgang);
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSListeFlugdaten);
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSFlugdaten);
+	}
+
+	/// <summary>Picks the destination with the given code in the destination picker (double-click).</summary>
+	static void ZielWaehlen(object bild, string code)
+	{
+		Auf(() => Ereignis(bild));
+		Auf(() =>
+		{
+			var ziele = VerwaltungReiseziele.Units.VerwaltungReiseziele.VerwaltungReiseziel.ADODSReiseziel;
+			ziele.First();
+			while (!ziele.Eof && ziele.FieldByName("CODE").AsString.Trim() != code) ziele.Next();
+			Ereignis(F.DBGridReiseziel, "OnDblClick");
+		});
+	}
+
+	[Fact]
+	public void BusfahrtMitTicketUndFahrzeug()
+	{
+		Testdaten();
+		Anmelden();
+		BusTabOeffnen();
+		Auf(() => Ereignis(F.IBusNeu));
+		Assert.Equal("03.07.2030", Auf(() => F.EBusDatum.Text));
+		ZielWaehlen(F.IBusVon, "BER");
+		ZielWaehlen(F.IBusNach, "VIE");
+		Assert.Equal("BER|Wien", Auf(() => F.EBusVon1.Text + "|" + F.EBusNach2.Text));
+		Auf(() => { F.EBusAb.Text = "08:30:00"; F.ComBBusAbfahrtsort.Text = "Busbahnhof"; F.EBusTransportmittel.Text = "Reisebus"; Meldungen.Clear(); Ereignis(F.IBusSpeichern); });
+		Assert.Empty(Meldungen);
+		Assert.Equal("000090|Z7|Z8|08:30|A3|Reisebus|2030-07-03", Wert("select VORGANG_ID_FK||'|'||REISEZIEL_ID_FK_AB||'|'||REISEZIEL_ID_FK_ZIEL||'|'||AB||'|'||ABFAHRTORT_ID_FK||'|'||TRANSPORTMITTEL||'|'||TAG from VORGANG_BUS"));
+		Assert.Equal(1, Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADODSBusdaten.RecordCount));
+
+		Auf(() => { Ereignis(F.IBusTicketNeu); F.EBusTicketNR.Text = "B-4711"; Meldungen.Clear(); Ereignis(F.IBusTicketSpeichern); });
+		Assert.Empty(Meldungen);
+		Assert.Equal("B-4711", Wert("select TICKET_NR from VORGANG_BUS_TICKET"));
+
+		// A new vehicle of the customer, picked for the leg.
+		Auf(() => { Ereignis(F.IBusBearbeiten); Ereignis(F.IBusFahrzeug); });
+		Assert.True(Auf(() => F.PKundeFahrzeug.Visible));
+		Auf(() => { Ereignis(F.IFahrzeugNeu); F.EKundeKennzeichen.Text = "B-XY 12"; F.EKundeFahrzeugtyp.Text = "Kombi"; Ereignis(F.IFahrzeugSpeichern); });
+		Assert.Equal("000300|B-XY 12|Kombi", Wert("select KD_ID_FK||'|'||KENNZEICHEN||'|'||FAHRZEUGTYP from KUNDE_KFZ"));
+		Auf(() => Ereignis(F.DBGridKundeFahrzeug, "OnDblClick"));
+		Assert.Equal("Kombi|B-XY 12", Auf(() => F.EBusFahrzeugtyp.Text + "|" + F.EBusKennzeichen.Text));
+		Auf(() => Ereignis(F.IBusSpeichern));
+		Assert.Equal("1|" + Wert("select KD_KFZ_ID_PK from KUNDE_KFZ"), Wert("select count(*)||'|'||max(KD_KFZ_ID_FK) from VORGANG_BUS"));
+
+		// The leg is deleted once its ticket is gone.
+		Auf(() => { Ereignis(F.IBusTicketLoeschen); Ereignis(F.IBusLoeschen); });
+		Assert.Equal("0|0", Wert("select (select count(*) from VORGANG_BUS)||'|'||(select count(*) from VORGANG_BUS_TICKET) from rdb$database"));
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSVorgaenge);
+	}
+}
