@@ -44,6 +44,17 @@ public class VorgangBusTests : IClassFixture<NeueDatenbank>
 		});
 	}
 
+	/// <summary>Moves the vehicle list to the customer's vehicle with this plate, as a click on its row.</summary>
+	static void FahrzeugWaehlen(string kennzeichen)
+	{
+		Auf(() =>
+		{
+			var fahrzeuge = Datenmodul.Units.Datenmodul.DataModule1.ADODSKundeFahrzeug;
+			fahrzeuge.First();
+			while (!fahrzeuge.Eof && fahrzeuge.FieldByName("KENNZEICHEN").AsString.Trim() != kennzeichen) fahrzeuge.Next();
+		});
+	}
+
 	[Fact]
 	public void BusfahrtMitTicketUndFahrzeug()
 	{
@@ -64,19 +75,73 @@ public class VorgangBusTests : IClassFixture<NeueDatenbank>
 		Assert.Empty(Meldungen);
 		Assert.Equal("B-4711", Wert("select TICKET_NR from VORGANG_BUS_TICKET"));
 
-		// A new vehicle of the customer, picked for the leg.
+		// A new vehicle of the customer, changed in the vehicle panel and picked for the leg.
 		Auf(() => { Ereignis(F.IBusBearbeiten); Ereignis(F.IBusFahrzeug); });
 		Assert.True(Auf(() => F.PKundeFahrzeug.Visible));
 		Auf(() => { Ereignis(F.IFahrzeugNeu); F.EKundeKennzeichen.Text = "B-XY 12"; F.EKundeFahrzeugtyp.Text = "Kombi"; Ereignis(F.IFahrzeugSpeichern); });
-		Assert.Equal("000300|B-XY 12|Kombi", Wert("select KD_ID_FK||'|'||KENNZEICHEN||'|'||FAHRZEUGTYP from KUNDE_KFZ"));
+		FahrzeugWaehlen("B-XY 12");
+		Assert.Equal("B-XY 12|Kombi", Auf(() => F.EKundeKennzeichen.Text + "|" + F.EKundeFahrzeugtyp.Text));
+		Auf(() => { Ereignis(F.IFahrzeugBearbeiten); F.EKundeFahrzeugtyp.Text = "Wohnmobil"; Ereignis(F.IFahrzeugSpeichern); });
+		Assert.Equal("000300|Wohnmobil", Wert("select KD_ID_FK||'|'||FAHRZEUGTYP from KUNDE_KFZ where KENNZEICHEN='B-XY 12'"));
+		FahrzeugWaehlen("B-XY 12");
 		Auf(() => Ereignis(F.DBGridKundeFahrzeug, "OnDblClick"));
-		Assert.Equal("Kombi|B-XY 12", Auf(() => F.EBusFahrzeugtyp.Text + "|" + F.EBusKennzeichen.Text));
+		Assert.Equal("Wohnmobil|B-XY 12|True", Auf(() => F.EBusFahrzeugtyp.Text + "|" + F.EBusKennzeichen.Text + "|" + F.PVorgangsverwaltung2.Visible));
 		Auf(() => Ereignis(F.IBusSpeichern));
-		Assert.Equal("1|" + Wert("select KD_KFZ_ID_PK from KUNDE_KFZ"), Wert("select count(*)||'|'||max(KD_KFZ_ID_FK) from VORGANG_BUS"));
+		Assert.Equal("1|" + Wert("select KD_KFZ_ID_PK from KUNDE_KFZ where KENNZEICHEN='B-XY 12'"), Wert("select count(*)||'|'||max(KD_KFZ_ID_FK) from VORGANG_BUS"));
 
 		// The leg is deleted once its ticket is gone.
 		Auf(() => { Ereignis(F.IBusTicketLoeschen); Ereignis(F.IBusLoeschen); });
 		Assert.Equal("0|0", Wert("select (select count(*) from VORGANG_BUS)||'|'||(select count(*) from VORGANG_BUS_TICKET) from rdb$database"));
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSVorgaenge);
+	}
+
+	[Fact]
+	public void PflichtangabenUndVerwendeteDaten()
+	{
+		Testdaten();
+		Anmelden();
+		BusTabOeffnen();
+		// A leg needs Von and Nach; nothing is written without them.
+		Auf(() => { Ereignis(F.IBusNeu); Meldungen.Clear(); Ereignis(F.IBusSpeichern); });
+		Assert.Equal(new[] { "Von muß angegeben werden!" }, Meldungen);
+		ZielWaehlen(F.IBusVon, "VIE");
+		Auf(() => { Meldungen.Clear(); Ereignis(F.IBusSpeichern); });
+		Assert.Equal(new[] { "Nach muß angegeben werden!" }, Meldungen);
+		Assert.Equal("0", Wert("select count(*) from VORGANG_BUS where REISEZIEL_ID_FK_AB='Z8'"));
+
+		// A ticket needs its number and a saved leg.
+		Auf(() => { Ereignis(F.IBusTicketNeu); Meldungen.Clear(); Ereignis(F.IBusTicketSpeichern); F.EBusTicketNR.Text = "R-1"; Ereignis(F.IBusTicketSpeichern); });
+		Assert.Equal(new[] { "Dokumentennummer muß angegeben werden!", "Bitte erst das Transportmittel abspeichern!" }, Meldungen);
+		Assert.Equal("0", Wert("select count(*) from VORGANG_BUS_TICKET where TICKET_NR='R-1'"));
+		ZielWaehlen(F.IBusNach, "BER");
+		Auf(() => { Ereignis(F.IBusSpeichern); Ereignis(F.IBusTicketNeu); F.EBusTicketNR.Text = "R-1"; Ereignis(F.IBusTicketSpeichern); });
+		Assert.Equal("1", Wert("select count(*) from VORGANG_BUS_TICKET where TICKET_NR='R-1'"));
+
+		// A vehicle needs its plate; a vehicle a leg uses is not deleted.
+		Auf(() => { Ereignis(F.IBusFahrzeug); Ereignis(F.IFahrzeugNeu); Meldungen.Clear(); Ereignis(F.IFahrzeugSpeichern); });
+		Assert.Equal(new[] { "Fahrzeugtyp muß angegeben werden!" }, Meldungen);
+		Auf(() => { F.EKundeKennzeichen.Text = "W-AB 3"; Ereignis(F.IFahrzeugSpeichern); });
+		FahrzeugWaehlen("W-AB 3");
+		Auf(() => { Ereignis(F.DBGridKundeFahrzeug, "OnDblClick"); Ereignis(F.IBusSpeichern); });
+		Auf(() => Ereignis(F.IBusFahrzeug));
+		FahrzeugWaehlen("W-AB 3");
+		Auf(() => { Meldungen.Clear(); Ereignis(F.IFahrzeugLoeschen); });
+		Assert.Equal(new[] { "Fahrzeug kann nicht gelöscht werden! Wird verwendet!" }, Meldungen);
+		Assert.Equal("1", Wert("select count(*) from KUNDE_KFZ where KENNZEICHEN='W-AB 3'"));
+		// Cancel leaves the vehicle panel without a choice.
+		Auf(() => Ereignis(F.IAbbrechen));
+		Assert.Equal("False|True", Auf(() => F.PKundeFahrzeug.Visible + "|" + F.PVorgangsverwaltung2.Visible));
+
+		// A leg with a ticket is not deleted (the form is emptied all the same).
+		Auf(() => { Meldungen.Clear(); Ereignis(F.IBusLoeschen); });
+		Assert.Equal(new[] { "Datensatz kann nicht gelöscht werden! Wird verwendet" }, Meldungen);
+		Assert.Equal("1", Wert("select count(*) from VORGANG_BUS where REISEZIEL_ID_FK_AB='Z8'"));
+
+		// clean up: ticket and leg go, the booking list is the page shown next time
+		Auf(() => Ereignis(F.IBusTicketLoeschen));
+		Auf(() => { F.PCVorgangsverwaltung.ActivePage = F.TSListeFlugdaten; F.PCVorgangsverwaltung.ActivePage = F.TSFlugdaten; });
+		Auf(() => Ereignis(F.IBusLoeschen));
+		Assert.Equal("0", Wert("select count(*) from VORGANG_BUS"));
 		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSVorgaenge);
 	}
 }

@@ -475,9 +475,9 @@ namespace Datenmodul {
             if ((System.String.Compare(Count, "0") != 0)) {
                 Hauptformular.Units.Hauptformular.FHauptformular.EKundeFahrzeug_ID.Text = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.DBGridKundeFahrzeug.get_Fields(0).Text
                     );
-                Hauptformular.Units.Hauptformular.FHauptformular.EKundeKennzeichen.Text = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.DBGridKundeFahrzeug.get_Fields(1).Text
+                Hauptformular.Units.Hauptformular.FHauptformular.EKundeKennzeichen.Text = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.DBGridKundeFahrzeug.get_Fields(2).Text
                     );
-                Hauptformular.Units.Hauptformular.FHauptformular.EKundeFahrzeugtyp.Text = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.DBGridKundeFahrzeug.get_Fields(2).Text
+                Hauptformular.Units.Hauptformular.FHauptformular.EKundeFahrzeugtyp.Text = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.DBGridKundeFahrzeug.get_Fields(1).Text
                     );
                 Hauptformular.Units.Hauptformular.FHauptformular.EKundeHoehe.Text = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.DBGridKundeFahrzeug.get_Fields(4).Text
                     );

@@ -462,9 +462,9 @@ namespace Hauptformular {
 					s_mietwagen = " ";
 				}
 
-				// An empty vehicle ID means insert. Otherwise the update is keyed by EFahrzeugID,
-				// a different field from the EKundeFahrzeug_ID tested here; if EFahrzeugID is
-				// empty, nothing is written but the list is still reloaded.
+				// An empty vehicle ID means insert. Otherwise the update is keyed by the same
+				// EKundeFahrzeug_ID of this panel (EFahrzeugID belongs to the customer's own
+				// vehicle panel and is not filled here).
 				if(EKundeFahrzeug_ID.Text == "")
 				{
 					ADOQInsert_Auto = DataModule1.ADOQAllgemain;
@@ -479,7 +479,7 @@ namespace Hauptformular {
 					ADOQInsert_Auto.ExecSQL();
 
 				}
-				else if (SysUtils.Trim(EFahrzeugID.Text) != "")
+				else if (SysUtils.Trim(EKundeFahrzeug_ID.Text) != "")
 				{
 					sql2 = DataModule1.ADOQAllgemain.SQL;
 					sql2.Clear();
@@ -489,7 +489,7 @@ namespace Hauptformular {
 						",\"BREITE\"=" + "'" + SqlText(s_breite) + "'" + 
 						",\"HOEHE\"=" + "'" + SqlText(s_hoehe) + "'" + 
 						",\"MIETWAGEN\"=" + "'" + s_mietwagen + "'" +  
-						"where \"KD_KFZ_ID_PK\"=" + "'" + SqlText(SysUtils.Trim(EFahrzeugID.Text)) + "'");
+						"where \"KD_KFZ_ID_PK\"=" + "'" + SqlText(SysUtils.Trim(EKundeFahrzeug_ID.Text)) + "'");
 					DataModule1.ADOQAllgemain.ExecSQL();
 				}
 				DataModule1.ADODSKundeFahrzeug.Active=false;
