@@ -30,6 +30,15 @@ public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 		Assert.Equal(wert, grid.get_Fields(spalte).Text);
 	}
 
+	/// <summary>The values of one column over all rows of the grid.</summary>
+	static System.Collections.Generic.List<string> Spalte(Borland.Vcl.TDBGrid grid, int spalte)
+	{
+		var werte = new System.Collections.Generic.List<string>();
+		var daten = grid.DataSource.DataSet;
+		for (daten.First(); !daten.Eof; daten.Next()) werte.Add(grid.get_Fields(spalte).Text);
+		return werte;
+	}
+
 	[Fact]
 	public void AuszugszeileMitVorsteuerBuchen()
 	{
@@ -101,13 +110,37 @@ public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 		});
 		Assert.Equal("4711|2|X|0.00", Wert("select \"KONTO_NR\"||'|'||\"KONTOART_ID_FK\"||'|'||\"AUSZUG\"||'|'||\"SALDO\" from \"BANK\" where \"BANKNAME\"='Sparkasse'"));
 		Assert.False(Auf(() => F.EBankBankname.Enabled));
-		Assert.Contains("Sparkasse", Auf(() =>
+		Assert.Contains("Sparkasse", Auf(() => Spalte(F.DBGridBuchhaltungBank, 2)));
+	}
+
+	[Fact]
+	public void BankBearbeitenUndAbbrechen()
+	{
+		Sql("insert into \"BANK\" (\"BANK_ID_PK\",\"BANKNAME\",\"KONTO_NR\",\"SALDO\",\"KASSE\",\"KONTOART_ID_FK\",\"KONTENRAHMEN_ID_FK\",\"BANK_ANZEIGEN\") values ('55','AAE Altbank','555',25,'X','2','1210','')");
+		BuchhaltungOeffnen();
+		Auf(() =>
 		{
-			var namen = new System.Collections.Generic.List<string>();
-			var daten = F.DBGridBuchhaltungBank.DataSource.DataSet;
-			for (daten.First(); !daten.Eof; daten.Next()) namen.Add(F.DBGridBuchhaltungBank.get_Fields(2).Text);
-			return namen;
-		}));
+			Zeile(F.DBGridBuchhaltungBank, 2, "AAE Altbank");
+			Ereignis(F.IBearbeiten);
+			Assert.Equal("555", F.EBankKonto_Nr.Text);
+			F.EBankBankname.Text = "AAE Neubank";
+			Ereignis(F.ISpeichern);
+		});
+		// Same row, the fields not typed in kept, the ledger account not in the list kept too.
+		string bank = "select \"BANKNAME\"||'|'||\"KONTO_NR\"||'|'||\"KASSE\"||'|'||\"KONTOART_ID_FK\"||'|'||\"KONTENRAHMEN_ID_FK\"||'|'||\"SALDO\" from \"BANK\" where \"BANKNAME\" like 'AAE%'";
+		Assert.Equal("AAE Neubank|555|X|2|1210|25.00", Wert(bank));
+		Auf(() =>
+		{
+			Zeile(F.DBGridBuchhaltungBank, 2, "AAE Neubank");
+			Ereignis(F.IBearbeiten);
+			F.EBankBankname.Text = "AAE Verworfen";
+			Ereignis(F.IAbbrechen);
+		});
+		Assert.Equal("AAE Neubank|555|X|2|1210|25.00", Wert(bank));
+		Assert.False(Auf(() => F.EBankBankname.Enabled));
+		// The banks' page of the basic settings (TSBankShow) lists it too.
+		Auf(() => { Ereignis(F.IVerwaltung); F.PCKundeVerwaltung.ActivePage = F.TSBank; });
+		Assert.Contains("AAE Neubank", Auf(() => Spalte(F.DBGridVerwaltungBank, 2)));
 	}
 
 	[Fact]

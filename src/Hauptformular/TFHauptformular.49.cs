@@ -649,6 +649,27 @@ namespace Hauptformular
                 if (Bank == true)
                 {
                     BankBearbeiten = true;
+                    // The bank to edit is the current row of the bank list, as the statements
+                    // take their bank from it; the columns are those of the list's query
+                    // (TSBuchhaltungBankKasseShow). The ledger account is not in the list, so it
+                    // is read from the bank, else saving would clear it.
+                    EBankLF_NR.Text = SysUtils.Trim(DBGridBuchhaltungBank.get_Fields(0).Text);
+                    EBankBank_ID.Text = SysUtils.Trim(DBGridBuchhaltungBank.get_Fields(1).Text);
+                    EBankBankname.Text = SysUtils.Trim(DBGridBuchhaltungBank.get_Fields(2).Text);
+                    EBankKonto_Nr.Text = SysUtils.Trim(DBGridBuchhaltungBank.get_Fields(3).Text);
+                    EBank_BLZ.Text = SysUtils.Trim(DBGridBuchhaltungBank.get_Fields(4).Text);
+                    EBankSaldo.Text = SysUtils.Trim(DBGridBuchhaltungBank.get_Fields(5).Text);
+                    CBBankAuszug.Checked = SysUtils.Trim(DBGridBuchhaltungBank.get_Fields(6).Text) == "X";
+                    CBBankKasse.Checked = SysUtils.Trim(DBGridBuchhaltungBank.get_Fields(7).Text) == "X";
+                    REBankNotiz.Text = DBGridBuchhaltungBank.get_Fields(8).Text;
+                    ComBBank_Kontoart.Text = SysUtils.Trim(DBGridBuchhaltungBank.get_Fields(9).Text);
+                    EBank_Kontoart.Text = SysUtils.Trim(DBGridBuchhaltungBank.get_Fields(10).Text);
+                    Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
+                    Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
+                    Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"KONTENRAHMEN_ID_FK\" from \"BANK\" where \"BANK_ID_PK\"=:BANK_ID");
+                    Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("BANK_ID").Value = EBankBank_ID.Text;
+                    Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
+                    EBank_KontenrahmenNr.Text = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text);
                     EBankBankname.Enabled = true;
                     EBankKonto_Nr.Enabled = true;
                     EBank_BLZ.Enabled = true;
