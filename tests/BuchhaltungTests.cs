@@ -116,7 +116,8 @@ public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 	[Fact]
 	public void BankBearbeitenUndAbbrechen()
 	{
-		Sql("insert into \"BANK\" (\"BANK_ID_PK\",\"BANKNAME\",\"KONTO_NR\",\"SALDO\",\"KASSE\",\"KONTOART_ID_FK\",\"KONTENRAHMEN_ID_FK\",\"BANK_ANZEIGEN\") values ('55','AAE Altbank','555',25,'X','2','1210','')");
+		Sql("insert into \"BANK\" (\"BANK_ID_PK\",\"BANKNAME\",\"KONTO_NR\",\"SALDO\",\"KASSE\",\"KONTOART_ID_FK\",\"KONTENRAHMEN_ID_FK\",\"BANK_ANZEIGEN\") values ('55','AAE Altbank','555',25,'X','2','1210','')",
+			"insert into \"BANK_KONTENRAHMEN\" (\"KONTO_NR\",\"NAME\",\"MWST_PRO\",\"ART\",\"KONTOART_ID_FK\",\"AUSWERTUNG_GUV_ID_FK\") values ('1810','Neue Bank',0,'Einnahmen','1','3')");
 		BuchhaltungOeffnen();
 		Auf(() =>
 		{
@@ -133,6 +134,15 @@ public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 		{
 			Zeile(F.DBGridBuchhaltungBank, 2, "AAE Neubank");
 			Ereignis(F.IBearbeiten);
+			Ereignis(F.IBank_KontoNr);
+			Zeile(F.DBGridKontenrahmen, 2, "1810");
+			Ereignis(F.DBGridKontenrahmen, "OnDblClick");
+		});
+		// The chart picker hands back the account number and returns to the bank.
+		Assert.Equal("1810", Auf(() => F.EBank_KontenrahmenNr.Text));
+		Assert.True(Auf(() => F.EBankBankname.Enabled && F.PBuchhaltungBuchhaltung.Visible));
+		Auf(() =>
+		{
 			F.EBankBankname.Text = "AAE Verworfen";
 			Ereignis(F.IAbbrechen);
 		});
