@@ -60,6 +60,8 @@ public class VorgangLeistungTests : IClassFixture<NeueDatenbank>
 		Assert.True(Auf(() => F.ELeistungEinzelpreis.Enabled));
 		Assert.Equal("", Auf(() => F.ELeistung_ID.Text));
 
+		// What was typed before the picker opened is still there after the pick.
+		Auf(() => F.ELeistungBuchungsNR.Text = "HS-4711");
 		Auf(() => Ereignis(F.ILeistungUnterkunft));
 		Assert.Equal("Haus Seeblick", Auf(() => F.DBGridUnterkunft.DataSource.DataSet.Fields.get_Fields(1).Text.Trim()));
 		Auf(() => Ereignis(F.DBGridUnterkunft, "OnDblClick"));
@@ -67,18 +69,11 @@ public class VorgangLeistungTests : IClassFixture<NeueDatenbank>
 		Assert.True(Auf(() => F.PVorgangsverwaltung2.Visible));
 		Assert.Equal("31", Auf(() => F.ELeistung_ID.Text));
 		Assert.Equal("Haus Seeblick", Auf(() => F.ComBLeistung.Text));
-		// The booking's service tab is filled anew on return, so the rest is typed after the pick.
-		Auf(() =>
-		{
-			F.ELeistungLeistungsart.Text = "Pension";
-			F.ELeistungLeistungsart_ID.Text = "8";
-			F.ELeistungEinzelpreis.Text = "300,00";
-			F.ComBLeistungZahlungsart.Text = "Bar";
-		});
+		Assert.Equal("300,00|Bar|HS-4711", Auf(() => F.ELeistungEinzelpreis.Text + "|" + F.ComBLeistungZahlungsart.Text + "|" + F.ELeistungBuchungsNR.Text));
 
 		Auf(() => { Meldungen.Clear(); Ereignis(F.ISpeichern); });
 		Assert.Empty(Meldungen);
-		Assert.Equal("31|8", Wert("select UNTERKUNFT_ID_FK||'|'||LEISTUNG_ID_FK from VORGANG_LEISTUNGEN where VORGANG_ID_FK='000070' and PREIS=300"));
+		Assert.Equal("31|8|HS-4711", Wert("select UNTERKUNFT_ID_FK||'|'||LEISTUNG_ID_FK||'|'||BUCHUNGS_NR from VORGANG_LEISTUNGEN where VORGANG_ID_FK='000070' and PREIS=300"));
 	}
 
 	[Fact]

@@ -151,7 +151,8 @@ namespace VerwaltungLeistungen
 				F.Vorgang_Leistung = true;
 				F.LeistungBearbeiten = true;
 				F.PVorgangsverwaltung2.Visible = true;
-				// After the panel shows: TSLeistungShow fills the service edits anew.
+				// The services tab keeps what was typed: its OnShow does not run again when only the
+				// panel comes back.
 				F.ELeistung_ID.Text = id;
 				F.ComBLeistung.Text = name;
 			}
@@ -178,8 +179,7 @@ namespace VerwaltungLeistungen
 				F.Vorgang_Leistung = true;
 				F.LeistungBearbeiten = true;
 				F.PVorgangsverwaltung2.Visible = true;
-				// Only the picker is left: IAbbrechenClick must not cancel the service under it too
-				// (set after the panel shows, since TSLeistungShow clears it).
+				// Only the picker is left: IAbbrechenClick must not cancel the service under it too.
 				F.Vorgang_Leistung2 = true;
 			}
 			else if (LA == "MarketingLeistung")
