@@ -80,6 +80,42 @@ public class VorgangFlugTests : IClassFixture<NeueDatenbank>
 	}
 
 	[Fact]
+	public void GebuchtesServiceentgeltEntfernenBuchtZurueck()
+	{
+		Testdaten();
+		// Booking 000081 with service S2 and its fee of 15 (VAT 2,39), not posted yet; the till already holds 100.
+		Sql("insert into \"VORGANG\" (\"VORGANG_ID_PK\",\"KD_ID_FK\",\"VOM\",\"BIS\",\"DATUM\",\"VORGANG_ABGESCHLOSSEN\") values ('000081','000200','01.06.2030','14.06.2030','02.01.2030','')",
+			"insert into \"VORGANG_LEISTUNGEN\" (\"VORGANG_LEISTUNGEN_ID_PK\",\"VORGANG_ID_FK\",\"LEISTUNG_ID_FK\",\"PREIS1\",\"PREIS\",\"MWST_PRO\",\"ANZAHL_ZIMMER\") values ('S2','000081','8',100,100,19,1)",
+			"insert into \"VORGANG_SERVICE_RELATION\" values ('R81','S2','7',15,1,2.39,'')",
+			"insert into \"BANK_AUSZUG\" (\"BANK_ID_FK\",\"DATUM\",\"EINNAHME\",\"SALDO\",\"TEXT\") values ('1',current_date,100,100,'Bestand')",
+			"update \"BANK\" set \"SALDO\"=100 where \"BANK_ID_PK\"='1'");
+		Anmelden();
+		Lizenz();
+		// A statement line of the till that pays the booking posts its fee.
+		Auf(() => { Ereignis(F.IBuchhaltung); F.PCBuchhaltung.ActivePage = F.TSBuchhaltungAuszuege; Ereignis(F.INeu); F.EAuszug.Text = "15.03.2030"; F.EAuszugVorgang.Text = "81"; });
+		MitMessageBox(WF.DialogResult.Yes, () => Ereignis(F.EAuszugVorgang, "OnExit"));
+		Assert.Equal("X", Wert("select VERBUCHT from VORGANG_SERVICE_RELATION where VORGANG_SERVICE_RELATION_ID_PK='R81'"));
+		Auf(() => Ereignis(F.IAbbrechen));
+		string gebucht = Wert("select max(AUSZUG_ID_PK) from BANK_AUSZUG");
+
+		// Removing the posted fee from the service books it back on the transfer account (the till).
+		Auf(() => Ereignis(F.IVorgangsverwaltung));
+		Auf(() => { F.ComBSuche.Text = "VORGANGS-NR"; F.ESuchen.Text = "81"; Taste(F.ESuchen, 13); });
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSVorgang);
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSLeistung);
+		Assert.Equal("S2", Auf(() => F.ELeistungLeistung_ID.Text));
+		Auf(() => { Ereignis(F.IBearbeiten); Meldungen.Clear(); F.LBLeistungServiceentgelt.ItemIndex = 0; Ereignis(F.BitBtnLeistungServiceentgeltEntfernen); });
+		Assert.Empty(Meldungen);
+		Assert.Equal("0", Wert("select count(*) from VORGANG_SERVICE_RELATION where LEISTUNG_ID_FK='S2'"));
+		Assert.Equal("1610:Einnahmen:15.00:115.00:000002;8410:Ausgaben:15.00:100.00:000002;1776:Ausgaben:2.39:100.00:000002", Wert("select list(KONTENRAHMEN_ID_FK||':'||EINNAHME_AUSGABE||':'||(EINNAHME+AUSGABE)||':'||SALDO||':'||BELEG_NR, ';') from (select * from BANK_AUSZUG where VORGANG_ID_FK='000081' and BANK_ID_FK='1' and AUSZUG_ID_PK>" + gebucht + " order by AUSZUG_ID_PK)"));
+		Assert.Equal("100", Wert("select SALDO from BANK where BANK_ID_PK='1'"));
+		// The reversal took the next document number (the posting had 000001) and moved the counters on.
+		Assert.Equal("000002|6", Wert("select BELEG_NR_KREIS||'|'||INTERN_NR_KREIS from VERWALTUNG_PARAMETER"));
+		// leave the booking list as the page shown next time (other classes start on a new database)
+		Auf(() => { Ereignis(F.IAbbrechen); F.PCVorgangsverwaltung.ActivePage = F.TSVorgaenge; });
+	}
+
+	[Fact]
 	public void FlugUndTicketsDesVorgangs()
 	{
 		Testdaten();
