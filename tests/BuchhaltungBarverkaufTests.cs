@@ -67,4 +67,51 @@ public class BuchhaltungBarverkaufTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("100.00|20.00", Wert("select \"ANZAHLUNG\"||'|'||\"RESTZAHLUNG\" from \"VORGANG_BARVERKAUF\" where \"POLICE\"='F6-1'"));
 		Sql("delete from \"BANK_AUSZUG\" where \"POLICE\"='F6-1'", "update \"VERWALTUNG_PARAMETER\" set \"BELEG_NR_KREIS\"='000001', \"INTERN_NR_KREIS\"='0'");
 	}
+
+	[Fact]
+	public void BarverkaufServiceentgeltVerbuchenUndZurueckbuchen()
+	{
+		// Sale B6-1 with a fee of 15 (VAT 2,39); the till (also the transfer account) already holds 100.
+		Sql("insert into \"VORGANG_BARVERKAUF_AUSWAHL\" values ('6','Visum','8400')",
+			"insert into \"VORGANG_BARVERKAUF\" (\"BARVERKAUF_ID_PK\",\"KD_ID_FK\",\"AUSWAHL_ID_FK\",\"POLICE\",\"BEZEICHNUNG\",\"PREIS\",\"ANZAHLUNG\",\"RESTZAHLUNG\",\"DATUM\") values (41,'','6','B6-1','Visum',115,0,115,'01.03.2024')",
+			"insert into \"LEISTUNG_SERVICEENTGELT\" values ('7','Buchungsgebühr',15,'VOLL','100','')",
+			"insert into \"BARVERKAUF_SERVICE_RELATION\" values (41,41,'7',15,2.39)",
+			// the look-up of a sale's fees names the booking services too, so the database holds one
+			"insert into \"VORGANG_LEISTUNGEN\" (\"VORGANG_LEISTUNGEN_ID_PK\") values ('B6')",
+			"insert into \"BANK_AUSZUG\" (\"BANK_ID_FK\",\"DATUM\",\"EINNAHME\",\"SALDO\",\"TEXT\") values ('1',current_date,100,100,'Bestand')",
+			"update \"BANK\" set \"SALDO\"=100 where \"BANK_ID_PK\"='1'");
+		NeueAuszugszeile("Kasse");
+		// The statement line that names the sale offers to post its fees.
+		Auf(() => F.EAuszugDocumentNR.Text = "B6-1");
+		Assert.Equal("Serviceentgelt für diesen Barverkauf jetzt verbuchen?", MitMessageBox(WF.DialogResult.Yes, () => Ereignis(F.EAuszugDocumentNR, "OnExit")));
+		Assert.NotEqual("0", Wert("select count(*) from \"BANK_AUSZUG\" where \"POLICE\"='B6-1' and \"TEXT\"='Serviceentgelt'"));
+		Auf(() => Ereignis(F.IAbbrechen));
+		string gebucht = Wert("select max(\"AUSZUG_ID_PK\") from \"BANK_AUSZUG\"");
+		string saldo = Wert("select \"SALDO\" from \"BANK\" where \"BANK_ID_PK\"='1'");
+
+		// Removing the posted fee from the sale books it back on the transfer account.
+		Auf(() =>
+		{
+			Ereignis(F.IBarVK);
+			Ereignis(F.TSBarverkaeufe, "OnShow");
+			F.ComBSuche.Text = "DOKUMENTENNUMMER";
+			F.ESuchen.Text = "B6-";
+			Taste(F.ESuchen, 13);
+			Ereignis(F.DBGridBarverkaufListe, "OnDblClick");
+		});
+		Assert.Equal("B6-1|1", Auf(() => F.EBarDokNr.Text + "|" + F.LBBarServiceentgelt.Items.Count));
+		Auf(() =>
+		{
+			Ereignis(F.IBearbeiten);
+			F.LBBarServiceentgelt.ItemIndex = 0;
+			Ereignis(F.BitBtnBarServiceentgeltEntfernen);
+		});
+		Assert.Equal("0", Wert("select count(*) from \"BARVERKAUF_SERVICE_RELATION\" where \"BARVERKAUF_ID_FK\"=41"));
+		// Back on the till: the fee comes in again from the organiser account, goes out of the fee account with its VAT; the balance is where it was.
+		Assert.Equal("1610:15.00:0.00:115.00;8410:0.00:15.00:100.00;1776:0.00:2.39:100.00", Wert("select list(\"KONTENRAHMEN_ID_FK\"||':'||\"EINNAHME\"||':'||\"AUSGABE\"||':'||\"SALDO\", ';') from (select * from \"BANK_AUSZUG\" where \"POLICE\"='B6-1' and \"BANK_ID_FK\"='1' and \"AUSZUG_ID_PK\">" + gebucht + " order by \"AUSZUG_ID_PK\")"));
+		Assert.Equal(saldo, Wert("select \"SALDO\" from \"BANK\" where \"BANK_ID_PK\"='1'"));
+		// The reversal's lines share the next document number, which the counters now hold.
+		Assert.Equal(Wert("select max(\"BELEG_NR\") from \"BANK_AUSZUG\" where \"POLICE\"='B6-1'"), Wert("select \"BELEG_NR_KREIS\" from \"VERWALTUNG_PARAMETER\""));
+		Assert.Equal("1", Wert("select count(distinct \"BELEG_NR\") from \"BANK_AUSZUG\" where \"POLICE\"='B6-1' and \"AUSZUG_ID_PK\">" + gebucht));
+	}
 }

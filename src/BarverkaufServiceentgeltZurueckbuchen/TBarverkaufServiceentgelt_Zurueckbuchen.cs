@@ -163,9 +163,8 @@ namespace BarverkaufServiceentgeltZurueckbuchen {
             }
             Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
             Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
-            // From here until line 230, ADOQAllgemain must keep this result open. Line 230 reads
-            // its field 2 (ENTGELT of the current, normally first, relation row). This is why the
-            // tax lookups below run on ADOQuery1 and not on ADOQAllgemain.
+            // The sale's remaining fee rows; the tax lookups below run on ADOQuery1 so this result
+            // stays open.
             Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add(@"Select ""LEISTUNG_SERVICEENTGELT"".""NAME"", ""BARVERKAUF_SERVICE_RELATION"".""SERVICEENTGELT_ID_FK"", ""BARVERKAUF_SERVICE_RELATION"".""ENTGELT"",""BARVERKAUF_SERVICE_RELATION"".""SERVICEENTGELT_MWST"",""LEISTUNG_SERVICEENTGELT"".""MWST_SATZ"",");
             Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("\"LEISTUNG_SERVICEENTGELT\".\"PRO_BERUECKSICHTIGEN\" from \"BARVERKAUF_SERVICE_RELATION\",\"LEISTUNG_SERVICEENTGELT\" Where (\"BARVERKAUF_SERVICE_RELATION\".\"SERVICEENT" +
                     "GELT_ID_FK\" = \"LEISTUNG_SERVICEENTGELT\".\"LEISTUNG_SERVICEENTGELT_ID_PK\") and (\"BARVERKAUF_ID_FK\"=:BARVERKAUF_ID_FK)");
@@ -269,10 +268,11 @@ namespace BarverkaufServiceentgeltZurueckbuchen {
                     NEGEu = "0";
                     VK_Konto_MwSt = ServiceKon;
                 }
-                // NEGAlt is the relation's ENTGELT minus the deducted share. For example, an
-                // ENTGELT of 20 minus a share of 5 gives 15. It is the amount posted to ServiceKon
-                // further down.
-                NEGAlt = Borland.Vcl.Units.SysUtils.FloatToStr(Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text)) 
+                // NEGAlt is the removed fee minus the deducted share. For example, an Entgelt of
+                // 20 minus a share of 5 gives 15. It is the amount posted to ServiceKon further
+                // down. (The caller has already deleted the fee's relation row, so the sale's
+                // remaining rows cannot give its amount.)
+                NEGAlt = Borland.Vcl.Units.SysUtils.FloatToStr(Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(Entgelt)) 
                             - Borland.Vcl.Units.SysUtils.StrToFloat(STERUABBUCH));
             }
             else {
