@@ -75,8 +75,6 @@ public class VorgangFlugTests : IClassFixture<NeueDatenbank>
 		Auf(() => { F.LBLeistungServiceentgelt.ItemIndex = 0; Ereignis(F.BitBtnLeistungServiceentgeltEntfernen); });
 		Assert.Equal("8", Wert("select list(SERVICEENTGELT_ID_FK) from VORGANG_SERVICE_RELATION where LEISTUNG_ID_FK='S1'"));
 		Assert.Equal(1, Auf(() => F.LBLeistungServiceentgelt.Items.Count));
-		// leave the booking list as the page shown next time (other classes start on a new database)
-		Auf(() => { Ereignis(F.IAbbrechen); F.PCVorgangsverwaltung.ActivePage = F.TSVorgaenge; });
 	}
 
 	[Fact]
@@ -111,8 +109,6 @@ public class VorgangFlugTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("100", Wert("select SALDO from BANK where BANK_ID_PK='1'"));
 		// The reversal took the next document number (the posting had 000001) and moved the counters on.
 		Assert.Equal("000002|6", Wert("select BELEG_NR_KREIS||'|'||INTERN_NR_KREIS from VERWALTUNG_PARAMETER"));
-		// leave the booking list as the page shown next time (other classes start on a new database)
-		Auf(() => { Ereignis(F.IAbbrechen); F.PCVorgangsverwaltung.ActivePage = F.TSVorgaenge; });
 	}
 
 	[Fact]
@@ -149,7 +145,5 @@ public class VorgangFlugTests : IClassFixture<NeueDatenbank>
 		Auf(() => { Meldungen.Clear(); Ereignis(F.IFlugdatenLoeschen); });
 		Assert.Contains("Datensatz kann nicht gelöscht werden! Wird verwendet", string.Join("|", Meldungen));
 		Assert.Equal("1", Wert("select count(*) from VORGANG_FLUG"));
-		// leave the booking list as the page shown next time (other classes start on a new database)
-		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSVorgaenge);
 	}
 }
