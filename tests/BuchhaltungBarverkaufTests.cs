@@ -7,14 +7,6 @@ using WF = System.Windows.Forms;
 /// <summary>Job F6: a statement line pays a cash sale, typed or picked from the cash-sale list.</summary>
 public class BuchhaltungBarverkaufTests : IClassFixture<NeueDatenbank>
 {
-
-	static void Zeile(Borland.Vcl.TDBGrid grid, int spalte, string wert)
-	{
-		var daten = grid.DataSource.DataSet;
-		for (daten.First(); !daten.Eof && grid.get_Fields(spalte).Text != wert; daten.Next()) { }
-		Assert.Equal(wert, grid.get_Fields(spalte).Text);
-	}
-
 	/// <summary>Logs in with a licence that passes, opens the bank's statement lines and starts a new line.</summary>
 	static void NeueAuszugszeile(string bank)
 	{

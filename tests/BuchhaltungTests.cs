@@ -22,14 +22,6 @@ public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 		});
 	}
 
-	/// <summary>Picks the grid's row whose column holds the value, as a click on it would.</summary>
-	static void Zeile(Borland.Vcl.TDBGrid grid, int spalte, string wert)
-	{
-		var daten = grid.DataSource.DataSet;
-		for (daten.First(); !daten.Eof && grid.get_Fields(spalte).Text != wert; daten.Next()) { }
-		Assert.Equal(wert, grid.get_Fields(spalte).Text);
-	}
-
 	/// <summary>The values of one column over all rows of the grid.</summary>
 	static System.Collections.Generic.List<string> Spalte(Borland.Vcl.TDBGrid grid, int spalte)
 	{

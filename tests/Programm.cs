@@ -134,6 +134,14 @@ public static class Hilfen
 		}
 	}
 
+	/// <summary>Picks the grid's row whose column holds the value, as a click on it would.</summary>
+	public static void Zeile(Borland.Vcl.TDBGrid grid, int spalte, string wert)
+	{
+		var daten = grid.DataSource.DataSet;
+		for (daten.First(); !daten.Eof && grid.get_Fields(spalte).Text != wert; daten.Next()) { }
+		Assert.Equal(wert, grid.get_Fields(spalte).Text);
+	}
+
 	/// <summary>One value of the database, read on a connection of the test's own, as trimmed text.</summary>
 	public static string Wert(string abfrage)
 	{
