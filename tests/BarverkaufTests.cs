@@ -90,6 +90,10 @@ public class BarverkaufTests : IClassFixture<NeueDatenbank>
 		Auf(() => Ereignis(F.DBGridBarverkaufListe, "OnDblClick"));
 		Assert.Equal("L-1|Fahrkarte|Bahn Berlin|59,00|02.03.2024|10.03.2024", Auf(() => string.Join("|", F.EBarDokNr.Text, F.ComBBarAuswahl.Text, F.EBarBezeichnung.Text, F.EBarBetrag.Text, F.EBarDatum.Text, F.EBarverkauf.Text)));
 		Assert.False(Auf(() => F.EBarDokNr.Enabled));
+
+		// By the customer name stored on the sale, as the column list offers it.
+		Auf(() => { F.PCBarverkauf.ActivePage = F.TSBarverkaeufe; F.ComBSuche.Text = "KUNDENNAME Barv."; F.ESuchen.Text = "lan"; Taste(F.ESuchen, 13); });
+		Assert.Equal("1|M-7", Auf(() => F.DBGridBarverkaufListe.DataSource.DataSet.RecordCount + "|" + F.DBGridBarverkaufListe.DataSource.DataSet.FieldByName("POLICE").Text));
 	}
 
 	[Fact]

@@ -66,6 +66,38 @@ public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 	}
 
 	[Fact]
+	public void AuszugszeileMitProvisionZumGewaehltenSteuersatz()
+	{
+		Sql("insert into \"BANK_KONTENRAHMEN\" (\"KONTO_NR\",\"NAME\",\"MWST_PRO\",\"ART\",\"KONTOART_ID_FK\",\"AUSWERTUNG_GUV_ID_FK\") values ('8510','Provisionserlöse',19,'Einnahmen','3','1')",
+			"insert into \"BANK\" (\"BANK_ID_PK\",\"BANKNAME\",\"SALDO\",\"KONTOART_ID_FK\",\"BANK_ANZEIGEN\") values ('31','AAB Provisionsbank',0,'2','')",
+			"update \"VERWALTUNG_PARAMETER\" set \"BELEG_NR_KREIS\"='000500'");
+		BuchhaltungOeffnen();
+		Auf(() => Zeile(F.DBGridBuchhaltungBank, 2, "AAB Provisionsbank"));
+		Auf(() => { F.PCBuchhaltung.ActivePage = F.TSBuchhaltungAuszuege; Ereignis(F.INeu); });
+		Auf(() =>
+		{
+			F.EAuszug.Text = "16.03.2024";
+			F.ComBAuszugArt.Text = "Einnahmen";
+			F.EAuszugZahlung.Text = "1000,00";
+			Ereignis(F.EAuszugZahlung, "OnExit");
+			F.EAuszugKonto1_1.Text = "1410";
+			Ereignis(F.EAuszugKonto1_1, "OnExit");
+			F.EAuszugProvKontoNR.Text = "8510";
+			Ereignis(F.EAuszugProvKontoNR, "OnExit");
+			F.EAuszugProv.Text = "10";
+			Ereignis(F.EAuszugProv, "OnExit");
+			F.ComBSteuerProv.Text = "USt. 7%";
+			Ereignis(F.ComBSteuerProv, "OnSelect");
+			F.EAuszugText.Text = "Provision sieben";
+			Ereignis(F.ISpeichern);
+		});
+		// The commission line carries the rate chosen for it, not the account's 19 %.
+		Assert.Equal("7.00|6.54", Wert("select \"MWST_PRO\"||'|'||\"MWST_EUR\" from \"BANK_AUSZUG\" where \"TEXT\"='Provision sieben' and \"KONTENRAHMEN_ID_FK\"='8510'"));
+		// Other tests of this class start from the number ranges of the start rows, their receipt number unused.
+		Sql("update \"VERWALTUNG_PARAMETER\" set \"BELEG_NR_KREIS\"='000001', \"INTERN_NR_KREIS\"='0'");
+	}
+
+	[Fact]
 	public void BenutzerSiehtNurSeineKassenUndAlleKontenMuessenAngegebenSein()
 	{
 		Sql("insert into \"BANK\" (\"BANK_ID_PK\",\"BANKNAME\",\"SALDO\",\"KONTOART_ID_FK\",\"BANK_ANZEIGEN\") values ('20','Girokonto',0,'2','')",

@@ -26,8 +26,12 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 	public void KundeNeuAnlegenUndBearbeiten()
 	{
 		KundenOeffnen();
+		// Reached through the booking list, whose view flags the side menu clears.
+		string vorgaenge = Wert("select count(*) from VORGANG");
 		Auf(() =>
 		{
+			Ereignis(F.IVorgangsverwaltung);
+			Ereignis(F.IKundenverwaltung);
 			Ereignis(F.INeu);
 			F.ComBKundeAnrede.Text = "Frau";
 			F.EKundeName1.Text = "Berger";
@@ -40,6 +44,7 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 			Ereignis(F.ISpeichern);
 		});
 		Assert.Empty(Meldungen);
+		Assert.Equal(vorgaenge, Wert("select count(*) from VORGANG"));
 		string nummer = Auf(() => F.EKundeNummer.Text);
 		Assert.Equal("000001", nummer);
 		Assert.Equal("Berger|Clara|3|1|03.04.1970|X", Wert("select NAME1||'|'||NAME2||'|'||ANREDE||'|'||LAND||'|'||lpad(extract(day from GEB_DATUM),2,'0')||'.'||lpad(extract(month from GEB_DATUM),2,'0')||'.'||extract(year from GEB_DATUM)||'|'||MARKETING from KUNDE where KD_ID_PK='000001'"));
@@ -145,6 +150,23 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 	{
 		KundeMitListe(nummer, name);
 		Auf(() => { F.ComBSuche.Text = "NUMMER"; F.ESuchen.Text = nummer; Taste(F.ESuchen, 13); Ereignis(F.DBGrid1, "OnDblClick"); });
+	}
+
+	[Fact]
+	public void KundeDesVorgangsOeffnenUndSpeichern()
+	{
+		Sql("insert into KUNDE (KD_ID_PK,ANREDE,TITEL,NAME1,NAME2,LAND) values ('001601','2','1','Vogel','Anna','1')",
+			"insert into VORGANG (VORGANG_ID_PK,KD_ID_FK,VORGANG_STATUS_ID_FK,VOM) values ('001601','001601','1','01.06.2027')");
+		KundeMitListe("001602", "Andere");
+		Auf(() => { Ereignis(F.IVorgangsverwaltung); F.ComBSuche.Text = "VORGANGS-NR"; F.ESuchen.Text = "1601"; Taste(F.ESuchen, 13); });
+		Auf(() => { F.PCVorgangsverwaltung.ActivePage = F.TSVorgang; Ereignis(F.Image13); });
+		Assert.Equal("Vogel|Anna", Auf(() => F.EKundeName1.Text + "|" + F.EKundeVorname.Text));
+		Auf(() => { Ereignis(F.IBearbeiten); Ereignis(F.ISpeichern); });
+		Assert.Equal("Vogel|Anna", Wert("select NAME1||'|'||NAME2 from KUNDE where KD_ID_PK='001601'"));
+
+		// The customer list of the side menu shows the customer double-clicked there.
+		Auf(() => { Ereignis(F.IKundenverwaltung); F.ComBSuche.Text = "NUMMER"; F.ESuchen.Text = "001602"; Taste(F.ESuchen, 13); Ereignis(F.DBGrid1, "OnDblClick"); });
+		Assert.Equal("001602|Andere", Auf(() => F.EKundeNummer.Text + "|" + F.EKundeName1.Text));
 	}
 
 	[Fact]

@@ -142,8 +142,33 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 		Lizenz();
 		Auf(() => { Ereignis(F.IGebuehrenordnung); Ereignis(F.INeu); Meldungen.Clear(); Ereignis(F.ISpeichern); });
 		Assert.Equal(new[] { "Name muß angegeben werden!" }, Meldungen);
-		Auf(() => { F.EServiceentgeltName.Text = "Beratung"; F.EServiceentgeltBetrag.Text = "12,50"; Ereignis(F.ISpeichern); });
-		Assert.Equal("12.50", Wert("select cast(\"BETRAG\" as varchar(20)) from \"LEISTUNG_SERVICEENTGELT\" where \"NAME\"='Beratung'"));
+		// VAT and share are chosen on the fee screen; no VAT goes only with a share of 0.
+		Assert.True(Auf(() => F.ComBServiceentgeltMwSt.Showing && F.ComBZuBeruecksichtigen.Showing));
+		Auf(() => { F.ComBServiceentgeltMwSt.Text = "KEINE"; Ereignis(F.ComBServiceentgeltMwSt, "OnSelect"); });
+		Assert.Equal("0|False", Auf(() => F.ComBZuBeruecksichtigen.Text + "|" + F.ComBZuBeruecksichtigen.Enabled));
+		Auf(() =>
+		{
+			F.ComBServiceentgeltMwSt.ItemIndex = F.ComBServiceentgeltMwSt.Items.IndexOf("VOLL");
+			Ereignis(F.ComBServiceentgeltMwSt, "OnSelect");
+			F.ComBZuBeruecksichtigen.ItemIndex = F.ComBZuBeruecksichtigen.Items.IndexOf("25");
+			Ereignis(F.ComBZuBeruecksichtigen, "OnSelect");
+			F.EServiceentgeltName.Text = "Beratung";
+			F.EServiceentgeltBetrag.Text = "12,50";
+			Ereignis(F.ISpeichern);
+		});
+		Assert.Equal("12.50|VOLL|25", Wert("select cast(\"BETRAG\" as varchar(20))||'|'||\"MWST_SATZ\"||'|'||\"PRO_BERUECKSICHTIGEN\" from \"LEISTUNG_SERVICEENTGELT\" where \"NAME\"='Beratung'"));
+	}
+
+	[Fact]
+	public void UnterkunftZurAuswahlAnbieten()
+	{
+		Sql("insert into \"VORGANG_UNTERKUNFT\" (\"UNTERKUNFT_ID_PK\",\"NAME1\",\"ORT\",\"LAND\",\"UNTERKUNFT_ANZEIGEN\") values ('41','Pension Ahoi','Kiel','1','')");
+		Anmelden();
+		Auf(() => { Ereignis(F.IVerwaltung); F.PCKundeVerwaltung.ActivePage = F.TSVerwaltungLeistung; });
+		Auf(() => { Zeile(F.DBGridVerwaltungLeistung, 1, "Pension Ahoi"); F.CBUnterkunftAnzeigen.Checked = true; });
+		Assert.Equal("X", Wert("select \"UNTERKUNFT_ANZEIGEN\" from \"VORGANG_UNTERKUNFT\" where \"UNTERKUNFT_ID_PK\"='41'"));
+		Auf(() => { Zeile(F.DBGridVerwaltungLeistung, 1, "Pension Ahoi"); F.CBUnterkunftAnzeigen.Checked = false; });
+		Assert.Equal("", Wert("select \"UNTERKUNFT_ANZEIGEN\" from \"VORGANG_UNTERKUNFT\" where \"UNTERKUNFT_ID_PK\"='41'"));
 	}
 
 	[Fact]

@@ -141,6 +141,30 @@ public class VerwaltungTests : IClassFixture<NeueDatenbank>
 		Auf(() => { Zeile(F.DBGridFiliale, 2, "Filiale Nord"); Ereignis(F.IBearbeiten); F.EFilialeStrasse.Text = "Hafenweg 1"; Ereignis(F.ISpeichern); });
 		Assert.Equal("Hafenweg 1", Wert("select \"STRASSE\" from \"VERWALTUNG_FILIALE\" where \"NAME1\"='Filiale Nord'"));
 		Assert.Equal("1", Wert("select count(*) from \"VERWALTUNG_FILIALE\" where \"NAME1\"='Filiale Nord'"));
+
+		// The list is searched by the name it shows.
+		Auf(() => { F.ComBSuche.Text = "NAME"; F.ESuchen.Text = "filiale n"; Taste(F.ESuchen, 13); });
+		Assert.Equal("1|Filiale Nord", Auf(() => F.DBGridFiliale.DataSource.DataSet.RecordCount + "|" + F.DBGridFiliale.get_Fields(2).Text.Trim()));
+	}
+
+	[Fact]
+	public void KontoInDenEinstellungenLoeschen()
+	{
+		Sql("insert into \"BANK_KONTENRAHMEN\" (\"KONTO_NR\",\"NAME\",\"MWST_PRO\",\"ART\") values ('4671','Reisekosten Fahrer',0,'Ausgaben')",
+			"insert into \"BANK_AUSZUG\" (\"AUSZUG_ID_PK\",\"BANK_ID_FK\",\"KONTENRAHMEN_ID_FK\",\"TEXT\") values (971,'1','1000','Kasse gezählt')");
+		Anmelden();
+		Auf(() => { Ereignis(F.IVerwaltung); F.PCKundeVerwaltung.ActivePage = F.TSVerwaltungKontenrahmen; });
+		Assert.True(Auf(() => F.BtKontoLoeschen.Showing));
+		Auf(() => Zeile(F.DBGridVerwaltungKontenrahmen, 1, "4671"));
+		Assert.Equal("Konto wirklich löschen?", MitMessageBox(System.Windows.Forms.DialogResult.Yes, () => Ereignis(F.BtKontoLoeschen)));
+		Assert.Equal("0|1", Wert("select sum(iif(\"KONTO_NR\"='4671',1,0))||'|'||sum(iif(\"KONTO_NR\"='1000',1,0)) from \"BANK_KONTENRAHMEN\""));
+
+		// An account that was posted on stays.
+		Meldungen.Clear();
+		Auf(() => Zeile(F.DBGridVerwaltungKontenrahmen, 1, "1000"));
+		MitMessageBox(System.Windows.Forms.DialogResult.Yes, () => Ereignis(F.BtKontoLoeschen));
+		Assert.Equal(new[] { "Konto kann nicht gelöscht werden!\rKonto wurde schon verbucht!" }, Meldungen);
+		Assert.Equal("1", Wert("select count(*) from \"BANK_KONTENRAHMEN\" where \"KONTO_NR\"='1000'"));
 	}
 
 	[Fact]
@@ -194,6 +218,20 @@ public class VerwaltungTests : IClassFixture<NeueDatenbank>
 		Assert.Contains("PLZ = 80", bericht);
 		Assert.Equal("", Auf(() => F.LMarketingInBearbeitung.Caption));
 		Assert.False(Auf(() => aktion.Visible));
+	}
+
+	[Fact]
+	public void MarketingKundentypUndReisetypWaehlen()
+	{
+		Sql("insert into \"KUNDEN_MERKMAL\" (\"KUNDEN_MERKMAL_ID_PK\",\"KUNDEN_MERKMAL\") values ('M9','Taucher')",
+			"insert into \"KUNDEN_REISETYP\" (\"KUNDEN_REISETYP_ID_PK\",\"NAME\") values ('R9','Kreuzfahrt')");
+		Anmelden();
+		Auf(() => Ereignis(F.IMarketing));
+		Assert.True(Auf(() => F.IMarketingKundentyp.Showing && F.IMarketingReisetyp.Showing));
+		Auf(() => { Ereignis(F.IMarketingKundentyp); Zeile(F.DBGridMarketingKundentyp, 1, "Taucher"); Ereignis(F.IMarketingKundentypHinzufuegen); });
+		Assert.True(Auf(() => F.DBGridMarketingKundentyp.Showing));
+		Auf(() => { Ereignis(F.IMarketingReisetyp); Zeile(F.DBGridMarketingReisetypen, 1, "Kreuzfahrt"); Ereignis(F.IMarketingReisetypHinzufuegen); });
+		Assert.Equal("M9|R9", Auf(() => F.LBMarketingKundentypen.Items.get_Strings(0) + "|" + F.LBMarketingReisetypen.Items.get_Strings(0)));
 	}
 
 	[Fact]

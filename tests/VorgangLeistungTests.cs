@@ -77,6 +77,23 @@ public class VorgangLeistungTests : IClassFixture<NeueDatenbank>
 	}
 
 	[Fact]
+	public void LeistungspreisBleibtBeimAnzeigen()
+	{
+		Testdaten();
+		Sql("insert into \"VERANSTALTER\" (\"VERANSTALTER_ID_PK\",\"NAME1\",\"VERANST\") values ('V7','Ostseereisen','OST')");
+		Anmelden();
+		Lizenz();
+		NeueLeistung("320,00", "Bar");
+		// as the operator picker leaves it; the service list shows services with an operator
+		Auf(() => { F.ELeistungVeranstalter_ID.Text = "V7"; F.ELeistungAnzahl.Text = "3"; Ereignis(F.ISpeichern); });
+		Assert.Equal("960", Wert("select PREIS1 from VORGANG_LEISTUNGEN where VORGANG_ID_FK='000070' and PREIS=320"));
+		for (int i = 0; i < 2; i++)
+			Auf(() => { F.PCVorgangsverwaltung.ActivePage = F.TSLeistungen; F.PCVorgangsverwaltung.ActivePage = F.TSLeistung; });
+		// Showing a service writes its total back; without a VAT box ticked it stays the price times the count.
+		Assert.Equal("0", Wert("select count(*) from VORGANG_LEISTUNGEN where VORGANG_ID_FK='000070' and PREIS1<>PREIS*ANZAHL_ZIMMER"));
+	}
+
+	[Fact]
 	public void DruckenOhneDrucker()
 	{
 		Anmelden();

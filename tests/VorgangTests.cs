@@ -123,6 +123,33 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 		Auf(() => Ereignis(F.DBGridTermine, "OnDblClick"));
 		Assert.True(Auf(() => F.PVorgangsverwaltung2.Visible));
 		Assert.Equal("000050", Auf(() => F.EVorgangBuchungsNR.Text));
+
+		// Saved, the booking stays on screen and locked; Abbrechen goes back to the appointments.
+		Auf(() => { Ereignis(F.IBearbeiten); F.EVorgangPersonen.Text = "3"; Ereignis(F.ISpeichern); });
+		Assert.Equal("3", Wert("select PERSONEN from VORGANG where VORGANG_ID_PK='000050'"));
+		Assert.False(Auf(() => F.EVorgangPersonen.Enabled || F.VorgangBearbeiten));
+		Assert.True(Auf(() => F.PVorgangsverwaltung2.Visible));
+		Auf(() => Ereignis(F.IAbbrechen));
+		Assert.True(Auf(() => F.PTermine.Visible));
+		Auf(() => { Ereignis(F.IVorgangsverwaltung); Meldungen.Clear(); Ereignis(F.INeu); });
+		Assert.Empty(Meldungen);
+		Auf(() => Ereignis(F.IAbbrechen));
+	}
+
+	[Fact]
+	public void VorgangslisteNachSpalteSortiert()
+	{
+		Testdaten();
+		// A highest running number from 10 to 60 was compared as text and handed on as the limit.
+		Sql("update VORGANG set LF_NR=20 where VORGANG_ID_PK='000050'");
+		Anmelden();
+		Auf(() => Ereignis(F.IVorgangsverwaltung));
+		string alle = Wert("select count(*) from VORGANG");
+		foreach (string spalte in new[] { "NAME, VORNAME", "REISEDATUM" })
+		{
+			Auf(() => { F.ComBSuche.Text = spalte; Ereignis(F.ComBSuche, "OnSelect"); });
+			Assert.Equal(alle, Auf(() => F.DBGridVorgaenge_Liste.DataSource.DataSet.RecordCount.ToString()));
+		}
 	}
 
 	/// <summary>Opens booking 000050 from the list, as a user finds it by its number.</summary>
@@ -235,26 +262,37 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 	public void ReisendeDesVorgangsUndDerLeistung()
 	{
 		Testdaten();
-		Sql("insert into \"VERANSTALTER\" (\"VERANSTALTER_ID_PK\",\"NAME1\",\"VERANST\") values ('V1','Sonnenreisen','SON')",
+		Sql("insert into \"KUNDE_AP\" (\"KD_AP_ID_PK\",\"KD_ID_FK\",\"ANREDE\",\"TITEL\",\"NAME1\",\"NAME2\",\"LAND\") values ('6','000100','2','1','Berger','Paul','1')",
+			"insert into \"VERANSTALTER\" (\"VERANSTALTER_ID_PK\",\"NAME1\",\"VERANST\") values ('V1','Sonnenreisen','SON')",
 			"insert into \"VORGANG_LEISTUNGEN\" (\"VORGANG_LEISTUNGEN_ID_PK\",\"VORGANG_ID_FK\",\"LEISTUNG_ID_FK\",\"VERANSTALTER_ID_FK\",\"PREIS1\",\"PREIS\",\"PROVISION_PRO\",\"PROVISION_EUR\",\"MWST_EUR\",\"MWST_PRO\",\"ANZAHL_ZIMMER\") values ('R1','000050','7','V1',100,100,0,0,0,19,1)");
 		Anmelden();
 		VorgangOeffnen();
 		// Showing the travellers puts the customer in as the first traveller.
 		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSReisende);
 		Assert.Equal("Berger Hans", Wert("select list(trim(NAME1)||' '||trim(NAME2)) from VORGANG_REISENDE where VORGANG_ID_FK='000050'"));
+		// "Alle" adds every contact, whichever row of the contact grid is selected.
+		Auf(() =>
+		{
+			var kontakte = F.DBGridVorgangAP.DataSource.DataSet;
+			kontakte.First();
+			for (int i = 1; i < kontakte.RecordCount; i++) kontakte.Next();
+			Ereignis(F.BitBtnVorgangReisendeAlle);
+		});
+		Assert.Equal("3", Wert("select count(*) from VORGANG_REISENDE where VORGANG_ID_FK='000050'"));
 		Auf(() => Ereignis(F.BitBtnVorgangReisendeAlle));
-		Assert.Equal("2", Wert("select count(*) from VORGANG_REISENDE where VORGANG_ID_FK='000050'"));
-		Auf(() => Ereignis(F.BitBtnVorgangReisendeAlle));
-		Assert.Equal("2", Wert("select count(*) from VORGANG_REISENDE where VORGANG_ID_FK='000050'"));
+		Assert.Equal("3", Wert("select count(*) from VORGANG_REISENDE where VORGANG_ID_FK='000050'"));
 
 		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSLeistungen);
 		Assert.Equal("Vorgang: 000050|1", Auf(() => F.LVorgang2.Caption + "|" + F.DBGridVorgangLeistungen.DataSource.DataSet.RecordCount));
 		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSLeistung);
 		Assert.Equal("R1", Auf(() => F.ELeistungLeistung_ID.Text));
 		Auf(() => Ereignis(F.BitBtnLeistungReiseteilnehmerAlle));
-		Assert.Equal("2", Wert("select count(*) from LEISTUNG_REISENDE where LEISTUNG_ID_FK='R1'"));
+		Assert.Equal("3", Wert("select count(*) from LEISTUNG_REISENDE where LEISTUNG_ID_FK='R1'"));
+		// A second run adds none of them again.
+		Auf(() => Ereignis(F.BitBtnLeistungReiseteilnehmerAlle));
+		Assert.Equal("3", Wert("select count(*) from LEISTUNG_REISENDE where LEISTUNG_ID_FK='R1'"));
 		Auf(() => Ereignis(F.BitBtnLeistungReiseteilnehmerLoeschen));
-		Assert.Equal("1", Wert("select count(*) from LEISTUNG_REISENDE where LEISTUNG_ID_FK='R1'"));
+		Assert.Equal("2", Wert("select count(*) from LEISTUNG_REISENDE where LEISTUNG_ID_FK='R1'"));
 	}
 
 	[Fact]

@@ -826,9 +826,16 @@ namespace Hauptformular
 			}
 		}
 
-		// Only one work area is visible at a time, as in the other menu handlers.
+		// Only one work area is visible at a time, as in the other menu handlers; like them, the menu
+		// clears every view flag of the other areas (New and Save go by them), and the area's list
+		// page sets its own.
 		private void ArbeitsbereichZeigen(TPanel Bereich)
 		{
+			startpanel = Filiale = Kunde_Detail = Kunde_AP = Kunde_Notiz = Unterkunft = Termin = Vorgang = Veranstalter_AP = Veranstalter = Veranstalter_Detail =
+				Bank = Auszug_Detail = Parameter = Kunde_Liste = Vorgang_Liste = Vorgang_Leistung = VorgangReisende = Veranstalter_Liste = Veranstalter_Prov =
+				LeistungsartDetail = ReisezielDetail = UntekunftListe = Leistung_Liste = Mitarbeiter_Liste = Mitarbeiter_Detail = Kontenrahmen = AuszugListe =
+				Barverkauf = Barverkauf_Liste = Serviceentgelt = KontorahmenKategorie = VorgangAbbrechen = Abfahrt_Liste = Abfahrt_Detail = TerminVorgangAnzeigen =
+				VorgangAnzeigen = VorgangKundeDetails = false;
 			foreach (TPanel panel in new TPanel[] { myPanel, PStartpanel, PKunden, PVorgangsverwaltung2, PMerkmaleReisetypen, PVeranstalter, PBuchhaltungBuchhaltung,
 				PKontenrahmen, PControlling, PKostenrahmen, PFiliale, PMitarbeiterverwaltung, PUnterkuenfte, PLeistungsartReiseziele, PTermine, PBarverkauf,
 				PGebuehrenordnung, PMarketing2, PParameter, PKundeFahrzeug, PStatistikAuswertungen, PBuchhaltungAuswertungen, PKundeVerwaltung })
@@ -836,7 +843,6 @@ namespace Hauptformular
 				panel.Visible = panel == Bereich;
 			}
 			RGVorgangArchiv.Visible = Bereich == PVorgangsverwaltung2;
-			startpanel = false;
 		}
 	}
 }

@@ -372,9 +372,20 @@ namespace Hauptformular
                     }
         }
 
+        /// <summary>
+        /// Stores the box as the display flag of the accommodation shown: only those marked "X" are
+        /// offered by the service picker and the typed-name lookup. The list is read again so that
+        /// its flag column, which DSUnterkunftVerwaltungDataChange reads, stays current.
+        /// </summary>
         public void CBUnterkunftAnzeigenClick(Object Sender)
         {
-            
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQall.SQL.Clear();
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQall.SQL.Add("Update \"VORGANG_UNTERKUNFT\" set \"UNTERKUNFT_ANZEIGEN\"=:ANZEIGEN where \"UNTERKUNFT_ID_PK\"=:ID");
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQall.Parameters.ParamByName("ANZEIGEN").Value = CBUnterkunftAnzeigen.Checked ? "X" : "";
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQall.Parameters.ParamByName("ID").Value = SysUtils.Trim(EUnterkunftVerwaltung_ID.Text);
+            Datenmodul.Units.Datenmodul.DataModule1.ADOQall.ExecSQL();
+            Datenmodul.Units.Datenmodul.DataModule1.ADODSUnterkunftVerwaltung.Active = false;
+            Datenmodul.Units.Datenmodul.DataModule1.ADODSUnterkunftVerwaltung.Active = true;
         }
 
         /// <summary>

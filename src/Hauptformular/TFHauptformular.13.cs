@@ -458,8 +458,8 @@ namespace Hauptformular
         } /* IMarketingReisetypEntfernenClick */
         
         public void IMarketingReisetypHinzufuegenClick(object Sender) {
-            // Takes the first grid column of the selected row, the name in the reopened query's
-            // column order. Duplicates are not filtered.
+            // Takes the first grid column of the selected row, the id in the reopened query's
+            // column order, as for customer types. Duplicates are not filtered.
             LBMarketingReisetypen.Items.Add(Borland.Vcl.Units.SysUtils.Trim(DBGridMarketingReisetypen.get_Fields(0).Text));
         } /* IMarketingReisetypHinzufuegenClick */
         

@@ -103,11 +103,11 @@ namespace Hauptformular
             string s6;
             string S5 = default(string), S6 = default(string);
             
-            // Runs only when the contact-person dataset has rows; the dataset is walked from its
-            // current cursor position to Eof, so rows before the cursor are skipped and the cursor
-            // is left at Eof afterwards.
+            // Runs only when the contact-person dataset has rows; every row is walked from the
+            // first, whichever the grid shows, and the cursor is left at Eof afterwards.
             if (Datenmodul.Units.Datenmodul.DataModule1.ADODSVorgangReisendeAP.RecordCount != 0)
             {
+                Datenmodul.Units.Datenmodul.DataModule1.ADODSVorgangReisendeAP.First();
                 S = Borland.Vcl.Units.SysUtils.Trim(LVorgang.Caption);
                 // The caption is expected to carry an eight-character prefix before the booking
                 // id; a caption shorter than eight characters makes Substring throw.
@@ -309,9 +309,9 @@ namespace Hauptformular
                             Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("LEISTUNG_ID").Value = leistung_id ?? "";
                             Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("KD_ID").Value = kd_ap_id ?? "";
                             Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
-                            // Lng is forced to zero although the lookup ran, so a customer without
-                            // a contact person is inserted even if already linked to the service.
-                            Lng = 0;
+                            // A customer without a contact person already linked to the service is
+                            // not inserted again.
+                            Lng = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount;
                         }
                         else if ((!string.IsNullOrEmpty(kd_ap_id)) && (!string.IsNullOrEmpty(s)) && (zimmer != "X"))
                         {
@@ -321,7 +321,7 @@ namespace Hauptformular
                             Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("LEISTUNG_ID").Value = leistung_id ?? "";
                             Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("KD_AP_ID").Value = s ?? "";
                             Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
-                            // Only for contact persons does an existing link suppress the insert.
+                            // Likewise for a contact person.
                             Lng = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount;
                         }
                         else if ((!string.IsNullOrEmpty(kd_ap_id)) && (string.IsNullOrEmpty(s)) && (zimmer == "X"))

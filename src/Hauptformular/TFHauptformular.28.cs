@@ -39,15 +39,13 @@ namespace Hauptformular
 				Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select Max(\"VORGANG\".\"LF_NR\") \"LF_NR\" from \"VORGANG\"");
 				Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
 				LTemp = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[0].Text;
-				// The maximum is compared as text, not as a number. So "7" counts as above "60",
-				// while "100" and "600" do not.
-				if (string.Compare(LTemp,"60") > 0)
+				// As in the list loader: above 60, 30 is taken off the highest LF_NR (e.g. 75
+				// becomes 45), so only the newest bookings are listed; at 60 or below all (0).
+				if (Borland.Vcl.Units.SysUtils.StrToInt(LTemp) > 60)
 				{
-					// Above the text threshold, 30 is taken off the highest LF_NR. For example,
-					// "75" becomes 45. StrToInt raises an error if the field text is not an
-					// integer.
 					LTemp = Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.SysUtils.StrToInt(LTemp) - 30);
 				}
+				else LTemp = "0";
 				// This count goes to every booking-list procedure as its ANZAHL parameter.
 				AnzahlVorgang = Borland.Vcl.Units.SysUtils.StrToInt(LTemp);
 				ZWert = "ANZAHL";

@@ -52,8 +52,8 @@ namespace Hauptformular
 
 			   EKundeLF_NR.Text=TEXT2;
 			   EKundeNummer.Text=TEXT3;
-			   EKundeName1.Text=TEXT7;
-			   EKundeVorname.Text=TEXT6;
+			   EKundeName1.Text=TEXT6;
+			   EKundeVorname.Text=TEXT7;
 			   EKundeFirma.Text=TEXT22;
 			   EKundeStrasse.Text=TEXT8;
 			   EKundePlz.Text=TEXT10;

@@ -352,7 +352,7 @@ namespace Hauptformular
 
                         // Searches the name stored on the sale itself (KD_NAME1), which also
                         // covers sales without a linked customer through the second union half.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "KUNDENNAME BARV.") == 0)
+                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "KUNDENNAME Barv.") == 0)
                         {
                             NewFieldName = "KD_NAME1";
                             inhaltVariante = newInhalt.Substring(0, 1);
@@ -625,21 +625,21 @@ namespace Hauptformular
                     }
                 }
 
-                // Branches. The name search filters on NAME2, while the list shows NAME1.
+                // Branches. The name search filters on NAME1, the name the list shows.
                 if (FilialeSuchen == ja)
                 {
                     if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
                     {
                         if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "NAME") == 0)
                         {
-                            NewFieldName = "NAME2";
+                            NewFieldName = "NAME1";
                             inhaltVariante = newInhalt.Substring(0, 1);
                             newInhalt = inhaltVariante.ToLower() + newInhalt.Substring(1);
                             inhaltVariante = inhaltVariante.ToUpper() + newInhalt.Substring(1);
                             Datenmodul.Units.Datenmodul.DataModule1.ADODSFiliale.Active = false;
                             // No brackets around the OR: this WHERE has no other condition, so
                             // none are needed.
-                            Datenmodul.Units.Datenmodul.DataModule1.ADODSFiliale.CommandText = "Select \"LF_NR\",\"FILIALE_ID_PK\",\"NAME1\",\"STRASSE\",\"ORT\",\"INTERNET\" from \"VERWALTUNG_FILIALE\" where UPPER(\"NAME2\") Like'" + SqlText(newInhalt.ToUpper()) + "%" + "'" + " or \"" + NewFieldName + "\" Like" + "'" + SqlText(inhaltVariante) + "%" + "'";
+                            Datenmodul.Units.Datenmodul.DataModule1.ADODSFiliale.CommandText = "Select \"LF_NR\",\"FILIALE_ID_PK\",\"NAME1\",\"STRASSE\",\"ORT\",\"INTERNET\" from \"VERWALTUNG_FILIALE\" where UPPER(\"NAME1\") Like'" + SqlText(newInhalt.ToUpper()) + "%" + "'" + " or \"" + NewFieldName + "\" Like" + "'" + SqlText(inhaltVariante) + "%" + "'";
                             Datenmodul.Units.Datenmodul.DataModule1.ADODSFiliale.Active = true;
                         }
                     }

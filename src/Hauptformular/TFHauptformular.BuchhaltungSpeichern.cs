@@ -148,7 +148,7 @@ namespace Hauptformular
 				double provSteuer = BetragFeld(EAuszugKontoMwstEUR.Text);
 				double provBrutto = RGSteuerartProv.ItemIndex == 0 ? provision : provision + provSteuer;
 				saldo = AuszugZeileBuchen(bankId, vorgangId, police, SysUtils.Trim(EAuszugProvKontoNR.Text), SysUtils.Trim(ComBAuszugArt2.Text), provBrutto,
-					provBrutto - provSteuer, SysUtils.Trim(EAuszugProvKontoPro.Text), provSteuer, SysUtils.Trim(EAuszugProv.Text), SysUtils.Trim(EAuszugProvEUR.Text),
+					provBrutto - provSteuer, SysUtils.Trim(ESteuerProProv.Text), provSteuer, SysUtils.Trim(EAuszugProv.Text), SysUtils.Trim(EAuszugProvEUR.Text),
 					SysUtils.Trim(EAuszugProvNetto.Text), saldo, belegNr, internNr);
 				letzteInternNr = internNr;
 				id = "1";

@@ -130,9 +130,15 @@ namespace Hauptformular
 				abfrage.ExecSQL();
 				EVorgangBuchungsNR.Text = vorgangId;
 			}
-			// Locks the fields as a cancel does, then shows the booking as it is now stored.
+			// Locks the fields as a cancel does, then shows the booking as it is now stored. A booking
+			// opened from an appointment or a customer stays on screen; a later cancel returns there.
+			bool vonTermin = TerminVorgangAnzeigen, vonKunde = KundeVorgangAnzeigen, vonKundenliste = KundeVorgangAnzeigen2;
+			TerminVorgangAnzeigen = KundeVorgangAnzeigen = KundeVorgangAnzeigen2 = false;
 			VorgangAbbrechen = false;
 			IAbbrechenClick(Sender);
+			TerminVorgangAnzeigen = vonTermin;
+			KundeVorgangAnzeigen = vonKunde;
+			KundeVorgangAnzeigen2 = vonKundenliste;
 			string modus = "nicht Suchen";
 			VorgangHauptmodul.Units.VorgangHauptmodul.Vorgang_Hauptmodul.VorgangAnzeigen(ref vorgangId, ref modus);
 		}
@@ -192,9 +198,9 @@ namespace Hauptformular
 			abfrage.Parameters.ParamByName("PREIS").Value = VorgangBetrag(ELeistungEinzelpreis.Text);
 			abfrage.Parameters.ParamByName("PROVISION_PRO").Value = VorgangBetrag(ELeistungProvisionProzent.Text);
 			abfrage.Parameters.ParamByName("PROVISION_EUR").Value = VorgangBetrag(ELeistungProvisionEuro.Text);
-			abfrage.Parameters.ParamByName("MWST").Value = CBMitOhneMwSt.Checked ? "X" : "";
+			abfrage.Parameters.ParamByName("MWST").Value = CBLeistungPlusMwSt.Checked ? "X" : "";
 			abfrage.Parameters.ParamByName("MWST_EUR").Value = CBLeistungPlusMwSt.Checked ? VorgangBetrag(ELeistungPlusMwSt2.Text) : VorgangBetrag(ELeistungInklusiveMwSt2.Text);
-			abfrage.Parameters.ParamByName("MWST_POV").Value = CBLeistungPlusMwSt.Checked ? "X" : "";
+			abfrage.Parameters.ParamByName("MWST_POV").Value = CBMitOhneMwSt.Checked ? "X" : "";
 			abfrage.Parameters.ParamByName("MWST_PRO").Value = CBLeistungPlusMwSt.Checked ? VorgangBetrag(ELeistungPlusMwSt1.Text) : VorgangBetrag(ELeistungInklusiveMwSt1.Text);
 			abfrage.Parameters.ParamByName("ANZAHL").Value = SysUtils.StrToInt(anzahl);
 			abfrage.Parameters.ParamByName("NOTIZ").Value = RELeistungNotiz.Text;

@@ -1503,6 +1503,9 @@ namespace Hauptformular
         public TComboBox ComBServiceentgeltMwSt;
         public TLabel Label344;
         public TComboBox ComBZuBeruecksichtigen;
+        // Their labels on the fee screen (PGebuehrenordnung).
+        public TLabel LServiceentgeltMwSt;
+        public TLabel LZuBeruecksichtigen;
         public TLabel Label345;
         public TEdit EServiceMwSt;
         public TComboBox ComBSteuer;
