@@ -199,6 +199,13 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 		// Empty fields are stored as "0" and " ", never empty.
 		Assert.Equal("Sparkasse|DE02120300000000202051|0|0| |", Wert("select BANKNAME||'|'||IBAN||'|'||KONTO_NR||'|'||BIC||'|'||INHABER||'|' from KUNDE_BANKDATEN where KD_ID_FK='000901'"));
 		Assert.Equal(1, Auf(() => F.DBGridKunden_Bankdaten.DataSource.DataSet.RecordCount));
+
+		// A picked row fills each field from its own column; Bearbeiten + Speichern writes it back.
+		Sql("insert into KUNDE_BANKDATEN (KD_BANKDATEN_ID_PK,KD_ID_FK,BANKNAME,KONTO_NR,BLZ,IBAN,BIC,INHABER) values ('95','000901','Postbank','123456','10010010','DE89370400440532013000','PBNKDEFF','Tom')");
+		Auf(() => { Ereignis(F.IKundeBankdaten); Zeile(F.DBGridKunden_Bankdaten, 0, "95"); });
+		Assert.Equal("Postbank|123456|10010010|DE89370400440532013000|PBNKDEFF|Tom", Auf(() => string.Join("|", F.EBank1.Text, F.EBankKonto1.Text, F.EBankBlz1.Text, F.EBankIBAN1.Text, F.EBankBIC1.Text, F.EBankInhaber.Text)));
+		Auf(() => { Ereignis(F.IKundeBankdatenBearbeiten); F.EBankInhaber.Text = "Tom Kessler"; Ereignis(F.IKundeBankdatenSpeichern); });
+		Assert.Equal("Postbank|123456|10010010|DE89370400440532013000|PBNKDEFF|Tom Kessler", Wert("select BANKNAME||'|'||KONTO_NR||'|'||BLZ||'|'||IBAN||'|'||BIC||'|'||INHABER from KUNDE_BANKDATEN where KD_BANKDATEN_ID_PK='95'"));
 	}
 
 	[Fact]
@@ -216,6 +223,14 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 		});
 		Assert.Equal("3|378282246310005", Wert("select KREDITKARTENTYP||'|'||KREDITKARTEN_NR from KUNDE_KREDITKARTE where KD_ID_FK='001001'"));
 		Assert.Equal("AMEX", Auf(() => F.DBGridKreditkarte.DataSource.DataSet.FieldByName("CODE").AsString));
+
+		// A picked card fills each field from its own column; Bearbeiten + Speichern writes it back.
+		Sql("insert into KUNDE_KREDITKARTE (KD_KREDITKARTE_ID_PK,KD_ID_FK,KREDITKARTENTYP,KREDITKARTEN_NR,GUELTIG_BIS,PRUEFSUMME,PIN,INHABER) values ('96','001001','1','4111111111111111','08/27','123','4321','Karl Karte')");
+		Auf(() => { Ereignis(F.IKreditkarte); Zeile(F.DBGridKreditkarte, 2, "4111111111111111"); });
+		Assert.Equal("VISA|08/27|123|4321|Karl Karte", Auf(() => string.Join("|", F.ComBKundeKreditkarteTyp.Text, F.EKundeKreditkarteGueltig.Text, F.EKundeKreditkartePruef.Text, F.EKundeKreditkartePin.Text, F.EKundeKreditkarteInhaber.Text)));
+		Auf(() => { Ereignis(F.IKreditkarteBearbeiten); F.EKundeKreditkarteGueltig.Text = "09/29"; Ereignis(F.IKreditkartespeichern); });
+		Assert.Equal("1|4111111111111111|09/29|123|4321|Karl Karte", Wert("select KREDITKARTENTYP||'|'||KREDITKARTEN_NR||'|'||GUELTIG_BIS||'|'||PRUEFSUMME||'|'||PIN||'|'||INHABER from KUNDE_KREDITKARTE where KD_KREDITKARTE_ID_PK='96'"));
+		Assert.Equal(2, Auf(() => F.DBGridKreditkarte.DataSource.DataSet.RecordCount));
 	}
 
 	[Fact]
@@ -228,11 +243,19 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 			Ereignis(F.IKundeFahrzeugNeu);
 			F.EFahrzeugFahrzeugtyp.Text = "Wohnmobil";
 			F.EFahrzeugKennzeichen.Text = "B-XY 12";
+			F.EFahrzeugLaenge.Text = "7,5";
+			F.EFahrzeugBreite.Text = "2,3";
+			F.EFahrzeugHoehe.Text = "3,1";
 			F.CBMietwagen.Checked = true;
 			Ereignis(F.IKundeFahrzeugSpeichern);
 		});
 		string kfz = Wert("select KD_KFZ_ID_PK from KUNDE_KFZ where KD_ID_FK='001101'");
 		Assert.Equal("Wohnmobil|X", Wert("select FAHRZEUGTYP||'|'||MIETWAGEN from KUNDE_KFZ where KD_ID_FK='001101'"));
+		// The picked vehicle shows width and height in their own fields; Bearbeiten + Speichern keeps them.
+		Auf(() => { Zeile(F.DBGridKFZ, 2, "B-XY 12"); Ereignis(F.IKundeFahrzeugBearbeiten); });
+		Assert.Equal("7,5|2,3|3,1", Auf(() => F.EFahrzeugLaenge.Text + "|" + F.EFahrzeugBreite.Text + "|" + F.EFahrzeugHoehe.Text));
+		Auf(() => Ereignis(F.IKundeFahrzeugSpeichern));
+		Assert.Equal("7,5|2,3|3,1", Wert("select LAENGE||'|'||BREITE||'|'||HOEHE from KUNDE_KFZ where KD_ID_FK='001101'"));
 		Sql("insert into VORGANG_BUS (VORGANG_BUS_ID_PK,VORGANG_ID_FK,KD_KFZ_ID_FK) values (1,'000001','" + kfz + "')");
 		Auf(() => { Meldungen.Clear(); Ereignis(F.IKundeFahrzeugLoeschen); });
 		Assert.Equal(new[] { "Fahrzeug kann nicht gelöscht werden! Wird verwendet!" }, Meldungen);

@@ -78,14 +78,14 @@ public class VorgangBusTests : IClassFixture<NeueDatenbank>
 		// A new vehicle of the customer, changed in the vehicle panel and picked for the leg.
 		Auf(() => { Ereignis(F.IBusBearbeiten); Ereignis(F.IBusFahrzeug); });
 		Assert.True(Auf(() => F.PKundeFahrzeug.Visible));
-		Auf(() => { Ereignis(F.IFahrzeugNeu); F.EKundeKennzeichen.Text = "B-XY 12"; F.EKundeFahrzeugtyp.Text = "Kombi"; Ereignis(F.IFahrzeugSpeichern); });
+		Auf(() => { Ereignis(F.IFahrzeugNeu); F.EKundeKennzeichen.Text = "B-XY 12"; F.EKundeFahrzeugtyp.Text = "Kombi"; F.EKundeLaenge.Text = "7"; F.EKundeBreite.Text = "2"; F.EKundeHoehe.Text = "3"; Ereignis(F.IFahrzeugSpeichern); });
 		FahrzeugWaehlen("B-XY 12");
-		Assert.Equal("B-XY 12|Kombi", Auf(() => F.EKundeKennzeichen.Text + "|" + F.EKundeFahrzeugtyp.Text));
+		Assert.Equal("B-XY 12|Kombi|7|2|3", Auf(() => string.Join("|", F.EKundeKennzeichen.Text, F.EKundeFahrzeugtyp.Text, F.EKundeLaenge.Text, F.EKundeBreite.Text, F.EKundeHoehe.Text)));
 		Auf(() => { Ereignis(F.IFahrzeugBearbeiten); F.EKundeFahrzeugtyp.Text = "Wohnmobil"; Ereignis(F.IFahrzeugSpeichern); });
-		Assert.Equal("000300|Wohnmobil", Wert("select KD_ID_FK||'|'||FAHRZEUGTYP from KUNDE_KFZ where KENNZEICHEN='B-XY 12'"));
+		Assert.Equal("000300|Wohnmobil|7|2|3", Wert("select KD_ID_FK||'|'||FAHRZEUGTYP||'|'||LAENGE||'|'||BREITE||'|'||HOEHE from KUNDE_KFZ where KENNZEICHEN='B-XY 12'"));
 		FahrzeugWaehlen("B-XY 12");
 		Auf(() => Ereignis(F.DBGridKundeFahrzeug, "OnDblClick"));
-		Assert.Equal("Wohnmobil|B-XY 12|True", Auf(() => F.EBusFahrzeugtyp.Text + "|" + F.EBusKennzeichen.Text + "|" + F.PVorgangsverwaltung2.Visible));
+		Assert.Equal("Wohnmobil|B-XY 12|7|2|3|True", Auf(() => string.Join("|", F.EBusFahrzeugtyp.Text, F.EBusKennzeichen.Text, F.EBusLaenge.Text, F.EBusBreite.Text, F.EBusHoehe.Text, F.PVorgangsverwaltung2.Visible)));
 		Auf(() => Ereignis(F.IBusSpeichern));
 		Assert.Equal("1|" + Wert("select KD_KFZ_ID_PK from KUNDE_KFZ where KENNZEICHEN='B-XY 12'"), Wert("select count(*)||'|'||max(KD_KFZ_ID_FK) from VORGANG_BUS"));
 

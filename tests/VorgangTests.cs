@@ -253,8 +253,12 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("R1", Auf(() => F.ELeistungLeistung_ID.Text));
 		Auf(() => Ereignis(F.BitBtnLeistungReiseteilnehmerAlle));
 		Assert.Equal("2", Wert("select count(*) from LEISTUNG_REISENDE where LEISTUNG_ID_FK='R1'"));
-		Auf(() => Ereignis(F.BitBtnLeistungReiseteilnehmerLoeschen));
+		Auf(() => { Zeile(F.DBGridLeistungReisendeZugeordnet, 2, "Eva"); Ereignis(F.BitBtnLeistungReiseteilnehmerLoeschen); });
 		Assert.Equal("1", Wert("select count(*) from LEISTUNG_REISENDE where LEISTUNG_ID_FK='R1'"));
+		// One at a time: the picked traveller goes in with its own names and contact.
+		Auf(() => { Zeile(F.DBGridLeistungReisende, 2, "Eva"); Ereignis(F.BitBtnLeistungReiseteilnehmerEinfuegen); });
+		Assert.Equal("5|Berger|Eva", Wert("select KD_AP_FK||'|'||NAME1||'|'||NAME2 from LEISTUNG_REISENDE where LEISTUNG_ID_FK='R1' and KD_AP_FK='5'"));
+		Assert.Equal(2, Auf(() => F.DBGridLeistungReisendeZugeordnet.DataSource.DataSet.RecordCount));
 	}
 
 	[Fact]

@@ -323,8 +323,8 @@ namespace Hauptformular {
 
 		/// <summary>
 		/// Takes the double-clicked vehicle into the bus fields only when the vehicle panel was
-		/// opened from the bus form (BusKFZ set in IBusFahrzeugClick). Grid columns follow the
-		/// vehicle SELECT: 0 ID, 1 type, 2 plate, 3 length, 4 width, 5 height.
+		/// opened from the bus form (BusKFZ set in IBusFahrzeugClick). Grid columns, as the form
+		/// file lists them: 0 ID, 1 type, 2 plate, 3 length, 4 height, 5 width.
 		/// </summary>
 		public void DBGridKundeFahrzeugDblClick(Object Sender)	{
 			bool b_BusKFZ = true;
