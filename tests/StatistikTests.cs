@@ -208,7 +208,7 @@ public class StatistikTests : IClassFixture<StatistikDaten>
 		Assert.True(Auf(() => F.PVeranstalter.Visible && !F.PStatistikAuswertungen.Visible));
 		Auf(() => Ereignis(F.DBGridListeVeranstalter, "OnDblClick"));
 		Assert.True(Auf(() => F.PStatistikAuswertungen.Visible && !F.PVeranstalter.Visible));
-		Assert.Equal(new[] { "TUI", "4711", "V1" }, Auf(() => new[] { F.EStatistikVeranstalter1.Text, F.EStatistikVeranstalter2.Text, F.EStatistikVeranstalter_ID.Text }));
+		Assert.Equal(new[] { "TUI", "TUI Deutschland", "V1" }, Auf(() => new[] { F.EStatistikVeranstalter1.Text, F.EStatistikVeranstalter2.Text, F.EStatistikVeranstalter_ID.Text }));
 
 		Auf(() => Tippen(F.EStatistikVeranstalter1, "XYZ"));
 		Assert.Equal(new[] { "Veranstalter Nicht vorhanden!" }, Meldungen);

@@ -221,7 +221,7 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 			F.ComBSuche.Text = "NAME"; F.ESuchen.Text = "Insel"; Taste(F.ESuchen, 13);
 			Ereignis(F.DBGridListeVeranstalter, "OnDblClick");
 		});
-		Assert.Equal(new[] { "INS", "D-9", "960" }, Auf(() => new[] { F.ELeistungVeranstalter1.Text, F.ELeistungVeranstalter2.Text, F.ELeistungVeranstalter_ID.Text }));
+		Assert.Equal(new[] { "INS", "Inselreisen", "960" }, Auf(() => new[] { F.ELeistungVeranstalter1.Text, F.ELeistungVeranstalter2.Text, F.ELeistungVeranstalter_ID.Text }));
 		Assert.True(Auf(() => F.PVorgangsverwaltung2.Visible && !F.PVeranstalter.Visible));
 
 		// The same row picked for marketing lands in the marketing fields only.
@@ -232,7 +232,7 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 			F.ComBSuche.Text = "NAME"; F.ESuchen.Text = "Insel"; Taste(F.ESuchen, 13);
 			Ereignis(F.DBGridListeVeranstalter, "OnDblClick");
 		});
-		Assert.Equal(new[] { "INS", "D-9", "960" }, Auf(() => new[] { F.EMarketingVeranstalter.Text, F.EMarketingVeranstalter2.Text, F.EMarketingVeranstalter_ID.Text }));
+		Assert.Equal(new[] { "INS", "Inselreisen", "960" }, Auf(() => new[] { F.EMarketingVeranstalter.Text, F.EMarketingVeranstalter2.Text, F.EMarketingVeranstalter_ID.Text }));
 		Assert.True(Auf(() => F.PMarketing2.Visible && !F.PVeranstalter.Visible));
 	}
 

@@ -153,8 +153,8 @@ namespace Hauptformular
 		
 		/// <summary>
 		/// Double click on the tour operator grid. The flag of the calling form decides where the
-		/// chosen row goes. Columns 1, 2 and 6 are read as id, number and long text, so the grid
-		/// column order must stay as it is.
+		/// chosen row goes. Columns 1, 2 and 6 are read as id, name and short name (VERANST), the
+		/// column order the form file gives the grid.
 		/// </summary>
 		public void DBGridListeVeranstalterDblClick(object Sender)
 		{
