@@ -392,8 +392,9 @@ public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 			F.PCBuchhaltung.ActivePage = F.TSBuchhaltungAuszuege;
 			Ereignis(F.INeu);
 			F.EAuszug.Text = "15.03.2024";
-			// Enter on a closed booking refuses it and goes back to the line.
+			// Enter on a closed booking refuses it and goes back to the line, also in a search result.
 			Ereignis(F.IAuszugVorgangNR);
+			F.ComBSuche.Text = "VORGANGS-NR"; F.ESuchen.Text = "31"; Taste(F.ESuchen, 13);
 			Zeile(F.DBGridVorgaenge_Liste, 1, "000031");
 			Taste(F.DBGridVorgaenge_Liste, 13);
 		});
