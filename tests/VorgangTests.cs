@@ -291,8 +291,13 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 		// A second run adds none of them again.
 		Auf(() => Ereignis(F.BitBtnLeistungReiseteilnehmerAlle));
 		Assert.Equal("3", Wert("select count(*) from LEISTUNG_REISENDE where LEISTUNG_ID_FK='R1'"));
-		Auf(() => Ereignis(F.BitBtnLeistungReiseteilnehmerLoeschen));
+		Auf(() => { Zeile(F.DBGridLeistungReisendeZugeordnet, 2, "Eva"); Ereignis(F.BitBtnLeistungReiseteilnehmerLoeschen); });
 		Assert.Equal("2", Wert("select count(*) from LEISTUNG_REISENDE where LEISTUNG_ID_FK='R1'"));
+		// One at a time: the picked traveller goes in with its own names and contact, the customer only once.
+		Auf(() => { Zeile(F.DBGridLeistungReisende, 2, "Eva"); Ereignis(F.BitBtnLeistungReiseteilnehmerEinfuegen); });
+		Assert.Equal("5|Berger|Eva", Wert("select KD_AP_FK||'|'||NAME1||'|'||NAME2 from LEISTUNG_REISENDE where LEISTUNG_ID_FK='R1' and KD_AP_FK='5'"));
+		Auf(() => { Zeile(F.DBGridLeistungReisende, 2, "Hans"); Ereignis(F.BitBtnLeistungReiseteilnehmerEinfuegen); });
+		Assert.Equal(3, Auf(() => F.DBGridLeistungReisendeZugeordnet.DataSource.DataSet.RecordCount));
 	}
 
 	[Fact]

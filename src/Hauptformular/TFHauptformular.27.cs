@@ -380,9 +380,9 @@ namespace Hauptformular
 
                 if (LeLeId != "")
                 {
-                    // Only this branch lets an existing row block the insert, because only here
-                    // Anzahl takes the record count. Both other branches force Anzahl to 0. When
-                    // no branch matches, Anzahl keeps its initial 0, so the insert also runs.
+                    // In the first two branches an existing row blocks the insert, as Anzahl takes
+                    // the record count. The third forces Anzahl to 0. When no branch matches,
+                    // Anzahl keeps its initial 0, so the insert also runs.
                     if (KDID != "" && APID == "" && Kontaktperson == "")
                     {
                         Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
@@ -394,7 +394,7 @@ namespace Hauptformular
                         Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("KDID").Value = KDID;
 
                         Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
-                        Anzahl = 0;
+                        Anzahl = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount;
                     }
                     else
                         if (KDID != "" && APID != "" && Kontaktperson == "")
