@@ -1,10 +1,14 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
+using System.Collections.Generic;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using EPON;
@@ -192,6 +196,76 @@ public class EponTests
             Assert.Equal("1\t-23.5dbm\tHI\tLO", lines[1]);
             Assert.Equal("100\t-23.5dbm\tHI\tLO", lines[100]);
             File.Delete(name + ".xls");
+        });
+    }
+
+    [DllImport("libc")] static extern int posix_openpt(int flags);
+    [DllImport("libc")] static extern int grantpt(int fd);
+    [DllImport("libc")] static extern int unlockpt(int fd);
+    [DllImport("libc")] static extern IntPtr ptsname(int fd);
+    [DllImport("libc")] static extern int read(int fd, byte[] buffer, IntPtr count);
+    [DllImport("libc")] static extern int write(int fd, byte[] buffer, IntPtr count);
+    [DllImport("libc")] static extern int close(int fd);
+
+    // A new meter on a pseudo-terminal: it answers each command with the frame that answer gives
+    // (none for null), both as "XX XX ..." text, until the port closes. Mono's serial port opens
+    // and sets up a pseudo-terminal, then fails at its DTR line; the form's port takes that stream.
+    static void Meter(SOLNORIA form, Func<string, string> answer)
+    {
+        int master = posix_openpt(2 | 0x100); // O_RDWR | O_NOCTTY
+        grantpt(master);
+        unlockpt(master);
+        var port = Get<SerialPort>(form, "m_SerialPort");
+        var type = typeof(SerialPort).Assembly.GetType("System.IO.Ports.SerialPortStream");
+        var stream = FormatterServices.GetUninitializedObject(type);
+        Assert.Throws<TargetInvocationException>(() => type.GetConstructors()[0].Invoke(stream, new object[] {
+            Marshal.PtrToStringAnsi(ptsname(master)), 9600, 8, Parity.None, StopBits.One, false, false, Handshake.None, 100, 100, 8, 2048 }));
+        typeof(SerialPort).GetField("stream", Own).SetValue(port, stream);
+        typeof(SerialPort).GetField("is_open", Own).SetValue(port, true);
+        new Thread(() =>
+        {
+            var command = new byte[8];
+            for (int n; (n = read(master, command, (IntPtr)8)) > 0; )
+            {
+                var reply = answer(BitConverter.ToString(command, 0, n).Replace('-', ' '))?.Split(' ').Select(b => Convert.ToByte(b, 16)).ToArray();
+                if (reply != null)
+                    write(master, reply, (IntPtr)reply.Length);
+            }
+            close(master);
+        }) { IsBackground = true }.Start();
+    }
+
+    // The meter answers a read it lost with its re-connect frame (CMD_RPT): the tool asks for the
+    // same reading again and stores only the reading. It starts where ReadNewSOLNORIA leaves it,
+    // the identity query sent.
+    [Fact]
+    public void EponNewMeterAsksAgainAfterReconnect()
+    {
+        OnOwnThread(form =>
+        {
+            const string identity = "00 01 00 00 10 00 00 11", read1 = "00 01 00 00 19 00 01 1B", read2 = "00 01 00 00 19 00 02 1C";
+            var asked = new List<string>();
+            Meter(form, command =>
+            {
+                lock (asked) asked.Add(command);
+                if (command == identity)
+                    return "3F 00 70 00 00 00 00 AF";
+                if (command == read1)
+                    return asked.Count(c => c == read1) == 1 ? "00 01 00 00 00 02 00 03" : "00 01 00 00 BC C1 00 7E";
+                return null;
+            });
+            typeof(SOLNORIA).GetField("m_RxHex", Own).SetValue(form, new int[24000]);
+            typeof(SOLNORIA).GetField("m_LastCmd", Own).SetValue(form, identity);
+            form.SendCommand(identity);
+            Get<System.Windows.Forms.Timer>(form, "TimerNew").Enabled = true;
+            for (int i = 0; i < 300 && Get<TextBox>(form, "TB_Tx").Text != read2; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Get<SerialPort>(form, "m_SerialPort").Close();
+            lock (asked) Assert.Equal(new[] { identity, read1, read1, read2 }, asked);
+            Assert.Equal("00 01 00 00 BC C1 00 7E ", Get<TextBox>(form, "TB_Rx").Text);
         });
     }
 }

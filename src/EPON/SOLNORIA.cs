@@ -14,7 +14,7 @@ namespace EPON
 {
     public partial class SOLNORIA : Form
     {
-        private String CMD_RPT = "00 01 00 00 00 02 00 03";
+        private String CMD_RPT = "00 01 00 00 00 02 00 03 ";
         private String CMD_CHK = "00 01 00 00 10 00 00 11";
         private String CMD_RD1 = "00 01 00 00 19 00 01 1B";
         /// <summary>
@@ -868,8 +868,8 @@ namespace EPON
                     ByteArray[j] = (byte)tempHex[j];
                 }
                 Str_RcvData = ByteArrayToHexString(ByteArray);
-                // A received frame is compared as upper-case "XX " text, so constants compared
-                // against it need the trailing space, as the VAL_EPM values have.
+                // A received frame is compared as upper-case "XX " text, trailing space included,
+                // as CMD_RPT and the VAL_EPM values are written.
                 if (String.Compare(Str_RcvData, CMD_RPT) == 0) //re-connected
                 {
                     TB_Tx.Text = m_LastCmd;
