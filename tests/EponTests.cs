@@ -183,13 +183,15 @@ public class EponTests
             Get<Button>(form, "BN_SaveAs").Enabled = true;
 
             string name = Path.Combine(Path.GetTempPath(), "epon-" + Guid.NewGuid().ToString("N"));
-            // After writing, the code opens the folder with Windows' explorer.exe, which is not here.
-            Assert.Throws<Win32Exception>(() => Answering(dialog =>
+            // After writing, the code opens the folder with explorer.exe: the stand-in the build put
+            // beside the tool, found in the working directory as when started from src/EPON/bin.
+            Answering(dialog =>
             {
                 dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = name;
                 ((Button)dialog.AcceptButton).PerformClick();
-            }, Get<Button>(form, "BN_SaveAs").PerformClick));
+            }, Get<Button>(form, "BN_SaveAs").PerformClick);
 
+            Assert.False(form.IsDisposed);
             Assert.Equal(name + ".xls", Get<TextBox>(form, "TB_FilePath").Text);
             var lines = File.ReadAllText(name + ".xls").Split('\r');
             Assert.Equal("     No.\t1310nm\t1490nm\t1550nm", lines[0]);
