@@ -1,21 +1,29 @@
 #!/usr/bin/env bash
-# Starts the Firebird 3 server of this machine (Debian's firebird3.0-server, no systemd) and creates
-# the program's database anew from db/schema.sql, owned by the program's own database user.
-# Usage: db/setup.sh            (server up, database recreated)
-#        db/setup.sh --start    (server up only)
+# Starts the Firebird 3 server of this machine (Debian's firebird3.0-server, no systemd) and its
+# printer, and creates the program's database anew from db/schema.sql, owned by the program's own
+# database user.
+# Usage: db/setup.sh            (server and printer up, database recreated)
+#        db/setup.sh --start    (server and printer up only)
 set -euo pipefail
 cd "$(dirname "$0")"
 DB=/var/lib/firebird/3.0/data/solnoria.fdb
 DBUSER=SOLNORIA
 DBPASS=solnoria
 
-up() { (exec 3<>/dev/tcp/127.0.0.1/3050) 2>/dev/null; }
+up() { (exec 3<>/dev/tcp/127.0.0.1/${1:-3050}) 2>/dev/null; }
 if ! up; then
   mkdir -p /run/firebird3.0 /var/run/firebird3.0 && chown firebird:firebird /run/firebird3.0 /var/run/firebird3.0
   su -s /bin/sh firebird -c '/usr/sbin/fbguard -daemon -forever'
   for _ in $(seq 1 50); do up && break; sleep 0.2; done
   up || { echo "Firebird did not start" >&2; exit 1; }
 fi
+# The office printer's stand-in, a PDF printer (Debian's cups and printer-driver-cups-pdf): cupsd
+# on port 631, and the PDF queue as default where there is none. Pages go to $HOME/PDF.
+if ! up 631; then
+  cupsd
+  for _ in $(seq 1 50); do up 631 && break; sleep 0.2; done
+fi
+[[ $(LC_ALL=C lpstat -d) = "system default destination:"* ]] || { lpadmin -p PDF -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_noopt.ppd -E && lpadmin -d PDF; }
 [ "${1:-}" = "--start" ] && exit 0
 
 # The package keeps the SYSDBA password in this file (ISC_USER, ISC_PASSWORD).

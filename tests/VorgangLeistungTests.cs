@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
 using Xunit;
 using static Hilfen;
 using static Programm;
@@ -76,12 +79,25 @@ public class VorgangLeistungTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("31|8|HS-4711", Wert("select UNTERKUNFT_ID_FK||'|'||LEISTUNG_ID_FK||'|'||BUCHUNGS_NR from VORGANG_LEISTUNGEN where VORGANG_ID_FK='000070' and PREIS=300"));
 	}
 
+	/// <summary>The default printer is the PDF printer of db/setup.sh: cups-pdf writes the page to $HOME/PDF.</summary>
 	[Fact]
-	public void DruckenOhneDrucker()
+	public void VorgangDrucken()
 	{
+		Testdaten();
 		Anmelden();
+		Auf(() => Ereignis(F.IVorgangsverwaltung));
+		Auf(() => { F.ComBSuche.Text = "VORGANGS-NR"; F.ESuchen.Text = "70"; Taste(F.ESuchen, 13); });
+		Auf(() => F.PCVorgangsverwaltung.ActivePage = F.TSVorgang);
+		Assert.Equal("000200", Auf(() => F.EVorgangKundeNR.Text));
+		string ordner = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+		DateTime vorher = DateTime.Now.AddSeconds(-1);
 		Auf(() => { Meldungen.Clear(); Ereignis(F.IDrucken); });
-		Assert.Equal(new[] { "Kein Drucker eingerichtet!" }, Meldungen);
+		Assert.Empty(Meldungen);
+		// The printer works on the job after Print returns.
+		string pdf = null;
+		for (int i = 0; i < 300 && pdf == null; i++, Thread.Sleep(100))
+			pdf = Directory.Exists(ordner) ? Directory.GetFiles(ordner, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) > vorher) : null;
+		Assert.NotNull(pdf);
 	}
 
 	[Fact]

@@ -39,10 +39,14 @@ namespace Druckmodul
 		public void FormularDrucken()
 		{
 			System.Windows.Forms.Control fenster = Hauptformular.Units.Hauptformular.FHauptformular.Control;
-			using (System.Drawing.Bitmap bild = new System.Drawing.Bitmap(fenster.Width, fenster.Height))
+			System.Drawing.Rectangle flaeche = fenster.RectangleToScreen(fenster.ClientRectangle);
+			using (System.Drawing.Bitmap bild = new System.Drawing.Bitmap(flaeche.Width, flaeche.Height))
+			using (System.Drawing.Graphics zeichnen = System.Drawing.Graphics.FromImage(bild))
 			using (System.Drawing.Printing.PrintDocument dokument = new System.Drawing.Printing.PrintDocument())
 			{
-				fenster.DrawToBitmap(bild, new System.Drawing.Rectangle(0, 0, bild.Width, bild.Height));
+				// Mono's DrawToBitmap paints the window without its controls: the picture is taken
+				// from the screen, where the window stands.
+				zeichnen.CopyFromScreen(flaeche.Location, System.Drawing.Point.Empty, flaeche.Size);
 				dokument.DocumentName = "SolnoRia";
 				dokument.PrintPage += delegate(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 				{
