@@ -17,7 +17,8 @@ public class BeendenTests
 		Assert.Equal("Programm ohne Namen beenden?", MitMessageBox(WF.DialogResult.No, () => Ereignis(F.IBeenden)));
 		Assert.True(Auf(() => F.Visible));
 
-		MitMessageBox(WF.DialogResult.Yes, () => Ereignis(F.IBeenden));
+		// The main menu's Datei -> Beenden asks the same.
+		Assert.Equal("Programm ohne Namen beenden?", MitMessageBox(WF.DialogResult.Yes, () => Ereignis(F.Beenden1)));
 		Assert.False(Auf(() => F.Visible));
 		Assert.True(Auf(() => Anmeldung.Units.Anmeldung.FStartformular.Form.IsDisposed));
 	}

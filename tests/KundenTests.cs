@@ -94,6 +94,19 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 	}
 
 	[Fact]
+	public void HauptmenueNeuUndBearbeiten()
+	{
+		KundeMitListe("001701", "Menue");
+		Auf(() => F.G_Berechtigung = "NO");
+		Assert.StartsWith("Ihre Lizenz ist abgelaufen!", MitMessageBox(WF.DialogResult.OK, () => Ereignis(F.Neu1)));
+		Auf(() => { F.G_Berechtigung = "JA"; Ereignis(F.Neu1); });
+		Assert.Equal("|True", Auf(() => F.EKundeName1.Text + "|" + F.EKundeName1.Enabled));
+		Auf(() => { Ereignis(F.IAbbrechen); Ereignis(F.IKundenverwaltung); F.ComBSuche.Text = "NUMMER"; F.ESuchen.Text = "001701"; Taste(F.ESuchen, 13); Ereignis(F.Bearbeiten2); });
+		Assert.Equal("Menue|True", Auf(() => F.EKundeName1.Text + "|" + F.EKundeName1.Enabled));
+		Auf(() => Ereignis(F.IAbbrechen));
+	}
+
+	[Fact]
 	public void AnsprechpartnerAnlegenUndAendern()
 	{
 		KundeMitListe("000701", "Roth");

@@ -160,6 +160,19 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 	}
 
 	[Fact]
+	public void ServiceentgeltAuswaehlenUndAendern()
+	{
+		Sql("insert into \"LEISTUNG_SERVICEENTGELT\" values ('61','Stornobearbeitung',25,'VOLL','100','')",
+			"insert into \"LEISTUNG_SERVICEENTGELT\" values ('62','Zuschlag',5,'HALB','25','')");
+		Anmelden();
+		Lizenz();
+		Auf(() => { Ereignis(F.IGebuehrenordnung); Zeile(F.DBGridServiceentgelt, 1, "Stornobearbeitung"); });
+		Assert.Equal("61|Stornobearbeitung|25|VOLL|100", Auf(() => string.Join("|", F.EServiceentgelt_ID.Text, F.EServiceentgeltName.Text, F.EServiceentgeltBetrag.Text, F.ComBServiceentgeltMwSt.Text, F.ComBZuBeruecksichtigen.Text)));
+		Auf(() => { Ereignis(F.IBearbeiten); F.EServiceentgeltBetrag.Text = "27,00"; Ereignis(F.ISpeichern); });
+		Assert.Equal("61:27.00;62:5.00", Wert("select list(\"LEISTUNG_SERVICEENTGELT_ID_PK\"||':'||\"BETRAG\", ';') from (select * from \"LEISTUNG_SERVICEENTGELT\" where \"LEISTUNG_SERVICEENTGELT_ID_PK\" in ('61','62') order by 1)"));
+	}
+
+	[Fact]
 	public void UnterkunftZurAuswahlAnbieten()
 	{
 		Sql("insert into \"VORGANG_UNTERKUNFT\" (\"UNTERKUNFT_ID_PK\",\"NAME1\",\"ORT\",\"LAND\",\"UNTERKUNFT_ANZEIGEN\") values ('41','Pension Ahoi','Kiel','1','')");

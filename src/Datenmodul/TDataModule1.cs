@@ -371,6 +371,22 @@ namespace Datenmodul {
         }
         
         /// <summary>
+        /// Shows the picked fee, so that Bearbeiten and Speichern work on it. The columns come in
+        /// the order Serviceentgelt_MaskeAnzeigen selects them: ID, NAME, BETRAG, MWST_SATZ,
+        /// PRO_BERUECKSICHTIGEN. An empty list leaves the fields as they were.
+        /// </summary>
+        public void DSServiceentgeltDataChange(object Sender, TField Field) {
+            string Count = SysUtils.IntToStr(ADODSServiceentgelt.RecordCount);
+            if ((System.String.Compare(Count, "0") != 0)) {
+                Hauptformular.Units.Hauptformular.FHauptformular.EServiceentgelt_ID.Text = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.DBGridServiceentgelt.get_Fields(0).Text);
+                Hauptformular.Units.Hauptformular.FHauptformular.EServiceentgeltName.Text = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.DBGridServiceentgelt.get_Fields(1).Text);
+                Hauptformular.Units.Hauptformular.FHauptformular.EServiceentgeltBetrag.Text = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.DBGridServiceentgelt.get_Fields(2).Text);
+                Hauptformular.Units.Hauptformular.FHauptformular.ComBServiceentgeltMwSt.Text = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.DBGridServiceentgelt.get_Fields(3).Text);
+                Hauptformular.Units.Hauptformular.FHauptformular.ComBZuBeruecksichtigen.Text = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.DBGridServiceentgelt.get_Fields(4).Text);
+            }
+        }
+        
+        /// <summary>
         /// Loads the full branch record by the LF_NR in grid column 0. With no branches, the form
         /// is reset to defaults instead.
         /// </summary>
