@@ -65,7 +65,7 @@ namespace Hauptformular
 			q.Parameters.ParamByName("PLZ").Value = SysUtils.Trim(EKundePlz.Text);
 			q.Parameters.ParamByName("ORT").Value = SysUtils.Trim(ComBKundeOrt.Text);
 			q.Parameters.ParamByName("LAND").Value = land;
-			q.Parameters.ParamByName("GEB_DATUM").Value = KundeDatum(EKundeGebDatum.Text);
+			q.Parameters.ParamByName("GEB_DATUM").Value = DatumOderNull(EKundeGebDatum.Text);
 			q.Parameters.ParamByName("GEB_ORT").Value = SysUtils.Trim(EKundeGeburtsort.Text);
 			q.Parameters.ParamByName("TEL_PRIVAT").Value = SysUtils.Trim(EKundeTelefonPrivat.Text);
 			q.Parameters.ParamByName("TEL_FIRMA").Value = SysUtils.Trim(EKundeTelefonFirma.Text);
@@ -73,8 +73,8 @@ namespace Hauptformular
 			q.Parameters.ParamByName("MOBIL").Value = SysUtils.Trim(EKundeMobil.Text);
 			q.Parameters.ParamByName("EMAIL").Value = SysUtils.Trim(EKundeEmail.Text);
 			q.Parameters.ParamByName("INTERNET").Value = SysUtils.Trim(EKundeInternet.Text);
-			q.Parameters.ParamByName("KUNDE_SEIT").Value = KundeDatum(EKundeSeit.Text);
-			q.Parameters.ParamByName("ERSTELL_DATUM").Value = KundeDatum(EKundeDatum.Text);
+			q.Parameters.ParamByName("KUNDE_SEIT").Value = DatumOderNull(EKundeSeit.Text);
+			q.Parameters.ParamByName("ERSTELL_DATUM").Value = DatumOderNull(EKundeDatum.Text);
 			// KundeDetailAnzeigen reads any text in MARKETING as consent, and "X" marks a blocked
 			// customer as in the lists.
 			q.Parameters.ParamByName("MARKETING").Value = CBKundeMarketing.Checked ? "X" : "";
@@ -136,7 +136,7 @@ namespace Hauptformular
 			q.Parameters.ParamByName("PLZ").Value = SysUtils.Trim(EAnsprechpartnerPLZ.Text);
 			q.Parameters.ParamByName("ORT").Value = SysUtils.Trim(ComBAnsprechpartnerOrt.Text);
 			q.Parameters.ParamByName("LAND").Value = land;
-			q.Parameters.ParamByName("GEB_DATUM").Value = KundeDatum(EAnsprechpartnerGeb_Datum.Text);
+			q.Parameters.ParamByName("GEB_DATUM").Value = DatumOderNull(EAnsprechpartnerGeb_Datum.Text);
 			q.Parameters.ParamByName("GEB_ORT").Value = SysUtils.Trim(EAnsprechpartnerGeburtsort.Text);
 			q.Parameters.ParamByName("TEL_PRIVAT").Value = SysUtils.Trim(EAnsprechpartnerTelefonPrivat.Text);
 			q.Parameters.ParamByName("TEL_FIRMA").Value = SysUtils.Trim(EAnsprechpartnerTelefonFirma.Text);
@@ -146,7 +146,7 @@ namespace Hauptformular
 			q.Parameters.ParamByName("INTERNET").Value = SysUtils.Trim(EAnsprechpartnerInternet.Text);
 			q.Parameters.ParamByName("REISEPASS_NR").Value = SysUtils.Trim(EAnsprechpartnerReisepassNr.Text);
 			q.Parameters.ParamByName("AUSSTELLUNGSORT").Value = SysUtils.Trim(EAnsprechpartnerAusstellungsort.Text);
-			q.Parameters.ParamByName("GUELTIG_BIS").Value = KundeDatum(EAnsprechpartnerDatum.Text);
+			q.Parameters.ParamByName("GUELTIG_BIS").Value = DatumOderNull(EAnsprechpartnerDatum.Text);
 			// "X" as DataSource4DataChange reads the two boxes back.
 			q.Parameters.ParamByName("ADRESSE_VERWENDEN").Value = CBAdresse_Verwenden.Checked ? "X" : "";
 			q.Parameters.ParamByName("NOTIZ").Value = SysUtils.Trim(REAnsprechpartnerDetailNotiz.Text);
@@ -167,17 +167,12 @@ namespace Hauptformular
 		/// </summary>
 		string KundeSchluessel(string sql, string wert)
 		{
-			TADOQuery q = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain;
-			q.Active = false;
-			q.SQL.Clear();
-			q.SQL.Add(sql);
-			q.Parameters.ParamByName("WERT").Value = SysUtils.Trim(wert);
-			q.Active = true;
-			return q.RecordCount == 0 ? "1" : SysUtils.Trim(q.Fields.get_Fields(0).Text);
+			string schluessel = VerwaltungSchluessel(sql, wert);
+			return schluessel == "" ? "1" : schluessel;
 		}
 
 		/// <summary>An empty date field is stored as NULL; a date column takes no empty text.</summary>
-		static string KundeDatum(string text)
+		static string DatumOderNull(string text)
 		{
 			string datum = SysUtils.Trim(text);
 			return datum == "" ? null : datum;

@@ -47,10 +47,8 @@ namespace Hauptformular
 			}
 			// Salutation and title "1" is the "Auswahl" row that stands for none chosen; the lists
 			// join the salutation as well.
-			string anrede = VerwaltungSchluessel("Select \"KUNDEN_ANREDE_ID_PK\" from \"KUNDEN_ANREDE\" where \"KUNDEN_ANREDE\"=:WERT", ComBMitarbeiterAnrede.Text);
-			if (string.IsNullOrEmpty(anrede)) anrede = "1";
-			string titel = VerwaltungSchluessel("Select \"KUNDEN_TITEL_ID_PK\" from \"KUNDEN_TITEL\" where \"KUNDEN_TITEL\"=:WERT", ComBMitarbeiterTitel.Text);
-			if (string.IsNullOrEmpty(titel)) titel = "1";
+			string anrede = KundeSchluessel("Select \"KUNDEN_ANREDE_ID_PK\" from \"KUNDEN_ANREDE\" where \"KUNDEN_ANREDE\"=:WERT", ComBMitarbeiterAnrede.Text);
+			string titel = KundeSchluessel("Select \"KUNDEN_TITEL_ID_PK\" from \"KUNDEN_TITEL\" where \"KUNDEN_TITEL\"=:WERT", ComBMitarbeiterTitel.Text);
 			string land = VerwaltungSchluessel("Select \"LAND_ID_PK\" from \"VORGANG_LAND\" where \"LAND_BZG\"=:WERT", ComBMitarbeiterLand.Text);
 
 			string mitarbeiterId = SysUtils.Trim(EMitarbeiter_ID.Text);
@@ -87,14 +85,13 @@ namespace Hauptformular
 			q.Parameters.ParamByName("LAND").Value = land;
 			q.Parameters.ParamByName("PLZ").Value = SysUtils.Trim(EMitarbeiterPLZ.Text);
 			q.Parameters.ParamByName("ORT").Value = SysUtils.Trim(ComBMitarbeiterOrt.Text);
-			// The dates are DATE columns: an empty field stores no date rather than "".
-			q.Parameters.ParamByName("GEB").Value = string.IsNullOrEmpty(SysUtils.Trim(EMitarbeiterGeb.Text)) ? null : SysUtils.Trim(EMitarbeiterGeb.Text);
+			q.Parameters.ParamByName("GEB").Value = DatumOderNull(EMitarbeiterGeb.Text);
 			q.Parameters.ParamByName("TELP").Value = SysUtils.Trim(EMitarbeiterTelP.Text);
 			q.Parameters.ParamByName("TELF").Value = SysUtils.Trim(EMitarbeiterTelF.Text);
 			q.Parameters.ParamByName("FAX").Value = SysUtils.Trim(EMitarbeiterFax.Text);
 			q.Parameters.ParamByName("MOBIL").Value = SysUtils.Trim(EMitarbeiterMobil.Text);
 			q.Parameters.ParamByName("EMAIL").Value = SysUtils.Trim(EMitarbeiterEmail.Text);
-			q.Parameters.ParamByName("DATUM").Value = string.IsNullOrEmpty(SysUtils.Trim(EMitarbeiter.Text)) ? null : SysUtils.Trim(EMitarbeiter.Text);
+			q.Parameters.ParamByName("DATUM").Value = DatumOderNull(EMitarbeiter.Text);
 			q.Parameters.ParamByName("NOTIZ").Value = SysUtils.Trim(REMitarbeiterNotiz.Text);
 			q.Parameters.ParamByName("USERNAME").Value = SysUtils.Trim(EMitarbeiterUser.Text);
 			q.Parameters.ParamByName("PW").Value = SysUtils.Trim(EMitarbeiterPW.Text);
