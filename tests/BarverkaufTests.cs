@@ -11,7 +11,7 @@ public class BarverkaufTests : IClassFixture<NeueDatenbank>
 	static void AnmeldenMitLizenz()
 	{
 		Anmelden();
-		Auf(() => { F.G_Berechtigung = "JA"; F.LZDatum = DateTime.Today.AddYears(1); F.GJahr = DateTime.Today.AddYears(1); });
+		Lizenz();
 	}
 
 	/// <summary>Opens the cash-sale list and starts a new sale on it.</summary>

@@ -11,11 +11,9 @@ public class BuchhaltungBarverkaufTests : IClassFixture<NeueDatenbank>
 	static void NeueAuszugszeile(string bank)
 	{
 		Anmelden();
+		Lizenz();
 		Auf(() =>
 		{
-			F.G_Berechtigung = "JA";
-			F.LZDatum = DateTime.Today.AddYears(1);
-			F.GJahr = DateTime.Today.AddYears(1);
 			Meldungen.Clear();
 			Ereignis(F.IBuchhaltung);
 			Zeile(F.DBGridBuchhaltungBank, 2, bank);

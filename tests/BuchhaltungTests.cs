@@ -12,11 +12,9 @@ public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 	static void BuchhaltungOeffnen()
 	{
 		Anmelden();
+		Lizenz();
 		Auf(() =>
 		{
-			F.G_Berechtigung = "JA";
-			F.LZDatum = DateTime.Today.AddYears(1);
-			F.GJahr = DateTime.Today.AddYears(1);
 			Meldungen.Clear();
 			Ereignis(F.IBuchhaltung);
 		});

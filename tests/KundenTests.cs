@@ -12,11 +12,9 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 	static void KundenOeffnen()
 	{
 		Anmelden();
+		Lizenz();
 		Auf(() =>
 		{
-			F.G_Berechtigung = "JA";
-			F.LZDatum = DateTime.Today.AddYears(1);
-			F.GJahr = DateTime.Today.AddYears(1);
 			Meldungen.Clear();
 			Ereignis(F.IKundenverwaltung);
 		});

@@ -122,6 +122,12 @@ public static class Programm
 /// <summary>Test data and message boxes that the program opens through Windows Forms directly.</summary>
 public static class Hilfen
 {
+	/// <summary>Licence values that pass the checks of New and Edit, set by the test only.</summary>
+	public static void Lizenz()
+	{
+		Programm.Auf(() => { Programm.F.G_Berechtigung = "JA"; Programm.F.LZDatum = DateTime.Today.AddYears(1); Programm.F.GJahr = DateTime.Today.AddYears(1); });
+	}
+
 	/// <summary>Runs statements on a connection of the test's own, as test data.</summary>
 	public static void Sql(params string[] anweisungen)
 	{

@@ -7,12 +7,6 @@ using WF = System.Windows.Forms;
 /// <summary>Jobs O1-O7 and L1-L5: tour operators and the master data that bookings use.</summary>
 public class VeranstalterTests : IClassFixture<NeueDatenbank>
 {
-	/// <summary>Licence values that pass the checks of New and Edit, set by the test only.</summary>
-	static void Lizenz()
-	{
-		Auf(() => { F.G_Berechtigung = "JA"; F.LZDatum = DateTime.Today.AddYears(1); F.GJahr = DateTime.Today.AddYears(1); });
-	}
-
 	[Fact]
 	public void VeranstalterNeuSpeichernUndBearbeiten()
 	{

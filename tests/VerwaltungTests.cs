@@ -71,12 +71,6 @@ public class VerwaltungTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("0", Wert("select count(*) from \"VERWALTUNG_PLZ\" where \"PLZ\"='80331'"));
 	}
 
-	/// <summary>Licence values that pass the checks of New and Edit, as a test sets them itself.</summary>
-	static void Lizenz()
-	{
-		Auf(() => { F.G_Berechtigung = "JA"; F.LZDatum = DateTime.Today.AddYears(1); F.GJahr = DateTime.Today.AddYears(1); });
-	}
-
 	[Fact]
 	public void MitarbeiterAnlegenUndBearbeiten()
 	{

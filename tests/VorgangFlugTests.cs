@@ -26,11 +26,6 @@ public class VorgangFlugTests : IClassFixture<NeueDatenbank>
 			"insert into \"LEISTUNG_SERVICEENTGELT\" values ('8','Sonderleistung',0,'VOLL','100','')");
 	}
 
-	static void Lizenz()
-	{
-		Auf(() => { F.G_Berechtigung = "JA"; F.LZDatum = DateTime.Today.AddYears(1); F.GJahr = DateTime.Today.AddYears(1); });
-	}
-
 	static void VorgangOeffnen()
 	{
 		Auf(() => Ereignis(F.IVorgangsverwaltung));

@@ -23,11 +23,6 @@ public class VorgangLeistungTests : IClassFixture<NeueDatenbank>
 			"insert into \"VORGANG_ZAHLUNGEN\" (\"VORGANG_ID_FK\",\"PREIS\",\"ANZAHLUNG\",\"ZAHLUNG\",\"RESTZAHLUNG\",\"INKASSO\",\"VERANSTALTER_ZAHLUNG\",\"VERANSTALTER_RESTZAHLUNG\",\"PROVISION_EUR\",\"PROVISION_STEUERFREI\") values ('000070',0,0,0,0,0,0,0,0,0)");
 	}
 
-	static void Lizenz()
-	{
-		Auf(() => { F.G_Berechtigung = "JA"; F.LZDatum = DateTime.Today.AddYears(1); F.GJahr = DateTime.Today.AddYears(1); });
-	}
-
 	/// <summary>Opens booking 000070 on its services tab and starts a new service of type Pension.</summary>
 	static void NeueLeistung(string einzelpreis, string zahlungsart)
 	{

@@ -22,11 +22,6 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 			"insert into \"VORGANG_ZAHLUNGEN\" (\"VORGANG_ID_FK\",\"PREIS\",\"ANZAHLUNG\",\"ZAHLUNG\",\"RESTZAHLUNG\",\"INKASSO\",\"VERANSTALTER_ZAHLUNG\",\"VERANSTALTER_RESTZAHLUNG\",\"PROVISION_EUR\",\"PROVISION_STEUERFREI\") values ('000050',0,0,0,0,0,0,0,0,0)");
 	}
 
-	static void Lizenz()
-	{
-		Auf(() => { F.G_Berechtigung = "JA"; F.LZDatum = DateTime.Today.AddYears(1); F.GJahr = DateTime.Today.AddYears(1); });
-	}
-
 	[Fact]
 	public void VorgangNeuAnlegenUndSpeichern()
 	{
