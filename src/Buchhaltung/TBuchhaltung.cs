@@ -250,9 +250,8 @@ namespace Buchhaltung
                 // Liste neu laden
                 Text = "Select \"BANK_AUSZUG\".\"DATUM\",\"BANK_AUSZUG\".\"AUSZUG_ID_PK\",\"BANK_AUSZUG\".\"AUSZUG_NR\",\"BANK_AUSZUG\".\"AUSZUG_BLATT\",\"BANK_AUSZUG\".\"VORGANG_ID_FK\",\"BANK_AUSZUG\".\"TEXT\",\"BANK_KONTENRAHMEN\".\"KONTO_NR\",";
                 Kontierung = "\"BANK_KONTENRAHMEN\".\"NAME\",\"BANK_AUSZUG\".\"EINNAHME\",\"BANK_AUSZUG\".\"AUSGABE\",\"BANK_AUSZUG\".\"SALDO\",\"VERWALTUNG_MITARBEITER\".\"USER_NAME\",\"BANK_AUSZUG\".\"BELEG_NR\" from \"BANK_AUSZUG\" inner join \"BANK_KONTENRAHMEN\" on (\"BANK_KONTENRAHMEN\".\"KONTO_NR\" =";
-                // The bank filter sits inside the left join condition and filters by the bank of
-                // the deleted entry. When the list was empty at the start, Bank_ID is still null,
-                // and SqlWert turns it into ''.
+                // The WHERE keeps the lines of the bank of the deleted entry. When the list was
+                // empty at the start, Bank_ID is still null, and SqlWert turns it into ''.
                 Betrag = " \"BANK_AUSZUG\".\"KONTENRAHMEN_ID_FK\") Left join \"VERWALTUNG_MITARBEITER\" on (\"BANK_AUSZUG\".\"USER_ID_FK\"=\"VERWALTUNG_MITARBEITER\".\"MITARBEITER_ID_PK\") where (\"BANK_AUSZUG\".\"BANK_ID_FK\" ='" + SqlWert(Bank_ID) + "'" + ") order by \"AUSZUG_ID_PK\" DESC";
 
                 Datenmodul.Units.Datenmodul.DataModule1.ADODSBankAuszug.Active = false;

@@ -1982,9 +1982,7 @@ namespace Hauptformular
                         {
                             teil1 = "Select \"BANK_AUSZUG\".\"DATUM\",\"BANK_AUSZUG\".\"AUSZUG_ID_PK\",\"BANK_AUSZUG\".\"AUSZUG_NR\",\"BANK_AUSZUG\".\"AUSZUG_BLATT\",\"BANK_AUSZUG\".\"VORGANG_ID_FK\",\"BANK_AUSZUG\".\"TEXT\",\"BANK_KONTENRAHMEN\".\"KONTO_NR\",";
                             teil2 = "\"BANK_KONTENRAHMEN\".\"NAME\",\"BANK_AUSZUG\".\"EINNAHME\",\"BANK_AUSZUG\".\"AUSGABE\",\"BANK_AUSZUG\".\"SALDO\",\"VERWALTUNG_MITARBEITER\".\"USER_NAME\",\"BANK_AUSZUG\".\"BELEG_NR\" from \"BANK_AUSZUG\" inner join \"BANK_KONTENRAHMEN\" on (\"BANK_KONTENRAHMEN\".\"KONTO_NR\" =";
-                            // The bank and column filters are part of the LEFT JOIN's ON clause,
-                            // not a WHERE. They restrict which staff rows join, not which
-                            // statement lines are returned.
+                            // The WHERE keeps the lines of this bank that match the column filter.
                             teil3 = " \"BANK_AUSZUG\".\"KONTENRAHMEN_ID_FK\") Left join \"VERWALTUNG_MITARBEITER\" on (\"BANK_AUSZUG\".\"USER_ID_FK\"=\"VERWALTUNG_MITARBEITER\".\"MITARBEITER_ID_PK\") where (\"BANK_AUSZUG\".\"BANK_ID_FK\" ='" + SqlText(bankId) + "'" + ") and (\"BANK_AUSZUG\"." + "\"" + SqlName(NewFieldName) + "\" Like" + "'" + SqlText(newInhalt) + "%" + "'" + ") order by \"AUSZUG_ID_PK\" DESC";
                             Datenmodul.Units.Datenmodul.DataModule1.ADODSBankAuszug.Active = false;
                             Datenmodul.Units.Datenmodul.DataModule1.ADODSBankAuszug.CommandText = teil1 + teil2 + teil3;
@@ -2007,8 +2005,7 @@ namespace Hauptformular
                                 {
                                     teil1 = "Select \"BANK_AUSZUG\".\"DATUM\",\"BANK_AUSZUG\".\"AUSZUG_ID_PK\",\"BANK_AUSZUG\".\"AUSZUG_NR\",\"BANK_AUSZUG\".\"AUSZUG_BLATT\",\"BANK_AUSZUG\".\"VORGANG_ID_FK\",\"BANK_AUSZUG\".\"TEXT\",\"BANK_KONTENRAHMEN\".\"KONTO_NR\",";
                                     teil2 = "\"BANK_KONTENRAHMEN\".\"NAME\",\"BANK_AUSZUG\".\"EINNAHME\",\"BANK_AUSZUG\".\"AUSGABE\",\"BANK_AUSZUG\".\"SALDO\",\"VERWALTUNG_MITARBEITER\".\"USER_NAME\",\"BANK_AUSZUG\".\"BELEG_NR\" from \"BANK_AUSZUG\" inner join \"BANK_KONTENRAHMEN\" on (\"BANK_KONTENRAHMEN\".\"KONTO_NR\" =";
-                                    // As above, the bank and date conditions are part of the left
-                                    // join's ON clause.
+                                    // As above, the bank and date conditions are in the WHERE.
                                     teil3 = " \"BANK_AUSZUG\".\"KONTENRAHMEN_ID_FK\") Left join \"VERWALTUNG_MITARBEITER\" on (\"BANK_AUSZUG\".\"USER_ID_FK\"=\"VERWALTUNG_MITARBEITER\".\"MITARBEITER_ID_PK\") where (\"BANK_AUSZUG\".\"BANK_ID_FK\" ='" + SqlText(bankId) + "'" + ") and (\"BANK_AUSZUG\"." + "\"" + NewFieldName + "\" =" + "'" + SysUtils.DateToStr(datum) + "'" + ")  order by \"AUSZUG_ID_PK\" DESC";
                                     Datenmodul.Units.Datenmodul.DataModule1.ADODSBankAuszug.Active = false;
                                     Datenmodul.Units.Datenmodul.DataModule1.ADODSBankAuszug.CommandText = teil1 + teil2 + teil3;
