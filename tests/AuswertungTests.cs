@@ -196,6 +196,19 @@ public class AuswertungTests : IClassFixture<AuswertungsDaten>
 		Assert.Contains("Vordatum = 31.12.2023", text);
 		Assert.Equal("Kasse|250.00|100.00|350.00", Wert("select \"KONTONAME\"||'|'||\"VORSALDO\"||'|'||\"EINNAHME\"||'|'||\"SALDO_AM\" from \"AUSWERTUNG_SUMMEN_SALDEN\" where \"FINANZKONTO\"='X'"));
 		Assert.Equal("1410", Wert("select list(\"KONTENRAHMEN_ID_FK\") from \"AUSWERTUNG_SUMMEN_SALDEN\" where \"FINANZKONTO\"<>'X'"));
+
+		// A bank whose only line in the period is a tax posting sums to NULL; it is listed with 0.
+		Sql("insert into \"BANK\" (\"BANK_ID_PK\",\"BANKNAME\",\"SALDO\",\"KONTENRAHMEN_ID_FK\") values ('90','Giro',0,'1200')",
+			"insert into \"BANK_AUSZUG\" (\"AUSZUG_ID_PK\",\"BANK_ID_FK\",\"KONTENRAHMEN_ID_FK\",\"DATUM\",\"EINNAHME\",\"AUSGABE\",\"SALDO\") values (90,'90','1776','10.03.2024',19,0,19)");
+		try
+		{
+			Bericht("Buchhaltung", "SummenSalden ab 2007", () => Zeitraum(F.EAuswertungBHVon2, F.EAuswertungBHBis2), () => F.Button13);
+			Assert.Equal("0.00|0.00|0.00", Wert("select \"EINNAHME\"||'|'||\"AUSGABE\"||'|'||\"DIFFERENZ\" from \"AUSWERTUNG_SUMMEN_SALDEN\" where \"KONTONAME\"='Giro'"));
+		}
+		finally
+		{
+			Sql("delete from \"BANK_AUSZUG\" where \"AUSZUG_ID_PK\"=90", "delete from \"BANK\" where \"BANK_ID_PK\"='90'");
+		}
 	}
 
 	[Theory]
