@@ -622,7 +622,7 @@ namespace BuchhaltungAuswertungen
                 Hauptformular.FHauptformular.CBAuswertungBHAbg.Checked = false;
                 Hauptformular.FHauptformular.CBAuswertungBHAbg.Visible = false;
                 Hauptformular.FHauptformular.PParameterBuchhaltung.Visible = false;
-                Hauptformular.FHauptformular.PParameterBuchhaltungKontoNr.Visible = false;
+                Hauptformular.FHauptformular.PParameterBuchhaltungOPListeR.Visible = false;
             }
             else if (Hauptformular.FHauptformular.LBBuchhaltungAuswertungKategorie.Items[Hauptformular.FHauptformular.LBBuchhaltungAuswertungKategorie.ItemIndex] == "Buchhaltung")
             {
@@ -653,6 +653,8 @@ namespace BuchhaltungAuswertungen
                 Hauptformular.FHauptformular.EAuswertungBHDruckdatum.Visible = false;
                 Hauptformular.FHauptformular.LAuswertungBHGesJahr.Visible = false;
                 Hauptformular.FHauptformular.EAuswertungBHGesJahr.Visible = false;
+                Hauptformular.FHauptformular.ComBParamBuchhaltungAuswahl.Visible = true;
+                Hauptformular.FHauptformular.LAuswertungBHAuswahl.Visible = true;
                 Hauptformular.FHauptformular.LAuswertungBHAuswahl.Caption = "Bank/Kasse:";
                 // Same bank-name load as the Erfassungsprotokoll report, because that report is
                 // the one preset for this category. Closing the shared query first replaces its
