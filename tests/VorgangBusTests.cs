@@ -78,11 +78,17 @@ public class VorgangBusTests : IClassFixture<NeueDatenbank>
 		// A new vehicle of the customer, changed in the vehicle panel and picked for the leg.
 		Auf(() => { Ereignis(F.IBusBearbeiten); Ereignis(F.IBusFahrzeug); });
 		Assert.True(Auf(() => F.PKundeFahrzeug.Visible));
-		Auf(() => { Ereignis(F.IFahrzeugNeu); F.EKundeKennzeichen.Text = "B-XY 12"; F.EKundeFahrzeugtyp.Text = "Kombi"; F.EKundeLaenge.Text = "7"; F.EKundeBreite.Text = "2"; F.EKundeHoehe.Text = "3"; Ereignis(F.IFahrzeugSpeichern); });
+		Auf(() => { Ereignis(F.IFahrzeugNeu); F.EKundeKennzeichen.Text = "B-XY 12"; F.EKundeFahrzeugtyp.Text = "Kombi"; F.EKundeLaenge.Text = "7"; F.EKundeBreite.Text = "2"; F.EKundeHoehe.Text = "3"; F.CBKundeMietwagen.Checked = true; Ereignis(F.IFahrzeugSpeichern); });
 		FahrzeugWaehlen("B-XY 12");
 		Assert.Equal("B-XY 12|Kombi|7|2|3", Auf(() => string.Join("|", F.EKundeKennzeichen.Text, F.EKundeFahrzeugtyp.Text, F.EKundeLaenge.Text, F.EKundeBreite.Text, F.EKundeHoehe.Text)));
 		Auf(() => { Ereignis(F.IFahrzeugBearbeiten); F.EKundeFahrzeugtyp.Text = "Wohnmobil"; Ereignis(F.IFahrzeugSpeichern); });
 		Assert.Equal("000300|Wohnmobil|7|2|3", Wert("select KD_ID_FK||'|'||FAHRZEUGTYP||'|'||LAENGE||'|'||BREITE||'|'||HOEHE from KUNDE_KFZ where KENNZEICHEN='B-XY 12'"));
+		// The rental box follows the vehicle picked: ticked for the rental car, not for the next.
+		Auf(() => { Ereignis(F.IFahrzeugNeu); F.EKundeKennzeichen.Text = "B-Z 9"; Ereignis(F.IFahrzeugSpeichern); });
+		FahrzeugWaehlen("B-XY 12");
+		Assert.True(Auf(() => F.CBKundeMietwagen.Checked));
+		FahrzeugWaehlen("B-Z 9");
+		Assert.False(Auf(() => F.CBKundeMietwagen.Checked));
 		FahrzeugWaehlen("B-XY 12");
 		Auf(() => Ereignis(F.DBGridKundeFahrzeug, "OnDblClick"));
 		Assert.Equal("Wohnmobil|B-XY 12|7|2|3|True", Auf(() => string.Join("|", F.EBusFahrzeugtyp.Text, F.EBusKennzeichen.Text, F.EBusLaenge.Text, F.EBusBreite.Text, F.EBusHoehe.Text, F.PVorgangsverwaltung2.Visible)));

@@ -501,18 +501,21 @@ namespace Datenmodul {
                     );
                 Hauptformular.Units.Hauptformular.FHauptformular.EKundeLaenge.Text = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.DBGridKundeFahrzeug.get_Fields(3).Text
                     );
-                // The rental-car box is only ever ticked here, on an "X" in column 6; no path in
-                // this handler unticks it.
+                // The rental-car box is ticked on an "X" in column 6 and unticked on any other
+                // value.
                 if ((System.String.Compare(SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.DBGridKundeFahrzeug.get_Fields(6).Text
                     ), "X") == 0)) {
                     Hauptformular.Units.Hauptformular.FHauptformular.CBKundeMietwagen.Checked = true;
+                }
+                else {
+                    Hauptformular.Units.Hauptformular.FHauptformular.CBKundeMietwagen.Checked = false;
                 }
             }
         }
         
         /// <summary>
-        /// Copies the flight ticket. A non-empty column 2 ticks the filekey box; as with the
-        /// vehicle box, no path here unticks it.
+        /// Copies the flight ticket. A non-empty column 2 ticks the filekey box; an empty one
+        /// unticks it.
         /// </summary>
         public void DSFlugTicketDataChange(object Sender, TField Field) {
             string Count = SysUtils.IntToStr(ADODSFlugTicket.RecordCount);
@@ -522,6 +525,9 @@ namespace Datenmodul {
                 if ((System.String.Compare(SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.DBGridFlugTiket.get_Fields(2).Text
                     ), "") != 0)) {
                     Hauptformular.Units.Hauptformular.FHauptformular.CBFlugdatenFilekey.Checked = true;
+                }
+                else {
+                    Hauptformular.Units.Hauptformular.FHauptformular.CBFlugdatenFilekey.Checked = false;
                 }
                 Hauptformular.Units.Hauptformular.FHauptformular.EFlugdatenTicket_ID.Text = SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.DBGridFlugTiket.get_Fields(0).Text
                     );
