@@ -336,6 +336,8 @@ namespace Hauptformular {
                 EFlugdatenNach2.Text = "";
                 EFlugdatenVon1.Text = "";
                 EFlugdatenVon2.Text = "";
+                EFlugdatenNach_ID.Text = "";
+                EFlugdatenVon_ID.Text = "";
                 CBFlugdatenRueck.Checked = false;
                 CBFlugdatenHin.Checked = false;
                 EFlugdatenAn.Text = "";
