@@ -93,7 +93,8 @@ namespace Hauptformular
                     if (string.IsNullOrEmpty(vorgangNr)) {
                         return;
                     }
-                } else if (string.IsNullOrEmpty(vorgangNr)) {
+                }
+                if (string.IsNullOrEmpty(vorgangNr)) {
                     Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
                     Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
                     Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select Max(\"VORGANG\".\"LF_NR\") \"LF_NR\" from \"VORGANG\"");
