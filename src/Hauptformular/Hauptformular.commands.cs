@@ -281,6 +281,7 @@ namespace Hauptformular
 			Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
 			Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"USER_NAME\" from \"VERWALTUNG_MITARBEITER\" where \"MITARBEITER_ANZEIGEN\" <> \'X\' order By \"USER_NAME\" ASC");
 			Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
+			ComBTerminMitarbeiter.Items.Clear();
 			// The Eof loop walks every staff row the query returned. Names are trimmed before they
 			// are added.
 			while( !Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Eof )
