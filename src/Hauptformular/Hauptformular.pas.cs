@@ -108,9 +108,9 @@ namespace Hauptformular
 				Datenmodul.DataModule1.ADOQAllgemain.Active = true;
 				// The "0,00" literals and the formatting rely on the decimal comma of the current
 				// locale. Under a point-decimal locale, StrToFloat fails on these strings.
-				RechenFeld = SysUtils.Trim(SysUtils.Format("%10.2f", new object[]{SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields[0].Text))}));
+				RechenFeld = SysUtils.Trim(SysUtils.Format("%10.2f", new object[]{SysUtils.StrToFloatDef(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields[0].Text), 0)}));
 				EAuszugReisepreis.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[]{SysUtils.StrToFloat(SysUtils.Trim(RechenFeld))}));
-				EAuszugZahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[]{SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields[3].Text))}));
+				EAuszugZahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[]{SysUtils.StrToFloatDef(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields[3].Text), 0)}));
 				// A zero balance counts as paid in full, so the received amount is the whole price
 				// and the balance field turns green. Otherwise the field takes the down payment
 				// and turns red.
@@ -125,11 +125,11 @@ namespace Hauptformular
 					EAuszugRestzahlung.Color = (Borland.Vcl.TColor)ColorTranslator.ToWin32(System.Drawing.Color.FromArgb(255,255,74,74));
 				}
 				ComBAuszugArt.Text = "Einnahmen";
-				EAuszugRestzahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[]{SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields[3].Text))}));
+				EAuszugRestzahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[]{SysUtils.StrToFloatDef(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields[3].Text), 0)}));
 				RechenFeld = "0";
 				// Fields are read by position in the select: 0 is PREIS, 2 is ANZAHLUNG, 3 is
-				// RESTZAHLUNG. A null balance shows as empty text, and StrToFloat throws on empty
-				// text, so parsing it further up would already fail before this branch is reached.
+				// RESTZAHLUNG. A null balance shows as empty text, which the parsing further up
+				// reads as zero; this branch then sets the amounts to 0,00.
 				if (System.Convert.ToBoolean(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields[3].Text) != "") )
 				{
 					RechenFeld = SysUtils.Trim(EAuszugZahlung.Text);

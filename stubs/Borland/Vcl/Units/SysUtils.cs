@@ -44,6 +44,12 @@ namespace Borland.Vcl.Units
 			throw new EConvertError("'" + S + "' ist kein gültiger Gleitkommawert");
 		}
 
+		public static double StrToFloatDef(string S, double Default)
+		{
+			double v;
+			return S != null && double.TryParse(S, NumberStyles.Float, German, out v) ? v : Default;
+		}
+
 		public static string FloatToStr(double Value) { return Value.ToString("G15", German); }
 
 		/// <summary>Delphi's Format for %[-][width][.prec](d|f|n|s|e|g|x) and %%.</summary>
