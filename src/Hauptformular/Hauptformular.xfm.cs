@@ -304,10 +304,10 @@ namespace Hauptformular {
         //ADOQAllgemain
         Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
         Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
-        // The new row's ID is found again by account number. The first returned row fills the ID
-        // field, so later saves update instead of inserting again. A placeholder account number of
-        // "0" matches every row saved without an account number.
-        Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"VERANSTALTER_BANKDATEN_ID_PK\" from \"VERANSTALTER_BANKDATEN\" where \"KONTO_NR\" ='" + SqlText(Loc_Bankdaten_KONTO_NR) + "'");
+        // The new row is the tour operator's bank row with the highest ID, compared as a number.
+        // It fills the ID field, so later saves update instead of inserting again.
+        Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select Max(Cast(\"VERANSTALTER_BANKDATEN_ID_PK\" as Integer)) from \"VERANSTALTER_BANKDATEN\" where \"VERANSTALTER_ID_FK\"=:VERANSTALTER_ID");
+        Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("VERANSTALTER_ID").Value = Loc_String;
         Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
 
         //EVeranstalterBank_ID
