@@ -169,9 +169,9 @@ namespace Hauptformular
                     // VAT. At 150 + 28.50, plus a fee of 6, the total is 184.50.
                     gesamtpreis1 = SysUtils.FloatToStr(Ueberlaufpruefung(SysUtils.StrToFloat(einzelpreis) + SysUtils.StrToFloat(mwstbetrag)));
                     ELeistungGesamtpreis.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { SysUtils.StrToFloat(gesamtpreis1) + SysUtils.StrToFloat(gebuehr) }));
-                    // A string is passed to a %f format here and in the similar lines below; its
-                    // result depends on SysUtils.Format.
-                    ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { "0,00" }));
+                    // A zero is formatted here; some similar lines below pass a string to a %f
+                    // format, whose result depends on SysUtils.Format.
+                    ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { 0d }));
                 }
                 if (CBLeistungPlusMwSt.Checked == false)
                 {
@@ -247,7 +247,7 @@ namespace Hauptformular
                     // The total is the gross price plus the fee; the VAT is only shown and not
                     // added again.
                     ELeistungGesamtpreis.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { SysUtils.StrToFloat(einzelpreis) + SysUtils.StrToFloat(gebuehr) }));
-                    ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { "0,00" }));
+                    ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { 0d }));
                 }
                 if (CBLeistungInklusiveMwSt.Checked == false)
                 {
