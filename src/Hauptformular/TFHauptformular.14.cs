@@ -18,7 +18,7 @@ namespace Hauptformular
             string serviceentgeltId;
             string serviceentgeltSumme;
             string relationId;
-            string mwstSatz;
+            string mwstSatz = null;
             string prozent;
             string neueSumme;
             string anteil;
@@ -57,7 +57,7 @@ namespace Hauptformular
                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("BARVERKAUF_ID").Value = SysUtils.Trim(this.EBarverkauf_ID.Text);
                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
                 entgeltMwSt = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text);
-                mwstSatz = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text);
+                mwstArt = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text);
                 prozent = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text);
                 // The row values were read before RecordCount was checked; when no stored link
                 // exists (for example the sale was never saved), those reads are replaced below by
@@ -166,15 +166,16 @@ namespace Hauptformular
                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
                 if (Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount != 0)
                 {
-                    // mwstArt is still null here when a stored link was found, because it is only
-                    // set on the fallback path.
+                    // mwstArt holds the rate type from the stored link or from the fee master
+                    // data; Zurueckbuchen takes the rate type before the rate and reads only the
+                    // type, so the rate is left unset when a stored link was found.
                     BarverkaufServiceentgeltZurueckbuchen.Units.BarverkaufServiceentgeltZurueckbuchen.BarverkaufServiceentgelt_Zuruckbuchen.Zurueckbuchen(ref
                     entgeltMwSt, ref
                     betrag, ref
                     dokNr, ref
                     prozent, ref
-                    mwstSatz, ref
                     mwstArt, ref
+                    mwstSatz, ref
                     barverkaufId, ref
                     kundeId);
                 }
@@ -276,7 +277,12 @@ namespace Hauptformular
             // The fee is rounded to two decimals before VAT is computed, so VAT is based on the
             // amount shown, not on extra digits.
             entgeltGerundet = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { SysUtils.StrToFloat(entgelt) }));
-            einzelpreis = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { SysUtils.StrToFloat(this.EBarEinzelpreis.Text) }));
+            einzelpreis = SysUtils.Trim(this.EBarEinzelpreis.Text);
+            if (string.IsNullOrEmpty(einzelpreis))
+            {
+                einzelpreis = "0";
+            }
+            einzelpreis = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { SysUtils.StrToFloat(einzelpreis) }));
             entgeltGerundet = SysUtils.FloatToStr(SysUtils.StrToFloat(entgeltGerundet));
             // At a share of exactly "100" the whole rounded fee is taken as gross; a share given
             // as, say, "100,0" goes through the general branch, which gives the same result.
@@ -303,8 +309,8 @@ namespace Hauptformular
                 entgeltMwSt = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { SysUtils.StrToFloat(entgeltMwSt) }));
             }
             this.EBarServiceentgeltMwSt.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { SysUtils.StrToFloat(mwstSumme) + SysUtils.StrToFloat(entgeltMwSt) }));
-            // The sale total is unit price plus the unrounded new fee total; the unit price field
-            // must hold a number, since it is parsed without an empty check.
+            // The sale total is unit price plus the unrounded new fee total; an empty unit price
+            // field counts as 0.
             this.EBarBetrag.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { SysUtils.StrToFloat(einzelpreis) + SysUtils.StrToFloat(neueSumme) }));
             if (!string.IsNullOrEmpty(SysUtils.Trim(this.EBarverkauf_ID.Text)))
             {
