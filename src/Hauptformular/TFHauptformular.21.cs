@@ -145,10 +145,17 @@ namespace Hauptformular
 			Datum_String = Funktionsmodul.Units.Funktionsmodul.FunktionenPruefmodul.Datum_Erzeugen_Exit(ref DatString);
 			EVorgangBis.Text = SysUtils.Trim(Datum_String);
 			// The duration is the number of whole days between the two dates. DaysBetween ignores
-			// their order, so 01.03. to 05.03. gives 4 either way. StrToDate raises EConvertError
-			// if either field does not hold a valid date, including when EVorgangVom is still
-			// empty. Bis is normalised first so the parse sees the final text.
-			EVorgangDauer.Text = SysUtils.IntToStr(DateUtils.DaysBetween(SysUtils.StrToDate(EVorgangBis.Text), SysUtils.StrToDate(EVorgangVom.Text)));
+			// their order, so 01.03. to 05.03. gives 4 either way. If either field does not hold a
+			// valid date, including when EVorgangVom is still empty, the duration is left empty.
+			// Bis is normalised first so the parse sees the final text.
+			try
+			{
+				EVorgangDauer.Text = SysUtils.IntToStr(DateUtils.DaysBetween(SysUtils.StrToDate(EVorgangBis.Text), SysUtils.StrToDate(EVorgangVom.Text)));
+			}
+			catch (Borland.Delphi.EConvertError)
+			{
+				EVorgangDauer.Text = "";
+			}
 		}
 		public void EVorgangVomExit(object Sender)
 		{
