@@ -61,6 +61,18 @@ public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 		Assert.Same(Auf(() => F.TSBuchhaltungAuszuege), Auf(() => F.PCBuchhaltung.ActivePage));
 		Assert.False(Auf(() => F.EAuszugZahlung.Enabled));
 		Assert.Equal(1, Auf(() => F.DBGridBankAuszug.DataSource.DataSet.RecordCount));
+
+		// An account whose rate is a bare number outside 16, 7, 0 and 19 gets the same label.
+		Sql("insert into \"BANK_KONTENRAHMEN\" (\"KONTO_NR\",\"NAME\",\"MWST_PRO\",\"ART\",\"KONTOART_ID_FK\",\"AUSWERTUNG_GUV_ID_FK\") values ('4945','Bücher',5,'Ausgaben','3','2')");
+		Assert.Equal("VSt. 5%|5|VSt.", Auf(() =>
+		{
+			Ereignis(F.INeu);
+			F.EAuszugKonto1_1.Text = "4945";
+			Ereignis(F.EAuszugKonto1_1, "OnExit");
+			string steuer = F.ComBSteuer.Text + "|" + F.ESteuerPro.Text + "|" + F.ESteuerart.Text;
+			Ereignis(F.IAbbrechen);
+			return steuer;
+		}));
 	}
 
 	[Fact]

@@ -68,10 +68,10 @@ namespace Hauptformular
                             }
                             else
                             {
-                                // Bare rates stored as plain numbers are turned into the "USt. n%"
-                                // form. Any other value is taken to already carry its prefix and
-                                // '%' and is split below.
-                                if (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "16" || SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "7" || SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "0" || SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "19")
+                                // Bare rates stored as plain numbers, the listed ones or any
+                                // without '%', are turned into the "USt. n%" form. Any other value
+                                // is taken to already carry its prefix and '%' and is split below.
+                                if (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "16" || SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "7" || SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "0" || SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "19" || Borland.Delphi.Units.System.Pos("%", SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text)) == 0)
                                 {
                                     ComBSteuer.Text = "USt. " + SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) + "%";
                                     ESteuerPro.Text = SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text);
@@ -84,8 +84,7 @@ namespace Hauptformular
                                     // 1-based index of '%', here 8. Substring(4, 8 - 5) then takes
                                     // "19", and Substring(0, 4) takes "USt.". This only works if
                                     // the value has a four-character prefix, one separator
-                                    // character and then a '%'. Without a '%', Pos gives 0 and the
-                                    // length becomes negative.
+                                    // character and then a '%'.
                                     int wert = Borland.Delphi.Units.System.Pos("%", SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text));
                                     ESteuerPro.Text = SysUtils.Trim(SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text).Substring(4, wert - 5));
                                     ESteuerart.Text = SysUtils.Trim(SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text).Substring(0, 4));
@@ -106,7 +105,7 @@ namespace Hauptformular
                             {
                                 // This is the same split as the income branch, with "VSt." in
                                 // place of "USt.".
-                                if (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "16" || SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "7" || SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "0" || SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "19")
+                                if (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "16" || SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "7" || SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "0" || SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) == "19" || Borland.Delphi.Units.System.Pos("%", SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text)) == 0)
                                 {
                                     ComBSteuer.Text = "VSt. " + SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) + "%";
                                     ESteuerPro.Text = SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text);
