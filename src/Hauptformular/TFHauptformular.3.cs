@@ -564,12 +564,12 @@ namespace Hauptformular
 											Datenmodul.Units.Datenmodul.DataModule1.ADOQuery1.Next();
 										}
 									}
-									// Here the untrimmed PREIS1 text is parsed directly, so a
-									// collection service needs a numeric price. An empty price
-									// makes StrToFloat raise.
+									// The PREIS1 text is trimmed and parsed directly. An empty
+									// price counts as 0, as in the branch above.
 									inkassoSumme = SysUtils.FloatToStr(
-										Ueberlaufpruefung(SysUtils.StrToFloat(inkassoSumme) + SysUtils.StrToFloat(
-										Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text)));
+										Ueberlaufpruefung(SysUtils.StrToFloat(inkassoSumme) + (string.IsNullOrEmpty(SysUtils.Trim(
+										Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text)) ? 0 : SysUtils.StrToFloat(SysUtils.Trim(
+										Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text)))));
 								}
 								Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Next();
 							}
