@@ -112,7 +112,7 @@ namespace Hauptformular {
                     this.ELeistungGesamtpreis.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%8.2f", new object[] {
                                     (Borland.Vcl.Units.SysUtils.StrToFloat(servicePrice) + Borland.Vcl.Units.SysUtils.StrToFloat(fee))}));
                     this.ELeistungPlusMwSt2.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%8.2f", new object[] {
-                                    "0,00"}));
+                                    0.0}));
                 }
                 if ((this.CBLeistungPlusMwSt.Checked == checkedValue)) {
                     servicePrice = Borland.Vcl.Units.SysUtils.FloatToStr(Borland.Vcl.Units.SysUtils.StrToFloat(servicePrice));
@@ -126,7 +126,7 @@ namespace Hauptformular {
                     this.ELeistungGesamtpreis.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%8.2f", new object[] {
                                     (Borland.Vcl.Units.SysUtils.StrToFloat(grossPrice) + Borland.Vcl.Units.SysUtils.StrToFloat(fee))}));
                     this.ELeistungInklusiveMwSt2.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%8.2f", new object[] {
-                                    "0,00"}));
+                                    0.0}));
                 }
             }
         }
