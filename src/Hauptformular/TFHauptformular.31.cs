@@ -26,7 +26,7 @@ namespace Hauptformular
 				anzahl = "1";
 				this.ELeistungAnzahl.Text = "1";
 			}
-			string gebuehr = default(string);
+			string gebuehr = "0";
 			if (SysUtils.Trim(this.ELeistungEinzelpreis.Text) != "")
 			{
 				kommaPosition = Borland.Delphi.Units.System.Pos(",", SysUtils.Trim(this.ELeistungEinzelpreis.Text));
