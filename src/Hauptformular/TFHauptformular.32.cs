@@ -359,14 +359,15 @@ namespace Hauptformular {
         
         /// <summary>
         /// Turns a commission amount into a percentage of the total price: amount * 100 / total.
-        /// For example, 50 on a total of 400 gives 12.50. The total price field must hold a
-        /// non-zero number for the division.
+        /// For example, 50 on a total of 400 gives 12.50. An empty or zero total price leaves the
+        /// percentage as it is.
         /// </summary>
         public void ELeistungProvisionEuroExit(System.Object Sender) {
             if ((SysUtils.Trim(this.ELeistungProvisionEuro.Text) != "")) {
                 string quot;
                 string zahlEuro = SysUtils.Trim(this.ELeistungProvisionEuro.Text);
                 string zahlGP = SysUtils.Trim(this.ELeistungGesamtpreis.Text);
+                if (((zahlGP == "") || (SysUtils.StrToFloat(zahlGP) == 0))) { return; }
                 quot = SysUtils.FloatToStr(((SysUtils.StrToFloat(zahlEuro) * 100) 
                                 / SysUtils.StrToFloat(zahlGP)));
                 // "%8.2f" pads to eight characters with two decimals, and Trim removes the leading
@@ -384,6 +385,7 @@ namespace Hauptformular {
                 string zahlProz = SysUtils.Trim(this.ELeistungProvisionProzent.Text);
                 string quot;
                 string zahlGP = SysUtils.Trim(this.ELeistungGesamtpreis.Text);
+                if ((zahlGP == "")) { return; }
                 quot = SysUtils.FloatToStr(((SysUtils.StrToFloat(zahlGP) 
                                 * SysUtils.StrToFloat(zahlProz)) 
                                 / 100));
