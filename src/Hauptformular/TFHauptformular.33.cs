@@ -19,7 +19,7 @@ namespace Hauptformular
         {
             bool PreisMitMwSt;
             string Menge;
-            string GesPreis, Preis, Gebuehr = "";
+            string GesPreis, Preis, Gebuehr = "0";
             string Bruchrechnung, GesGeb;
             int PointPos;
 
@@ -151,7 +151,7 @@ namespace Hauptformular
                     GesGeb = SysUtils.FloatToStr(SysUtils.StrToFloat(Preis) - SysUtils.StrToFloat(GesGeb));
                     ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { SysUtils.StrToFloat(GesGeb) }));
                     ELeistungGesamtpreis.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { (SysUtils.StrToFloat(Preis) + SysUtils.StrToFloat(Gebuehr)) }));
-                    ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { @"0,00" }));
+                    ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { 0.0 }));
                 }
 
                 // VAT on top: VAT = price × rate / 100 and total = price + VAT + fee. For example
@@ -163,7 +163,7 @@ namespace Hauptformular
                     ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { SysUtils.StrToFloat(GesGeb) }));
                     GesPreis = SysUtils.FloatToStr(SysUtils.StrToFloat(Preis) + SysUtils.StrToFloat(GesGeb));
                     ELeistungGesamtpreis.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { (SysUtils.StrToFloat(GesPreis) + SysUtils.StrToFloat(Gebuehr)) }));
-                    ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { @"0,00" }));
+                    ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { 0.0 }));
                 }
 
                 // Repeats the price, fee and VAT steps for a quantity of "0". Here the fee VAT is
@@ -252,7 +252,15 @@ namespace Hauptformular
             ELeistungInklusiveMwSt2.Text = @"";
 
             Gebuehr = SysUtils.Trim(ELeistungGebuehr.Text);
+            if (Gebuehr == "")
+            {
+                Gebuehr = "0";
+            }
             Bruchrechnung = SysUtils.Trim(EServiceMwSt.Text);
+            if (Bruchrechnung == "")
+            {
+                Bruchrechnung = "0";
+            }
             Preis = SysUtils.Trim(ELeistungEinzelpreis.Text);
             Menge = SysUtils.Trim(ELeistungAnzahl.Text);
             // As in the exit handler, an empty or zero quantity becomes 1 and is written back.
@@ -302,16 +310,16 @@ namespace Hauptformular
                 ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { SysUtils.StrToFloat(GesGeb) }));
                 GesPreis = SysUtils.FloatToStr(SysUtils.StrToFloat(Preis) + SysUtils.StrToFloat(GesGeb));
                 ELeistungGesamtpreis.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { (SysUtils.StrToFloat(GesPreis) + SysUtils.StrToFloat(Gebuehr)) }));
-                ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { @"0,00" }));
+                ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { 0.0 }));
             }
 
             // When the box has just been unticked, no VAT is added. The total is then price + fee,
             // and both VAT amount fields are reset.
             if (CBLeistungPlusMwSt.Checked == false)
             {
-                ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { @"0,00" }));
+                ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { 0.0 }));
                 ELeistungGesamtpreis.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { (SysUtils.StrToFloat(Preis) + SysUtils.StrToFloat(Gebuehr)) }));
-                ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { @"0,00" }));
+                ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { 0.0 }));
             }
         }
     }
