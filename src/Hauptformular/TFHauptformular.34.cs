@@ -72,15 +72,15 @@ namespace Hauptformular
                 // The total is the unit-price amount plus the fee. VAT is already inside the unit
                 // price, so it is not added again.
                 ELeistungGesamtpreis.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%8.2f", new object[] { Borland.Vcl.Units.SysUtils.StrToFloat(Leistung_EP) + Borland.Vcl.Units.SysUtils.StrToFloat(Leistung_Gebuehr) }));
-                ELeistungPlusMwSt2.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%8.2f", new object[] { "0,00" }));
+                ELeistungPlusMwSt2.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%8.2f", new object[] { 0.0d }));
             };
             // Without VAT included, the VAT-included share is zero, and the total is again the
             // price plus the fee.
             if (!CBLeistungInklusiveMwSt.Checked)
             {
-                ELeistungInklusiveMwSt2.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%8.2f", new object[] { "0,00" }));
+                ELeistungInklusiveMwSt2.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%8.2f", new object[] { 0.0d }));
                 ELeistungGesamtpreis.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%8.2f", new object[] { Borland.Vcl.Units.SysUtils.StrToFloat(Leistung_EP) + Borland.Vcl.Units.SysUtils.StrToFloat(Leistung_Gebuehr) }));
-                ELeistungPlusMwSt2.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%8.2f", new object[] { "0,00" }));
+                ELeistungPlusMwSt2.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%8.2f", new object[] { 0.0d }));
             };
         }
 
