@@ -478,9 +478,11 @@ using Borland.Vcl.Units;
                                             ((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQuery1)).Next();
                                         }
                                     }
-                                    // Here the raw PREIS1 text is added unformatted and without an
-                                    // empty check, unlike the branch with statement lines.
-                                    inkassoSumme = Borland.Vcl.Units.SysUtils.FloatToStr((Borland.Vcl.Units.SysUtils.StrToFloat(inkassoSumme) + Borland.Vcl.Units.SysUtils.StrToFloat(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text)));
+                                    // Here the raw PREIS1 text is added unformatted, unlike the
+                                    // branch with statement lines. An empty price adds nothing.
+                                    if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text), "") != 0)) {
+                                        inkassoSumme = Borland.Vcl.Units.SysUtils.FloatToStr((Borland.Vcl.Units.SysUtils.StrToFloat(inkassoSumme) + Borland.Vcl.Units.SysUtils.StrToFloat(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text)));
+                                    }
                                 }
                                 ((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Next();
                             }
