@@ -530,6 +530,7 @@ namespace Hauptformular
                     Kontenrahmen = false;
                     Auszug_Detail = true;
                     BarverkaufKonto = false;
+                    AuszugProvKto = false;
                     PKontenrahmen.Visible = false;
                     PBuchhaltungBuchhaltung.Visible = true;
                 }
