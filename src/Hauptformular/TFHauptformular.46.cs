@@ -65,7 +65,7 @@ namespace Hauptformular
 				// Field positions follow the select list: 0 stored fee VAT, 1 rate, 2
 				// PRO_BERUECKSICHTIGEN, 3 VERBUCHT, 4 relation key. The fields are read before
 				// RecordCount is checked.
-				Betrag3 = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[0].Text);
+				if (Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount != 0) Betrag3 = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[0].Text);
 				MwstSatz = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[2].Text);
 				// Berucksichtigen holds the VERBUCHT flag. Its value "X" decides at the end
 				// whether a reversal posting is started.
@@ -74,7 +74,7 @@ namespace Hauptformular
 				// one fee link is removed.
 				MwstArt = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[4].Text);
 				// The VAT is recalculated only when a link row exists. Otherwise Betrag3 keeps the
-				// value read from the empty result or the default set above.
+				// default set above.
 				if (Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount != 0)
 				{
 					Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false; 
@@ -193,7 +193,7 @@ namespace Hauptformular
 					{
 						Mwst_Text = SysUtils.FloatToStr(SysUtils.StrToFloat(Mwst_Text) * SysUtils.StrToFloat(Anzahl_Text)); // Ust-Summe je Leistung
 						Betrag4_Pruefung = Mwst_Text;
-						Betrag2 = SysUtils.FloatToStr(SysUtils.StrToFloat(Betrag_Eingabe));
+						Betrag2 = SysUtils.FloatToStr(SysUtils.StrToFloat(Betrag_Eingabe) * SysUtils.StrToFloat(Anzahl_Text));
 						NeuePosition = SysUtils.FloatToStr(SysUtils.StrToFloat(NeuePosition) * SysUtils.StrToFloat(Anzahl_Text));
 						Betrag4 = SysUtils.FloatToStr(SysUtils.StrToFloat(Betrag4));
 					}
@@ -201,7 +201,7 @@ namespace Hauptformular
 					{
 						Mwst_Text = SysUtils.FloatToStr(SysUtils.StrToFloat(Mwst_Text)); // Ust-Summe je Leistung
 						Betrag4_Pruefung = Mwst_Text;
-						Betrag2 = SysUtils.FloatToStr(SysUtils.StrToFloat(Betrag_Eingabe) * SysUtils.StrToFloat(Anzahl_Text));
+						Betrag2 = SysUtils.FloatToStr(SysUtils.StrToFloat(Betrag_Eingabe));
 						NeuePosition = SysUtils.FloatToStr(SysUtils.StrToFloat(NeuePosition) * SysUtils.StrToFloat(Anzahl_Text));
 						Betrag4 = SysUtils.FloatToStr(SysUtils.StrToFloat(Betrag4));
 					}
@@ -308,7 +308,7 @@ namespace Hauptformular
 							}));
 						}
 						this.ELeistungGesamtpreis.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] {
-							Leistung_Summe_String
+							SysUtils.StrToFloat(Leistung_Summe_String)
 						}));
 					} 
 					else
@@ -334,7 +334,7 @@ namespace Hauptformular
 							SysUtils.StrToFloat(Betrag4) + SysUtils.StrToFloat(Mwst_Text)
 						}));
 						this.ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] {
-							"0,00"
+							0.0
 						}));
 					}
 					// In net-plus-VAT mode the VAT is added on top. For example, 100,00 at 19 %
@@ -352,7 +352,7 @@ namespace Hauptformular
 							SysUtils.StrToFloat(Leistung_Summe_String) + SysUtils.StrToFloat(Mwst_Text)
 						}));
 						this.ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] {
-							"0,00"
+							0.0
 						}));
 					}
 				}
