@@ -355,7 +355,7 @@ namespace Hauptformular
 					{
 						gesamt         = SysUtils.Trim(SysUtils.Format("%8.2f",new object[] {SysUtils.StrToFloat(SysUtils.Trim(gesamt) + ",00")}));
 					}
-					ELeistungGesamtpreis.Text         = SysUtils.Trim(SysUtils.Format("%8.2f",new object[] {gesamt}));
+					ELeistungGesamtpreis.Text         = SysUtils.Trim(SysUtils.Format("%8.2f",new object[] {SysUtils.StrToFloat(gesamt)}));
 				}
 				else
 				{
@@ -372,7 +372,7 @@ namespace Hauptformular
 					teilMwSt         = SysUtils.FloatToStr(SysUtils.StrToFloat(preis) - SysUtils.StrToFloat(teilMwSt));
 					ELeistungInklusiveMwSt2.Text         = SysUtils.Trim(SysUtils.Format("%8.2f",new object[] {SysUtils.StrToFloat(teilMwSt)}));
 					ELeistungGesamtpreis.Text         = SysUtils.Trim(SysUtils.Format("%8.2f",new object[] {SysUtils.StrToFloat(preis) + SysUtils.StrToFloat(basis)}));
-					ELeistungPlusMwSt2.Text         = SysUtils.Trim(SysUtils.Format("%8.2f",new object[] {"0,00"}));
+					ELeistungPlusMwSt2.Text         = SysUtils.Trim(SysUtils.Format("%8.2f",new object[] {0.0}));
 				}
 				// Net price: VAT is added on top. At 100 and 19 %, that gives 19.00 VAT and 119
 				// plus fees as the total. If both boxes are checked, this block runs last and its
@@ -384,7 +384,7 @@ namespace Hauptformular
 					ELeistungPlusMwSt2.Text         = SysUtils.Trim(SysUtils.Format("%8.2f",new object[] {SysUtils.StrToFloat(teilMwSt)}));
 					betrag         = SysUtils.FloatToStr(SysUtils.StrToFloat(preis) + SysUtils.StrToFloat(teilMwSt));
 					ELeistungGesamtpreis.Text         = SysUtils.Trim(SysUtils.Format("%8.2f",new object[] {SysUtils.StrToFloat(betrag) + SysUtils.StrToFloat(basis)}));
-					ELeistungInklusiveMwSt2.Text         = SysUtils.Trim(SysUtils.Format("%8.2f",new object[] {"0,00"}));
+					ELeistungInklusiveMwSt2.Text         = SysUtils.Trim(SysUtils.Format("%8.2f",new object[] {0.0}));
 				}
 			}
 		}
