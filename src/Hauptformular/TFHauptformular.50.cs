@@ -862,10 +862,10 @@ namespace Hauptformular
 				}
 				if (this.Veranstalter_Liste)
 				{
-					// Sets Kunde_Detail even though the operator page is opened. Because the
-					// Kunde_Detail block comes earlier in the method, it does not run in this
+					// Sets Veranstalter_Detail because the operator page is opened. No block in
+					// this method tests that flag, so nothing else runs for it in this
 					// click.
-					this.Kunde_Detail = true;
+					this.Kunde_Detail = false;
 					this.Kunde_Liste = false;
 					this.Kunde_Notiz = false;
 					this.Kunde_AP = false;
@@ -874,7 +874,7 @@ namespace Hauptformular
 					this.Vorgang_Liste = false;
 					this.Unterkunft = false;
 					this.Termin = false;
-					this.Veranstalter_Detail = false;
+					this.Veranstalter_Detail = true;
 					this.Veranstalter = false;
 					this.Veranstalter_AP = false;
 					this.Bank = false;
