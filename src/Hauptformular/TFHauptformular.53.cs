@@ -348,7 +348,7 @@ public partial class TFHauptformular: TForm {
             Datenmodul.Units.Datenmodul.DataModule1.DSVorgangLeistungDetail.DataSet = Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail;
             // A VAT percentage stored on the service replaces the date-based default. The value
             // "0" keeps the default.
-            if (Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.Fields[17].Text) != "0") {
+            if (Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.Fields[17].Text) != "0" && !string.IsNullOrEmpty(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.Fields[17].Text))) {
                 ELeistungInklusiveMwSt1.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%8.2f", new object[] { 
                   Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.
                   Fields[17].Text)) }));
@@ -401,6 +401,8 @@ public partial class TFHauptformular: TForm {
             if (Borland.Vcl.Units.SysUtils.
               Trim(Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.Fields[16].Text) == "X")
               CBMitOhneMwSt.Checked = true;
+            else
+              CBMitOhneMwSt.Checked = false;
             Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
             Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
             // Fees attached to this service, joined with their names from LEISTUNG_SERVICEENTGELT.
@@ -468,7 +470,7 @@ public partial class TFHauptformular: TForm {
             // NR is copied as stored, without trimming.
             ELeistungNummer.Text = Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.Fields[6].Text;
             if (!string.IsNullOrEmpty(Borland.Vcl.Units.SysUtils.
-              Trim(Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.Fields[1].Text)) || Borland.Vcl.
+              Trim(Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.Fields[1].Text)) && Borland.Vcl.
               Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.Fields[1].Text) != "0") {
                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
@@ -490,7 +492,7 @@ public partial class TFHauptformular: TForm {
             }
 
             if (!string.IsNullOrEmpty(Borland.Vcl.Units.SysUtils.
-              Trim(Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.Fields[2].Text)) || Borland.Vcl.
+              Trim(Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.Fields[2].Text)) && Borland.Vcl.
               Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.Fields[2].Text) != "0") {
                 // Decides how the lodging is shown. ADOQAllgemain is closed here on purpose,
                 // because its Active state is what the check below reads.
