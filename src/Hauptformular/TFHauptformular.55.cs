@@ -38,7 +38,7 @@ namespace Hauptformular
         // the display text instead.
         if (string.IsNullOrEmpty(Borland.Vcl.Units.SysUtils.Trim(DBGrid1.get_Fields(4).Text)) && string.IsNullOrEmpty(Borland.Vcl.Units.SysUtils.Trim(DBGrid1.get_Fields(5).Text)))
         {
-          EVorgangKD_Name2.Text = DBGrid1.get_Fields(16).Text;
+          EvorgangKD_Name1.Text = DBGrid1.get_Fields(16).Text;
           EVorgangText.Text = Borland.Vcl.Units.SysUtils.Trim(DBGrid1.get_Fields(16).Text);
           EVorgangKD_Name2.Text = "";
         }
