@@ -77,20 +77,26 @@ namespace Hauptformular
 						DatumBisJahr = Borland.Vcl.Units.SysUtils.StrToDate(DatumBis).Year();
 						DatumBisMonat = Borland.Vcl.Units.SysUtils.StrToDate(DatumBis).Month();
 						DatumBisTag = Borland.Vcl.Units.SysUtils.StrToDate(DatumBis).Day();
-						GeschaeftsjahrVon_Ty = GeschaeftsjahrVon_Ty + "." + Borland.Vcl.Units.SysUtils.IntToStr(DatumVonJahr);
+						int GeschaeftsjahrJahr = DatumVonJahr;
+						if (Borland.Vcl.Units.SysUtils.StrToDate(GeschaeftsjahrVon_Ty + "." + Borland.Vcl.Units.SysUtils.IntToStr(DatumVonJahr)) > Borland.Vcl.Units.SysUtils.StrToDate(DatumVon))
+						{
+							GeschaeftsjahrJahr = DatumVonJahr - 1;
+						}
+						GeschaeftsjahrVon_Ty = GeschaeftsjahrVon_Ty + "." + Borland.Vcl.Units.SysUtils.IntToStr(GeschaeftsjahrJahr);
 						// The fiscal-year start is stored without a year, so it is completed with
-						// the year of DatumVon. If that start falls after 1 January, the year runs
+						// the year of DatumVon, or the year before when that start would lie after
+						// DatumVon. If that start falls after 1 January, the year runs
 						// across New Year and its end gets the following year. Example: start
 						// "01.07" and end "30.06" with DatumVon 15.08.2010 give a range of
 						// 01.07.2010 to 30.06.2011. A start of "01.01" and end "31.12" give
 						// 01.01.2010 to 31.12.2010.
-						if (Borland.Vcl.Units.SysUtils.StrToDate(GeschaeftsjahrVon_Ty) > Borland.Vcl.Units.SysUtils.StrToDate("01.01." + Borland.Vcl.Units.SysUtils.IntToStr(DatumVonJahr)))
+						if (Borland.Vcl.Units.SysUtils.StrToDate(GeschaeftsjahrVon_Ty) > Borland.Vcl.Units.SysUtils.StrToDate("01.01." + Borland.Vcl.Units.SysUtils.IntToStr(GeschaeftsjahrJahr)))
 						{
-							GeschaeftsjahrBis_Ty = GeschaeftsjahrBis_Ty + "." + Borland.Vcl.Units.SysUtils.IntToStr(DatumVonJahr + 1);
+							GeschaeftsjahrBis_Ty = GeschaeftsjahrBis_Ty + "." + Borland.Vcl.Units.SysUtils.IntToStr(GeschaeftsjahrJahr + 1);
 						}
 						else
 						{
-							GeschaeftsjahrBis_Ty = GeschaeftsjahrBis_Ty + "." + Borland.Vcl.Units.SysUtils.IntToStr(DatumVonJahr);
+							GeschaeftsjahrBis_Ty = GeschaeftsjahrBis_Ty + "." + Borland.Vcl.Units.SysUtils.IntToStr(GeschaeftsjahrJahr);
 						}
 						// Whole months between the two dates. Twelve or more months is rejected as
 						// wider than one fiscal year. For example, 01.01.2010 to 31.12.2010 counts
@@ -201,14 +207,19 @@ namespace Hauptformular
 							DatumBisJahr = Borland.Vcl.Units.SysUtils.StrToDate(DatumBis).Year();
 							DatumBisMonat = Borland.Vcl.Units.SysUtils.StrToDate(DatumBis).Month();
 							DatumBisTag = Borland.Vcl.Units.SysUtils.StrToDate(DatumBis).Day();
-							GeschaeftsjahrVon_Ty = GeschaeftsjahrVon_Ty + "." + Borland.Vcl.Units.SysUtils.IntToStr(DatumVonJahr);
-							if (Borland.Vcl.Units.SysUtils.StrToDate(GeschaeftsjahrVon_Ty) > Borland.Vcl.Units.SysUtils.StrToDate("01.01." + Borland.Vcl.Units.SysUtils.IntToStr(DatumVonJahr)))
+							int GeschaeftsjahrJahr = DatumVonJahr;
+							if (Borland.Vcl.Units.SysUtils.StrToDate(GeschaeftsjahrVon_Ty + "." + Borland.Vcl.Units.SysUtils.IntToStr(DatumVonJahr)) > Borland.Vcl.Units.SysUtils.StrToDate(DatumVon))
 							{
-								GeschaeftsjahrBis_Ty = GeschaeftsjahrBis_Ty + "." + Borland.Vcl.Units.SysUtils.IntToStr(DatumVonJahr + 1);
+								GeschaeftsjahrJahr = DatumVonJahr - 1;
+							}
+							GeschaeftsjahrVon_Ty = GeschaeftsjahrVon_Ty + "." + Borland.Vcl.Units.SysUtils.IntToStr(GeschaeftsjahrJahr);
+							if (Borland.Vcl.Units.SysUtils.StrToDate(GeschaeftsjahrVon_Ty) > Borland.Vcl.Units.SysUtils.StrToDate("01.01." + Borland.Vcl.Units.SysUtils.IntToStr(GeschaeftsjahrJahr)))
+							{
+								GeschaeftsjahrBis_Ty = GeschaeftsjahrBis_Ty + "." + Borland.Vcl.Units.SysUtils.IntToStr(GeschaeftsjahrJahr + 1);
 							}
 							else
 							{
-								GeschaeftsjahrBis_Ty = GeschaeftsjahrBis_Ty + "." + Borland.Vcl.Units.SysUtils.IntToStr(DatumVonJahr);
+								GeschaeftsjahrBis_Ty = GeschaeftsjahrBis_Ty + "." + Borland.Vcl.Units.SysUtils.IntToStr(GeschaeftsjahrJahr);
 							}
 							Jahr_Differenz = Borland.Vcl.Units.DateUtils.MonthsBetween(Borland.Vcl.Units.SysUtils.StrToDate(DatumVon), Borland.Vcl.Units.SysUtils.StrToDate(DatumBis));
 							JahrDifferenz = Jahr_Differenz / 12.0;
