@@ -15,7 +15,7 @@ namespace Hauptformular
 			// The same trimmed length drives all three branches. Lengths other than 2, 3 and 5
 			// pass through with no check.
 			int len = (trimmed?.Length??0);
-			if ( len==2 ) {
+			if ( len==2 && global::Borland.Delphi.Units.System.Pos(".",trimmed)==0 ) {
 				// The day is compared as text against "31". For example, "32" shows the message
 				// and empties the field.
 				if ( string.CompareOrdinal(global::Borland.Vcl.Units.SysUtils.Trim(global::Hauptformular.Units.Hauptformular.FHauptformular.EVeranstalterGesJahrBis.Text),"31") > 0 ) {
@@ -26,8 +26,10 @@ namespace Hauptformular
 				}
 				// A valid two-digit day gets its dot here. The caret is then set to len + 2 (4) so
 				// typing continues after it.
+				if ( Key != (ushort)Keys.Back ) {
 				global::Hauptformular.Units.Hauptformular.FHauptformular.EVeranstalterGesJahrBis.Text = global::Borland.Vcl.Units.SysUtils.Trim(global::Hauptformular.Units.Hauptformular.FHauptformular.EVeranstalterGesJahrBis.Text) + ".";
 				global::Hauptformular.Units.Hauptformular.FHauptformular.EVeranstalterGesJahrBis.SelStart = len + 2;
+				}
 			}
 			// Pos is 1-based and returns 0 when there is no dot. Substring(dotPos) therefore
 			// yields the text after the dot. For "12." that is "", and with no dot it is the whole
