@@ -28,7 +28,7 @@ public partial class TFHauptformular : Borland.Vcl.TForm
         else
             textLength = trimmedText.Length;
         // Two characters are taken as a complete day, for example "15".
-        if (textLength == 2)
+        if (textLength == 2 && System.Pos(".", trimmedText) == 0)
         {
             // A day above "31" cannot be valid in any month, so the field is cleared and the whole
             // entry starts over.
