@@ -191,9 +191,9 @@ namespace Hauptformular
 				}
 				ComBSteuer.Items.Add("VSt. 0%");
 				ComBSteuerProv.Items.Add("VSt. 0%");
-				Datenmodul.DataModule1.ADOQAllgemain.First();
-				// The default selection is the output-tax entry built from the first MWST_SAETZE
-				// row. That row is the oldest by DATUM, because the query sorts ascending.
+				Datenmodul.DataModule1.ADOQAllgemain.Last();
+				// The default selection is the output-tax entry built from the last MWST_SAETZE
+				// row. That row is the newest by DATUM, because the query sorts ascending.
 				ComBSteuer.Text = "USt. "+SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text)+"%";
 				ComBSteuerProv.Text = "USt. "+SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text)+"%";
 				// Everything below needs at least one row in ADODSBankAuszug; the else branch at

@@ -99,6 +99,9 @@ namespace Borland.Vcl
 
 		public void First() { eof = Rows.Count == 0; MoveTo(0); }
 
+		/// <summary>Makes the last row current; as in Delphi, Eof is then set.</summary>
+		public void Last() { MoveTo(Rows.Count - 1); eof = true; }
+
 		public void Next()
 		{
 			if (recNo + 1 < Rows.Count) MoveTo(recNo + 1); else eof = true;
