@@ -14,7 +14,7 @@ namespace IATAListeUnit
     /// every setter discards the value it is given, so assigning a property changes nothing.
     /// </summary>
     [ToolboxBitmap(typeof(ExportOptions), "report.bmp"), TUnitName("IATAListeUnit")]
-    public class CachedIATAListe : Component, ICachedReport
+    public partial class CachedIATAListe : Component, ICachedReport
     {
         public CachedIATAListe()
         {
