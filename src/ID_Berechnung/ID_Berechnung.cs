@@ -103,8 +103,11 @@ namespace ID_Berechnung
 					}
 				}
 				// Adds one numerically, which drops leading zeros: "12345" becomes "12346". A
-				// value with no non-zero digit in the first seven positions leaves ID_neu null
-				// here.
+				// value with no non-zero digit in the first seven positions is taken whole.
+				if (ID_neu == null)
+				{
+					ID_neu = Last_ID;
+				}
 				ID_neu = Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.SysUtils.StrToInt(Borland.Vcl.Units.SysUtils.Trim(ID_neu)) + 1);
 				Int32 stelle_2 = 0;
 				if (ID_neu == null)
