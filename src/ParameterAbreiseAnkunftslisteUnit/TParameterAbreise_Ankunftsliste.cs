@@ -493,6 +493,7 @@ namespace ParameterAbreiseAnkunftslisteUnit
             Tag = (int)(Datum.Day());
             Monat = (int)(Datum.Month());
             JahrTemp = (int)(Datum.Year());
+            if ((Tag == 29) && (Monat == 2)) { Tag = 28; }
 
             if ((SysUtils.IntToStr((int)Tag).Length == 1) && (SysUtils.IntToStr((int)Monat).Length == 1))
             {
@@ -518,6 +519,7 @@ namespace ParameterAbreiseAnkunftslisteUnit
             Tag = (int)(Datum.Day());
             Monat = (int)(Datum.Month());
             JahrTemp = (int)(Datum.Year());
+            if ((Tag == 29) && (Monat == 2)) { Tag = 28; }
 
             if ((SysUtils.IntToStr((int)Tag).Length == 1) && (SysUtils.IntToStr((int)Monat).Length == 1))
             {
@@ -536,14 +538,14 @@ namespace ParameterAbreiseAnkunftslisteUnit
                 GebuchtVonVorj = SysUtils.IntToStr((int)Tag) + "." + SysUtils.IntToStr((int)Monat) + "." + SysUtils.IntToStr(JahrTemp - 1);
             }
 
-            // DatumBis moved back one year the same way. A 29 February end date cannot be parsed
-            // by StrToDate in a non-leap year, but StrToDate here parses only the given year, so
-            // the string is built without checking the day.
+            // DatumBis moved back one year the same way. A 29 February date becomes 28 February,
+            // since the prior year has no 29 February.
             Datum = SysUtils.StrToDate(DatumBis);
 
             Tag = (int)(Datum.Day());
             Monat = (int)(Datum.Month());
             JahrTemp = (int)(Datum.Year());
+            if ((Tag == 29) && (Monat == 2)) { Tag = 28; }
 
             if ((SysUtils.IntToStr((int)Tag).Length == 1) && (SysUtils.IntToStr((int)Monat).Length == 1))
             {
@@ -713,9 +715,9 @@ namespace ParameterAbreiseAnkunftslisteUnit
                     else
                     {
                         GJVonAkt = GJVonAkt + "." + SysUtils.IntToStr((int)Jahr);
-                        GJBisAkt = GJBisAkt + "." + SysUtils.IntToStr((int)(Jahr + 1));
+                        GJBisAkt = GJBisAkt + "." + SysUtils.IntToStr((int)(SysUtils.StrToDate(GJBisAkt + "." + SysUtils.IntToStr((int)Jahr)) > SysUtils.StrToDate(GJVonAkt) ? Jahr : Jahr + 1));
                         GJVonVorj = GJVonVorj + "." + SysUtils.IntToStr((int)(Jahr - 1));
-                        GJBisVorj = GJBisVorj + "." + SysUtils.IntToStr((int)Jahr);
+                        GJBisVorj = GJBisVorj + "." + SysUtils.IntToStr((int)(SysUtils.StrToDate(GJBisVorj + "." + SysUtils.IntToStr((int)(Jahr - 1))) > SysUtils.StrToDate(GJVonVorj) ? Jahr - 1 : Jahr));
 
                     }
 
@@ -942,9 +944,9 @@ namespace ParameterAbreiseAnkunftslisteUnit
                     else
                     {
                         GJVonAkt = GJVonAkt + "." + SysUtils.IntToStr((int)Jahr);
-                        GJBisAkt = GJBisAkt + "." + SysUtils.IntToStr((int)(Jahr + 1));
+                        GJBisAkt = GJBisAkt + "." + SysUtils.IntToStr((int)(SysUtils.StrToDate(GJBisAkt + "." + SysUtils.IntToStr((int)Jahr)) > SysUtils.StrToDate(GJVonAkt) ? Jahr : Jahr + 1));
                         GJVonVorj = GJVonVorj + "." + SysUtils.IntToStr((int)(Jahr - 1));
-                        GJBisVorj = GJBisVorj + "." + SysUtils.IntToStr((int)Jahr);
+                        GJBisVorj = GJBisVorj + "." + SysUtils.IntToStr((int)(SysUtils.StrToDate(GJBisVorj + "." + SysUtils.IntToStr((int)(Jahr - 1))) > SysUtils.StrToDate(GJVonVorj) ? Jahr - 1 : Jahr));
                     }
 
                     Anweisung = "Select \"VORGANG_LEISTUNGEN\".\"PREIS\",\"VORGANG_LEISTUNGEN\".\"ANZAHL_ZIMMER\",\"EPREIS_PAUSCHAL\" From \"VORGANG_LEISTUNGEN\",\"VORGANG\",\"VORGANG_STATUS\"";
@@ -1169,9 +1171,9 @@ namespace ParameterAbreiseAnkunftslisteUnit
                     else
                     {
                         GJVonAkt = GJVonAkt + "." + SysUtils.IntToStr((int)Jahr);
-                        GJBisAkt = GJBisAkt + "." + SysUtils.IntToStr((int)(Jahr + 1));
+                        GJBisAkt = GJBisAkt + "." + SysUtils.IntToStr((int)(SysUtils.StrToDate(GJBisAkt + "." + SysUtils.IntToStr((int)Jahr)) > SysUtils.StrToDate(GJVonAkt) ? Jahr : Jahr + 1));
                         GJVonVorj = GJVonVorj + "." + SysUtils.IntToStr((int)(Jahr - 1));
-                        GJBisVorj = GJBisVorj + "." + SysUtils.IntToStr((int)Jahr);
+                        GJBisVorj = GJBisVorj + "." + SysUtils.IntToStr((int)(SysUtils.StrToDate(GJBisVorj + "." + SysUtils.IntToStr((int)(Jahr - 1))) > SysUtils.StrToDate(GJVonVorj) ? Jahr - 1 : Jahr));
                     }
 
                     Anweisung = "Select \"VORGANG_LEISTUNGEN\".\"PREIS\",\"VORGANG_LEISTUNGEN\".\"ANZAHL_ZIMMER\",\"EPREIS_PAUSCHAL\" From \"VORGANG_LEISTUNGEN\",\"VORGANG\",\"VORGANG_STATUS\"";
