@@ -944,7 +944,7 @@ namespace ParameterBuchhaltungBHAuswertungen
 					}
 					else
 					{
-						txt2 = txt1.Substring(3, 2);
+						txt2 = txt1.Substring(3, Math.Min(2, T1 - 3));
 						// This check compares the month against "13" but shows the year message.
 						// The field is still written afterwards.
 						if(String.CompareOrdinal(txt2, "13") > 0)
@@ -999,7 +999,7 @@ namespace ParameterBuchhaltungBHAuswertungen
 					}
 					else
 					{
-						txt2 = txt1.Substring(3, 2);
+						txt2 = txt1.Substring(3, Math.Min(2, T1 - 3));
 						txt1 = txt3 + "." + txt2;
 					}
 					Hauptformular.Units.Hauptformular.FHauptformular.EParameterGesJahrBis.Text = txt1;
