@@ -77,9 +77,9 @@ namespace ServiceentgeltHauptmodul
 				// reused to read back the new key.
 				Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
 				Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
-				// The new key is looked up by name, so this relies on names being unique; with
-				// several rows of the same name the first returned row's ID is shown.
-				Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"LEISTUNG_SERVICEENTGELT_ID_PK\" from \"LEISTUNG_SERVICEENTGELT\" where \"NAME\"=:NAME");
+				// The new key is looked up by name; with several rows of the same name the
+				// highest ID, that of the row just inserted, is shown.
+				Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select Max(Cast(\"LEISTUNG_SERVICEENTGELT_ID_PK\" as Integer)) from \"LEISTUNG_SERVICEENTGELT\" where \"NAME\"=:NAME");
 				Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("NAME").Value = ServiceentgeltName;
 				Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
 				// Writing the key back into the ID field makes the next save of this record an
