@@ -263,14 +263,14 @@ public class TServiceentgelt_Nachbuchen : Borland.Vcl.TDataModule
             abzieh_vst_voll = Borland.Vcl.Units.SysUtils.FloatToStr(ao);
             inkasso_prov = Borland.Vcl.Units.SysUtils.Trim(MwStPro);
             // Only an exact "16" selects the separate tax account. Any other rate, including
-            // "16,00", goes to the full-rate tax account.
+            // "16,00", goes to the half-rate tax account for type "HALB", else the full-rate one.
             if (String.CompareOrdinal(inkasso_prov, "16") == 0)
             {
                 kto = kto_ust_16;
             }
             else
             {
-                kto = ust_voll;
+                kto = String.CompareOrdinal(MwStArt, "HALB") == 0 ? ust_halb : ust_voll;
             }
             double ap = Borland.Vcl.Units.SysUtils.StrToFloat(Entgelt) - Borland.Vcl.Units.SysUtils.StrToFloat(berueck_betrag);
             if (double.IsInfinity(ap))
