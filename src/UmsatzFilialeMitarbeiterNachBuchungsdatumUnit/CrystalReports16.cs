@@ -16,7 +16,7 @@ namespace UmsatzFilialeMitarbeiterNachBuchungsdatumUnit
 	/// Revenue per branch and employee by booking date. Cached wrapper:
 	/// CachedUmsatzFilialeMitarbeiterNachBuchungsdatum, matched by name.
 	/// </summary>
-	public class UmsatzFilialeMitarbeiterNachBuchungsdatum : ReportClass
+	public partial class UmsatzFilialeMitarbeiterNachBuchungsdatum : ReportClass
 	{
 	}
 }
