@@ -16,7 +16,7 @@ namespace UmsatzFilialeMitarbeiterNachReisedatumGebuchtAmUnit
 	/// Revenue per branch and employee by travel date, with booking date. Cached wrapper:
 	/// CachedUmsatzFilialeMitarbeiterNachReisedatumGebuchtAm.
 	/// </summary>
-	public class UmsatzFilialeMitarbeiterNachReisedatumGebuchtAm : ReportClass
+	public partial class UmsatzFilialeMitarbeiterNachReisedatumGebuchtAm : ReportClass
 	{
 	}
 }
