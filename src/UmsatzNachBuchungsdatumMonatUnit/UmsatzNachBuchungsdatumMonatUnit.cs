@@ -15,7 +15,7 @@ namespace UmsatzNachBuchungsdatumMonatUnit
     /// discarded.
     /// </summary>
     [ToolboxBitmap(typeof(ExportOptions), "report.bmp"), TUnitName("UmsatzNachBuchungsdatumMonatUnit")]
-    public class CachedUmsatzNachBuchungsdatumMonat : Component, ICachedReport
+    public partial class CachedUmsatzNachBuchungsdatumMonat : Component, ICachedReport
     {
         public CachedUmsatzNachBuchungsdatumMonat()
         {
