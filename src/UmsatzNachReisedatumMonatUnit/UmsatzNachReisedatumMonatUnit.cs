@@ -14,7 +14,7 @@ namespace UmsatzNachReisedatumMonatUnit
     /// shared, and the timeout is the default one. All setters drop their value.
     /// </summary>
     [ToolboxBitmap(typeof(ExportOptions), "report.bmp"), TUnitName("UmsatzNachReisedatumMonatUnit")]
-    public class CachedUmsatzNachReisedatumMonat : Component, ICachedReport
+    public partial class CachedUmsatzNachReisedatumMonat : Component, ICachedReport
     {
         public CachedUmsatzNachReisedatumMonat()
         {
