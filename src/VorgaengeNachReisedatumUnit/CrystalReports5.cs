@@ -16,7 +16,7 @@ namespace VorgaengeNachReisedatumUnit
 	/// Transactions grouped by travel date. The viewer uses CachedVorgaengeNachReisedatum as its
 	/// cached wrapper.
 	/// </summary>
-	public class VorgaengeNachReisedatum : ReportClass
+	public partial class VorgaengeNachReisedatum : ReportClass
 	{
 	}
 }
