@@ -315,7 +315,7 @@ namespace Hauptformular
 								// for example "7" becomes "USt. 7%". Any other value is taken as
 								// already being in "Type Rate%" form and is split like in
 								// ComBSteuerSelect.
-								if (steuersatz == "16" || steuersatz == "7" || steuersatz == "0" || steuersatz == "19")
+								if (steuersatz == "16" || steuersatz == "7" || steuersatz == "0" || steuersatz == "19" || Borland.Delphi.Units.System.Pos("%", steuersatz) == 0)
 								{
 									ComBBarSteuer.Text = "USt. " + steuersatz + "%";
 									EBarSteuerPro.Text = steuersatz;
@@ -342,7 +342,7 @@ namespace Hauptformular
 						}
 						else
 						{
-							if (steuersatz == "16" || steuersatz == "7" || steuersatz == "0" || steuersatz == "19")
+							if (steuersatz == "16" || steuersatz == "7" || steuersatz == "0" || steuersatz == "19" || Borland.Delphi.Units.System.Pos("%", steuersatz) == 0)
 							{
 								ComBBarSteuer.Text = "VSt. " + steuersatz + "%";
 								EBarSteuerPro.Text = steuersatz;

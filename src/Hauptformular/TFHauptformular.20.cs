@@ -53,7 +53,7 @@ namespace Hauptformular
                         // The rates 16, 7, 0 and 19 are stored as bare numbers and get the tax
                         // kind added here; every other value must already carry kind and percent
                         // sign in its text.
-                        if ((SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "16") || (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "7") || (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "0") || (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "19"))
+                        if ((SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "16") || (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "7") || (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "0") || (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "19") || Borland.Delphi.Units.System.Pos("%", SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text)) == 0)
                         {
                             this.ComBBarSteuer.Text = "USt. " + SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) + "%";
                             this.EBarSteuerPro.Text = SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text);
@@ -63,17 +63,14 @@ namespace Hauptformular
                         {
                             this.ComBBarSteuer.Text = SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text);
                             Wpos = Borland.Delphi.Units.System.Pos("%", SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text));
-                            // Fallback for stored rates that are not one of the four plain
-                            // numbers: the text is read as a four-character tax kind followed by
+                            // Fallback for stored rates that carry a percent sign: the text is read as a four-character tax kind followed by
                             // the rate and a percent sign, so a stored "USt. 5%" gives Pos = 7,
-                            // Substring(4, 2) = " 5", trimmed to "5", and kind "USt.". A value
-                            // shorter than four characters or without a percent sign makes
-                            // Substring throw.
+                            // Substring(4, 2) = " 5", trimmed to "5", and kind "USt.".
                             this.EBarSteuerPro.Text = SysUtils.Trim(SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text).Substring(4, Wpos - 5));
                             this.EBarSteuerart.Text = SysUtils.Trim(SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text).Substring(0, 4));
                         }
                     }
-                    else if ((SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "16") || (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "7") || (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "0") || (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "19"))
+                    else if ((SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "16") || (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "7") || (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "0") || (SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) == "19") || Borland.Delphi.Units.System.Pos("%", SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text)) == 0)
                     {
                         this.ComBBarSteuer.Text = "VSt. " + SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text) + "%";
                         this.EBarSteuerPro.Text = SysUtils.Trim(DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text);

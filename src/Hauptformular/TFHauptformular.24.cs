@@ -149,8 +149,8 @@ namespace Hauptformular
                                 }
                                 else
                                 {
-                                    // Only the bare rates 16, 7, 0 and 19 are recognised as
-                                    // numbers; they get a prefix and percent sign, for example 19
+                                    // The bare rates 16, 7, 0 and 19, and any value without a
+                                    // percent sign, are taken as numbers; they get a prefix and percent sign, for example 19
                                     // becomes "USt. 19%".
                                     if (((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
                                                     "16") == 0) 
@@ -159,7 +159,7 @@ namespace Hauptformular
                                                 || ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
                                                     "0") == 0) 
                                                 || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
-                                                    "19") == 0)))))
+                                                    "19") == 0)))) || Borland.Delphi.Units.System.Pos("%", Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text)) == 0)
                                     {
                                         this.ComBSteuerProv.Text = ("USt. " + (Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) + "%"));
                                         this.ESteuerProProv.Text = Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text);
@@ -171,8 +171,7 @@ namespace Hauptformular
                                         // characters are the tax type and the rate lies between
                                         // position 4 and the percent sign. For "USt. 7,5%" the
                                         // percent sign is at Delphi position 9, so Substring(4, 4)
-                                        // gives "7,5". A value shorter than four characters or
-                                        // lacking a percent sign makes Substring throw.
+                                        // gives "7,5".
                                         this.ComBSteuerProv.Text = Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text);
                                         prozentPos = Borland.Delphi.Units.System.Pos("%", Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text));
                                         this.ESteuerProProv.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text).Substring(4, (prozentPos - 5)));
@@ -202,7 +201,7 @@ namespace Hauptformular
                                                 || ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
                                                     "0") == 0) 
                                                 || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
-                                                    "19") == 0)))))
+                                                    "19") == 0)))) || Borland.Delphi.Units.System.Pos("%", Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text)) == 0)
                                     {
                                         this.ComBSteuerProv.Text = ("VSt. " + (Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) + "%"));
                                         this.ESteuerProProv.Text = Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text);

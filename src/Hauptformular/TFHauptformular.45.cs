@@ -83,7 +83,7 @@ namespace Hauptformular
                             // A bare rate of 16, 7, 0 or 19 is turned into a label such as "USt.
                             // 19%". Any other value is taken to be a full label already and is
                             // split below.
-                            if ( SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "16" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "7" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "0" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "19" )
+                            if ( SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "16" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "7" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "0" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "19"  || Borland.Delphi.Units.System.Pos("%", SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text)) == 0)
                             {
                                 ComBSteuer.Text = "USt. " + SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) + "%";
                                 ESteuerPro.Text = SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text);
@@ -115,7 +115,7 @@ namespace Hauptformular
                         }
                         else
                         {    
-                            if ( SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "16" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "7" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "0" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "19" )
+                            if ( SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "16" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "7" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "0" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "19"  || Borland.Delphi.Units.System.Pos("%", SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text)) == 0)
                             {
                                 ComBSteuer.Text = "VSt. " + SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) + "%";
                                 ESteuerPro.Text = SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text);
@@ -263,7 +263,7 @@ namespace Hauptformular
                         }
                         else
                         {    
-                            if ( SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "16" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "7" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "0" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "19" )
+                            if ( SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "16" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "7" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "0" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "19"  || Borland.Delphi.Units.System.Pos("%", SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text)) == 0)
                             {
                                 ComBSteuerProv.Text = "USt. " + SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) + "%";
                                 ESteuerProProv.Text = SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text);
@@ -290,7 +290,7 @@ namespace Hauptformular
                         }
                         else
                         {    
-                            if ( SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "16" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "7" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "0" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "19" )
+                            if ( SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "16" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "7" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "0" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "19"  || Borland.Delphi.Units.System.Pos("%", SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text)) == 0)
                             {
                                 ComBSteuerProv.Text = "VSt. " + SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) + "%";
                                 ESteuerProProv.Text = SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text);
@@ -602,7 +602,7 @@ namespace Hauptformular
                         }
                         else
                         {    
-                            if ( SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "16" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "7" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "0" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "19" )
+                            if ( SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "16" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "7" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "0" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "19"  || Borland.Delphi.Units.System.Pos("%", SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text)) == 0)
                             {
                                 ComBBarSteuer.Text = "USt. " + SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) + "%";
                                 EBarSteuerPro.Text = SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text);
@@ -629,7 +629,7 @@ namespace Hauptformular
                         }
                         else
                         {    
-                            if ( SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "16" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "7" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "0" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "19" )
+                            if ( SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "16" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "7" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "0" || SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) == "19"  || Borland.Delphi.Units.System.Pos("%", SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text)) == 0)
                             {
                                 ComBBarSteuer.Text = "VSt. " + SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text) + "%";
                                 EBarSteuerPro.Text = SysUtils.Trim(DBGridKontenrahmen.get_Fields(3).Text);
