@@ -38,10 +38,10 @@ public partial class TFHauptformular : Borland.Vcl.TForm
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
             }
-            else
+            else if (Key != (ushort)global::System.Windows.Forms.Keys.Back)
             {
                 // Adds the separator so the user can type the month next, for example "15" becomes
-                // "15.".
+                // "15.". Backspace over the dot leaves it deleted.
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = Borland.Vcl.Units.SysUtils.Trim(Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text) + ".";
                 // Moves the caret past the inserted dot so typing goes on at the end instead of
                 // before it.
