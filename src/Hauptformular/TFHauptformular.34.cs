@@ -110,9 +110,15 @@ namespace Hauptformular
         public void EVorgangDauerExit(System.Object Sender)
         {
             // The end date is the start date plus the duration in days. Example: start 01.07. with
-            // duration 14 gives 15.07. StrToDate and StrToInt raise an exception on text that is
-            // not a date or an integer.
-            EVorgangBis.Text = Borland.Vcl.Units.SysUtils.DateToStr(checked(Borland.Vcl.Units.SysUtils.StrToDate(EVorgangVom.Text) + (double) Borland.Vcl.Units.SysUtils.StrToInt(EVorgangDauer.Text)));
+            // duration 14 gives 15.07. A start that is not a date, such as an empty one, or a
+            // duration that is not an integer leaves the end date as it is.
+            try
+            {
+                EVorgangBis.Text = Borland.Vcl.Units.SysUtils.DateToStr(checked(Borland.Vcl.Units.SysUtils.StrToDate(EVorgangVom.Text) + (double) Borland.Vcl.Units.SysUtils.StrToInt(EVorgangDauer.Text)));
+            }
+            catch (Borland.Delphi.EConvertError)
+            {
+            }
         }
 
         public void DTPVorgangBisExit(System.Object Sender)
