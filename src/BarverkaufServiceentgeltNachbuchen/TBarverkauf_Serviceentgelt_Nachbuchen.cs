@@ -106,7 +106,7 @@ namespace BarverkaufServiceentgeltNachbuchen
 			Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
 			// The internal counter is only advanced when it is neither empty nor "0". Otherwise
 			// numbering restarts at 1.
-			if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "")!=0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "0")!=0)
+			if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "")!=0 && Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "0")!=0)
 			 {
 				Bankauszug_Intklammernr = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text);
 				Proverluste = "1";
@@ -124,7 +124,7 @@ namespace BarverkaufServiceentgeltNachbuchen
 			Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select "+@"Max(""AUSZUG_ID_PK"") Auszug_ID from ""BANK_AUSZUG"" where ""BANK_ID_FK""='"+SqlText(Konto_KD_ID_FK)+@"'");
 			Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
 			string Auszug_ID = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text;
-			if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Auszug_ID, "")!=0)
+			if (Borland.Delphi.Units.System.CompareStr(Auszug_ID, "")!=0)
 			 {
 				Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
 				Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
@@ -147,7 +147,7 @@ namespace BarverkaufServiceentgeltNachbuchen
 				}
 			}
 			string kontostand_alt = "0";
-			if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Auszug_ID, "")!=0)
+			if (Borland.Delphi.Units.System.CompareStr(Auszug_ID, "")!=0)
 			 {
 				Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
 				Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
@@ -226,7 +226,7 @@ namespace BarverkaufServiceentgeltNachbuchen
 			Datenmodul.Units.Datenmodul.DataModule1.ADOQuery1.Active = true;
 			// When Berueck is not "0", the fee is split. Example: Entgelt 10, Berueck 25 gives a
 			// commission of 2.5. With MwSt 0.40, the net commission (Proverluste) is 2.10.
-			if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Berueck, "0")!=0)
+			if (Borland.Delphi.Units.System.CompareStr(Berueck, "0")!=0)
 			 {
 				Proverl_Betrag = SysUtils.FloatToStr(SysUtils.StrToFloat(SysUtils.Trim(Entgelt)) * SysUtils.StrToFloat(Berueck) / 100);
 				proverlust_MwSt = SysUtils.FloatToStr(SysUtils.StrToFloat(SysUtils.Trim(MwSt)));
@@ -235,12 +235,12 @@ namespace BarverkaufServiceentgeltNachbuchen
 					  );
 				// MwStArt selects the rate column and the tax account. A value other than VOLL,
 				// HALB or KEINE leaves both unset, and they are written as empty text.
-				if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(MwStArt, "VOLL")==0)
+				if (Borland.Delphi.Units.System.CompareStr(MwStArt, "VOLL")==0)
 				 {
 					proverlust_Brutto = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQuery1.Fields.get_Fields(0).Text);
 					// The 16 percent full rate has its own tax account. All other full rates use
 					// the UST_VOLL account.
-					if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(proverlust_Brutto, "16")==0)
+					if (Borland.Delphi.Units.System.CompareStr(proverlust_Brutto, "16")==0)
 					 {
 						BuchkontoProverluste = USt_16;
 					}
@@ -249,12 +249,12 @@ namespace BarverkaufServiceentgeltNachbuchen
 						BuchkontoProverluste = Ust_volle;
 					}
 				 }
-				 else					if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(MwStArt, "HALB")==0)
+				 else					if (Borland.Delphi.Units.System.CompareStr(MwStArt, "HALB")==0)
 					 {
 					proverlust_Brutto = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQuery1.Fields.get_Fields(1).Text);
 					BuchkontoProverluste = Ust_halbe;
 				 }
-				 else					if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(MwStArt, "KEINE")==0)
+				 else					if (Borland.Delphi.Units.System.CompareStr(MwStArt, "KEINE")==0)
 					 {
 					proverlust_Brutto = "0";
 				}
@@ -283,19 +283,19 @@ namespace BarverkaufServiceentgeltNachbuchen
 				 );
 			// The income account depends on the exact Berueck text: "100", "25", "5" or "0". Any
 			// other percentage leaves the account empty.
-			if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Berueck), "100")==0)
+			if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Berueck), "100")==0)
 			 {
 				Proverlusten_Kontorahmen = se_100;
 			}
-			 else			if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Berueck), "25")==0)
+			 else			if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Berueck), "25")==0)
 				 {
 				Proverlusten_Kontorahmen = se_25;
 			 }
-			 else				if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Berueck), "5")==0)
+			 else				if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Berueck), "5")==0)
 				 {
 				Proverlusten_Kontorahmen = se_5;
 			 }
-			 else				if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Berueck), "0")==0)
+			 else				if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Berueck), "0")==0)
 				 {
 				Proverlusten_Kontorahmen = se_0;
 			}
@@ -313,7 +313,7 @@ namespace BarverkaufServiceentgeltNachbuchen
 			AbfrageEinnahme.ExecSQL();
 			// The tax row is only written when the fee was split. It shares the internal number of
 			// the commission row before the counter is advanced.
-			if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Berueck, "0")!=0)
+			if (Borland.Delphi.Units.System.CompareStr(Berueck, "0")!=0)
 			 {
 				TADOQuery AbfrageMwSt = Datenmodul.Units.Datenmodul.DataModule1.ADOQall;
 				ZusatzZeilen = AbfrageMwSt.SQL;
@@ -333,7 +333,7 @@ namespace BarverkaufServiceentgeltNachbuchen
 			UpdateZeilen.Clear();
 			UpdateZeilen.Add("Update "+@"""BANK"""+" Set "+@"""SALDO"""+"='"+SqlText(kontostand_alt.Replace(',', '.'))+"'"+" where "+@"""BANK_ID_PK"""+"="+"'"+SqlText(Konto_KD_ID_FK)+"'");
 			AbfrageSaldo2.ExecSQL();
-			if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Berueck, "0")!=0)
+			if (Borland.Delphi.Units.System.CompareStr(Berueck, "0")!=0)
 			 {
 				// The rest is credited. Example: 92.5 + 7.5 returns the balance to 100 when
 				// ENTGELT equals Entgelt.
@@ -344,7 +344,7 @@ namespace BarverkaufServiceentgeltNachbuchen
 				// At 100 percent, the commission already covers the whole fee, so no rest row is
 				// written. The balance variable still includes the rest, but BANK is not updated
 				// again.
-				if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Berueck, "100")!=0)
+				if (Borland.Delphi.Units.System.CompareStr(Berueck, "100")!=0)
 				 {
 					TADOQuery AbfrageRest = Datenmodul.Units.Datenmodul.DataModule1.ADOQall;
 					RestZeilen = AbfrageRest.SQL;

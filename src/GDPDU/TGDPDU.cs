@@ -464,7 +464,7 @@ namespace GDPDU {
         /// </summary>
         private static int Vergleich(string Links, string Rechts)
         {
-            return Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Links, Rechts);
+            return Borland.Delphi.Units.System.CompareStr(Links, Rechts);
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace Hauptformular
             Length = (SysUtils.Trim(FHauptformular.EFilialeGeJahrVon.Text) ?? "").Length;
             if (Length == 2)
             {
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(FHauptformular.EFilialeGeJahrVon.Text), "31") > 0)
+                if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(FHauptformular.EFilialeGeJahrVon.Text), "31") > 0)
                 {
                     Dialogs.ShowMessage("Tage überprüfen!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
@@ -50,7 +50,7 @@ namespace Hauptformular
                 // At 3 characters the month has at most one digit, so this compares a partial
                 // month. The day-versus-month rules below only match a month written as two
                 // digits.
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "12") > 0)
+                if (Borland.Delphi.Units.System.CompareStr(Monat, "12") > 0)
                 {
                     Dialogs.ShowMessage("Monat überprüfen!");
                     // Keeps "dd." and puts the caret after it, so only the month has to be typed
@@ -61,7 +61,7 @@ namespace Hauptformular
                     return;
                 }
 
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "01") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "31") > 0)
+                if (Borland.Delphi.Units.System.CompareStr(Monat, "01") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "31") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
@@ -70,7 +70,7 @@ namespace Hauptformular
                 }
 
                 // February allows up to 29 whatever the year; no leap-year test is made here.
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "02") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "29") > 0)
+                if (Borland.Delphi.Units.System.CompareStr(Monat, "02") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "29") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 29!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
@@ -78,7 +78,7 @@ namespace Hauptformular
                     return;
                 }
 
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "03") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "31") > 0)
+                if (Borland.Delphi.Units.System.CompareStr(Monat, "03") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "31") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
@@ -86,7 +86,7 @@ namespace Hauptformular
                     return;
                 }
 
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "04") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "30") > 0)
+                if (Borland.Delphi.Units.System.CompareStr(Monat, "04") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "30") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
@@ -94,7 +94,7 @@ namespace Hauptformular
                     return;
                 }
 
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "05") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "31") > 0)
+                if (Borland.Delphi.Units.System.CompareStr(Monat, "05") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "31") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
@@ -102,7 +102,7 @@ namespace Hauptformular
                     return;
                 }
 
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "06") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "30") > 0)
+                if (Borland.Delphi.Units.System.CompareStr(Monat, "06") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "30") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
@@ -110,7 +110,7 @@ namespace Hauptformular
                     return;
                 }
 
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "07") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "31") > 0)
+                if (Borland.Delphi.Units.System.CompareStr(Monat, "07") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "31") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
@@ -118,7 +118,7 @@ namespace Hauptformular
                     return;
                 }
 
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "08") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "31") > 0)
+                if (Borland.Delphi.Units.System.CompareStr(Monat, "08") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "31") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
@@ -126,7 +126,7 @@ namespace Hauptformular
                     return;
                 }
 
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "09") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "30") > 0)
+                if (Borland.Delphi.Units.System.CompareStr(Monat, "09") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "30") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
@@ -134,7 +134,7 @@ namespace Hauptformular
                     return;
                 }
 
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "10") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "31") > 0)
+                if (Borland.Delphi.Units.System.CompareStr(Monat, "10") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "31") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
@@ -142,7 +142,7 @@ namespace Hauptformular
                     return;
                 }
                 
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "11") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "30") > 0)
+                if (Borland.Delphi.Units.System.CompareStr(Monat, "11") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "30") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
@@ -150,7 +150,7 @@ namespace Hauptformular
                     return;
                 }
 
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "12") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "31") > 0)
+                if (Borland.Delphi.Units.System.CompareStr(Monat, "12") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "31") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
@@ -178,7 +178,7 @@ namespace Hauptformular
                 Monat = GeJahr.Substring(P);
                 // In this branch the rules are an else-if chain with no early return, so at most
                 // one message is shown per key release.
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "12") > 0)
+                if (Borland.Delphi.Units.System.CompareStr(Monat, "12") > 0)
                 {
                     Dialogs.ShowMessage("Monat überprüfen!");
                     // Substring(0, 5) is the whole five-character entry, so the text is left as
@@ -187,73 +187,73 @@ namespace Hauptformular
                     FHauptformular.EFilialeGeJahrVon.SetFocus();
                     FHauptformular.EFilialeGeJahrVon.SelStart = 4;
                 }
-                else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "01") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "31") > 0)
+                else if (Borland.Delphi.Units.System.CompareStr(Monat, "01") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "31") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
                     FHauptformular.EFilialeGeJahrVon.SetFocus();
                 }
-                else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "02") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "29") > 0)
+                else if (Borland.Delphi.Units.System.CompareStr(Monat, "02") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "29") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 29!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
                     FHauptformular.EFilialeGeJahrVon.SetFocus();
                 }
-                else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "03") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "31") > 0)
+                else if (Borland.Delphi.Units.System.CompareStr(Monat, "03") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "31") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
                     FHauptformular.EFilialeGeJahrVon.SetFocus();
                 }
-                else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "04") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "30") > 0)
+                else if (Borland.Delphi.Units.System.CompareStr(Monat, "04") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "30") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
                     FHauptformular.EFilialeGeJahrVon.SetFocus();
                 }
-                else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "05") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "31") > 0)
+                else if (Borland.Delphi.Units.System.CompareStr(Monat, "05") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "31") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
                     FHauptformular.EFilialeGeJahrVon.SetFocus();
                 }
-                else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "06") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "30") > 0)
+                else if (Borland.Delphi.Units.System.CompareStr(Monat, "06") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "30") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
                     FHauptformular.EFilialeGeJahrVon.SetFocus();
                 }
-                else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "07") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "31") > 0)
+                else if (Borland.Delphi.Units.System.CompareStr(Monat, "07") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "31") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
                     FHauptformular.EFilialeGeJahrVon.SetFocus();
                 }
-                else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "08") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "31") > 0)
+                else if (Borland.Delphi.Units.System.CompareStr(Monat, "08") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "31") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
                     FHauptformular.EFilialeGeJahrVon.SetFocus();
                 }
-                else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "09") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "30") > 0)
+                else if (Borland.Delphi.Units.System.CompareStr(Monat, "09") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "30") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
                     FHauptformular.EFilialeGeJahrVon.SetFocus();
                 }
-                else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "10") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "31") > 0)
+                else if (Borland.Delphi.Units.System.CompareStr(Monat, "10") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "31") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
                     FHauptformular.EFilialeGeJahrVon.SetFocus();
                 }
-                else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "11") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "30") > 0)
+                else if (Borland.Delphi.Units.System.CompareStr(Monat, "11") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "30") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
                     FHauptformular.EFilialeGeJahrVon.SetFocus();
                 }
-                else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Monat, "12") == 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GeJahr.Substring(0, 2), "31") > 0)
+                else if (Borland.Delphi.Units.System.CompareStr(Monat, "12") == 0 && Borland.Delphi.Units.System.CompareStr(GeJahr.Substring(0, 2), "31") > 0)
                 {
                     Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     FHauptformular.EFilialeGeJahrVon.Text = "";
@@ -274,7 +274,7 @@ namespace Hauptformular
             String Mitarbeiter_ID = SysUtils.Trim(EMitarbeiter_ID.Text);
             // An empty key means no row is selected, and then neither the delete nor the reload
             // runs.
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Id, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(Id, "") != 0)
             {
                 // The shared general query is reused, so its previous SQL is cleared before the
                 // delete statement is added.
@@ -310,7 +310,7 @@ namespace Hauptformular
             String Id = SysUtils.Trim(DBGridMitarbeiterBankVerf.get_Fields(0).Text);
             String Mitarbeiter_ID = SysUtils.Trim(EMitarbeiter_ID.Text);
             // Without a staff member ID, nothing is inserted or reloaded.
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Mitarbeiter_ID, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(Mitarbeiter_ID, "") != 0)
             {
                 // Looks up an existing relation for this staff/bank pair first, so the same bank
                 // is not assigned twice.
@@ -361,7 +361,7 @@ namespace Hauptformular
                         String WComboBox=SysUtils.Trim(CBBarverkaufZahlung.Text);
                         // "Ausgaben" switches to "Einnahmen"; any other combo text, including
                         // empty, becomes "Ausgaben".
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(WComboBox,"Ausgaben")==0)  
+                        if (Borland.Delphi.Units.System.CompareStr(WComboBox,"Ausgaben")==0)  
                                CBBarverkaufZahlung.Text="Einnahmen";                                                                                     
                         else
                                CBBarverkaufZahlung.Text="Ausgaben";
@@ -443,12 +443,12 @@ namespace Hauptformular
              bool MitUser = false;
              if (Key==116)                                                                                            
              {
-               if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Rolle, "Administrator") ==0)
+               if (Borland.Delphi.Units.System.CompareStr(Rolle, "Administrator") ==0)
                {
                  Auswahl2="Select \"LF_NR\", \"BANK_ID_PK\",\"BANKNAME\",\"KONTO_NR\",\"BLZ\",\"SALDO\",\"AUSZUG\",\"KASSE\",\"NOTIZ\",\"BANK_KONTOART\".\"KONTOART_NAME\",\"KONTOART_ID_FK\" from \"BANK\",\"BANK_KONTOART\"";
                  FQuery="where (\"BANK\".\"KONTOART_ID_FK\"=\"BANK_KONTOART\".\"KONTOART_ID_PK\")and (\"BANK\".\"BANK_ANZEIGEN\" <>'X') order by \"BANKNAME\" ASC";
                }
-               else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Rolle,"Benutzer") ==0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(MKasse, "X") ==0)                                                             
+               else if (Borland.Delphi.Units.System.CompareStr(Rolle,"Benutzer") ==0 && Borland.Delphi.Units.System.CompareStr(MKasse, "X") ==0)                                                             
                {
                  Auswahl2="Select \"LF_NR\", \"BANK_ID_PK\",\"BANKNAME\",\"KONTO_NR\",\"BLZ\",\"SALDO\",\"AUSZUG\",\"KASSE\",\"BANK\".\"NOTIZ\",\"BANK_KONTOART\".\"KONTOART_NAME\",\"KONTOART_ID_FK\" from \"BANK\",\"BANK_KONTOART\",\"VERWALTUNG_MITARBEITER\",\"MITARBEITER_BANK_RELATION\"";
                  // The Group by lists every selected column, so the rows the joined tables repeat

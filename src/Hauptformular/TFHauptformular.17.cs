@@ -28,7 +28,7 @@ namespace Hauptformular
 			
 			// An empty payment field counts as 0. Without this, StrToFloat further down would fail
 			// on an empty string.
-			if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(EAuszugZahlung.Text), "") == 0))
+			if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(EAuszugZahlung.Text), "") == 0))
 			{
 				Auszug_Zahlung = "0";
 			}
@@ -50,7 +50,7 @@ namespace Hauptformular
 				// to Ausgaben (or the reverse). A sign typed twice is not removed.
 				Auszug_Zahlung = Auszug_Zahlung.Substring(Auszug_Zahlung.IndexOf('-') + 1);
 				string auszugsart = Borland.Vcl.Units.SysUtils.Trim(ComBAuszugArt.Text);
-				if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(auszugsart, "Ausgaben") == 0))
+				if ((Borland.Delphi.Units.System.CompareStr(auszugsart, "Ausgaben") == 0))
 				{
 					ComBAuszugArt.Text = "Einnahmen";
 				}
@@ -62,7 +62,7 @@ namespace Hauptformular
 				// the type back. Format pads to 8 characters, and Trim removes the padding.
 				EAuszugZahlung.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%8.2f", new object[] { Borland.Vcl.Units.SysUtils.StrToFloat(Auszug_Zahlung) }));
 			}
-			if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(EAuszugProvEUR.Text), "") == 0))
+			if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(EAuszugProvEUR.Text), "") == 0))
 			{
 				Prov = "0";
 			}
@@ -80,7 +80,7 @@ namespace Hauptformular
 			// The booking type as it stands now, after the possible flip above, decides between
 			// adding and subtracting. Any value other than exactly "Einnahmen" is treated as an
 			// expense.
-			if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(ComBAuszugArt.Text), "Einnahmen") == 0))
+			if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(ComBAuszugArt.Text), "Einnahmen") == 0))
 			{
 				// When RGSteuerart has index 0 the payment is taken without tax. For any other
 				// index the tax from ESteuerEur is also applied, in the same direction as the
@@ -110,7 +110,7 @@ namespace Hauptformular
 			string SteuerKonto_Provision = Borland.Vcl.Units.SysUtils.Trim(EAuszugKontoMwstEUR.Text);
 			// Commission has its own type box and its own tax option, independent of the payment's
 			// type and tax option.
-			if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(ComBAuszugArt2.Text), "Einnahmen") == 0))
+			if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(ComBAuszugArt2.Text), "Einnahmen") == 0))
 			{
 				{
 					if (RGSteuerartProv.ItemIndex == 0)
@@ -195,7 +195,7 @@ namespace Hauptformular
 			string Defektfeststellung = null;
 			DialogResult dialoganswer2 = new DialogResult();
 			
-			if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(EAuszugDocumentNR.Text), "") != 0))
+			if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(EAuszugDocumentNR.Text), "") != 0))
 			{
 				Auszug_Dokument = Borland.Vcl.Units.SysUtils.Trim(EAuszugDocumentNR.Text);
 				// ADOQAllgemain is a shared query. It is closed and cleared before every new
@@ -241,7 +241,7 @@ namespace Hauptformular
 					// Only the exact text "0" counts as fully paid. In that case the received
 					// amount equals the full price. Any other text, including "0,00" or an empty
 					// value, takes the down payment (field 2) and gets the other colour.
-					if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text), "0") == 0))
+					if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text), "0") == 0))
 					{
 						EAuszugZahlungErhalten.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] { Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(Defektfeststellung)) }));
 						EAuszugRestzahlung.Color = (Borland.Vcl.TColor)0x00FF80;
@@ -260,7 +260,7 @@ namespace Hauptformular
 					// A remaining amount is treated like a typed payment. A negative value loses
 					// its sign and flips the type to Ausgaben, in the same way as in
 					// EAuszugZahlungExit.
-					if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text), "") != 0))
+					if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text), "") != 0))
 					{
 						Volt_oder_Min = Borland.Vcl.Units.SysUtils.Trim(EAuszugZahlung.Text);
 						if (Volt_oder_Min.IndexOf('-') != -1)

@@ -58,11 +58,11 @@ namespace Hauptformular
             string art;
             // The field is trimmed before every comparison, so an entry of only blanks counts as
             // empty and leaves the form untouched.
-            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text), "") != 0))
+            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text), "") != 0))
             {
                 // Outside detail mode the same account may be entered in both fields without a
                 // message; the lookup then continues as normal.
-                if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(this.EAuszugKonto1_1.Text), Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
+                if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(this.EAuszugKonto1_1.Text), Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
                             && (this.Auszug_Detail == detailAktiv))
                 {
                     Borland.Vcl.Units.Dialogs.ShowMessage("Konto muss anders lauten als Oberes!");
@@ -112,12 +112,12 @@ namespace Hauptformular
                         // Konto darf nicht bebucht werden, da es als
                         // ABZIEHENDE/VORST_VOLL/VORST_HALB in den
                         // VERWALTUNG_PARAMETERN angelegt worden ist.
-                        if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(kontoAbziehVorstVoll, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
-                                    || ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(kontoUstVoll, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
-                                    || ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(kontoVst16, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
-                                    || ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(kontoUst16, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
-                                    || ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(kontoAbziehVorstHalb, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
-                                    || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(kontoUstHalb, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0))))))
+                        if ((Borland.Delphi.Units.System.CompareStr(kontoAbziehVorstVoll, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
+                                    || ((Borland.Delphi.Units.System.CompareStr(kontoUstVoll, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
+                                    || ((Borland.Delphi.Units.System.CompareStr(kontoVst16, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
+                                    || ((Borland.Delphi.Units.System.CompareStr(kontoUst16, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
+                                    || ((Borland.Delphi.Units.System.CompareStr(kontoAbziehVorstHalb, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
+                                    || (Borland.Delphi.Units.System.CompareStr(kontoUstHalb, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0))))))
                         {
                             // Reserved tax accounts are only reported; the name and tax fields
                             // keep their previous values and the balance preview is not
@@ -133,14 +133,14 @@ namespace Hauptformular
                             this.EAuszugProvKontoPro.Text = Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text);
                             // For an Einnahmen account the tax type is USt.; every other ART falls
                             // into the VSt. branch further down, which is otherwise identical.
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text), 
+                            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text), 
                                         "Einnahmen") == 0))
                             {
                                 // Payment accounts for organiser or customer are forced to zero
                                 // rate and the combo box is locked, so no tax can be chosen for
                                 // them.
-                                if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(kontoZahlungVeranstalter, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
-                                            || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(kontoZahlungKunde, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0))
+                                if ((Borland.Delphi.Units.System.CompareStr(kontoZahlungVeranstalter, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
+                                            || (Borland.Delphi.Units.System.CompareStr(kontoZahlungKunde, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0))
                                 {
                                     this.ComBSteuerProv.Text = "USt. 0%";
                                     this.ESteuerProProv.Text = "0";
@@ -152,13 +152,13 @@ namespace Hauptformular
                                     // The bare rates 16, 7, 0 and 19, and any value without a
                                     // percent sign, are taken as numbers; they get a prefix and percent sign, for example 19
                                     // becomes "USt. 19%".
-                                    if (((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
+                                    if (((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
                                                     "16") == 0) 
-                                                || ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
+                                                || ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
                                                     "7") == 0) 
-                                                || ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
+                                                || ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
                                                     "0") == 0) 
-                                                || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
+                                                || (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
                                                     "19") == 0)))) || Borland.Delphi.Units.System.Pos("%", Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text)) == 0)
                                     {
                                         this.ComBSteuerProv.Text = ("USt. " + (Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) + "%"));
@@ -184,8 +184,8 @@ namespace Hauptformular
                             }
                             else
                             {
-                                if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(kontoZahlungVeranstalter, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
-                                            || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(kontoZahlungKunde, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0))
+                                if ((Borland.Delphi.Units.System.CompareStr(kontoZahlungVeranstalter, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0) 
+                                            || (Borland.Delphi.Units.System.CompareStr(kontoZahlungKunde, Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvKontoNR.Text)) == 0))
                                 {
                                     this.ComBSteuerProv.Text = "USt. 0%";
                                     this.ESteuerProProv.Text = "0";
@@ -194,13 +194,13 @@ namespace Hauptformular
                                 }
                                 else
                                 {
-                                    if (((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
+                                    if (((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
                                                     "16") == 0) 
-                                                || ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
+                                                || ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
                                                     "7") == 0) 
-                                                || ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
+                                                || ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
                                                     "0") == 0) 
-                                                || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
+                                                || (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), 
                                                     "19") == 0)))) || Borland.Delphi.Units.System.Pos("%", Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text)) == 0)
                                     {
                                         this.ComBSteuerProv.Text = ("VSt. " + (Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text) + "%"));
@@ -220,7 +220,7 @@ namespace Hauptformular
                             // With a payment amount, the commission percentage is derived from the
                             // payment; without one, the commission amount itself is the base (else
                             // branch).
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(this.EAuszugZahlung.Text), "") != 0))
+                            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(this.EAuszugZahlung.Text), "") != 0))
                             {
                                 betrag = Borland.Vcl.Units.SysUtils.Trim(this.EAuszugZahlung.Text);
                                 provBetrag = Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvEUR.Text);
@@ -240,7 +240,7 @@ namespace Hauptformular
                                 {
                                     provBetrag = provBetrag.Substring(provBetrag.IndexOf('-') + 1);
                                     art = Borland.Vcl.Units.SysUtils.Trim(this.ComBAuszugArt2.Text);
-                                    if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(art, "Ausgaben") == 0))
+                                    if ((Borland.Delphi.Units.System.CompareStr(art, "Ausgaben") == 0))
                                     {
                                         this.ComBAuszugArt2.Text = "Einnahmen";
                                     }
@@ -260,7 +260,7 @@ namespace Hauptformular
                                     // Nettoausweis
                                     steuer = Borland.Vcl.Units.SysUtils.Trim(this.ESteuerProProv.Text);
                                     zahlung = Borland.Vcl.Units.SysUtils.Trim(this.EAuszugZahlung.Text);
-                                    if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(zahlung, "") == 0))
+                                    if ((Borland.Delphi.Units.System.CompareStr(zahlung, "") == 0))
                                     {
                                         zahlung = "0";
                                     }
@@ -301,7 +301,7 @@ namespace Hauptformular
                                         // Bruttoausweis
                                         steuer = Borland.Vcl.Units.SysUtils.Trim(this.ESteuerProProv.Text);
                                         nettoBetrag = Borland.Vcl.Units.SysUtils.Trim(this.EAuszugZahlung.Text);
-                                        if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(nettoBetrag, "") == 0))
+                                        if ((Borland.Delphi.Units.System.CompareStr(nettoBetrag, "") == 0))
                                         {
                                             nettoBetrag = "0";
                                         }
@@ -358,7 +358,7 @@ namespace Hauptformular
                                 {
                                     provBetrag = provBetrag.Substring(provBetrag.IndexOf('-') + 1);
                                     art = Borland.Vcl.Units.SysUtils.Trim(this.ComBAuszugArt2.Text);
-                                    if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(art, "Ausgaben") == 0))
+                                    if ((Borland.Delphi.Units.System.CompareStr(art, "Ausgaben") == 0))
                                     {
                                         this.ComBAuszugArt2.Text = "Einnahmen";
                                     }
@@ -377,7 +377,7 @@ namespace Hauptformular
                                     // positive value, so a minus that was stripped above is not
                                     // present.
                                     zahlung = Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvEUR.Text);
-                                    if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(zahlung, "") == 0))
+                                    if ((Borland.Delphi.Units.System.CompareStr(zahlung, "") == 0))
                                     {
                                         zahlung = "0";
                                     }
@@ -397,7 +397,7 @@ namespace Hauptformular
                                         // Bruttoausweis
                                         steuer = Borland.Vcl.Units.SysUtils.Trim(this.ESteuerProProv.Text);
                                         nettoBetrag = Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvEUR.Text);
-                                        if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(nettoBetrag, "") == 0))
+                                        if ((Borland.Delphi.Units.System.CompareStr(nettoBetrag, "") == 0))
                                         {
                                             nettoBetrag = "0";
                                         }
@@ -421,7 +421,7 @@ namespace Hauptformular
                             // The preview always uses the payment and commission fields as they
                             // are now, after the sign handling above.
                             betrag = "0";
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(this.EAuszugZahlung.Text), "") == 0))
+                            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(this.EAuszugZahlung.Text), "") == 0))
                             {
                                 betrag = "0";
                             }
@@ -429,7 +429,7 @@ namespace Hauptformular
                             {
                                 betrag = Borland.Vcl.Units.SysUtils.Trim(this.EAuszugZahlung.Text);
                             }
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvEUR.Text), "") == 0))
+                            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(this.EAuszugProvEUR.Text), "") == 0))
                             {
                                 provBetragSaldo = "0";
                             }
@@ -444,7 +444,7 @@ namespace Hauptformular
                             // direction from ComBAuszugArt2, which may have been flipped by a
                             // negative commission. Example: balance 500, payment 1000 as
                             // Einnahmen, commission 50 as Ausgaben gives 500 + 1000 - 50 = 1450.
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(this.ComBAuszugArt.Text), 
+                            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(this.ComBAuszugArt.Text), 
                                         "Einnahmen") == 0))
                             {
                                 // Saldoberechnung
@@ -454,7 +454,7 @@ namespace Hauptformular
                             {
                                 saldoNachZahlung = Borland.Vcl.Units.SysUtils.FloatToStr(PruefeEndlich(Borland.Vcl.Units.SysUtils.StrToFloat(saldo) - Borland.Vcl.Units.SysUtils.StrToFloat(betrag)));
                             }
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(this.ComBAuszugArt2.Text), 
+                            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(this.ComBAuszugArt2.Text), 
                                         "Einnahmen") == 0))
                             {
                                 // Saldoberechnung

@@ -25,7 +25,7 @@ namespace Hauptformular
             Leistung_Zahl = Borland.Vcl.Units.SysUtils.Trim(ELeistungAnzahl.Text);
             // An empty or zero quantity is treated as 1, and the field is corrected to show it.
             // Without this, the multiplications below would give zero or fail to parse.
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Leistung_Zahl, "") == 0 || Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Leistung_Zahl, "0") == 0)
+            if (Borland.Delphi.Units.System.CompareStr(Leistung_Zahl, "") == 0 || Borland.Delphi.Units.System.CompareStr(Leistung_Zahl, "0") == 0)
             {
                 Leistung_Zahl = "1";
                 ELeistungAnzahl.Text = "1";
@@ -136,7 +136,7 @@ namespace Hauptformular
         {
             bool Wahr = true;
             // A blank code does nothing, so the field can be left empty.
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(EVorgang_Reiseziel1.Text), "") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(EVorgang_Reiseziel1.Text), "") != 0)
             {
                 string Suchtext;
                 Suchtext = Borland.Vcl.Units.SysUtils.Trim(EVorgang_Reiseziel1.Text);
@@ -151,7 +151,7 @@ namespace Hauptformular
                 ((TCustomADODataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Active = true;
                 string Suchergebnis;
                 Suchergebnis = Borland.Vcl.Units.SysUtils.IntToStr(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount);
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Suchergebnis, "0") != 0)
+                if (Borland.Delphi.Units.System.CompareStr(Suchergebnis, "0") != 0)
                 {
                     // Only the first matching row is used. Field indexes 0 to 2 follow the column
                     // order of the SELECT above: code, name, key.
@@ -178,7 +178,7 @@ namespace Hauptformular
         public void EVorgang_Ab1Exit(System.Object Sender)
         {
             bool Wahr = true;
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(EVorgang_Ab1.Text), "") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(EVorgang_Ab1.Text), "") != 0)
             {
                 string Suchtext;
                 Suchtext = Borland.Vcl.Units.SysUtils.Trim(EVorgang_Ab1.Text);
@@ -191,7 +191,7 @@ namespace Hauptformular
                 ((TCustomADODataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Active = true;
                 string Suchergebnis;
                 Suchergebnis = Borland.Vcl.Units.SysUtils.IntToStr(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount);
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Suchergebnis, "0") != 0)
+                if (Borland.Delphi.Units.System.CompareStr(Suchergebnis, "0") != 0)
                 {
                     EVorgang_Ab1.Text = Borland.Vcl.Units.SysUtils.Trim(((TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text);
                     EVorgang_Ab2.Text = Borland.Vcl.Units.SysUtils.Trim(((TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(1).Text);

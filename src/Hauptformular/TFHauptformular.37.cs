@@ -29,7 +29,7 @@ namespace Hauptformular
             newInhalt = SysUtils.Trim(ESuchen.Text);
             // Without a chosen column nothing is queried; focus goes back to the column box so the
             // user can pick one.
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "") == 0)
+            if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "") == 0)
             {
                 Dialogs.ShowMessage("Spalte auswählen!");
                 ComBSuche.SetFocus();
@@ -66,11 +66,11 @@ namespace Hauptformular
                 if (VorgangReisendeSuchen == ja)
                 {
                     // Empty text lists all contact persons of that customer with no name filter.
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                     {
                         // From here on NewFieldName holds the database column, so later checks in
                         // this block compare against the mapped name, not the label.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "NAME") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "NAME") == 0)
                         {
                             NewFieldName = "NAME1";
                             // Two spellings are searched because a plain LIKE may be
@@ -95,7 +95,7 @@ namespace Hauptformular
                         }
                         else
                         {
-                            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "VORNAME") == 0)
+                            if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "VORNAME") == 0)
                             {
                                 // First names are stored in NAME2, surnames in NAME1, as the two
                                 // branches map them.
@@ -126,11 +126,11 @@ namespace Hauptformular
                     // a row).
                     if (BarverkaufKonto != ja)
                     {
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                        if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                         {
                             // An account number is matched by prefix, so "84" finds 8400, 8401 and
                             // so on. No case handling is needed for digits.
-                            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "NUMMER") == 0)
+                            if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "NUMMER") == 0)
                             {
                                 NewFieldName = "KONTO_NR";
                                 // teil1 and teil2 hold the shared select and join. Only teil3
@@ -147,7 +147,7 @@ namespace Hauptformular
 
                             // This is a separate if, not an else. It still runs after the NUMMER
                             // branch, but by then NewFieldName is "KONTO_NR" and cannot match.
-                            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "BEZEICHNUNG") == 0)
+                            if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "BEZEICHNUNG") == 0)
                             {
                                 NewFieldName = "NAME";
                                 inhaltVariante = newInhalt.Substring(0, 1);
@@ -178,9 +178,9 @@ namespace Hauptformular
                     {
                         // Cash-sale mode: the same queries with the extra condition
                         // BARVERKAUF_ANZEIGEN = 'X'.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                        if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                         {
-                            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "NUMMER") == 0)
+                            if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "NUMMER") == 0)
                             {
                                 NewFieldName = "KONTO_NR";
                                 teil1 = "Select \"BANK_KONTENRAHMEN_ID_PK\", \"NAME\", \"MWST_PRO\", \"KONTO_NR\", \"SKR\", \"BANK_KONTENRAHMEN\".\"ART\", \"NOTIZ\",\"BANK_KONTOART\".\"KONTOART_NAME\",\"BANK_KONTOART\".\"KONTOART_ID_PK\",\"AUSWERTUNG_GUV\".\"AUSWERTUNG_GUV_NAME\",\"AUSWERTUNG_GUV\".\"AUSWERTUNG_GUV_ID_PK\"";
@@ -191,7 +191,7 @@ namespace Hauptformular
                                 Datenmodul.Units.Datenmodul.DataModule1.ADODSKontenrahmen.Active = true;
                             }
 
-                            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "BEZEICHNUNG") == 0)
+                            if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "BEZEICHNUNG") == 0)
                             {
                                 NewFieldName = "NAME";
                                 inhaltVariante = newInhalt.Substring(0, 1);
@@ -225,11 +225,11 @@ namespace Hauptformular
                 // Bank accounts. Rows with BANK_ANZEIGEN = 'X' are never listed.
                 if (BankSuchen == ja)
                 {
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                     {
                         // Only the "NAME" column is searchable here. Any other column with
                         // non-empty text leaves the list unchanged.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "NAME") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "NAME") == 0)
                         {
                             NewFieldName = "BANKNAME";
                             inhaltVariante = newInhalt.Substring(0, 1);
@@ -261,10 +261,10 @@ namespace Hauptformular
                 // keep the same column count and order for the UNION to work.
                 if (BarverkaufSuchen == ja)
                 {
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                     {
                         // Travel date is stored in BEGINN.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "REISEDATUM") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "REISEDATUM") == 0)
                         {
                             NewFieldName = "BEGINN";
                             try
@@ -286,7 +286,7 @@ namespace Hauptformular
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
                                 // RecordCount is turned into text and compared with "0", which
                                 // means "at least one row".
-                                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.IntToStr(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount), "0") != 0)
+                                if (Borland.Delphi.Units.System.CompareStr(SysUtils.IntToStr(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount), "0") != 0)
                                 {
                                     Datenmodul.Units.Datenmodul.DataModule1.ADODSBarverkauf.Active = false;
                                     // Exact match on the date in both halves of the union. The
@@ -304,7 +304,7 @@ namespace Hauptformular
 
                         // A separate if: after the REISEDATUM branch NewFieldName is "BEGINN", so
                         // this one does not run as well.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "DATUM") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "DATUM") == 0)
                         {
                             // The label and the column name are both "DATUM", so this assignment
                             // leaves the value as it is.
@@ -318,7 +318,7 @@ namespace Hauptformular
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"BARVERKAUF_ID_PK\" from \"VORGANG_BARVERKAUF\" where \"DATUM\" ='" + SysUtils.DateToStr(datum) + "'");
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
-                                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.IntToStr(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount), "0") != 0)
+                                if (Borland.Delphi.Units.System.CompareStr(SysUtils.IntToStr(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount), "0") != 0)
                                 {
                                     Datenmodul.Units.Datenmodul.DataModule1.ADODSBarverkauf.Active = false;
                                     Datenmodul.Units.Datenmodul.DataModule1.ADODSBarverkauf.CommandText = "Select Distinct \"BARVERKAUF_ID_PK\", \"KD_ID_FK\", \"KUNDE\".\"NAME1\",\"VORGANG_BARVERKAUF_AUSWAHL\".\"BAR_AUSWAHL\",\"DATUM\",\"POLICE\",\"BEZEICHNUNG\",\"PREIS\",\"BEGINN\",\"VORGANG_BARVERKAUF\".\"KD_NAME1\",\"VORGANG_BARVERKAUF\".\"BARVERKAUF_ABGESCHLOSSEN\" " + "from \"VORGANG_BARVERKAUF\",\"KUNDE\",\"VORGANG_BARVERKAUF_AUSWAHL\" where (\"VORGANG_BARVERKAUF\".\"KD_ID_FK\"=\"KUNDE\".\"KD_ID_PK\")and (\"VORGANG_BARVERKAUF\".\"AUSWAHL_ID_FK\"=\"VORGANG_BARVERKAUF_AUSWAHL\".\"BAR_AUSWAHL_ID_PK\") and (\"DATUM\" ='" + SysUtils.DateToStr(datum) + "'" + ") UNION" + " Select Distinct \"BARVERKAUF_ID_PK\", \"KD_ID_FK\", \"VORGANG_BARVERKAUF\".\"KD_NAME1\" NAME1,\"VORGANG_BARVERKAUF_AUSWAHL\".\"BAR_AUSWAHL\",\"DATUM\",\"POLICE\",\"BEZEICHNUNG\",\"PREIS\",\"BEGINN\",\"VORGANG_BARVERKAUF\".\"KD_NAME1\"" + ",\"VORGANG_BARVERKAUF\".\"BARVERKAUF_ABGESCHLOSSEN\" from \"VORGANG_BARVERKAUF\",\"VORGANG_BARVERKAUF_AUSWAHL\" where (\"VORGANG_BARVERKAUF\".\"AUSWAHL_ID_FK\"=\"VORGANG_BARVERKAUF_AUSWAHL\".\"BAR_AUSWAHL_ID_PK\") and (\"DATUM\" ='" + SysUtils.DateToStr(datum) + "'" + " and \"KD_ID_FK\"='')";
@@ -332,7 +332,7 @@ namespace Hauptformular
                         }
 
                         // Searches the linked customer's name.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "KUNDENNAME") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "KUNDENNAME") == 0)
                         {
                             NewFieldName = "NAME1";
                             inhaltVariante = newInhalt.Substring(0, 1);
@@ -352,7 +352,7 @@ namespace Hauptformular
 
                         // Searches the name stored on the sale itself (KD_NAME1), which also
                         // covers sales without a linked customer through the second union half.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "KUNDENNAME Barv.") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "KUNDENNAME Barv.") == 0)
                         {
                             NewFieldName = "KD_NAME1";
                             inhaltVariante = newInhalt.Substring(0, 1);
@@ -371,7 +371,7 @@ namespace Hauptformular
 
                         // The price is matched as text by prefix. Example: "12" finds 12, 120 and
                         // 12.50, depending on how the database renders the number as text.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "PREIS") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "PREIS") == 0)
                         {
                             NewFieldName = "PREIS";
                             Datenmodul.Units.Datenmodul.DataModule1.ADODSBarverkauf.Active = false;
@@ -386,7 +386,7 @@ namespace Hauptformular
                         }
 
                         // The document number is stored in the POLICE column.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "DOKUMENTENNUMMER") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "DOKUMENTENNUMMER") == 0)
                         {
                             NewFieldName = "POLICE";
                             Datenmodul.Units.Datenmodul.DataModule1.ADODSBarverkauf.Active = false;
@@ -400,7 +400,7 @@ namespace Hauptformular
 
                         // Searches the chosen cash-sale type by its text in
                         // VORGANG_BARVERKAUF_AUSWAHL.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "AUSWAHL") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "AUSWAHL") == 0)
                         {
                             NewFieldName = "BAR_AUSWAHL";
                             inhaltVariante = newInhalt.Substring(0, 1);
@@ -417,7 +417,7 @@ namespace Hauptformular
 
                         // The sale number is matched by prefix, with no zero padding, unlike the
                         // booking-number searches.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "BARVERKAUF NR.") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "BARVERKAUF NR.") == 0)
                         {
                             NewFieldName = "BARVERKAUF_ID_PK";
                             Datenmodul.Units.Datenmodul.DataModule1.ADODSBarverkauf.Active = false;
@@ -440,7 +440,7 @@ namespace Hauptformular
                         // The field text is empty when the table has no rows (MAX returns NULL);
                         // it then becomes "0" so that StrToInt does not fail.
                         maxNr = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[0].Text);
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(maxNr, "") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(maxNr, "") == 0)
                         {
                             maxNr = "0";
                         }
@@ -451,7 +451,7 @@ namespace Hauptformular
                             maxNr = SysUtils.IntToStr(SysUtils.StrToInt(maxNr) - 30);
                             // ESuchen is read again here. It was already empty to reach this
                             // branch, so this check always passes.
-                            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(ESuchen.Text), "") == 0)
+                            if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(ESuchen.Text), "") == 0)
                             {
                                 Datenmodul.Units.Datenmodul.DataModule1.ADODSBarverkauf.Active = false;
                                 teil1 = "Select \"VORGANG_BARVERKAUF\".\"BARVERKAUF_ID_PK\", \"VORGANG_BARVERKAUF\".\"KD_ID_FK\", \"KUNDE\".\"NAME1\",\"VORGANG_BARVERKAUF_AUSWAHL\".\"BAR_AUSWAHL\",\"VORGANG_BARVERKAUF\".\"DATUM\",\"VORGANG_BARVERKAUF\".\"POLICE\",\"VORGANG_BARVERKAUF\".\"BEZEICHNUNG\",";
@@ -482,11 +482,11 @@ namespace Hauptformular
                 // the grid's data source may point at another dataset when this view opens.
                 if (TerminSuchen == ja)
                 {
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                     {
                         // "HEUTE" (today) ignores the typed text, apart from requiring it to be
                         // non-empty, and searches today's date.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "HEUTE") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "HEUTE") == 0)
                         {
                             // NewFieldName becomes "DATUM" and newInhalt becomes today's date
                             // text. The next check therefore also matches and runs the DATUM
@@ -511,7 +511,7 @@ namespace Hauptformular
                             }
                         }
 
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "DATUM") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "DATUM") == 0)
                         {
                             NewFieldName = "DATUM";
                             try
@@ -524,7 +524,7 @@ namespace Hauptformular
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"LF_NR\",\"TERMIN_ID_PK\",\"VORGANG_ID_FK\",\"DAUER\",\"ORT\",\"STATUS\",\"DATUM\",\"NOTIZ\",\"USER_ID_FK\" from \"TERMIN\" where \"DATUM\" ='" + SysUtils.DateToStr(datum) + "'");
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
-                                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.IntToStr(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount), "0") != 0)
+                                if (Borland.Delphi.Units.System.CompareStr(SysUtils.IntToStr(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount), "0") != 0)
                                 {
                                     Datenmodul.Units.Datenmodul.DataModule1.ADOSTermine.Active = false;
                                     Datenmodul.Units.Datenmodul.DataModule1.ADOSTermine.CommandText = "Select \"LF_NR\",\"TERMIN_ID_PK\",\"VORGANG_ID_FK\",\"DAUER\",\"ORT\",\"STATUS\",\"DATUM\",\"NOTIZ\",\"USER_ID_FK\" from \"TERMIN\" where \"DATUM\" ='" + SysUtils.DateToStr(datum) + "'";
@@ -540,7 +540,7 @@ namespace Hauptformular
 
                         // The note is matched anywhere in the text ('%' on both sides), not only
                         // at the start, and case is ignored through UPPER.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "NOTIZ") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "NOTIZ") == 0)
                         {
                             NewFieldName = "NOTIZ";
                             // Nothing in this try parses a date, so the EConvertError handler
@@ -560,7 +560,7 @@ namespace Hauptformular
 
                         // Booking numbers are stored as six-character text with leading zeros, so
                         // short input is padded before the prefix match.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "VORGANGS-NR") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "VORGANGS-NR") == 0)
                         {
                             NewFieldName = "VORGANG_ID_FK";
                             int textLaenge;
@@ -628,9 +628,9 @@ namespace Hauptformular
                 // Branches. The name search filters on NAME1, the name the list shows.
                 if (FilialeSuchen == ja)
                 {
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                     {
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "NAME") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "NAME") == 0)
                         {
                             NewFieldName = "NAME1";
                             inhaltVariante = newInhalt.Substring(0, 1);
@@ -656,9 +656,9 @@ namespace Hauptformular
                 // selected under the alias FILIALE because both tables have NAME1.
                 if (MitarbeiterSuchen == ja)
                 {
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                     {
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "NAME") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "NAME") == 0)
                         {
                             NewFieldName = "NAME1";
                             inhaltVariante = newInhalt.Substring(0, 1);
@@ -696,11 +696,11 @@ namespace Hauptformular
                 {
                     NewFieldName = SysUtils.Trim(ComBSuche.Text);
                     newInhalt = SysUtils.Trim(ESuchen.Text);
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                     {
                         // Customer numbers use the same six-character zero padding as booking
                         // numbers: "42" becomes "000042".
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "NUMMER") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "NUMMER") == 0)
                         {
                             NewFieldName = "KD_ID_PK";
                             int textLaenge;
@@ -753,12 +753,12 @@ namespace Hauptformular
 
                         // "NAME, VORNAME" means surname, optionally followed by a comma and a
                         // first name.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "NAME, VORNAME") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "NAME, VORNAME") == 0)
                         {
                             NewFieldName = "NAME1";
                             // IndexOf returns -1 when there is no comma; the text is then treated
                             // as a surname only.
-                            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.IntToStr(newInhalt.IndexOf(',')), "-1") == 0)
+                            if (Borland.Delphi.Units.System.CompareStr(SysUtils.IntToStr(newInhalt.IndexOf(',')), "-1") == 0)
                             {
                                 inhaltVariante = newInhalt.Substring(0, 1);
                                 newInhalt = inhaltVariante.ToLower() + newInhalt.Substring(1);
@@ -781,7 +781,7 @@ namespace Hauptformular
                                 nachname = SysUtils.Trim(newInhalt.Substring(0, newInhalt.IndexOf(',')));
                                 // With a trailing comma and no first name ("Meier,"), only the
                                 // surname is searched.
-                                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(vorname, "") == 0)
+                                if (Borland.Delphi.Units.System.CompareStr(vorname, "") == 0)
                                 {
                                     // nachname.Substring(0, 1) needs at least one character before
                                     // the comma. Input that starts with a comma leaves nachname
@@ -821,7 +821,7 @@ namespace Hauptformular
                         }
 
                         // The company name is stored in NAME3. Results are sorted by it.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "FIRMA") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "FIRMA") == 0)
                         {
                             NewFieldName = "NAME3";
                             inhaltVariante = newInhalt.Substring(0, 1);
@@ -838,7 +838,7 @@ namespace Hauptformular
 
                         // The postcode is matched by prefix as typed. Example: "80" finds every
                         // postcode starting with 80.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "PLZ") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "PLZ") == 0)
                         {
                             NewFieldName = "PLZ";
                             teil1 = "Select" + "\"LF_NR\",\"KD_ID_PK\",\"KUNDEN_ANREDE\".\"KUNDEN_ANREDE\",\"NAME1\",\"NAME2\",\"STRASSE\",\"VORGANG_LAND\".\"LAND_BZG\",\"PLZ\",\"ORT\",\"TEL_PRIVAT\",\"TEL_FIRMA\",\"FAX\",\"MOBIL\",\"EMAIL\",\"INTERNET\",\"NAME3\",\"SPERREN\"";
@@ -853,7 +853,7 @@ namespace Hauptformular
                         // Finds customers through the name of one of their contact persons
                         // (KUNDE_AP.NAME1). A customer with several matching contacts appears once
                         // per contact.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "ANSPRECHPARTNER") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "ANSPRECHPARTNER") == 0)
                         {
                             NewFieldName = "NAME1";
                             inhaltVariante = newInhalt.Substring(0, 1);
@@ -871,7 +871,7 @@ namespace Hauptformular
 
                         // Birth date, exact match. Unparsable text only returns focus to the
                         // search box.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "GEBURTSDATUM") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "GEBURTSDATUM") == 0)
                         {
                             NewFieldName = "GEB_DATUM";
                             try
@@ -883,7 +883,7 @@ namespace Hauptformular
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"LF_NR\"from \"KUNDE\" where \"GEB_DATUM\" ='" + SysUtils.DateToStr(datum) + "'");
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
-                                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.IntToStr(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount), "0") != 0)
+                                if (Borland.Delphi.Units.System.CompareStr(SysUtils.IntToStr(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount), "0") != 0)
                                 {
                                     teil1 = "Select" + "\"LF_NR\",\"KD_ID_PK\",\"KUNDEN_ANREDE\".\"KUNDEN_ANREDE\",\"NAME1\",\"NAME2\",\"STRASSE\",\"VORGANG_LAND\".\"LAND_BZG\",\"PLZ\",\"ORT\",\"TEL_PRIVAT\",\"TEL_FIRMA\",\"FAX\",\"MOBIL\",\"EMAIL\",\"INTERNET\",\"NAME3\",\"SPERREN\"";
                                     teil2 = "from" + "\"KUNDE\",\"KUNDEN_ANREDE\",\"VORGANG_LAND\"" + "where (\"KUNDE\".\"ANREDE\"=\"KUNDEN_ANREDE\".\"KUNDEN_ANREDE_ID_PK\")" + "and (\"KUNDE\".\"LAND\"=\"VORGANG_LAND\".\"LAND_ID_PK\")";
@@ -909,7 +909,7 @@ namespace Hauptformular
                         Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select Max(\"KUNDE\".\"LF_NR\") from \"KUNDE\"");
                         Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
                         maxNr = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[0].Text);
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(maxNr, "") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(maxNr, "") == 0)
                         {
                             maxNr = "0";
                         }
@@ -919,7 +919,7 @@ namespace Hauptformular
                         {
                             maxNr = SysUtils.IntToStr(SysUtils.StrToInt(maxNr) - 50);
                             // Already known to be empty on this path, so this check always passes.
-                            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(ESuchen.Text), "") == 0)
+                            if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(ESuchen.Text), "") == 0)
                             {
                                 teil1 = "Select" + "\"LF_NR\",\"KD_ID_PK\",\"KUNDEN_ANREDE\".\"KUNDEN_ANREDE\",\"NAME1\",\"NAME2\",\"STRASSE\",\"VORGANG_LAND\".\"LAND_BZG\",\"PLZ\",\"ORT\",\"TEL_PRIVAT\",\"TEL_FIRMA\",\"FAX\",\"MOBIL\",\"EMAIL\",\"INTERNET\",\"NAME3\",\"SPERREN\"";
                                 teil2 = "from\"KUNDE\",\"KUNDEN_ANREDE\",\"VORGANG_LAND\" Where (\"KUNDE\".\"ANREDE\"=\"KUNDEN_ANREDE\".\"KUNDEN_ANREDE_ID_PK\")";
@@ -953,7 +953,7 @@ namespace Hauptformular
                     kundeId = SysUtils.Trim(DBGrid1.get_Fields(1).Text);
                     NewFieldName = SysUtils.Trim(ComBSuche.Text);
                     newInhalt = SysUtils.Trim(ESuchen.Text);
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                     {
                         inhaltVariante = newInhalt.Substring(0, 1);
                         newInhalt = inhaltVariante.ToLower() + newInhalt.Substring(1);
@@ -997,12 +997,12 @@ namespace Hauptformular
                     paramInhalt2 = "Inhalt2";
                     paramBuchstabe1 = "Buchstabe1";
                     paramBuchstabe2 = "Buchstabe2";
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                     {
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "NAME, VORNAME") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "NAME, VORNAME") == 0)
                         {
                             NewFieldName = "NAME1";
-                            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.IntToStr(newInhalt.IndexOf(',')), "-1") == 0)
+                            if (Borland.Delphi.Units.System.CompareStr(SysUtils.IntToStr(newInhalt.IndexOf(',')), "-1") == 0)
                             {
                                 // Here the case handling is the reverse of the other views:
                                 // newInhalt gets an upper-case first letter and inhaltVariante a
@@ -1045,7 +1045,7 @@ namespace Hauptformular
                                 // and the first name after it.
                                 vorname = SysUtils.Trim(newInhalt.Substring(newInhalt.IndexOf(',') + 1));
                                 nachname = SysUtils.Trim(newInhalt.Substring(0, newInhalt.IndexOf(',')));
-                                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(vorname, "") == 0)
+                                if (Borland.Delphi.Units.System.CompareStr(vorname, "") == 0)
                                 {
                                     nachnameVariante = SysUtils.Trim(nachname.Substring(0, 1));
                                     nachname = nachnameVariante.ToLower() + SysUtils.Trim(nachname.Substring(1));
@@ -1117,7 +1117,7 @@ namespace Hauptformular
 
                         // Company search on NAME3, with the same upper-first recasing as the name
                         // search.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "FIRMA") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "FIRMA") == 0)
                         {
                             NewFieldName = "NAME3";
                             inhaltVariante = SysUtils.Trim(newInhalt.Substring(0, 1));
@@ -1148,7 +1148,7 @@ namespace Hauptformular
 
                         // Booking numbers are padded to six characters before the search. Example:
                         // "315" becomes "000315".
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "VORGANGS-NR") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "VORGANGS-NR") == 0)
                         {
                             NewFieldName = "VORGANG_ID_PK";
                             int textLaenge;
@@ -1210,7 +1210,7 @@ namespace Hauptformular
 
                         // Invoice numbers use the same six-character padding: "9" becomes
                         // "000009".
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "RECHNUNGSNUMMER") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "RECHNUNGSNUMMER") == 0)
                         {
                             NewFieldName = "RECHNUNGS_NR";
                             int textLaenge;
@@ -1272,7 +1272,7 @@ namespace Hauptformular
                         // Travel date search. It runs only when the text is exactly ten characters
                         // long (for example "14.03.2025"), so partial input while typing does not
                         // reach StrToDate.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "REISEDATUM") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "REISEDATUM") == 0)
                         {
                             NewFieldName = "VOM";
                             int textLaenge;
@@ -1314,7 +1314,7 @@ namespace Hauptformular
 
                         // Booking date search, with the same length check and the same ±15 day
                         // window as the travel date.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "BUCHUNGSDATUM") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "BUCHUNGSDATUM") == 0)
                         {
                             NewFieldName = "DATUM";
                             int textLaenge;
@@ -1349,10 +1349,10 @@ namespace Hauptformular
 
                         // Traveller search. The name handling matches the customer name search,
                         // but uses the REISENDE procedures.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "REISETEILNEHMER") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "REISETEILNEHMER") == 0)
                         {
                             NewFieldName = "NAME1";
-                            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.IntToStr(newInhalt.IndexOf(',')), "-1") == 0)
+                            if (Borland.Delphi.Units.System.CompareStr(SysUtils.IntToStr(newInhalt.IndexOf(',')), "-1") == 0)
                             {
                                 inhaltVariante = SysUtils.Trim(newInhalt.Substring(0, 1));
                                 newInhalt = inhaltVariante.ToUpper() + SysUtils.Trim(newInhalt.Substring(1));
@@ -1383,7 +1383,7 @@ namespace Hauptformular
                             {
                                 vorname = SysUtils.Trim(newInhalt.Substring(newInhalt.IndexOf(',') + 1));
                                 nachname = SysUtils.Trim(newInhalt.Substring(0, newInhalt.IndexOf(',')));
-                                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(vorname, "") == 0)
+                                if (Borland.Delphi.Units.System.CompareStr(vorname, "") == 0)
                                 {
                                     nachnameVariante = SysUtils.Trim(nachname.Substring(0, 1));
                                     nachname = nachnameVariante.ToLower() + SysUtils.Trim(nachname.Substring(1));
@@ -1448,7 +1448,7 @@ namespace Hauptformular
                         }
 
                         // Tour operator name, with lower-first recasing as in the other views.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "VERANSTALTER") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "VERANSTALTER") == 0)
                         {
                             NewFieldName = "NAME1";
                             inhaltVariante = newInhalt.Substring(0, 1);
@@ -1478,7 +1478,7 @@ namespace Hauptformular
                         }
 
                         // Status, matched by its name text.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "STATUS") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "STATUS") == 0)
                         {
                             NewFieldName = "STATUS_NAME";
                             inhaltVariante = newInhalt.Substring(0, 1);
@@ -1509,7 +1509,7 @@ namespace Hauptformular
 
                         // The label "VERANSTALTER NUMMER" searches the operator's booking number
                         // (BUCHUNGS_NR).
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "VERANSTALTER NUMMER") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "VERANSTALTER NUMMER") == 0)
                         {
                             NewFieldName = "BUCHUNGS_NR";
                             if (RGVorgangArchiv.ItemIndex == 0)
@@ -1539,7 +1539,7 @@ namespace Hauptformular
 
                         // Amounts are passed as text with a trailing '%', so "99" also finds 990
                         // and 99.50 if the procedure compares text.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "BETRAG") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "BETRAG") == 0)
                         {
                             NewFieldName = "PREIS";
                             if (RGVorgangArchiv.ItemIndex == 0)
@@ -1565,7 +1565,7 @@ namespace Hauptformular
 
                         // NewFieldName is not remapped here. This label runs the same BUCHUNGS_NR
                         // procedures after lower-first recasing.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "BUCHUNGS-NR VERANSTALTER") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "BUCHUNGS-NR VERANSTALTER") == 0)
                         {
                             inhaltVariante = newInhalt.Substring(0, 1);
                             newInhalt = inhaltVariante.ToLower() + newInhalt.Substring(1);
@@ -1595,7 +1595,7 @@ namespace Hauptformular
 
                         // Ticket numbers are upper-cased, because the procedure gets only the
                         // upper-cased prefix.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "TICKET-NR") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "TICKET-NR") == 0)
                         {
                             NewFieldName = "TICKET_NR";
                             if (RGVorgangArchiv.ItemIndex == 0)
@@ -1621,7 +1621,7 @@ namespace Hauptformular
 
                         // FILEKEY runs its own procedure. The NewFieldName assignment does not
                         // affect it.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "FILEKEY") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "FILEKEY") == 0)
                         {
                             NewFieldName = "TICKET_NR";
                             if (RGVorgangArchiv.ItemIndex == 0)
@@ -1656,7 +1656,7 @@ namespace Hauptformular
                         // Not trimmed, unlike the other maximum reads. An empty result still
                         // becomes "0" below.
                         maxNr = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[0].Text;
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(maxNr, "") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(maxNr, "") == 0)
                         {
                             maxNr = "0";
                         }
@@ -1668,7 +1668,7 @@ namespace Hauptformular
                         if (SysUtils.StrToInt(maxNr) > 60)
                         {
                             maxNr = SysUtils.IntToStr(SysUtils.StrToInt(maxNr) - 30);
-                            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(ESuchen.Text), "") == 0)
+                            if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(ESuchen.Text), "") == 0)
                             {
                                 paramInhalt1 = "ANZAHL";
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOStoredProc_VORGANG_LISTE.Active = false;
@@ -1692,11 +1692,11 @@ namespace Hauptformular
                 // Opens a single booking in the booking module instead of filtering a list.
                 if (VorgangSuchenDetail == ja)
                 {
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                     {
                         // Only the booking-number column does anything here. Other columns with
                         // non-empty text are ignored.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "VORGANGS-NR") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "VORGANGS-NR") == 0)
                         {
                             NewFieldName = "VORGANG_ID_PK";
                             int textLaenge;
@@ -1786,11 +1786,11 @@ namespace Hauptformular
                     // characters, or Substring throws.
                     vorgangNr = SysUtils.Trim(vorgangNr.Substring(8));
                     // The "PREIS" label maps to the column PREIS1.
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "PREIS") == 0)
+                    if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "PREIS") == 0)
                     {
                         NewFieldName = "PREIS1";
                     }
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                     {
                         teil1 = "Select \"LF_NR\", \"VORGANG_LEISTUNGEN_ID_PK\",\"VORGANG_LEISTUNGSART\".\"NAME\",\"BUCHUNGS_NR\",\"VON\",\"BIS\",\"PREIS1\"";
                         teil2 = "from \"VORGANG_LEISTUNGEN\",\"VORGANG_LEISTUNGSART\"Where (\"VORGANG_LEISTUNGSART\".\"LEISTUNGSART_ID_PK\" = \"VORGANG_LEISTUNGEN\".\"LEISTUNG_ID_FK\")";
@@ -1820,9 +1820,9 @@ namespace Hauptformular
                 {
                     NewFieldName = SysUtils.Trim(ComBSuche.Text);
                     newInhalt = SysUtils.Trim(ESuchen.Text);
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                     {
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "NAME") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "NAME") == 0)
                         {
                             NewFieldName = "NAME1";
                             inhaltVariante = newInhalt.Substring(0, 1);
@@ -1835,7 +1835,7 @@ namespace Hauptformular
                             Datenmodul.Units.Datenmodul.DataModule1.ADODSVeranstalter.Active = true;
                         }
 
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "AGENTURNUMMER") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "AGENTURNUMMER") == 0)
                         {
                             NewFieldName = "AGENTUR_NR";
                             Datenmodul.Units.Datenmodul.DataModule1.ADODSVeranstalter.Active = false;
@@ -1845,7 +1845,7 @@ namespace Hauptformular
                             Datenmodul.Units.Datenmodul.DataModule1.ADODSVeranstalter.Active = true;
                         }
 
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "NUMMER") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "NUMMER") == 0)
                         {
                             NewFieldName = "VERANSTALTER_ID_PK";
                             Datenmodul.Units.Datenmodul.DataModule1.ADODSVeranstalter.Active = false;
@@ -1855,7 +1855,7 @@ namespace Hauptformular
 
                         // Finds operators through their travel types by the type name. An operator
                         // with several matching types appears once per type.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "REISETYP") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "REISETYP") == 0)
                         {
                             NewFieldName = "NAME";
                             inhaltVariante = newInhalt.Substring(0, 1);
@@ -1870,7 +1870,7 @@ namespace Hauptformular
                         }
 
                         // The abbreviation is matched only upper-cased, with no second spelling.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "ABKÜRZUNG") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "ABKÜRZUNG") == 0)
                         {
                             NewFieldName = "VERANST";
                             Datenmodul.Units.Datenmodul.DataModule1.ADODSVeranstalter.Active = false;
@@ -1895,17 +1895,17 @@ namespace Hauptformular
                     veranstalterId = DBGridListeVeranstalter.get_Fields(1).Text;
                     // Two labels map to different columns. Any other label is used as the column
                     // name directly.
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "TELEFON") == 0)
+                    if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "TELEFON") == 0)
                     {
                         NewFieldName = "TEL_FIRMA";
                     }
                     // "ANREDE" searches the form-of-address text from the joined KUNDEN_ANREDE
                     // table. It is not qualified, so it must stay unique across both tables.
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "ANREDE") == 0)
+                    if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "ANREDE") == 0)
                     {
                         NewFieldName = "KUNDEN_ANREDE";
                     }
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                     {
                         inhaltVariante = newInhalt.Substring(0, 1);
                         newInhalt = inhaltVariante.ToLower() + newInhalt.Substring(1);
@@ -1963,22 +1963,22 @@ namespace Hauptformular
                     bankId = DBGridBuchhaltungBank.get_Fields(1).Text;
                     // Label-to-column mapping. "BETRAG" maps to itself; any other label except
                     // DATUM is used as the column name directly.
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "KONTO-NR") == 0)
+                    if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "KONTO-NR") == 0)
                     {
                         NewFieldName = "KONTENRAHMEN_ID_FK";
                     }
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "VORGANG-NR") == 0)
+                    if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "VORGANG-NR") == 0)
                     {
                         NewFieldName = "VORGANG_ID_FK";
                     }
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "BETRAG") == 0)
+                    if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "BETRAG") == 0)
                     {
                         NewFieldName = "BETRAG";
                     }
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(newInhalt, "") != 0)
+                    if (Borland.Delphi.Units.System.CompareStr(newInhalt, "") != 0)
                     {
                         // Every column except the date is matched by text prefix.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "DATUM") != 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "DATUM") != 0)
                         {
                             teil1 = "Select \"BANK_AUSZUG\".\"DATUM\",\"BANK_AUSZUG\".\"AUSZUG_ID_PK\",\"BANK_AUSZUG\".\"AUSZUG_NR\",\"BANK_AUSZUG\".\"AUSZUG_BLATT\",\"BANK_AUSZUG\".\"VORGANG_ID_FK\",\"BANK_AUSZUG\".\"TEXT\",\"BANK_KONTENRAHMEN\".\"KONTO_NR\",";
                             teil2 = "\"BANK_KONTENRAHMEN\".\"NAME\",\"BANK_AUSZUG\".\"EINNAHME\",\"BANK_AUSZUG\".\"AUSGABE\",\"BANK_AUSZUG\".\"SALDO\",\"VERWALTUNG_MITARBEITER\".\"USER_NAME\",\"BANK_AUSZUG\".\"BELEG_NR\" from \"BANK_AUSZUG\" inner join \"BANK_KONTENRAHMEN\" on (\"BANK_KONTENRAHMEN\".\"KONTO_NR\" =";
@@ -1991,7 +1991,7 @@ namespace Hauptformular
 
                         // The date is matched exactly after parsing, with the usual count
                         // pre-check. Unparsable text only returns focus to the search box.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewFieldName, "DATUM") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(NewFieldName, "DATUM") == 0)
                         {
                             NewFieldName = "DATUM";
                             try
@@ -2001,7 +2001,7 @@ namespace Hauptformular
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"AUSZUG_ID_PK\" from \"BANK_AUSZUG\" where \"DATUM\" ='" + SysUtils.DateToStr(datum) + "'");
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
-                                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.IntToStr(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount), "0") != 0)
+                                if (Borland.Delphi.Units.System.CompareStr(SysUtils.IntToStr(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount), "0") != 0)
                                 {
                                     teil1 = "Select \"BANK_AUSZUG\".\"DATUM\",\"BANK_AUSZUG\".\"AUSZUG_ID_PK\",\"BANK_AUSZUG\".\"AUSZUG_NR\",\"BANK_AUSZUG\".\"AUSZUG_BLATT\",\"BANK_AUSZUG\".\"VORGANG_ID_FK\",\"BANK_AUSZUG\".\"TEXT\",\"BANK_KONTENRAHMEN\".\"KONTO_NR\",";
                                     teil2 = "\"BANK_KONTENRAHMEN\".\"NAME\",\"BANK_AUSZUG\".\"EINNAHME\",\"BANK_AUSZUG\".\"AUSGABE\",\"BANK_AUSZUG\".\"SALDO\",\"VERWALTUNG_MITARBEITER\".\"USER_NAME\",\"BANK_AUSZUG\".\"BELEG_NR\" from \"BANK_AUSZUG\" inner join \"BANK_KONTENRAHMEN\" on (\"BANK_KONTENRAHMEN\".\"KONTO_NR\" =";

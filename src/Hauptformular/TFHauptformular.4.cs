@@ -47,14 +47,14 @@ using Borland.Vcl.Units;
             string ergebnis1;
             string ergebnis2;
             // The key code is compared as text, so only the exact string "13" selects this branch.
-            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Key.ToString(), "13") == 0)) {
+            if ((Borland.Delphi.Units.System.CompareStr(Key.ToString(), "13") == 0)) {
                 // Enter only books when statement entry for the first account was requested.
                 // Otherwise only the booking tab may be shown further down.
                 if (AuszugKonto1 == wahr) {
                     // Grid column 10 marks a closed booking with "X" after trimming. Such a
                     // booking is never booked again. The panel flags are still switched as on
                     // success, so the user returns to the accounting panel with nothing filled in.
-                    if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TCustomDBGrid)(DBGridVorgaenge_Liste)).get_Fields(10).Text), "X") == 0)) {
+                    if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TCustomDBGrid)(DBGridVorgaenge_Liste)).get_Fields(10).Text), "X") == 0)) {
                         Borland.Vcl.Units.Dialogs.ShowMessage("Vergang kann nicht gebucht werden! Vorgang ist abgeschlossen!");
                         AuszugSuchen = true;
                         AuszugKonto1 = false;
@@ -71,7 +71,7 @@ using Borland.Vcl.Units;
                     kundenId = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TCustomDBGrid)(DBGridVorgaenge_Liste)).get_Fields(7).Text);
                     // With no customer id the name, salutation and title fields keep whatever they
                     // showed before.
-                    if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(kundenId, "") != 0)) {
+                    if ((Borland.Delphi.Units.System.CompareStr(kundenId, "") != 0)) {
                         ((Borland.Vcl.TCustomADODataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Active = false;
                         Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
                         // This is an inner join, so a customer whose salutation or title id has no
@@ -85,7 +85,7 @@ using Borland.Vcl.Units;
                         ((Borland.Vcl.TCustomMaskEdit)(DBEAuszugKDNR)).Text = Borland.Vcl.Units.SysUtils.Trim(kundenId);
                         // "Auswahl" is the placeholder entry of the salutation list. It is shown
                         // as an empty field, not as text.
-                        if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(2).Text), "Auswahl") == 0)) {
+                        if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(2).Text), "Auswahl") == 0)) {
                             ((Borland.Vcl.TCustomMaskEdit)(DBEAuszugAnrede)).Text = "";
                         }
                         else {
@@ -93,7 +93,7 @@ using Borland.Vcl.Units;
                         }
                         // The title list uses the same "Auswahl" placeholder as the salutation
                         // list.
-                        if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(3).Text), "Auswahl") == 0)) {
+                        if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(3).Text), "Auswahl") == 0)) {
                             ((Borland.Vcl.TCustomMaskEdit)(DBEAuszugTitel)).Text = "";
                         }
                         else {
@@ -130,18 +130,18 @@ using Borland.Vcl.Units;
                             entgeltBetrag = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text);
                             anzahl = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(1).Text);
                             // An empty fee counts as 0.
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(entgeltBetrag, "") == 0)) {
+                            if ((Borland.Delphi.Units.System.CompareStr(entgeltBetrag, "") == 0)) {
                                 entgeltBetrag = "0";
                             }
                             // An empty quantity counts as 1, so a fee without a quantity still
                             // counts once.
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(anzahl, "") == 0)) {
+                            if ((Borland.Delphi.Units.System.CompareStr(anzahl, "") == 0)) {
                                 anzahl = "1";
                             }
                             // The first branch also runs again whenever the running total is
                             // exactly "0", for example after zero-valued rows. Both branches give
                             // the same total. Example: rows 12.50×2 and 5×1 give 25, then 30.
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(entgeltSumme, "0") == 0)) {
+                            if ((Borland.Delphi.Units.System.CompareStr(entgeltSumme, "0") == 0)) {
                                 entgelt = Borland.Vcl.Units.SysUtils.FloatToStr((Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(entgeltBetrag)) * Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(anzahl))));
                                 entgeltSumme = entgelt;
                             }
@@ -181,8 +181,8 @@ using Borland.Vcl.Units;
                     ((Borland.Vcl.TCustomADODataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Active = true;
                     // The untrimmed and trimmed empty checks differ only for text that is all
                     // blanks. That case falls to the 0.00 price.
-                    if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text, "") != 0)) {
-                        if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text), "") != 0)) {
+                    if ((Borland.Delphi.Units.System.CompareStr(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text, "") != 0)) {
+                        if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text), "") != 0)) {
                             // gesamtpreis keeps the formatted text, for example "1234.50". It is
                             // parsed again later for the remaining balance.
                             gesamtpreis = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
@@ -192,7 +192,7 @@ using Borland.Vcl.Units;
                             gesamtpreis = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                         Borland.Vcl.Units.SysUtils.StrToFloat("0,00")}));
                         }
-                        if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text), "") != 0)) {
+                        if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text), "") != 0)) {
                             EAuszugReisepreis.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                         Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text))}));
                         }
@@ -210,7 +210,7 @@ using Borland.Vcl.Units;
                         auszugId = ((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text;
                         // This branch runs when the booking already has statement lines. The else
                         // branch below only computes collections and the office share.
-                        if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(auszugId, "") != 0)) {
+                        if ((Borland.Delphi.Units.System.CompareStr(auszugId, "") != 0)) {
                             ((Borland.Vcl.TCustomADODataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Active = false;
                             Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
                             // The customer payment account is the first row of
@@ -233,30 +233,30 @@ using Borland.Vcl.Units;
                             for (
                             ; !(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Eof); 
                             ) {
-                                if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(einnahme, "") == 0)) {
+                                if ((Borland.Delphi.Units.System.CompareStr(einnahme, "") == 0)) {
                                     einnahme = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text);
-                                    if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(einnahme, "") == 0)) {
+                                    if ((Borland.Delphi.Units.System.CompareStr(einnahme, "") == 0)) {
                                         einnahme = "0";
                                     }
                                     summeEinnahmen = einnahme;
                                 }
                                 else {
                                     einnahme = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text);
-                                    if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(einnahme, "") == 0)) {
+                                    if ((Borland.Delphi.Units.System.CompareStr(einnahme, "") == 0)) {
                                         einnahme = "0";
                                     }
                                     summeEinnahmen = Borland.Vcl.Units.SysUtils.FloatToStr((Borland.Vcl.Units.SysUtils.StrToFloat(summeEinnahmen) + Borland.Vcl.Units.SysUtils.StrToFloat(einnahme)));
                                 }
-                                if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ausgabe, "") == 0)) {
+                                if ((Borland.Delphi.Units.System.CompareStr(ausgabe, "") == 0)) {
                                     ausgabe = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(1).Text);
-                                    if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ausgabe, "") == 0)) {
+                                    if ((Borland.Delphi.Units.System.CompareStr(ausgabe, "") == 0)) {
                                         ausgabe = "0";
                                     }
                                     summeAusgaben = ausgabe;
                                 }
                                 else {
                                     ausgabe = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(1).Text);
-                                    if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ausgabe, "") == 0)) {
+                                    if ((Borland.Delphi.Units.System.CompareStr(ausgabe, "") == 0)) {
                                         ausgabe = "0";
                                     }
                                     summeAusgaben = Borland.Vcl.Units.SysUtils.FloatToStr((Borland.Vcl.Units.SysUtils.StrToFloat(summeAusgaben) + Borland.Vcl.Units.SysUtils.StrToFloat(ausgabe)));
@@ -289,8 +289,8 @@ using Borland.Vcl.Units;
                                 ((Borland.Vcl.TCustomADODataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQall)).Active = true;
                                 // Only payment types whose short code is exactly "Inkasso" count
                                 // as collection.
-                                if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQall)).Fields.get_Fields(0).Text), "Inkasso") == 0)) {
-                                    if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text), "") != 0)) {
+                                if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQall)).Fields.get_Fields(0).Text), "Inkasso") == 0)) {
+                                    if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text), "") != 0)) {
                                         object[] args = new object[] {
                                                         Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text))};
                                         // The price is formatted with two decimals before it is
@@ -326,15 +326,15 @@ using Borland.Vcl.Units;
                                         ) {
                                             inkassoEntgeltBetrag = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQuery1)).Fields.get_Fields(0).Text);
                                             inkassoAnzahl = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQuery1)).Fields.get_Fields(1).Text);
-                                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(inkassoEntgeltBetrag, "") == 0)) {
+                                            if ((Borland.Delphi.Units.System.CompareStr(inkassoEntgeltBetrag, "") == 0)) {
                                                 inkassoEntgeltBetrag = "0";
                                             }
                                             // An empty quantity counts as 1, as in the
                                             // booking-wide fee sum.
-                                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(inkassoAnzahl, "") == 0)) {
+                                            if ((Borland.Delphi.Units.System.CompareStr(inkassoAnzahl, "") == 0)) {
                                                 inkassoAnzahl = "1";
                                             }
-                                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(inkassoEntgeltSumme, "0") == 0)) {
+                                            if ((Borland.Delphi.Units.System.CompareStr(inkassoEntgeltSumme, "0") == 0)) {
                                                 inkassoEntgelt = Borland.Vcl.Units.SysUtils.FloatToStr((Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(inkassoEntgeltBetrag)) * Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(inkassoAnzahl))));
                                                 inkassoEntgeltSumme = inkassoEntgelt;
                                             }
@@ -355,7 +355,7 @@ using Borland.Vcl.Units;
                             // When nothing is collected, inkassoSumme stays the text "0" and the
                             // collection field keeps 0.00. The office share is then the full
                             // price.
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(inkassoSumme, "0") != 0)) {
+                            if ((Borland.Delphi.Units.System.CompareStr(inkassoSumme, "0") != 0)) {
                                 // The collected amount shown is net of service fees. Example:
                                 // collected services 400 with fees 30 give 370.
                                 inkassoSumme = Borland.Vcl.Units.SysUtils.FloatToStr((Borland.Vcl.Units.SysUtils.StrToFloat(inkassoSumme) - Borland.Vcl.Units.SysUtils.StrToFloat(serviceentgeltSumme)));
@@ -386,7 +386,7 @@ using Borland.Vcl.Units;
                                     "ON_STEUERFREI\" from \"VORGANG_ZAHLUNGEN\" where \"VORGANG_ID_FK\"=:VORGANG_ID");
                             Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("VORGANG_ID").Value = Borland.Vcl.Units.SysUtils.Trim(vorgangId);
                             ((Borland.Vcl.TCustomADODataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Active = true;
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text), "") != 0)) {
+                            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text), "") != 0)) {
                                 ((Borland.Vcl.TCustomMaskEdit)(DBEAuszugVeranstalterZahlung)).Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                                 Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text))}));
                             }
@@ -394,7 +394,7 @@ using Borland.Vcl.Units;
                                 ((Borland.Vcl.TCustomMaskEdit)(DBEAuszugVeranstalterZahlung)).Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                                 Borland.Vcl.Units.SysUtils.StrToFloat("0,00")}));
                             }
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(1).Text), "") != 0)) {
+                            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(1).Text), "") != 0)) {
                                 ((Borland.Vcl.TCustomMaskEdit)(DBEAuszugVeranstalterRestzahlung)).Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                                 Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(1).Text))}));
                             }
@@ -405,7 +405,7 @@ using Borland.Vcl.Units;
                             // PROVISION_EUR goes to DBEInkassoProv_Steuer and PROVISION_STEUERFREI
                             // goes to DBEInkassoProv. Each edit takes the field at its own
                             // position, so the order of the columns in the select matters.
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(2).Text), "") != 0)) {
+                            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(2).Text), "") != 0)) {
                                 ((Borland.Vcl.TCustomMaskEdit)(DBEInkassoProv_Steuer)).Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                                 Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(2).Text))}));
                             }
@@ -413,7 +413,7 @@ using Borland.Vcl.Units;
                                 ((Borland.Vcl.TCustomMaskEdit)(DBEInkassoProv_Steuer)).Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                                 Borland.Vcl.Units.SysUtils.StrToFloat("0,00")}));
                             }
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(3).Text), "") != 0)) {
+                            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(3).Text), "") != 0)) {
                                 ((Borland.Vcl.TCustomMaskEdit)(DBEInkassoProv)).Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                                 Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(3).Text))}));
                             }
@@ -441,7 +441,7 @@ using Borland.Vcl.Units;
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOQall.SQL.Add("Select \"ABKZ\" from \"ZAHLUNGSART\" where \"ZAHLUNGSART_ID_PK\"=:ZAHLUNGSART_ID");
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOQall.Parameters.ParamByName("ZAHLUNGSART_ID").Value = Borland.Vcl.Units.SysUtils.Trim(zahlungsartId);
                                 ((Borland.Vcl.TCustomADODataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQall)).Active = true;
-                                if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQall)).Fields.get_Fields(0).Text), "Inkasso") == 0)) {
+                                if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQall)).Fields.get_Fields(0).Text), "Inkasso") == 0)) {
                                     ((Borland.Vcl.TCustomADODataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQuery1)).Active = false;
                                     Datenmodul.Units.Datenmodul.DataModule1.ADOQuery1.SQL.Clear();
                                     Datenmodul.Units.Datenmodul.DataModule1.ADOQuery1.SQL.Add("select \"VORGANG_SERVICE_RELATION\".\"ENTGELT\",\"VORGANG_SERVICE_RELATION\".\"ANZAHL\" ," +
@@ -460,13 +460,13 @@ using Borland.Vcl.Units;
                                         ) {
                                             inkassoEntgeltBetrag = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQuery1)).Fields.get_Fields(0).Text);
                                             inkassoAnzahl = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQuery1)).Fields.get_Fields(1).Text);
-                                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(inkassoEntgeltBetrag, "") == 0)) {
+                                            if ((Borland.Delphi.Units.System.CompareStr(inkassoEntgeltBetrag, "") == 0)) {
                                                 inkassoEntgeltBetrag = "0";
                                             }
-                                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(inkassoAnzahl, "") == 0)) {
+                                            if ((Borland.Delphi.Units.System.CompareStr(inkassoAnzahl, "") == 0)) {
                                                 inkassoAnzahl = "1";
                                             }
-                                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(inkassoEntgeltSumme, "0") == 0)) {
+                                            if ((Borland.Delphi.Units.System.CompareStr(inkassoEntgeltSumme, "0") == 0)) {
                                                 inkassoEntgelt = Borland.Vcl.Units.SysUtils.FloatToStr((Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(inkassoEntgeltBetrag)) * Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(inkassoAnzahl))));
                                                 inkassoEntgeltSumme = inkassoEntgelt;
                                             }
@@ -480,13 +480,13 @@ using Borland.Vcl.Units;
                                     }
                                     // Here the raw PREIS1 text is added unformatted, unlike the
                                     // branch with statement lines. An empty price adds nothing.
-                                    if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text), "") != 0)) {
+                                    if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text), "") != 0)) {
                                         inkassoSumme = Borland.Vcl.Units.SysUtils.FloatToStr((Borland.Vcl.Units.SysUtils.StrToFloat(inkassoSumme) + Borland.Vcl.Units.SysUtils.StrToFloat(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text)));
                                     }
                                 }
                                 ((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Next();
                             }
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(inkassoSumme, "0") != 0)) {
+                            if ((Borland.Delphi.Units.System.CompareStr(inkassoSumme, "0") != 0)) {
                                 // Without payments the remaining balance equals the office share.
                                 // Example: 1000 - 370 gives 630 in both fields.
                                 inkassoSumme = Borland.Vcl.Units.SysUtils.FloatToStr((Borland.Vcl.Units.SysUtils.StrToFloat(inkassoSumme) - Borland.Vcl.Units.SysUtils.StrToFloat(serviceentgeltSumme)));
@@ -502,7 +502,7 @@ using Borland.Vcl.Units;
                                 // When nothing is collected, the balance and office share both
                                 // show the full price. Only the all-empty price case forces the
                                 // balance and received fields to 0.00.
-                                if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(gesamtpreis, "") == 0)) {
+                                if ((Borland.Delphi.Units.System.CompareStr(gesamtpreis, "") == 0)) {
                                     EAuszugRestzahlung.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                                     Borland.Vcl.Units.SysUtils.StrToFloat("0,00")}));
                                     EAuszugZahlungErhalten.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
@@ -530,7 +530,7 @@ using Borland.Vcl.Units;
                                     "ON_STEUERFREI\" from \"VORGANG_ZAHLUNGEN\" where \"VORGANG_ID_FK\"=:VORGANG_ID");
                             Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("VORGANG_ID").Value = Borland.Vcl.Units.SysUtils.Trim(vorgangId);
                             ((Borland.Vcl.TCustomADODataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Active = true;
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text), "") != 0)) {
+                            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text), "") != 0)) {
                                 ((Borland.Vcl.TCustomMaskEdit)(DBEAuszugVeranstalterZahlung)).Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                                 Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text))}));
                             }
@@ -538,7 +538,7 @@ using Borland.Vcl.Units;
                                 ((Borland.Vcl.TCustomMaskEdit)(DBEAuszugVeranstalterZahlung)).Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                                 Borland.Vcl.Units.SysUtils.StrToFloat("0,00")}));
                             }
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(1).Text), "") != 0)) {
+                            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(1).Text), "") != 0)) {
                                 ((Borland.Vcl.TCustomMaskEdit)(DBEAuszugVeranstalterRestzahlung)).Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                                 Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(1).Text))}));
                             }
@@ -546,7 +546,7 @@ using Borland.Vcl.Units;
                                 ((Borland.Vcl.TCustomMaskEdit)(DBEAuszugVeranstalterRestzahlung)).Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                                 Borland.Vcl.Units.SysUtils.StrToFloat("0,00")}));
                             }
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(2).Text), "") != 0)) {
+                            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(2).Text), "") != 0)) {
                                 ((Borland.Vcl.TCustomMaskEdit)(DBEInkassoProv_Steuer)).Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                                 Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(2).Text))}));
                             }
@@ -554,7 +554,7 @@ using Borland.Vcl.Units;
                                 ((Borland.Vcl.TCustomMaskEdit)(DBEInkassoProv_Steuer)).Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                                 Borland.Vcl.Units.SysUtils.StrToFloat("0,00")}));
                             }
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(3).Text), "") != 0)) {
+                            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(3).Text), "") != 0)) {
                                 ((Borland.Vcl.TCustomMaskEdit)(DBEInkassoProv)).Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] {
                                                 Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(3).Text))}));
                             }
@@ -609,7 +609,7 @@ using Borland.Vcl.Units;
                         ) {
                             // The fee names are joined with carriage returns for the question
                             // text. Example: "Visa" and "Versicherung" give "Visa\rVersicherung".
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(entgeltNamen, "") == 0)) {
+                            if ((Borland.Delphi.Units.System.CompareStr(entgeltNamen, "") == 0)) {
                                 entgeltName = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(4).Text);
                                 entgeltNamen = entgeltName;
                             }
@@ -669,7 +669,7 @@ using Borland.Vcl.Units;
                         ESuchen.Text = "";
                         anzahlVorgaenge = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text);
                         letzteNummer = ((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text;
-                        if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(anzahlVorgaenge, "") == 0)) {
+                        if ((Borland.Delphi.Units.System.CompareStr(anzahlVorgaenge, "") == 0)) {
                             anzahlVorgaenge = "0";
                         }
                         Datenmodul.Units.Datenmodul.DataModule1.DSProc_VORGAN_LISTE.DataSet = ((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOStoredProc_VORGANG_LISTE));
@@ -678,7 +678,7 @@ using Borland.Vcl.Units;
                         // LF_NR is not a whole number.
                         if ((Borland.Vcl.Units.SysUtils.StrToInt(anzahlVorgaenge) > 60)) {
                             anzahlVorgaenge = Borland.Vcl.Units.SysUtils.IntToStr((Borland.Vcl.Units.SysUtils.StrToInt(anzahlVorgaenge) - 30));
-                            if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(ESuchen.Text), "") == 0)) {
+                            if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(ESuchen.Text), "") == 0)) {
                                 parameterName = "ANZAHL";
                                 ((Borland.Vcl.TCustomADODataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOStoredProc_VORGANG_LISTE)).Active = false;
                                 Datenmodul.Units.Datenmodul.DataModule1.ADOStoredProc_VORGANG_LISTE.Parameters.ParamByName(parameterName).Value = Borland.Vcl.VariantHelper.op_Implicit(anzahlVorgaenge);

@@ -38,33 +38,33 @@ namespace Hauptformular
             // Blank text fields get a placeholder before saving: " " for the bank name and holder,
             // "0" for account number, BLZ, BIC and IBAN. So a cleared field is stored as that
             // placeholder, never as an empty value.
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(Bankname, "") == 0)
+            if (DelphiSystem.CompareStr(Bankname, "") == 0)
             {
                 Bankname = " ";
             }
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(Inhaber, "") == 0)
+            if (DelphiSystem.CompareStr(Inhaber, "") == 0)
             {
                 Inhaber = " ";
             }
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(KONTO_NR, "") == 0)
+            if (DelphiSystem.CompareStr(KONTO_NR, "") == 0)
             {
                 KONTO_NR = "0";
             }
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(BLZ, "") == 0)
+            if (DelphiSystem.CompareStr(BLZ, "") == 0)
             {
                 BLZ = "0";
             }
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(BIC, "") == 0)
+            if (DelphiSystem.CompareStr(BIC, "") == 0)
             {
                 BIC = "0";
             }
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(IBAN, "") == 0)
+            if (DelphiSystem.CompareStr(IBAN, "") == 0)
             {
                 IBAN = "0";
             }
             // An empty record id means the fields were cleared by IKundeBankdatenNeuClick, so a
             // new row is inserted for the customer. Otherwise the row with that id is updated.
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(SysUtils.Trim(EBank_ID.Text), "") == 0)
+            if (DelphiSystem.CompareStr(SysUtils.Trim(EBank_ID.Text), "") == 0)
             {
                 // The customer id comes from the trimmed customer number field, not from the grid.
                 key = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain;
@@ -82,7 +82,7 @@ namespace Hauptformular
             }
             // This test is the opposite of the one above, so exactly one of insert or update runs
             // on each click.
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(SysUtils.Trim(EBank_ID.Text), "") != 0)
+            if (DelphiSystem.CompareStr(SysUtils.Trim(EBank_ID.Text), "") != 0)
             {
                 // The update sets no KD_ID_FK, so the bank row stays with the customer it already
                 // has.
@@ -154,7 +154,7 @@ namespace Hauptformular
             string KdNummer1 = SysUtils.Trim(EKundeNummer.Text);
             // Nothing is deleted when no vehicle id is entered, but the grid is still reloaded and
             // the fields are locked.
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(SysUtils.Trim(EFahrzeugID.Text), "") != 0)
+            if (DelphiSystem.CompareStr(SysUtils.Trim(EFahrzeugID.Text), "") != 0)
             {
                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
@@ -166,7 +166,7 @@ namespace Hauptformular
                 // The count is turned into text and compared with "0". Any count other than zero,
                 // for example 2, blocks the delete and shows the message.
                 string AnzahlDs = SysUtils.IntToStr(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount);
-                if (DelphiSystem.__n5c13c701d68c16d38d30a747(AnzahlDs, "0") != 0)
+                if (DelphiSystem.CompareStr(AnzahlDs, "0") != 0)
                 {
                     Dialogs.ShowMessage("Fahrzeug kann nicht gelöscht werden! Wird verwendet!");
                 }
@@ -215,39 +215,39 @@ namespace Hauptformular
             // MIETWAGEN stores.
             string Mietwagen = SysUtils.BoolToStr(CBMietwagen.Checked, false);
             string KdNummer1 = SysUtils.Trim(EKundeNummer.Text);
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(Kennzeichen, "") == 0)
+            if (DelphiSystem.CompareStr(Kennzeichen, "") == 0)
             {
                 Kennzeichen = " ";
             }
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(Fahrzeugtyp, "") == 0)
+            if (DelphiSystem.CompareStr(Fahrzeugtyp, "") == 0)
             {
                 Fahrzeugtyp = " ";
             }
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(Hoehe, "") == 0)
+            if (DelphiSystem.CompareStr(Hoehe, "") == 0)
             {
                 Hoehe = "0";
             }
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(Breite, "") == 0)
+            if (DelphiSystem.CompareStr(Breite, "") == 0)
             {
                 Breite = "0";
             }
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(Laenge, "") == 0)
+            if (DelphiSystem.CompareStr(Laenge, "") == 0)
             {
                 Laenge = "0";
             }
             // Checking "-1" first and "0" second is safe because "X" matches neither, so each
             // value is changed at most once.
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(Mietwagen, "-1") == 0)
+            if (DelphiSystem.CompareStr(Mietwagen, "-1") == 0)
             {
                 Mietwagen = "X";
             }
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(Mietwagen, "0") == 0)
+            if (DelphiSystem.CompareStr(Mietwagen, "0") == 0)
             {
                 Mietwagen = " ";
             }
             // An empty EFahrzeugID, as left by IKundeFahrzeugNeuClick, inserts a new vehicle.
             // Otherwise the vehicle with that id is updated.
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(SysUtils.Trim(EFahrzeugID.Text), "") == 0)
+            if (DelphiSystem.CompareStr(SysUtils.Trim(EFahrzeugID.Text), "") == 0)
             {
                 ANummber = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain;
                 SQL1 = ANummber.SQL;
@@ -263,7 +263,7 @@ namespace Hauptformular
                 ANummber.Parameters.ParamByName("MIETWAGEN").Value = Mietwagen;
                 ANummber.ExecSQL();
             }
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(SysUtils.Trim(EFahrzeugID.Text), "") != 0)
+            else if (DelphiSystem.CompareStr(SysUtils.Trim(EFahrzeugID.Text), "") != 0)
             {
                 ANummber1 = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain;
                 SQL2 = ANummber1.SQL;
@@ -438,7 +438,7 @@ namespace Hauptformular
             }
             // If the comparison gives 0 for the number, nothing loads and the earlier labels and
             // grids stay as they were.
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(Nummer, "") != 0)
+            if (DelphiSystem.CompareStr(Nummer, "") != 0)
             {
                 LVorgang4.Caption = "Vorgang: " + Nummer;
                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
@@ -459,7 +459,7 @@ namespace Hauptformular
                 }
                 // When NAME1 and NAME2 both compare equal to the empty string, only NAME3 is
                 // shown. Otherwise the label reads "Kunde: NAME1, NAME2".
-                if ((DelphiSystem.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") == 0) && (DelphiSystem.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), "") == 0))
+                if ((DelphiSystem.CompareStr(SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") == 0) && (DelphiSystem.CompareStr(SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), "") == 0))
                 {
                     LVorgangKunde4.Caption = "Kunde: " + SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text);
                 }

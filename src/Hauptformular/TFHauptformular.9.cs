@@ -32,7 +32,7 @@ public partial class TFHauptformular : Borland.Vcl.TForm
         {
             // A day above "31" cannot be valid in any month, so the field is cleared and the whole
             // entry starts over.
-            if (System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text), "31") > 0)
+            if (System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text), "31") > 0)
             {
                 Borland.Vcl.Units.Dialogs.ShowMessage("Tage überprüfen!");
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
@@ -59,7 +59,7 @@ public partial class TFHauptformular : Borland.Vcl.TForm
             monthPart = text.Substring(dotPos);
             // The month part is tested against "12" before the per-month day limits, so an
             // impossible month is reported before any day check.
-            if (System.__n5c13c701d68c16d38d30a747(monthPart, "12") > 0)
+            if (System.CompareStr(monthPart, "12") > 0)
             {
                 Borland.Vcl.Units.Dialogs.ShowMessage("Monat überprüfen!");
                 // Keeps only the first three characters (day and dot) so the user can type the
@@ -68,73 +68,73 @@ public partial class TFHauptformular : Borland.Vcl.TForm
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SelStart = 4;
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "01") == 0 && System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "31") > 0)
+            else if (System.CompareStr(monthPart, "01") == 0 && System.CompareStr(text.Substring(1 - 1, 2), "31") > 0)
             {
                 Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "02") == 0 && System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "29") > 0)
+            else if (System.CompareStr(monthPart, "02") == 0 && System.CompareStr(text.Substring(1 - 1, 2), "29") > 0)
             {
                 Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 29!");
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "03") == 0 && System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "31") > 0)
+            else if (System.CompareStr(monthPart, "03") == 0 && System.CompareStr(text.Substring(1 - 1, 2), "31") > 0)
             {
                 Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "04") == 0 && System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "30") > 0)
+            else if (System.CompareStr(monthPart, "04") == 0 && System.CompareStr(text.Substring(1 - 1, 2), "30") > 0)
             {
                 Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "05") == 0 && System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "31") > 0)
+            else if (System.CompareStr(monthPart, "05") == 0 && System.CompareStr(text.Substring(1 - 1, 2), "31") > 0)
             {
                 Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "06") == 0 && System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "30") > 0)
+            else if (System.CompareStr(monthPart, "06") == 0 && System.CompareStr(text.Substring(1 - 1, 2), "30") > 0)
             {
                 Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "07") == 0 && System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "31") > 0)
+            else if (System.CompareStr(monthPart, "07") == 0 && System.CompareStr(text.Substring(1 - 1, 2), "31") > 0)
             {
                 Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "08") == 0 && System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "31") > 0)
+            else if (System.CompareStr(monthPart, "08") == 0 && System.CompareStr(text.Substring(1 - 1, 2), "31") > 0)
             {
                 Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "09") == 0 && System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "30") > 0)
+            else if (System.CompareStr(monthPart, "09") == 0 && System.CompareStr(text.Substring(1 - 1, 2), "30") > 0)
             {
                 Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "10") == 0 && System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "31") > 0)
+            else if (System.CompareStr(monthPart, "10") == 0 && System.CompareStr(text.Substring(1 - 1, 2), "31") > 0)
             {
                 Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "11") == 0 && System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "30") > 0)
+            else if (System.CompareStr(monthPart, "11") == 0 && System.CompareStr(text.Substring(1 - 1, 2), "30") > 0)
             {
                 Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "12") == 0 && System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "31") > 0)
+            else if (System.CompareStr(monthPart, "12") == 0 && System.CompareStr(text.Substring(1 - 1, 2), "31") > 0)
             {
                 Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
@@ -158,7 +158,7 @@ public partial class TFHauptformular : Borland.Vcl.TForm
             // With a dot at position 3, this yields the two month digits. Example: "15.03" gives
             // "03".
             monthPart = text.Substring(dotPos);
-            if (System.__n5c13c701d68c16d38d30a747(monthPart, "12") > 0)
+            if (System.CompareStr(monthPart, "12") > 0)
             {
                 Borland.Vcl.Units.Dialogs.ShowMessage("Monat überprüfen!");
                 // Substring(0, 5) keeps all five characters, so the text stays as typed and the
@@ -167,110 +167,110 @@ public partial class TFHauptformular : Borland.Vcl.TForm
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
                 Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SelStart = 4;
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "01") == 0)
+            else if (System.CompareStr(monthPart, "01") == 0)
             {
                 // The day is always read from the first two characters. This assumes the two-digit
                 // day form that the key handler produces.
-                if (System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "31") > 0)
+                if (System.CompareStr(text.Substring(1 - 1, 2), "31") > 0)
                 {
                     Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
                 }
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "02") == 0)
+            else if (System.CompareStr(monthPart, "02") == 0)
             {
-                if (System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "29") > 0)
+                if (System.CompareStr(text.Substring(1 - 1, 2), "29") > 0)
                 {
                     Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 29!");
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
                 }
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "03") == 0)
+            else if (System.CompareStr(monthPart, "03") == 0)
             {
-                if (System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "31") > 0)
+                if (System.CompareStr(text.Substring(1 - 1, 2), "31") > 0)
                 {
                     Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
                 }
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "04") == 0)
+            else if (System.CompareStr(monthPart, "04") == 0)
             {
-                if (System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "30") > 0)
+                if (System.CompareStr(text.Substring(1 - 1, 2), "30") > 0)
                 {
                     Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
                 }
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "05") == 0)
+            else if (System.CompareStr(monthPart, "05") == 0)
             {
-                if (System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "31") > 0)
+                if (System.CompareStr(text.Substring(1 - 1, 2), "31") > 0)
                 {
                     Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
                 }
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "06") == 0)
+            else if (System.CompareStr(monthPart, "06") == 0)
             {
-                if (System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "30") > 0)
+                if (System.CompareStr(text.Substring(1 - 1, 2), "30") > 0)
                 {
                     Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
                 }
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "07") == 0)
+            else if (System.CompareStr(monthPart, "07") == 0)
             {
-                if (System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "31") > 0)
+                if (System.CompareStr(text.Substring(1 - 1, 2), "31") > 0)
                 {
                     Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
                 }
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "08") == 0)
+            else if (System.CompareStr(monthPart, "08") == 0)
             {
-                if (System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "31") > 0)
+                if (System.CompareStr(text.Substring(1 - 1, 2), "31") > 0)
                 {
                     Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
                 }
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "09") == 0)
+            else if (System.CompareStr(monthPart, "09") == 0)
             {
-                if (System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "30") > 0)
+                if (System.CompareStr(text.Substring(1 - 1, 2), "30") > 0)
                 {
                     Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
                 }
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "10") == 0)
+            else if (System.CompareStr(monthPart, "10") == 0)
             {
-                if (System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "31") > 0)
+                if (System.CompareStr(text.Substring(1 - 1, 2), "31") > 0)
                 {
                     Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
                 }
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "11") == 0)
+            else if (System.CompareStr(monthPart, "11") == 0)
             {
-                if (System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "30") > 0)
+                if (System.CompareStr(text.Substring(1 - 1, 2), "30") > 0)
                 {
                     Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 30!");
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.SetFocus();
                 }
             }
-            else if (System.__n5c13c701d68c16d38d30a747(monthPart, "12") == 0)
+            else if (System.CompareStr(monthPart, "12") == 0)
             {
-                if (System.__n5c13c701d68c16d38d30a747(text.Substring(1 - 1, 2), "31") > 0)
+                if (System.CompareStr(text.Substring(1 - 1, 2), "31") > 0)
                 {
                     Borland.Vcl.Units.Dialogs.ShowMessage("Max Anzahl der Tage für diesen Monat 31!");
                     Units.Hauptformular.FHauptformular.EVeranstalterGesJahrVon.Text = "";
@@ -286,7 +286,7 @@ public partial class TFHauptformular : Borland.Vcl.TForm
     /// </summary>
     public void EFilialeGesJahrBisExit(object Sender)
     {
-        if (System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Units.Hauptformular.FHauptformular.EFilialeGesJahrBis.Text), "") != 0)
+        if (System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Units.Hauptformular.FHauptformular.EFilialeGesJahrBis.Text), "") != 0)
         {
             int textLength;
             int dotPos;

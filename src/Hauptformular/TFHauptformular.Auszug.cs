@@ -198,7 +198,7 @@ namespace Hauptformular
 				ComBSteuerProv.Text = "USt. "+SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text)+"%";
 				// Everything below needs at least one row in ADODSBankAuszug; the else branch at
 				// the end of this block fills the form with zero and empty values instead.
-				if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.IntToStr(Datenmodul.DataModule1.ADODSBankAuszug.RecordCount), "0") != 0)
+				if (Borland.Delphi.Units.System.CompareStr(SysUtils.IntToStr(Datenmodul.DataModule1.ADODSBankAuszug.RecordCount), "0") != 0)
 				{
 					bankId = DBGridBuchhaltungBank.get_Fields(1).Text;
 					auszugId = DBGridBankAuszug.get_Fields(0).Text;
@@ -248,7 +248,7 @@ namespace Hauptformular
 					// kundeId comes from KD_ID_FK of the statement row, not from the case
 					// (VORGANG). The case's customer is loaded separately at line 363.
 					kundeId = SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(19).Text);
-					if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(kundeId, "") != 0)
+					if (Borland.Delphi.Units.System.CompareStr(kundeId, "") != 0)
 					{
 						Datenmodul.DataModule1.ADOQAllgemain.Active = false;
 						Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
@@ -258,7 +258,7 @@ namespace Hauptformular
 						Datenmodul.DataModule1.ADOQAllgemain.Active = true;
 						DBEAuszugKDNR.Text = SysUtils.Trim(kundeId);
 						// A salutation or title stored as "Auswahl" is shown as empty.
-						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text), "Auswahl") == 0)
+						if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text), "Auswahl") == 0)
 						{
 							DBEAuszugAnrede.Text = "";
 						}
@@ -266,7 +266,7 @@ namespace Hauptformular
 						{
 							DBEAuszugAnrede.Text = SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text);
 						}
-						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text), "Auswahl") == 0)
+						if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text), "Auswahl") == 0)
 						{
 							DBEAuszugTitel.Text = "";
 						}
@@ -291,9 +291,9 @@ namespace Hauptformular
 					// Accounts whose number starts with "8" go to the commission panel, unless the
 					// account is the customer-payment account from the parameters. That account,
 					// and all accounts not starting with "8", fill the plain account fields.
-					if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(kontoKennung), "8") == 0)
+					if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(kontoKennung), "8") == 0)
 					{
-						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(zahlungKundeKonto, SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(6).Text)) != 0)
+						if (Borland.Delphi.Units.System.CompareStr(zahlungKundeKonto, SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(6).Text)) != 0)
 						{
 							EAuszugProvKontoNR.Text = "";
 							EAuszugProvKontoName.Text = "";
@@ -307,7 +307,7 @@ namespace Hauptformular
 							PProvision.Visible = true;
 							EAuszugProvKontoNR.Text = SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(6).Text);
 							EAuszugProvKontoName.Text = SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(7).Text);
-							if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(8).Text), "") != 0)
+							if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(8).Text), "") != 0)
 							{
 								EAuszugProvKontoPro.Text = SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(8).Text);
 							}
@@ -315,7 +315,7 @@ namespace Hauptformular
 							{
 								EAuszugProvKontoPro.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 							}
-							if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(14).Text), "") != 0)
+							if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(14).Text), "") != 0)
 							{
 								EAuszugProv.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(14).Text))}));
 							}
@@ -323,7 +323,7 @@ namespace Hauptformular
 							{
 								EAuszugProv.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 							}
-							if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(15).Text), "") != 0)
+							if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(15).Text), "") != 0)
 							{
 								EAuszugProvEUR.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(15).Text))}));
 							}
@@ -331,7 +331,7 @@ namespace Hauptformular
 							{
 								EAuszugProvEUR.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 							}
-							if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(17).Text), "") != 0)
+							if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(17).Text), "") != 0)
 							{
 								EAuszugKontoMwstEUR.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(17).Text))}));
 							}
@@ -339,7 +339,7 @@ namespace Hauptformular
 							{
 								EAuszugKontoMwstEUR.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 							}
-							if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(18).Text), "") != 0)
+							if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(18).Text), "") != 0)
 							{
 								EAuszugProvNetto.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(18).Text))}));
 							}
@@ -352,7 +352,7 @@ namespace Hauptformular
 						{
 							EAuszugKonto1_1.Text = SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(6).Text);
 							EAuszugKonto1_2.Text = SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(7).Text);
-							if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(8).Text), "") != 0)
+							if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(8).Text), "") != 0)
 							{
 								EAuszugKonto1_3.Text = SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(8).Text);
 							}
@@ -360,7 +360,7 @@ namespace Hauptformular
 							{
 								EAuszugKonto1_3.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 							}
-							if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(9).Text), "") != 0)
+							if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(9).Text), "") != 0)
 							{
 								EAuszugZahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(9).Text))}));
 							}
@@ -374,7 +374,7 @@ namespace Hauptformular
 					{
 						EAuszugKonto1_1.Text = SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(6).Text);
 						EAuszugKonto1_2.Text = SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(7).Text);
-						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(8).Text), "") != 0)
+						if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(8).Text), "") != 0)
 						{
 							EAuszugKonto1_3.Text = SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(8).Text);
 						}
@@ -382,7 +382,7 @@ namespace Hauptformular
 						{
 							EAuszugKonto1_3.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 						}
-						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(9).Text), "") != 0)
+						if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(9).Text), "") != 0)
 						{
 							EAuszugZahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADODSAuszugDetail.Fields.get_Fields(9).Text))}));
 						}
@@ -420,7 +420,7 @@ namespace Hauptformular
 					// VCL TColor is stored as $00BBGGRR. 0x00FF80 is green (settled) and 0x4A4AFF
 					// is red (open).
 					EAuszugRestzahlung.Color = (TColor) (0x00FF80);
-					if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(vorgangId, "") != 0)
+					if (Borland.Delphi.Units.System.CompareStr(vorgangId, "") != 0)
 					{
 						Datenmodul.DataModule1.ADOQAllgemain.Active = false;
 						Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
@@ -441,18 +441,18 @@ namespace Hauptformular
 							{
 								entgelt = SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text);
 								anzahl = SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text);
-								if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(entgelt, "") == 0)
+								if (Borland.Delphi.Units.System.CompareStr(entgelt, "") == 0)
 								{
 									entgelt = "0";
 								}
-								if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(anzahl, "") == 0)
+								if (Borland.Delphi.Units.System.CompareStr(anzahl, "") == 0)
 								{
 									anzahl = "1";
 								}
 								// entgeltSumme still being "0" marks the first row. If an earlier
 								// sum comes out at exactly 0, the next row starts the sum again
 								// from that row's own value.
-								if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(entgeltSumme, "0") == 0)
+								if (Borland.Delphi.Units.System.CompareStr(entgeltSumme, "0") == 0)
 								{
 									entgeltPosition = SysUtils.FloatToStr(checked(SysUtils.StrToFloat(SysUtils.Trim(entgelt)) * SysUtils.StrToFloat(SysUtils.Trim(anzahl))));
 									entgeltSumme = entgeltPosition;
@@ -473,9 +473,9 @@ namespace Hauptformular
 						// An empty Sum(PREIS1) means the case has no service rows. In that case
 						// the else branch at line 572 runs, and gesamtpreis keeps its starting
 						// value "0".
-						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text, "") != 0)
+						if (Borland.Delphi.Units.System.CompareStr(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text, "") != 0)
 						{
-							if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text)), "") != 0)
+							if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text)), "") != 0)
 							{
 								// gesamtpreis holds the rounded two-decimal text, so later sums
 								// start from the rounded price.
@@ -485,7 +485,7 @@ namespace Hauptformular
 							{
 								gesamtpreis = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 							}
-							if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text)), "") != 0)
+							if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text)), "") != 0)
 							{
 								EAuszugReisepreis.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text))}));
 							}
@@ -501,7 +501,7 @@ namespace Hauptformular
 							letzterVorgangAuszug = Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text;
 							// The payment figures are worked out only if some statement row refers
 							// to this case.
-							if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(letzterVorgangAuszug, "") != 0)
+							if (Borland.Delphi.Units.System.CompareStr(letzterVorgangAuszug, "") != 0)
 							{
 								Datenmodul.DataModule1.ADOQAllgemain.Active = false;
 								Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
@@ -519,10 +519,10 @@ namespace Hauptformular
 									// einnahme and ausgabe being empty marks the first row. After
 									// that they hold the previous row's value, so the later rows
 									// add to the running sum.
-									if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(einnahme, "") == 0)
+									if (Borland.Delphi.Units.System.CompareStr(einnahme, "") == 0)
 									{
 										einnahme = SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text);
-										if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(einnahme, "") == 0)
+										if (Borland.Delphi.Units.System.CompareStr(einnahme, "") == 0)
 										{
 											einnahme = "0";
 										}
@@ -531,16 +531,16 @@ namespace Hauptformular
 									else
 									{
 										einnahme = SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text);
-										if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(einnahme, "") == 0)
+										if (Borland.Delphi.Units.System.CompareStr(einnahme, "") == 0)
 										{
 											einnahme = "0";
 										}
 										einnahmenSumme = SysUtils.FloatToStr(checked(SysUtils.StrToFloat(einnahmenSumme) + SysUtils.StrToFloat(einnahme)));
 									}
-									if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ausgabe, "") == 0)
+									if (Borland.Delphi.Units.System.CompareStr(ausgabe, "") == 0)
 									{
 										ausgabe = SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text);
-										if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ausgabe, "") == 0)
+										if (Borland.Delphi.Units.System.CompareStr(ausgabe, "") == 0)
 										{
 											ausgabe = "0";
 										}
@@ -549,7 +549,7 @@ namespace Hauptformular
 									else
 									{
 										ausgabe = SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text);
-										if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ausgabe, "") == 0)
+										if (Borland.Delphi.Units.System.CompareStr(ausgabe, "") == 0)
 										{
 											ausgabe = "0";
 										}
@@ -557,11 +557,11 @@ namespace Hauptformular
 									}
 									Datenmodul.DataModule1.ADOQAllgemain.Next();
 								}
-								if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(einnahmenSumme, "") == 0)
+								if (Borland.Delphi.Units.System.CompareStr(einnahmenSumme, "") == 0)
 								{
 									einnahmenSumme = "0,00";
 								}
-								if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ausgabenSumme, "") == 0)
+								if (Borland.Delphi.Units.System.CompareStr(ausgabenSumme, "") == 0)
 								{
 									ausgabenSumme = "0,00";
 								}
@@ -589,9 +589,9 @@ namespace Hauptformular
 									// Only services whose payment kind is "Inkasso" count towards
 									// inkassoSumme. PREIS1 is rounded to two places before it is
 									// added.
-									if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQall.Fields.get_Fields(0).Text), "Inkasso") == 0)
+									if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQall.Fields.get_Fields(0).Text), "Inkasso") == 0)
 									{
-										if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") != 0)
+										if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") != 0)
 										{
 											inkassoBetrag = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text))}));
 										}
@@ -606,7 +606,7 @@ namespace Hauptformular
 								// The service fees are taken off only when some Inkasso amount was
 								// found. With no Inkasso rows the Inkasso figure stays 0 and the
 								// fees are ignored.
-								if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(inkassoSumme, "0") != 0)
+								if (Borland.Delphi.Units.System.CompareStr(inkassoSumme, "0") != 0)
 								{
 									inkassoSumme = SysUtils.FloatToStr(checked(SysUtils.StrToFloat(inkassoSumme) - SysUtils.StrToFloat(entgeltSumme)));
 								}
@@ -623,7 +623,7 @@ namespace Hauptformular
 								// The balance counts as settled only when its two-decimal text
 								// equals "0,00". With a comma decimal separator, -0.001 formats as
 								// "-0,00" and stays red.
-								if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(restbetrag)})), "0,00") == 0)
+								if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(restbetrag)})), "0,00") == 0)
 								{
 									EAuszugRestzahlung.Color = (TColor) (0x00FF80);
 								}
@@ -636,7 +636,7 @@ namespace Hauptformular
 								Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"VERANSTALTER_ZAHLUNG\", \"VERANSTALTER_RESTZAHLUNG\" from \"VORGANG_ZAHLUNGEN\" where \"VORGANG_ID_FK\"=:VorgangId");
 								Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("VorgangId").Value = SysUtils.Trim(vorgangId);
 								Datenmodul.DataModule1.ADOQAllgemain.Active = true;
-								if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") != 0)
+								if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") != 0)
 								{
 									DBEAuszugVeranstalterZahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text))}));
 								}
@@ -644,7 +644,7 @@ namespace Hauptformular
 								{
 									DBEAuszugVeranstalterZahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 								}
-								if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), "") != 0)
+								if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), "") != 0)
 								{
 									DBEAuszugVeranstalterRestzahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text))}));
 								}
@@ -659,7 +659,7 @@ namespace Hauptformular
 							// This test always succeeds here, because the outer branch already
 							// checked vorgangId. The two branches after it are never reached from
 							// this point.
-							if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(vorgangId, "") != 0)
+							if (Borland.Delphi.Units.System.CompareStr(vorgangId, "") != 0)
 							{
 								Datenmodul.DataModule1.ADOQAllgemain.Active = false;
 								Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
@@ -674,9 +674,9 @@ namespace Hauptformular
 									Datenmodul.DataModule1.ADOQall.SQL.Add("Select \"ABKZ\" from \"ZAHLUNGSART\" where \"ZAHLUNGSART_ID_PK\"=:ZahlungsartId");
 									Datenmodul.DataModule1.ADOQall.Parameters.ParamByName("ZahlungsartId").Value = SysUtils.Trim(zahlungsartId);
 									Datenmodul.DataModule1.ADOQall.Active = true;
-									if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQall.Fields.get_Fields(0).Text), "Inkasso") == 0)
+									if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQall.Fields.get_Fields(0).Text), "Inkasso") == 0)
 									{
-										if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") != 0)
+										if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") != 0)
 										{
 											inkassoBetrag = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text))}));
 										}
@@ -688,7 +688,7 @@ namespace Hauptformular
 									}
 									Datenmodul.DataModule1.ADOQAllgemain.Next();
 								}
-								if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(inkassoSumme, "0") != 0)
+								if (Borland.Delphi.Units.System.CompareStr(inkassoSumme, "0") != 0)
 								{
 									// In this branch the service fees are added to inkassoSumme,
 									// whereas line 534 subtracts them. The balance is then
@@ -698,7 +698,7 @@ namespace Hauptformular
 									restbetrag = SysUtils.FloatToStr(checked(SysUtils.StrToFloat(gesamtpreis) - SysUtils.StrToFloat(inkassoSumme)));
 									EAuszugBuero.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(restbetrag))}));
 									EAuszugRestzahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(restbetrag))}));
-									if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(restbetrag)})), "0,00") == 0)
+									if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(restbetrag)})), "0,00") == 0)
 									{
 										EAuszugRestzahlung.Color = (TColor) (0x00FF80);
 									}
@@ -708,12 +708,12 @@ namespace Hauptformular
 									}
 								}
 							}
-							else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(gesamtpreis, "") != 0)
+							else if (Borland.Delphi.Units.System.CompareStr(gesamtpreis, "") != 0)
 							{
 								EAuszugInkasso.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 								EAuszugRestzahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(gesamtpreis))}));
 								EAuszugZahlungErhalten.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(gesamtpreis))}));
-								if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(gesamtpreis)})), "0,00") == 0)
+								if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(gesamtpreis)})), "0,00") == 0)
 								{
 									EAuszugRestzahlung.Color = (TColor) (0x00FF80);
 								}
@@ -729,14 +729,14 @@ namespace Hauptformular
 								EAuszugZahlungErhalten.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 								EAuszugRestzahlung.Color = (TColor) (0x00FF80);
 							}
-							if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(vorgangId, "") != 0)
+							if (Borland.Delphi.Units.System.CompareStr(vorgangId, "") != 0)
 							{
 								Datenmodul.DataModule1.ADOQAllgemain.Active = false;
 								Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
 								Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"VERANSTALTER_ZAHLUNG\", \"VERANSTALTER_RESTZAHLUNG\" from \"VORGANG_ZAHLUNGEN\" where \"VORGANG_ID_FK\"=:VorgangId");
 								Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("VorgangId").Value = SysUtils.Trim(vorgangId);
 								Datenmodul.DataModule1.ADOQAllgemain.Active = true;
-								if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") != 0)
+								if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") != 0)
 								{
 									DBEAuszugVeranstalterZahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text))}));
 								}
@@ -744,7 +744,7 @@ namespace Hauptformular
 								{
 									DBEAuszugVeranstalterZahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 								}
-								if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), "") != 0)
+								if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), "") != 0)
 								{
 									DBEAuszugVeranstalterRestzahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text))}));
 								}
@@ -793,7 +793,7 @@ namespace Hauptformular
 				// A non-empty document number is treated as a policy number for a cash sale
 				// (VORGANG_BARVERKAUF). It replaces the case figures already filled in above, and
 				// sets the kind to "Einnahmen".
-				if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(EAuszugDocumentNR.Text, "") != 0)
+				if (Borland.Delphi.Units.System.CompareStr(EAuszugDocumentNR.Text, "") != 0)
 				{
 					police = EAuszugDocumentNR.Text;
 					Datenmodul.DataModule1.ADOQAllgemain.Active = false;
@@ -814,7 +814,7 @@ namespace Hauptformular
 					Datenmodul.DataModule1.ADODSBarKasse.Active = true;
 					// If statement rows exist for this policy and customer, the most recent one
 					// (highest AUSZUG_ID_PK) supplies the deposit and the remaining payment.
-					if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.IntToStr(Datenmodul.DataModule1.ADODSBarKasse.RecordCount), "0") != 0)
+					if (Borland.Delphi.Units.System.CompareStr(SysUtils.IntToStr(Datenmodul.DataModule1.ADODSBarKasse.RecordCount), "0") != 0)
 					{
 						Datenmodul.DataModule1.ADOQAllgemain.Active = false;
 						Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
@@ -830,7 +830,7 @@ namespace Hauptformular
 						Datenmodul.DataModule1.ADOQAllgemain.Active = true;
 						// A remaining payment that is empty or "0" counts as settled. Text such as
 						// "0,00" passes this test and is shown red with the value 0,00.
-						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text), "") != 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text), "0") != 0)
+						if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text), "") != 0 && Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text), "0") != 0)
 						{
 							EAuszugRestzahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text))}));
 							EAuszugRestzahlung.Color = (TColor) (0x4A4AFF);
@@ -840,7 +840,7 @@ namespace Hauptformular
 							EAuszugRestzahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 							EAuszugRestzahlung.Color = (TColor) (0x00FF80);
 						}
-						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text), "") != 0)
+						if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text), "") != 0)
 						{
 							EAuszugZahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text))}));
 						}
@@ -848,7 +848,7 @@ namespace Hauptformular
 						{
 							EAuszugZahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 						}
-						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), "") != 0)
+						if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), "") != 0)
 						{
 							EAuszugZahlungErhalten.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text))}));
 						}
@@ -856,7 +856,7 @@ namespace Hauptformular
 						{
 							EAuszugZahlungErhalten.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 						}
-						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), "") != 0)
+						if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text), "") != 0)
 						{
 							anzahlung = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(1).Text))}));
 						}
@@ -864,7 +864,7 @@ namespace Hauptformular
 						{
 							anzahlung = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 						}
-						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text), "") != 0)
+						if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text), "") != 0)
 						{
 							restzahlung = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(2).Text))}));
 						}
@@ -887,7 +887,7 @@ namespace Hauptformular
 						Datenmodul.DataModule1.ADOQAllgemain.Active = true;
 						// With no statement row yet, the full PREIS of the cash sale is shown as
 						// open, and also as received.
-						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") != 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "0") != 0)
+						if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") != 0 && Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "0") != 0)
 						{
 							EAuszugRestzahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text))}));
 							EAuszugRestzahlung.Color = (TColor) (0x4A4AFF);
@@ -897,7 +897,7 @@ namespace Hauptformular
 							EAuszugRestzahlung.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 							EAuszugRestzahlung.Color = (TColor) (0x00FF80);
 						}
-						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") != 0)
+						if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") != 0)
 						{
 							EAuszugZahlungErhalten.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text))}));
 						}
@@ -905,7 +905,7 @@ namespace Hauptformular
 						{
 							EAuszugZahlungErhalten.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat("0,00")}));
 						}
-						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") != 0)
+						if (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), "") != 0)
 						{
 							EAuszugReisepreis.Text = SysUtils.Trim(SysUtils.Format("%10.2f", new object[] {SysUtils.StrToFloat(SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text))}));
 						}

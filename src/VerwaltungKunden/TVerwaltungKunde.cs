@@ -103,11 +103,11 @@ namespace VerwaltungKunden
             // Nothing happens if the trimmed salutation differs in no way from the empty string.
             // The field then also stays editable and coloured, because the reset at the end is
             // skipped.
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EKundeVerwaltungAnrede.Text), "") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EKundeVerwaltungAnrede.Text), "") != 0)
             {
                 // An empty ID field marks a new entry: AnredeNeu clears it. A filled ID comes from
                 // the grid through DSKundeVerwaltungAnredeDataChange and leads to an update.
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EKundeVerwaltungAnrede_ID.Text), "") == 0)
+                if (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EKundeVerwaltungAnrede_ID.Text), "") == 0)
                 {
                     // The shared query ADOQAllgemain is closed before its SQL text is replaced.
                     // Other methods of this module use the same component, so its earlier contents
@@ -251,7 +251,7 @@ namespace VerwaltungKunden
         public void AnredeSuchen(ref string Anrede)
         {
             string SuchWort = Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EKundeVerwaltungAnredeSuchen.Text);
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SuchWort, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(SuchWort, "") != 0)
             {
                 // Substring(0, 1) is safe here because the text was found to be non-empty. The
                 // search is run in two spellings: one with a lowercase first letter and one with
@@ -299,9 +299,9 @@ namespace VerwaltungKunden
         {
             // Same flow as AnredeSpeichern. A blank title does nothing, an empty ID inserts after
             // an exact duplicate check, and a filled ID updates.
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EKundeVerwaltungTitel.Text), "") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EKundeVerwaltungTitel.Text), "") != 0)
             {
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EKundeVerwaltungTitel_ID.Text), "") == 0)
+                if (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EKundeVerwaltungTitel_ID.Text), "") == 0)
                 {
                     Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
                     Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
@@ -411,7 +411,7 @@ namespace VerwaltungKunden
         public void TitelSuchen(ref string Titel)
         {
             string SuchWort = Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EKundeVerwaltungTitelSuchen.Text);
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SuchWort, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(SuchWort, "") != 0)
             {
                 string Gross = SuchWort.Substring(0, 1);
                 SuchWort = string.Concat(Gross.ToLower(), SuchWort.Substring(1));
@@ -434,9 +434,9 @@ namespace VerwaltungKunden
         public void LandSpeichern(ref string Land)
         {
             // Only the country name must be non-blank. LAND_BZG may be empty and is still saved.
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EVerwaltungLand.Text), "") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EVerwaltungLand.Text), "") != 0)
             {
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EVerwaltungLand_ID.Text), "") == 0)
+                if (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EVerwaltungLand_ID.Text), "") == 0)
                 {
                     Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
                     Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
@@ -587,7 +587,7 @@ namespace VerwaltungKunden
         public void LandSuchen(ref string Land)
         {
             string SuchWort = Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EVerwaltungLandSuchen.Text);
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SuchWort, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(SuchWort, "") != 0)
             {
                 string Gross = SuchWort.Substring(0, 1);
                 SuchWort = string.Concat(Gross.ToLower(), SuchWort.Substring(1));
@@ -625,11 +625,11 @@ namespace VerwaltungKunden
         {
             // Both PLZ and ORT must be non-blank. Otherwise nothing is saved and the fields stay
             // editable.
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EVerwaltungPlz.Text), "") != 0 && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EVerwaltungOrt.Text), "") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EVerwaltungPlz.Text), "") != 0 && Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EVerwaltungOrt.Text), "") != 0)
             {
                 // An empty ORT_ID means a new entry. OrtNeu clears it, and
                 // DSVerwaltungOrtDataChange fills it with the selected row's ORT.
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EVerwaltungOrt_ID.Text), "") == 0)
+                if (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EVerwaltungOrt_ID.Text), "") == 0)
                 {
                     Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
                     Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
@@ -782,7 +782,7 @@ namespace VerwaltungKunden
         public void OrtSuchen(ref string Ort)
         {
             string SuchWort = Borland.Vcl.Units.SysUtils.Trim(Hauptformular.Units.Hauptformular.FHauptformular.EVerwaltungOrtSuchen.Text);
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SuchWort, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(SuchWort, "") != 0)
             {
                 string Gross = SuchWort.Substring(0, 1);
                 SuchWort = string.Concat(Gross.ToLower(), SuchWort.Substring(1));

@@ -62,11 +62,6 @@ namespace Borland.Delphi.Units
 	/// <summary>Delphi's System unit.</summary>
 	public static class System
 	{
-		/// <summary>Delphi's string comparison behind =, &lt;&gt;, &lt; and &gt;: ordinal, nil equals ''.</summary>
-		public static int __n5c13c701d68c16d38d30a747(string Left, string Right)
-		{
-			return string.CompareOrdinal(Left ?? "", Right ?? "");
-		}
 
 		/// <summary>1-based position of SubStr in S, 0 when absent.</summary>
 		public static int Pos(string SubStr, string S)
@@ -75,7 +70,8 @@ namespace Borland.Delphi.Units
 			return S.IndexOf(SubStr, StringComparison.Ordinal) + 1;
 		}
 
-		public static int CompareStr(string S1, string S2) { return __n5c13c701d68c16d38d30a747(S1, S2); }
+		/// <summary>Delphi's string comparison behind =, &lt;&gt;, &lt; and &gt;: ordinal, nil equals ''.</summary>
+		public static int CompareStr(string S1, string S2) { return string.CompareOrdinal(S1 ?? "", S2 ?? ""); }
 
 		public static string UpperCase(string S) { return (S ?? "").ToUpperInvariant(); }
 
