@@ -80,7 +80,7 @@ namespace Anmeldung
 		}
 
 		[TIdentifier("CreateNew")]
-		public TFStartformular(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue((__n42ae3995bb5a27f8201ec102)0)] __n42ae3995bb5a27f8201ec102 a) : base(AOwner, Dummy, a)
+		public TFStartformular(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue((TCreateNewForm)0)] TCreateNewForm a) : base(AOwner, Dummy, a)
 		{
 		}
 

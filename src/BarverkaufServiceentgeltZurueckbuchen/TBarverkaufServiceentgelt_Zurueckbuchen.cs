@@ -414,7 +414,7 @@ namespace BarverkaufServiceentgeltZurueckbuchen {
         }
         
         [Borland.Delphi.TIdentifierAttribute("CreateNew")]
-        public TBarverkaufServiceentgelt_Zurueckbuchen(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue(((Borland.Vcl.__nc9517ec8e1f70ab85f638fd0)(0)))] [System.Runtime.InteropServices.InAttribute()] Borland.Vcl.__nc9517ec8e1f70ab85f638fd0 a) : 
+        public TBarverkaufServiceentgelt_Zurueckbuchen(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue(((Borland.Vcl.TCreateNewDataModule)(0)))] [System.Runtime.InteropServices.InAttribute()] Borland.Vcl.TCreateNewDataModule a) : 
                 base(AOwner, Dummy, a) {
         }
 

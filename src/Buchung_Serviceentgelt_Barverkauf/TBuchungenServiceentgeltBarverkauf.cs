@@ -454,7 +454,7 @@ namespace Buchung_Serviceentgelt_Barverkauf
 		/// <param name="AOwner"></param>
 		/// <param name="Dummy">Just here to differentiate the constructors.</param>
 		[TIdentifierAttribute("CreateNew")]
-		public TBuchungenServiceentgeltBarverkauf(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((__nc9517ec8e1f70ab85f638fd0)0)] __nc9517ec8e1f70ab85f638fd0 a) : base(AOwner, Dummy, a)
+		public TBuchungenServiceentgeltBarverkauf(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((TCreateNewDataModule)0)] TCreateNewDataModule a) : base(AOwner, Dummy, a)
 		{
 		}
 

@@ -7,7 +7,7 @@ namespace BudgetierungEingabedatumUnit
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class Meta : Borland.Delphi.TClass
         {
             static Meta nr;
             /// <summary>
@@ -43,7 +43,7 @@ namespace BudgetierungEingabedatumUnit
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class Meta : Borland.Delphi.TClass
         {
             static Meta ns;
             public Meta()

@@ -7,7 +7,7 @@ namespace BudgetierungUnit
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class Meta : Borland.Delphi.TClass
         {
             static Meta nf;
             /// <summary>
@@ -44,7 +44,7 @@ namespace BudgetierungUnit
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class Meta : Borland.Delphi.TClass
         {
             static Meta ng;
             public Meta()

@@ -27,7 +27,7 @@ namespace Druckmodul
 		/// TDataModule base constructor.
 		/// </summary>
 		[TIdentifier("CreateNew")]
-        public TDruckmodul(System.ComponentModel.Component AOwner, System.Int32 Dummy = 0, [In] __nc9517ec8e1f70ab85f638fd0 a = 0)
+        public TDruckmodul(System.ComponentModel.Component AOwner, System.Int32 Dummy = 0, [In] TCreateNewDataModule a = 0)
             : base(AOwner, Dummy, a)
         {
         }

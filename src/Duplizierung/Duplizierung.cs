@@ -27,7 +27,7 @@ namespace Duplizierung
 		{
 		}
 		[Borland.Delphi.TIdentifierAttribute("CreateNew")]
-		public TDuplizierung(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] Int32 Dummy, [System.Runtime.InteropServices.InAttribute(), System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.__nc9517ec8e1f70ab85f638fd0)0)] Borland.Vcl.__nc9517ec8e1f70ab85f638fd0 a):base(AOwner, Dummy, a)
+		public TDuplizierung(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] Int32 Dummy, [System.Runtime.InteropServices.InAttribute(), System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TCreateNewDataModule)0)] Borland.Vcl.TCreateNewDataModule a):base(AOwner, Dummy, a)
 		{
 		}
 		private static System.String SqlText(System.String wert)

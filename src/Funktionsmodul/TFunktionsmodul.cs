@@ -356,7 +356,7 @@ namespace Funktionsmodul {
 		}
 		#region [TIdentifier("CreateNew")]
 		[TIdentifier("CreateNew")]
-		public TFunktionsmodul(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue(__nc9517ec8e1f70ab85f638fd0.__a)] [System.Runtime.InteropServices.In] __nc9517ec8e1f70ab85f638fd0 a) : base(AOwner, Dummy, a)
+		public TFunktionsmodul(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue(TCreateNewDataModule.__a)] [System.Runtime.InteropServices.In] TCreateNewDataModule a) : base(AOwner, Dummy, a)
 		{
 		}
 		#endregion

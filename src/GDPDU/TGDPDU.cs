@@ -13,7 +13,7 @@ namespace GDPDU {
         }
 
         [Borland.Delphi.TIdentifierAttribute("CreateNew")]
-        public TGDPDU(System.ComponentModel.Component AOwner, int Dummy = 0, Borland.Vcl.__nc9517ec8e1f70ab85f638fd0 TypeInfo = default(Borland.Vcl.__nc9517ec8e1f70ab85f638fd0))
+        public TGDPDU(System.ComponentModel.Component AOwner, int Dummy = 0, Borland.Vcl.TCreateNewDataModule TypeInfo = default(Borland.Vcl.TCreateNewDataModule))
             : base(AOwner, Dummy, TypeInfo)
         {
         }

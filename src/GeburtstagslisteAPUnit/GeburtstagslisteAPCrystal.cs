@@ -9,7 +9,7 @@ namespace GeburtstagslisteAPUnit
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class Meta : Borland.Delphi.TClass
         {
             static Meta nl;
             /// <summary>
@@ -46,7 +46,7 @@ namespace GeburtstagslisteAPUnit
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class Meta : Borland.Delphi.TClass
         {
             static Meta nm;
             public Meta()

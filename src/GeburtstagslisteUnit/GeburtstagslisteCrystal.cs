@@ -9,7 +9,7 @@ namespace GeburtstagslisteUnit
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class Meta : Borland.Delphi.TClass
         {
             static Meta nj;
             /// <summary>
@@ -45,7 +45,7 @@ namespace GeburtstagslisteUnit
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class Meta : Borland.Delphi.TClass
         {
             static Meta nk;
             public Meta()

@@ -2173,7 +2173,7 @@ namespace Hauptformular
         }
 
         [TIdentifier("CreateNew")]
-        public TFHauptformular(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue((__n42ae3995bb5a27f8201ec102)0)] __n42ae3995bb5a27f8201ec102 a) : base(AOwner, Dummy, a)
+        public TFHauptformular(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue((TCreateNewForm)0)] TCreateNewForm a) : base(AOwner, Dummy, a)
         {
         }
 

@@ -7,7 +7,7 @@ namespace KundendatenNachFilialeUnit
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class Meta : Borland.Delphi.TClass
         {
             static Meta nx;
             /// <summary>
@@ -42,7 +42,7 @@ namespace KundendatenNachFilialeUnit
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public partial class Meta : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class Meta : Borland.Delphi.TClass
         {
             static Meta ny;
             public Meta()

@@ -169,7 +169,7 @@ namespace Kundenhauptmodul
 		}
 
 		[TIdentifier("CreateNew")]
-		public TKundenmodul(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(__nc9517ec8e1f70ab85f638fd0))] __nc9517ec8e1f70ab85f638fd0 ACreateNew) : base(AOwner, Dummy, ACreateNew)
+		public TKundenmodul(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCreateNewDataModule))] TCreateNewDataModule ACreateNew) : base(AOwner, Dummy, ACreateNew)
 		{
 		}
 

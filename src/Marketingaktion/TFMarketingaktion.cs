@@ -55,7 +55,7 @@ namespace Marketingaktion
         }
 
         [TIdentifier("CreateNew")]
-        public TFMarketingaktion(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue((__n42ae3995bb5a27f8201ec102)0)] __n42ae3995bb5a27f8201ec102 a) : base(AOwner, Dummy, a)
+        public TFMarketingaktion(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue((TCreateNewForm)0)] TCreateNewForm a) : base(AOwner, Dummy, a)
         {
         }
 

@@ -1713,7 +1713,7 @@ namespace ParameterAbreiseAnkunftslisteUnit
         /// arguments to the base class.
         /// </summary>
         [Borland.Delphi.TIdentifier("CreateNew")]
-        public TParameterAbreise_Ankunftsliste(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.__nc9517ec8e1f70ab85f638fd0)0)] [System.Runtime.InteropServices.In] Borland.Vcl.__nc9517ec8e1f70ab85f638fd0 a)
+        public TParameterAbreise_Ankunftsliste(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TCreateNewDataModule)0)] [System.Runtime.InteropServices.In] Borland.Vcl.TCreateNewDataModule a)
             : base(AOwner, Dummy, a)
         {
 

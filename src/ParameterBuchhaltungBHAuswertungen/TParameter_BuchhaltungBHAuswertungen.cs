@@ -1034,7 +1034,7 @@ namespace ParameterBuchhaltungBHAuswertungen
 		}
 
 		[Borland.Delphi.TIdentifierAttribute(@"CreateNew")]
-		public TParameter_BuchhaltungBHAuswertungen( System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.__nc9517ec8e1f70ab85f638fd0) 0)] Borland.Vcl.__nc9517ec8e1f70ab85f638fd0 a) : base( AOwner, Dummy, a)
+		public TParameter_BuchhaltungBHAuswertungen( System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TCreateNewDataModule) 0)] Borland.Vcl.TCreateNewDataModule a) : base( AOwner, Dummy, a)
 		{
 		}
 

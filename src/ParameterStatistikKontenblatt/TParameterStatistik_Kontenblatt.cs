@@ -137,7 +137,7 @@ namespace ParameterStatistikKontenblatt
 		{
 		}
 		[TIdentifierAttribute("CreateNew")]
-		public TParameterStatistik_Kontenblatt(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(__nc9517ec8e1f70ab85f638fd0))] __nc9517ec8e1f70ab85f638fd0 a) : base(AOwner, Dummy, a)
+		public TParameterStatistik_Kontenblatt(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(TCreateNewDataModule))] TCreateNewDataModule a) : base(AOwner, Dummy, a)
 		{
 		}
 

@@ -13,7 +13,7 @@ namespace ProgrammAbmeldenBeenden
     public TPragrammAbmeldenBeenden(System.ComponentModel.Component AOwner) : base(AOwner) {}
     
     [Borland.Delphi.TIdentifierAttribute("CreateNew")]
-    public TPragrammAbmeldenBeenden(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue(default(__nc9517ec8e1f70ab85f638fd0)), System.Runtime.InteropServices.In] __nc9517ec8e1f70ab85f638fd0 a) : base(AOwner, Dummy, a) {}
+    public TPragrammAbmeldenBeenden(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue(default(TCreateNewDataModule)), System.Runtime.InteropServices.In] TCreateNewDataModule a) : base(AOwner, Dummy, a) {}
     
     /// <summary>
     /// This method logs the current user out. It resets the main form to its state before any

@@ -46,7 +46,7 @@ namespace Reportformular
 		}
 		#region [TIdentifier("CreateNew")]
 		[TIdentifier("CreateNew")]
-		public TForm1(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue(__n42ae3995bb5a27f8201ec102.__a)] [System.Runtime.InteropServices.In] __n42ae3995bb5a27f8201ec102 a) : base(AOwner, Dummy, a)
+		public TForm1(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue(TCreateNewForm.__a)] [System.Runtime.InteropServices.In] TCreateNewForm a) : base(AOwner, Dummy, a)
 		{
 		}
 		#endregion

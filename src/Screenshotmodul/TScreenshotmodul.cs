@@ -75,7 +75,7 @@ namespace Screenshotmodul
 		}
 
 		[Borland.Delphi.TIdentifierAttribute("CreateNew")]
-		public TScreenshotmodul(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.__nc9517ec8e1f70ab85f638fd0)0)] Borland.Vcl.__nc9517ec8e1f70ab85f638fd0 a) : base(AOwner, Dummy, a)
+		public TScreenshotmodul(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TCreateNewDataModule)0)] Borland.Vcl.TCreateNewDataModule a) : base(AOwner, Dummy, a)
 		{
 		}
 

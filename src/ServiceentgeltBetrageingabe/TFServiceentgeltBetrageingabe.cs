@@ -68,7 +68,7 @@ namespace ServiceentgeltBetrageingabe
 		}
 
 		[Borland.Delphi.TIdentifier("CreateNew")]
-		public TFServiceentgeltBetrageingabe(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.__n42ae3995bb5a27f8201ec102)0)] [System.Runtime.InteropServices.InAttribute()] Borland.Vcl.__n42ae3995bb5a27f8201ec102 a) : base(AOwner, Dummy, a)
+		public TFServiceentgeltBetrageingabe(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TCreateNewForm)0)] [System.Runtime.InteropServices.InAttribute()] Borland.Vcl.TCreateNewForm a) : base(AOwner, Dummy, a)
 		{}
 
 		public new class Meta : TForm.Meta

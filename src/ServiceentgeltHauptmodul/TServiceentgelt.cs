@@ -363,7 +363,7 @@ namespace ServiceentgeltHauptmodul
 		}
 
 		[Borland.Delphi.TIdentifierAttribute("CreateNew")]
-		public TServiceentgelt(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.__nc9517ec8e1f70ab85f638fd0)0)] Borland.Vcl.__nc9517ec8e1f70ab85f638fd0 a) : base(AOwner, Dummy, a)
+		public TServiceentgelt(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TCreateNewDataModule)0)] Borland.Vcl.TCreateNewDataModule a) : base(AOwner, Dummy, a)
 		{
 		}
 

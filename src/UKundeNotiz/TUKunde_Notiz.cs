@@ -395,7 +395,7 @@ namespace UKundeNotiz
 		{
 		}
 		[Borland.Delphi.TIdentifier("CreateNew")]
-		public TUKunde_Notiz(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue((__nc9517ec8e1f70ab85f638fd0) 0)] __nc9517ec8e1f70ab85f638fd0 a) : base(AOwner, Dummy, a)
+		public TUKunde_Notiz(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue((TCreateNewDataModule) 0)] TCreateNewDataModule a) : base(AOwner, Dummy, a)
 		{
 		}
 

@@ -817,7 +817,7 @@ namespace VerwaltungKunden
         }
 
         [Borland.Delphi.TIdentifier("CreateNew")]
-        public TVerwaltungKunde(System.ComponentModel.Component AOwner, int Dummy = 0, Borland.Vcl.__nc9517ec8e1f70ab85f638fd0 a = default(Borland.Vcl.__nc9517ec8e1f70ab85f638fd0)) : 
+        public TVerwaltungKunde(System.ComponentModel.Component AOwner, int Dummy = 0, Borland.Vcl.TCreateNewDataModule a = default(Borland.Vcl.TCreateNewDataModule)) : 
                 base(AOwner, Dummy, a)
         {
         }

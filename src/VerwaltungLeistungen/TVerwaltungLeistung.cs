@@ -634,7 +634,7 @@ namespace VerwaltungLeistungen
 		}
 
 		[TIdentifier("CreateNew")]
-		public TVerwaltungLeistung(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(__nc9517ec8e1f70ab85f638fd0))] __nc9517ec8e1f70ab85f638fd0 ACreateNew)
+		public TVerwaltungLeistung(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(TCreateNewDataModule))] TCreateNewDataModule ACreateNew)
 			: base(AOwner, Dummy, ACreateNew)
 		{
 		}

@@ -472,7 +472,7 @@ namespace VerwaltungLeistungsarten
 		/// CreateNew constructor, passed straight through to TDataModule.
 		/// </summary>
 		[TIdentifier("CreateNew")]
-		public TVerwaltungLeistungsart(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(__nc9517ec8e1f70ab85f638fd0))] __nc9517ec8e1f70ab85f638fd0 ACreateNew)
+		public TVerwaltungLeistungsart(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(TCreateNewDataModule))] TCreateNewDataModule ACreateNew)
 			: base(AOwner, Dummy, ACreateNew)
 		{
 		}

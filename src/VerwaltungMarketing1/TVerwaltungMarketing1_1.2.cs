@@ -27,7 +27,7 @@ namespace VerwaltungMarketing1
         /// constructor.
         /// </summary>
         [TIdentifier("CreateNew")]
-        public TVerwaltungMarketing1_1(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue((__nc9517ec8e1f70ab85f638fd0)0)] __nc9517ec8e1f70ab85f638fd0 a) : base(AOwner, Dummy, a)
+        public TVerwaltungMarketing1_1(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue((TCreateNewDataModule)0)] TCreateNewDataModule a) : base(AOwner, Dummy, a)
         {
         }
 

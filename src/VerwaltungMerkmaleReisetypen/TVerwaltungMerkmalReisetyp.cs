@@ -505,7 +505,7 @@ namespace VerwaltungMerkmaleReisetypen {
         }
         
         [Borland.Delphi.TIdentifier("CreateNew")]
-        public TVerwaltungMerkmalReisetyp(Component AOwner, int Dummy = 0, [System.Runtime.InteropServices.In] Borland.Vcl.__nc9517ec8e1f70ab85f638fd0 a = 0) : 
+        public TVerwaltungMerkmalReisetyp(Component AOwner, int Dummy = 0, [System.Runtime.InteropServices.In] Borland.Vcl.TCreateNewDataModule a = 0) : 
                 base(AOwner, Dummy, a) {
         }
 

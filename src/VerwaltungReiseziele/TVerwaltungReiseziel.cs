@@ -33,7 +33,7 @@ namespace VerwaltungReiseziele
         /// the base data module.
         /// </summary>
         [TIdentifier("CreateNew")]
-        public TVerwaltungReiseziel(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.__nc9517ec8e1f70ab85f638fd0))] Borland.Vcl.__nc9517ec8e1f70ab85f638fd0 Options) : base(AOwner, Dummy, Options)
+        public TVerwaltungReiseziel(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.TCreateNewDataModule))] Borland.Vcl.TCreateNewDataModule Options) : base(AOwner, Dummy, Options)
         {
         }
 

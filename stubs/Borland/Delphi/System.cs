@@ -50,10 +50,10 @@ namespace Borland.Delphi
 	}
 
 	/// <summary>Base of Delphi metaclasses ("class of"): FInstanceTypeHandle names the class to create.</summary>
-	public class __na21253d601aa31a4612b438b
+	public class TClass
 	{
 		public RuntimeTypeHandle FInstanceTypeHandle;
-		public __na21253d601aa31a4612b438b() { }
+		public TClass() { }
 	}
 }
 

@@ -18,8 +18,8 @@ namespace Borland.Vcl
 
 	// The dummy of the CreateNew constructors of forms and of data modules; the data modules also
 	// use the three enums after it in that place.
-	public enum __n42ae3995bb5a27f8201ec102 { __a }
-	public enum __nc9517ec8e1f70ab85f638fd0 { __a }
+	public enum TCreateNewForm { __a }
+	public enum TCreateNewDataModule { __a }
 	public enum CreateParams { __a }
 	public enum TComponentState { __a }
 	public enum TIteratorEnumerator { __a }
@@ -27,7 +27,7 @@ namespace Borland.Vcl
 	public class TForm : TWinControl
 	{
 		/// <summary>The metaclass; each form class the application creates declares its own.</summary>
-		public class Meta : __na21253d601aa31a4612b438b
+		public class Meta : TClass
 		{
 			public static Meta Instance = new Meta();
 			public Meta() { FInstanceTypeHandle = typeof(TForm).TypeHandle; }
@@ -59,7 +59,7 @@ namespace Borland.Vcl
 		}
 
 		[TIdentifier("CreateNew")]
-		public TForm(Component AOwner, int Dummy, __n42ae3995bb5a27f8201ec102 a) : this(AOwner) { }
+		public TForm(Component AOwner, int Dummy, TCreateNewForm a) : this(AOwner) { }
 
 		void Activate()
 		{
@@ -138,7 +138,7 @@ namespace Borland.Vcl
 	public class TDataModule : TComponent
 	{
 		/// <summary>The metaclass; each data module the application creates declares its own.</summary>
-		public class Meta : __na21253d601aa31a4612b438b
+		public class Meta : TClass
 		{
 			public static Meta Instance = new Meta();
 			public Meta() { FInstanceTypeHandle = typeof(TDataModule).TypeHandle; }
@@ -170,7 +170,7 @@ namespace Borland.Vcl
 		}
 
 		/// <summary>Creates the class that the metaclass names, owned by the application; the first form is the main form.</summary>
-		public void CreateForm(__na21253d601aa31a4612b438b InstanceClass, ref object Reference)
+		public void CreateForm(TClass InstanceClass, ref object Reference)
 		{
 			var type = Type.GetTypeFromHandle(InstanceClass.FInstanceTypeHandle);
 			try
