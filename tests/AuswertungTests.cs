@@ -28,7 +28,7 @@ public class AuswertungsDaten : NeueDatenbank
 	}
 }
 
-/// <summary>Jobs RF1-RF24: the accounting reports and exports, from the reports screen (IAuswertung).</summary>
+/// <summary>The accounting reports and exports, from the reports screen (IAuswertung).</summary>
 public class AuswertungTests : IClassFixture<AuswertungsDaten>
 {
 	static Borland.Wrapper.CrystalDecisions.Windows.Forms.TImpCrystalReportViewer Viewer => Reportformular.Units.Reportformular.Form1.ImpCrystalReportViewer1;
@@ -70,7 +70,7 @@ public class AuswertungTests : IClassFixture<AuswertungsDaten>
 	[Fact]
 	public void OPListenNachReisetyp()
 	{
-		// RF2: the travel type typed by name is looked up; only its open collections fill the table.
+		// The travel type typed by name is looked up; only its open collections fill the table.
 		string text = Bericht("OP Listen", "OP Direktinkasso nach Reisetyp", () =>
 		{
 			Zeitraum(F.EABOPRVon, F.EABOPRBis);
@@ -80,7 +80,7 @@ public class AuswertungTests : IClassFixture<AuswertungsDaten>
 		Assert.Contains("ReisetypN = Bade", text);
 		Assert.Equal("000010", Wert("select list(\"VORGANG_ID_FK\") from \"AUSWERTUNG_OP_INKASSO\""));
 
-		// RF7: customer number padded on exit, sorted by customer or by travel date.
+		// Customer number padded on exit, sorted by customer or by travel date.
 		text = Bericht("OP Listen", "Offene Posten Kunde\\Veranstalter nach Reisetyp", () =>
 		{
 			Zeitraum(F.EABOPRVon, F.EABOPRBis);

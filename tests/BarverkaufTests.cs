@@ -4,7 +4,7 @@ using Xunit;
 using static Hilfen;
 using static Programm;
 
-/// <summary>Jobs B1-B6: cash sales, their customer and service fees, the article list, fee postings.</summary>
+/// <summary>Cash sales, their customer and service fees, the article list, fee postings.</summary>
 public class BarverkaufTests : IClassFixture<NeueDatenbank>
 {
 	/// <summary>Logged in with a licence that lets "new" and "edit" through (set by the test only).</summary>

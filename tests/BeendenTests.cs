@@ -4,7 +4,7 @@ using static Programm;
 using WF = System.Windows.Forms;
 
 /// <summary>
-/// Job A3: quitting asks first, then closes the main form and with it the login form, the
+/// Quitting asks first, then closes the main form and with it the login form, the
 /// application's main form, whose closing ends Run and so the program.
 /// </summary>
 [Collection("Zuletzt Beenden")]

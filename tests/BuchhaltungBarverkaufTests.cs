@@ -4,7 +4,7 @@ using static Hilfen;
 using static Programm;
 using WF = System.Windows.Forms;
 
-/// <summary>Job F6: a statement line pays a cash sale, typed or picked from the cash-sale list.</summary>
+/// <summary>A statement line pays a cash sale, typed or picked from the cash-sale list.</summary>
 public class BuchhaltungBarverkaufTests : IClassFixture<NeueDatenbank>
 {
 	/// <summary>Logs in with a licence that passes, opens the bank's statement lines and starts a new line.</summary>

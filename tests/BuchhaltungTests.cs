@@ -4,7 +4,7 @@ using static Hilfen;
 using static Programm;
 using WF = System.Windows.Forms;
 
-/// <summary>Jobs F1-F13: accounting, from the side menu on.</summary>
+/// <summary>Accounting, from the side menu on.</summary>
 public class BuchhaltungTests : IClassFixture<NeueDatenbank>
 {
 

@@ -5,7 +5,7 @@ using static Hilfen;
 using static Programm;
 using WF = System.Windows.Forms;
 
-/// <summary>Jobs K1-K14 and A10: customers, their contacts, notes and further data.</summary>
+/// <summary>Customers, their contacts, notes and further data.</summary>
 public class KundenTests : IClassFixture<NeueDatenbank>
 {
 	/// <summary>Logs in, grants the licence for this test only and opens the customer list.</summary>

@@ -4,7 +4,7 @@ using static Hilfen;
 using static Programm;
 using WF = System.Windows.Forms;
 
-/// <summary>Jobs A1, A2, A4 and the side menu: start, log in and out, the start screen, each area.</summary>
+/// <summary>Start, log in and out, the start screen, each area of the side menu.</summary>
 public class StartTests
 {
 	[Fact]

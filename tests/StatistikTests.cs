@@ -30,7 +30,7 @@ public class StatistikDaten : NeueDatenbank
 	}
 }
 
-/// <summary>Job S1 (the statistics screen) and its reports RS1-RS44, run from the side menu.</summary>
+/// <summary>The statistics screen and its reports, run from the side menu.</summary>
 public class StatistikTests : IClassFixture<StatistikDaten>
 {
 	static readonly string Heute = DateTime.Today.ToString("dd.MM.yyyy");

@@ -8,7 +8,7 @@ public class NeueDatenbank
 	public NeueDatenbank() { DatenbankNeu(); }
 }
 
-/// <summary>Job A11: the shared search box acts on the list that is open.</summary>
+/// <summary>The shared search box acts on the list that is open.</summary>
 public class SuchTests : IClassFixture<NeueDatenbank>
 {
 	[Fact]

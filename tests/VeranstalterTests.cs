@@ -4,7 +4,7 @@ using static Hilfen;
 using static Programm;
 using WF = System.Windows.Forms;
 
-/// <summary>Jobs O1-O7 and L1-L5: tour operators and the master data that bookings use.</summary>
+/// <summary>Tour operators and the master data that bookings use.</summary>
 public class VeranstalterTests : IClassFixture<NeueDatenbank>
 {
 	[Fact]
@@ -63,7 +63,7 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 		Assert.Equal(1, Auf(() => F.DBGridListeVeranstalter.DataSource.DataSet.RecordCount));
 		Assert.Equal("900", Auf(() => F.EVeranstalter_ID.Text));
 
-		// O6: bank data of the operator shown.
+		// Bank data of the operator shown.
 		Auf(() =>
 		{
 			Ereignis(F.DBGridListeVeranstalter, "OnDblClick");
@@ -217,7 +217,7 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 		// The operator itself was not written again.
 		Assert.Equal("1", Wert("select count(*) from \"VERANSTALTER\" where \"NAME1\"='Nordland'"));
 
-		// O5: a step of the commission scale, typed in German decimals.
+		// A step of the commission scale, typed in German decimals.
 		Auf(() =>
 		{
 			F.PCVeranstalter.ActivePage = F.TSVeranstalterProvision;
@@ -242,7 +242,7 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 	{
 		Sql("insert into \"VERANSTALTER\" (\"VERANSTALTER_ID_PK\",\"NAME1\",\"AGENTUR_NR\",\"VERANST\") values ('960','Inselreisen','D-9','INS')");
 		Anmelden();
-		// O2: from a booking's service the list opens as a picker; the double click copies the
+		// From a booking's service the list opens as a picker; the double click copies the
 		// operator into the service and goes back to the booking, without opening the detail tab.
 		Auf(() =>
 		{
@@ -273,7 +273,7 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 	{
 		Sql("insert into \"VERANSTALTER\" (\"VERANSTALTER_ID_PK\",\"NAME1\",\"AGENTUR_NR\",\"VERANST\") values ('970','Wanderwelt','E-1','WAN')");
 		Anmelden();
-		// O7: a new travel type typed in, found by its first letters, linked to the operator once
+		// A new travel type typed in, found by its first letters, linked to the operator once
 		// even when added twice, then removed again.
 		Auf(() =>
 		{
@@ -307,7 +307,7 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 			"insert into \"VERANSTALTER_BANKDATEN\" (\"VERANSTALTER_ID_FK\",\"BANKNAME\",\"KONTO_NR\",\"BLZ\",\"BIC\",\"IBAN\") values ('980','Seebank','11','22','SEEBIC','DE11')");
 		Anmelden();
 		Lizenz();
-		// O5: the step picked in the grid is the one Edit changes; Cancel keeps the stored value.
+		// The step picked in the grid is the one Edit changes; Cancel keeps the stored value.
 		Auf(() =>
 		{
 			Ereignis(F.IVeranstalter);
@@ -329,7 +329,7 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("0", Wert("select count(*) from \"VERANSTALTER_PROVISION\" where \"VERANSTALTER_ID_FK\"='980'"));
 		Assert.Equal(0, Auf(() => F.DBGridVeranstalterProvision.DataSource.DataSet.RecordCount));
 
-		// O6: the bank row shown is edited in place, then deleted by the delete image.
+		// The bank row shown is edited in place, then deleted by the delete image.
 		Auf(() =>
 		{
 			F.PCVeranstalter.ActivePage = F.TSVeranstalterDetail;
@@ -351,7 +351,7 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 			"insert into \"VORGANG_LEISTUNGSART\" (\"NAME\") values ('Flug')");
 		Anmelden();
 		Lizenz();
-		// O3: Cancel locks the operator's fields, and a Save after it writes nothing.
+		// Cancel locks the operator's fields, and a Save after it writes nothing.
 		Auf(() =>
 		{
 			Ereignis(F.IVeranstalter);
@@ -366,7 +366,7 @@ public class VeranstalterTests : IClassFixture<NeueDatenbank>
 		});
 		Assert.Equal("Fjordreisen", Wert("select \"NAME1\" from \"VERANSTALTER\" where \"VERANSTALTER_ID_PK\"='990'"));
 
-		// L1: the same for a service type.
+		// The same for a service type.
 		Auf(() =>
 		{
 			Ereignis(F.ILeistungsart);

@@ -4,7 +4,7 @@ using Xunit;
 using static Hilfen;
 using static Programm;
 
-/// <summary>Jobs D1-D5 (administration), M1-M3 (marketing), A5-A9 (tools) and X2 (sorting by column title).</summary>
+/// <summary>Administration, marketing, the tools and sorting by column title.</summary>
 public class VerwaltungTests : IClassFixture<NeueDatenbank>
 {
 

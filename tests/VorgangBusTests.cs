@@ -3,7 +3,7 @@ using Xunit;
 using static Hilfen;
 using static Programm;
 
-/// <summary>Job V16: bus / transport legs of a booking, their tickets and the customer's vehicle.</summary>
+/// <summary>Bus / transport legs of a booking, their tickets and the customer's vehicle.</summary>
 public class VorgangBusTests : IClassFixture<NeueDatenbank>
 {
 	static bool angelegt;

@@ -4,7 +4,7 @@ using static Hilfen;
 using static Programm;
 using WF = System.Windows.Forms;
 
-/// <summary>Jobs V14 and V15: service fees on a service, flights and tickets of a booking.</summary>
+/// <summary>Service fees on a service, flights and tickets of a booking.</summary>
 public class VorgangFlugTests : IClassFixture<NeueDatenbank>
 {
 	static bool angelegt;

@@ -6,7 +6,7 @@ using Xunit;
 using static Hilfen;
 using static Programm;
 
-/// <summary>Jobs V12, V20, V21: a service's accommodation, printing, and the booking's payment figures.</summary>
+/// <summary>A service's accommodation, printing, and the booking's payment figures.</summary>
 public class VorgangLeistungTests : IClassFixture<NeueDatenbank>
 {
 	static bool angelegt;

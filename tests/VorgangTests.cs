@@ -4,7 +4,7 @@ using static Hilfen;
 using static Programm;
 using WF = System.Windows.Forms;
 
-/// <summary>Jobs V1-V21 and T1-T3: bookings, their services, travellers and appointments.</summary>
+/// <summary>Bookings, their services, travellers and appointments.</summary>
 public class VorgangTests : IClassFixture<NeueDatenbank>
 {
 	static bool angelegt;

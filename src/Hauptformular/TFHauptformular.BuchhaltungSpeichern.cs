@@ -26,7 +26,7 @@ namespace Hauptformular
 		}
 
 		/// <summary>
-		/// Bank or cash register (F2): KASSE and AUSZUG are "X" flags, the account type is the id
+		/// Bank or cash register: KASSE and AUSZUG are "X" flags, the account type is the id
 		/// ComBBank_KontoartSelect put into EBank_Kontoart, the ledger account the number the
 		/// chart picker put into EBank_KontenrahmenNr. The opening balance is only taken for a
 		/// new bank; afterwards SALDO belongs to the statement lines.
@@ -63,7 +63,7 @@ namespace Hauptformular
 		}
 
 		/// <summary>
-		/// Statement line (F4, F7). A new line is posted like the code's own postings
+		/// Statement line. A new line is posted like the code's own postings
 		/// (TBuchungServiceentgelt): the running balance continues from the bank's latest line and
 		/// is written to BANK.SALDO, the receipt number comes from BELEG_NR_KREIS and the internal
 		/// number from INTERN_NR_KREIS, both written back. The payment is split as
@@ -225,7 +225,7 @@ namespace Hauptformular
 		}
 
 		/// <summary>
-		/// Account of the chart (F9). The rate is the number in ComBKontenrahmenSteuer ("USt. 19%"
+		/// Account of the chart. The rate is the number in ComBKontenrahmenSteuer ("USt. 19%"
 		/// gives 19), the way TSBuchhaltungAuszugShow reads ComBSteuer; type and evaluation are the
 		/// ids their combos' OnSelect put into EKontorahmenKontoart_ID and EAuswertung_ID. The
 		/// account number is fixed once the account exists (IBearbeitenClick leaves it locked).
@@ -266,7 +266,7 @@ namespace Hauptformular
 		}
 
 		/// <summary>
-		/// Account type of a category (F10): a new type (EKontoart_ID emptied by INeuClick) goes to
+		/// Account type of a category: a new type (EKontoart_ID emptied by INeuClick) goes to
 		/// the category selected in DBGridKategorie, as DSKategorieDataChange lists its types; an
 		/// existing one only gets its new name.
 		/// </summary>
