@@ -25,11 +25,11 @@ namespace Hauptformular
 			string LeistungsText, Betrag_Eingabe, Mwst_3_Satz = null;
 			string Mwst_Text;
 			string Service_Mwst_Text;
-			string MwstSatz = null;
+			string Berueck = null;
 			string leistungsid;
-			string Berucksichtigen = null;
-			string Berucksichtigen_Text = null;
-			string MwstArt;
+			string Verbucht = null;
+			string MwstArt = null;
+			string RelationID;
 			string LeistungsServiceID;
 			string MwstID;
 			string Anzahl_Text;
@@ -66,13 +66,13 @@ namespace Hauptformular
 				// PRO_BERUECKSICHTIGEN, 3 VERBUCHT, 4 relation key. The fields are read before
 				// RecordCount is checked.
 				if (Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount != 0) Betrag3 = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[0].Text);
-				MwstSatz = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[2].Text);
-				// Berucksichtigen holds the VERBUCHT flag. Its value "X" decides at the end
+				Berueck = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[2].Text);
+				// Verbucht holds the VERBUCHT flag. Its value "X" decides at the end
 				// whether a reversal posting is started.
-				Berucksichtigen = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[3].Text);
-				// MwstArt holds the relation primary key. The delete below uses it, so only this
+				Verbucht = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[3].Text);
+				// RelationID holds the relation primary key. The delete below uses it, so only this
 				// one fee link is removed.
-				MwstArt = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[4].Text);
+				RelationID = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[4].Text);
 				// The VAT is recalculated only when a link row exists. Otherwise Betrag3 keeps the
 				// default set above.
 				if (Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount != 0)
@@ -82,8 +82,8 @@ namespace Hauptformular
 					Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"MWST_SATZ\",\"PRO_BERUECKSICHTIGEN\" from \"LEISTUNG_SERVICEENTGELT\" where \"LEISTUNG_SERVICEENTGELT_ID_PK\"=:LeistungsID");
 					Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("LeistungsID").Value = SysUtils.Trim(leistungsid);
 					Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
-					Berucksichtigen_Text = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[0].Text);
-					MwstSatz = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[1].Text);
+					MwstArt = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[0].Text);
+					Berueck = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[1].Text);
 					Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
 					Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
 					Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add("Select \"DATUM\" from \"VORGANG\" where \"VORGANG_ID_PK\"=:VorgangID");
@@ -105,21 +105,21 @@ namespace Hauptformular
 					Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;  
 					// The rate is chosen by VOLL, HALB or KEINE. Any other value leaves
 					// Mwst_3_Satz null, and StrToFloat then fails on the next line but one.
-					if (Berucksichtigen_Text == "VOLL")
+					if (MwstArt == "VOLL")
 					{
 						Mwst_3_Satz = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[0].Text);
 					}
-					else if (Berucksichtigen_Text == "HALB")
+					else if (MwstArt == "HALB")
 					{
 						Mwst_3_Satz = SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields[1].Text);
 					}
-					else if (Berucksichtigen_Text == "KEINE")
+					else if (MwstArt == "KEINE")
 					{
 						Mwst_3_Satz = "0";
 					}
 					// Betrag1 is the percentage share of the fee. For example, 10,00 at 50 gives
 					// 5,00.
-					Betrag1 = SysUtils.FloatToStr(SysUtils.StrToFloat(Betrag_Eingabe) * SysUtils.StrToFloat(MwstSatz) / 100.0);
+					Betrag1 = SysUtils.FloatToStr(SysUtils.StrToFloat(Betrag_Eingabe) * SysUtils.StrToFloat(Berueck) / 100.0);
 					// This extracts the VAT contained in a gross amount. For example, 5,00 at 19 %
 					// gives 5 * 19 / 119 ≈ 0,80.
 					Betrag3 = SysUtils.FloatToStr(SysUtils.StrToFloat(Betrag1) * SysUtils.StrToFloat(Mwst_3_Satz) / (100.0 + SysUtils.StrToFloat(Mwst_3_Satz)));
@@ -232,7 +232,7 @@ namespace Hauptformular
 				+ " and \"VORGANG_SERVICE_RELATION_ID_PK\"=:RelationID");
 					Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("LeistungID").Value = SysUtils.Trim(this.ELeistungLeistung_ID.Text);
 					Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("LeistungsID").Value = SysUtils.Trim(leistungsid);
-					Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("RelationID").Value = MwstArt;
+					Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Parameters.ParamByName("RelationID").Value = RelationID;
 					Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.ExecSQL();
 				}
 				// The quantity is read again, in case the field changed while this handler ran.
@@ -359,8 +359,8 @@ namespace Hauptformular
 			}
 
 			// A reversal is started only for a link marked as booked. When nothing was selected,
-			// Berucksichtigen stays null and this block is skipped.
-			if (Berucksichtigen == "X")
+			// Verbucht stays null and this block is skipped.
+			if (Verbucht == "X")
 			{
 				Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
 				Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
@@ -377,9 +377,9 @@ namespace Hauptformular
 					ServiceentgeltRueckbuchen.Units.ServiceentgeltRueckbuchen.Serviceentgelt_Rueckbuchen.NachbuchenAbzug(ref Betrag4_Pruefung,
 					ref Betrag2,
 					ref LeistungsText,
-					ref MwstSatz,
+					ref Berueck,
 					ref Mwst_3_Satz,
-					 ref Berucksichtigen_Text);
+					 ref MwstArt);
 				}
 			}
 
