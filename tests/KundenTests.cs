@@ -383,7 +383,8 @@ public class KundenTests : IClassFixture<NeueDatenbank>
 	{
 		System.IO.File.Delete(datei);
 		Auf(schritt);
-		for (int i = 0; i < 50 && !System.IO.File.Exists(datei); i++) System.Threading.Thread.Sleep(100);
+		// The shell creates the file before it writes the line, so the wait is for its content.
+		for (int i = 0; i < 50 && !(System.IO.File.Exists(datei) && new System.IO.FileInfo(datei).Length > 0); i++) System.Threading.Thread.Sleep(100);
 		return System.IO.File.ReadAllText(datei).Trim();
 	}
 }
