@@ -215,7 +215,7 @@ namespace Hauptformular
                         GesGeb = SysUtils.FloatToStr(SysUtils.StrToFloat(Preis) - SysUtils.StrToFloat(GesGeb));
                         ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { SysUtils.StrToFloat(GesGeb) }));
                         ELeistungGesamtpreis.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { (SysUtils.StrToFloat(Preis) + SysUtils.StrToFloat(Gebuehr)) }));
-                        ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { @"0,00" }));
+                        ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { 0.0 }));
                     }
 
                     if (CBLeistungPlusMwSt.Checked == PreisMitMwSt)
@@ -225,7 +225,7 @@ namespace Hauptformular
                         ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { SysUtils.StrToFloat(GesGeb) }));
                         GesPreis = SysUtils.FloatToStr(SysUtils.StrToFloat(Preis) + SysUtils.StrToFloat(GesGeb));
                         ELeistungGesamtpreis.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { (SysUtils.StrToFloat(GesPreis) + SysUtils.StrToFloat(Gebuehr)) }));
-                        ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { @"0,00" }));
+                        ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format(@"%8.2f", new object[] { 0.0 }));
                     }
                 }
             }

@@ -169,15 +169,14 @@ namespace Hauptformular
                     // VAT. At 150 + 28.50, plus a fee of 6, the total is 184.50.
                     gesamtpreis1 = SysUtils.FloatToStr(Ueberlaufpruefung(SysUtils.StrToFloat(einzelpreis) + SysUtils.StrToFloat(mwstbetrag)));
                     ELeistungGesamtpreis.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { SysUtils.StrToFloat(gesamtpreis1) + SysUtils.StrToFloat(gebuehr) }));
-                    // A zero is formatted here; some similar lines below pass a string to a %f
-                    // format, whose result depends on SysUtils.Format.
+                    // The other VAT field is zeroed, here and in the similar lines below.
                     ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { 0d }));
                 }
                 if (CBLeistungPlusMwSt.Checked == false)
                 {
-                    ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { "0,00" }));
+                    ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { 0d }));
                     ELeistungGesamtpreis.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { SysUtils.StrToFloat(einzelpreis) + SysUtils.StrToFloat(gebuehr) }));
-                    ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { "0,00" }));
+                    ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { 0d }));
                 }
             }
         }
@@ -251,9 +250,9 @@ namespace Hauptformular
                 }
                 if (CBLeistungInklusiveMwSt.Checked == false)
                 {
-                    ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { "0,00" }));
+                    ELeistungInklusiveMwSt2.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { 0d }));
                     ELeistungGesamtpreis.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { SysUtils.StrToFloat(einzelpreis) + SysUtils.StrToFloat(gebuehr) }));
-                    ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { "0,00" }));
+                    ELeistungPlusMwSt2.Text = SysUtils.Trim(SysUtils.Format("%8.2f", new object[] { 0d }));
                 }
             }
         }
