@@ -121,9 +121,9 @@ namespace AuswertungSummenSalden
                 DataModule1.ADOQall.SQL.Add("and \"BANK_AUSZUG\".\"KONTENRAHMEN_ID_FK\"<>\"VERWALTUNG_PARAMETER\".\"VST_16\"" + ") and (\"BANK_AUSZUG\".\"DATUM\" >= " + "'" + SqlWert(DatumVon) + "'" + " and \"BANK_AUSZUG\".\"DATUM\" <= " + "'" + SqlWert(DatumBis) + "'" + ")");
                 DataModule1.ADOQall.Active = true;
                 // SUM over no rows gives NULL, and its empty text is taken as 0.
-                Einnahmezw = SysUtils.Trim(DataModule1.ADOQall.Fields[0].Text) == "" ? "0" : SysUtils.Format("%10.2f", new object[] { SysUtils.StrToFloat(SysUtils.Trim(DataModule1.ADOQall.Fields[0].Text)) });
-                Ausgabezw = SysUtils.Trim(DataModule1.ADOQall.Fields[1].Text) == "" ? "0" : SysUtils.Format("%10.2f", new object[] { SysUtils.StrToFloat(SysUtils.Trim(DataModule1.ADOQall.Fields[1].Text)) });
-                Differenzzw = SysUtils.Trim(DataModule1.ADOQall.Fields[2].Text) == "" ? "0" : SysUtils.Format("%10.2f", new object[] { SysUtils.StrToFloat(SysUtils.Trim(DataModule1.ADOQall.Fields[2].Text)) });
+                Einnahmezw = SysUtils.Format("%10.2f", new object[] { SysUtils.StrToFloatDef(SysUtils.Trim(DataModule1.ADOQall.Fields[0].Text), 0) });
+                Ausgabezw = SysUtils.Format("%10.2f", new object[] { SysUtils.StrToFloatDef(SysUtils.Trim(DataModule1.ADOQall.Fields[1].Text), 0) });
+                Differenzzw = SysUtils.Format("%10.2f", new object[] { SysUtils.StrToFloatDef(SysUtils.Trim(DataModule1.ADOQall.Fields[2].Text), 0) });
                 if (Einnahmezw == ""){
                     Einnahmezw = "0";
                 }

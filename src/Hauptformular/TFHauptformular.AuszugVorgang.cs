@@ -373,7 +373,7 @@ namespace Hauptformular {
                       Datenmodul.DataModule1.ADOQuery1.Next();
                     }
                   }
-                  collectionSum = Borland.Vcl.Units.SysUtils.FloatToStr(Borland.Vcl.Units.SysUtils.StrToFloat(collectionSum) + Borland.Vcl.Units.SysUtils.StrToFloat(string.IsNullOrEmpty(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text)) ? "0" : Borland.Vcl.Units.SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text)));
+                  collectionSum = Borland.Vcl.Units.SysUtils.FloatToStr(Borland.Vcl.Units.SysUtils.StrToFloat(collectionSum) + Borland.Vcl.Units.SysUtils.StrToFloatDef(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), 0));
                 }
                 Datenmodul.DataModule1.ADOQAllgemain.Next();
               }

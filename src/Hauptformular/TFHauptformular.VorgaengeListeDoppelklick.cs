@@ -567,9 +567,8 @@ namespace Hauptformular
 									// The PREIS1 text is trimmed and parsed directly. An empty
 									// price counts as 0, as in the branch above.
 									inkassoSumme = SysUtils.FloatToStr(
-										Ueberlaufpruefung(SysUtils.StrToFloat(inkassoSumme) + (string.IsNullOrEmpty(SysUtils.Trim(
-										Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text)) ? 0 : SysUtils.StrToFloat(SysUtils.Trim(
-										Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text)))));
+										Ueberlaufpruefung(SysUtils.StrToFloat(inkassoSumme) + SysUtils.StrToFloatDef(SysUtils.Trim(
+										Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text), 0)));
 								}
 								Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Next();
 							}

@@ -480,9 +480,7 @@ using Borland.Vcl.Units;
                                     }
                                     // Here the raw PREIS1 text is added unformatted, unlike the
                                     // branch with statement lines. An empty price adds nothing.
-                                    if ((Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text), "") != 0)) {
-                                        inkassoSumme = Borland.Vcl.Units.SysUtils.FloatToStr((Borland.Vcl.Units.SysUtils.StrToFloat(inkassoSumme) + Borland.Vcl.Units.SysUtils.StrToFloat(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text)));
-                                    }
+                                    inkassoSumme = Borland.Vcl.Units.SysUtils.FloatToStr((Borland.Vcl.Units.SysUtils.StrToFloat(inkassoSumme) + Borland.Vcl.Units.SysUtils.StrToFloatDef(Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Fields.get_Fields(0).Text), 0)));
                                 }
                                 ((Borland.Vcl.TDataSet)(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain)).Next();
                             }
