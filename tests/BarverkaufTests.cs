@@ -78,7 +78,8 @@ public class BarverkaufTests : IClassFixture<NeueDatenbank>
 	{
 		Sql("insert into \"VORGANG_BARVERKAUF_AUSWAHL\" values ('2','Fahrkarte','8400')",
 			"insert into \"VORGANG_BARVERKAUF\" (\"KD_ID_FK\",\"AUSWAHL_ID_FK\",\"POLICE\",\"BEZEICHNUNG\",\"PREIS\",\"DATUM\",\"BEGINN\",\"KD_NAME1\") values ('','2','L-1','Bahn Berlin',59,'02.03.2024','10.03.2024','Schulz')",
-			"insert into \"VORGANG_BARVERKAUF\" (\"KD_ID_FK\",\"AUSWAHL_ID_FK\",\"POLICE\",\"BEZEICHNUNG\",\"PREIS\",\"DATUM\",\"BEGINN\",\"KD_NAME1\") values ('','2','M-7','Bahn Hamburg',25,'04.03.2024','12.03.2024','Lange')");
+			"insert into \"VORGANG_BARVERKAUF\" (\"KD_ID_FK\",\"AUSWAHL_ID_FK\",\"POLICE\",\"BEZEICHNUNG\",\"PREIS\",\"DATUM\",\"BEGINN\",\"KD_NAME1\") values ('','2','M-7','Bahn Hamburg',25,'04.03.2024','12.03.2024','Lange')",
+			"insert into \"VORGANG_BARVERKAUF\" (\"KD_ID_FK\",\"AUSWAHL_ID_FK\",\"POLICE\",\"BEZEICHNUNG\",\"DATUM\",\"BEGINN\",\"KD_NAME1\") values ('','2','N-9','Bahn Kiel','05.03.2024','13.03.2024','Nagel')");
 		Anmelden();
 		Auf(() => { Ereignis(F.IBarVK); Ereignis(F.TSBarverkaeufe, "OnShow"); });
 		Assert.True(Auf(() => F.DBGridBarverkaufListe.DataSource.DataSet.RecordCount) >= 2);
@@ -94,6 +95,9 @@ public class BarverkaufTests : IClassFixture<NeueDatenbank>
 		// By the customer name stored on the sale, as the column list offers it.
 		Auf(() => { F.PCBarverkauf.ActivePage = F.TSBarverkaeufe; F.ComBSuche.Text = "KUNDENNAME Barv."; F.ESuchen.Text = "lan"; Taste(F.ESuchen, 13); });
 		Assert.Equal("1|M-7", Auf(() => F.DBGridBarverkaufListe.DataSource.DataSet.RecordCount + "|" + F.DBGridBarverkaufListe.DataSource.DataSet.FieldByName("POLICE").Text));
+		// A sale without a price opens with 0,00.
+		Auf(() => { F.ComBSuche.Text = "DOKUMENTENNUMMER"; F.ESuchen.Text = "N-"; Taste(F.ESuchen, 13); Ereignis(F.DBGridBarverkaufListe, "OnDblClick"); });
+		Assert.Equal("N-9|0,00", Auf(() => F.EBarDokNr.Text + "|" + F.EBarBetrag.Text));
 	}
 
 	[Fact]

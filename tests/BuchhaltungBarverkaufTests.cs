@@ -27,7 +27,8 @@ public class BuchhaltungBarverkaufTests : IClassFixture<NeueDatenbank>
 	public void BarverkaufPerDokumentennummerBezahlen()
 	{
 		Sql("insert into \"BANK\" (\"BANK_ID_PK\",\"BANKNAME\",\"SALDO\",\"KONTOART_ID_FK\",\"BANK_ANZEIGEN\") values ('40','AAE Barbank',0,'2','')",
-			"insert into \"VORGANG_BARVERKAUF\" (\"BARVERKAUF_ID_PK\",\"POLICE\",\"BEZEICHNUNG\",\"PREIS\",\"ANZAHLUNG\",\"RESTZAHLUNG\",\"DATUM\") values (40,'F6-1','Fähre Kiel',120,0,120,'01.03.2024')");
+			"insert into \"VORGANG_BARVERKAUF\" (\"BARVERKAUF_ID_PK\",\"POLICE\",\"BEZEICHNUNG\",\"PREIS\",\"ANZAHLUNG\",\"RESTZAHLUNG\",\"DATUM\") values (40,'F6-1','Fähre Kiel',120,0,120,'01.03.2024')",
+			"insert into \"VORGANG_BARVERKAUF\" (\"BARVERKAUF_ID_PK\",\"POLICE\",\"BEZEICHNUNG\",\"PREIS\",\"ANZAHLUNG\",\"DATUM\") values (39,'F6-0','Fähre Sylt',70,0,'01.03.2024')");
 		NeueAuszugszeile("AAE Barbank");
 		Auf(() =>
 		{
@@ -36,6 +37,9 @@ public class BuchhaltungBarverkaufTests : IClassFixture<NeueDatenbank>
 		});
 		Assert.Equal(new[] { "Dokumentennummer nicht vorhanden!" }, Meldungen);
 		Assert.Equal("", Auf(() => F.EAuszugDocumentNR.Text));
+		// A sale without a remaining amount shows it as 0,00.
+		Auf(() => { F.EAuszugDocumentNR.Text = "F6-0"; Ereignis(F.EAuszugDocumentNR, "OnExit"); });
+		Assert.Equal("0,00|0,00|70,00", Auf(() => F.EAuszugZahlung.Text + "|" + F.EAuszugRestzahlung.Text + "|" + F.EAuszugReisepreis.Text));
 
 		Auf(() =>
 		{

@@ -270,4 +270,39 @@ public class EponTests
             Assert.Equal("00 01 00 00 BC C1 00 7E ", Get<TextBox>(form, "TB_Rx").Text);
         });
     }
+
+    // A lost reply and replies with a wrong checksum are asked for again, and each reading that
+    // comes through starts its own count of tries.
+    [Fact]
+    public void EponNewMeterAsksAgainAfterLostOrBadReplies()
+    {
+        OnOwnThread(form =>
+        {
+            const string identity = "00 01 00 00 10 00 00 11", read1 = "00 01 00 00 19 00 01 1B", read2 = "00 01 00 00 19 00 02 1C", read3 = "00 01 00 00 19 00 03 1D";
+            var asked = new List<string>();
+            Meter(form, command =>
+            {
+                int times;
+                lock (asked) { asked.Add(command); times = asked.Count(c => c == command); }
+                if (command == identity)
+                    return "3F 00 70 00 00 00 00 AF";
+                if (command == read1)
+                    return times == 1 ? null : times < 4 ? "00 01 00 00 BC C1 00 7F" : "00 01 00 00 BC C1 00 7E";
+                if (command == read2)
+                    return times < 3 ? "00 01 00 00 BC C2 00 7E" : "00 01 00 00 BC C2 00 7F";
+                return null;
+            });
+            typeof(SOLNORIA).GetField("m_RxHex", Own).SetValue(form, new int[24000]);
+            typeof(SOLNORIA).GetField("m_LastCmd", Own).SetValue(form, identity);
+            form.SendCommand(identity);
+            Get<System.Windows.Forms.Timer>(form, "TimerNew").Enabled = true;
+            for (int i = 0; i < 200 && Get<TextBox>(form, "TB_Tx").Text != read3; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Get<SerialPort>(form, "m_SerialPort").Close();
+            lock (asked) Assert.Equal(new[] { identity, read1, read1, read1, read1, read2, read2, read2, read3 }, asked);
+        });
+    }
 }

@@ -109,6 +109,11 @@ public class StatistikTests : IClassFixture<StatistikDaten>
 		Assert.Equal(19, Auf(() => F.LBStatistikAuswertungen.Count));
 		Assert.Equal("Parameter IATA Liste", Auf(() => F.GBStatistikParameterAuswertungen.Caption));
 		Assert.True(Auf(() => F.PStatistikParameterAbreiseliste_Ankunftsliste.Visible && !F.EStatistikDatum.Visible));
+		// The fee reports hide the booking type choice; the trip type report after them offers it again.
+		Auf(() => Waehlen("Umsätze", "Umsatz Serviceentgelt nach Reisedatum"));
+		Assert.False(Auf(() => F.CBStatistikBuchungsart.Visible));
+		Auf(() => Waehlen("Umsätze", "Umsatz Reisetyp nach Reisedatum"));
+		Assert.True(Auf(() => F.PStatistikParameterBuchungsarten.Visible && F.LStatistikBuchungsart.Visible && F.CBStatistikBuchungsart.Visible));
 
 		Auf(() => Waehlen("Kassen", "Erfassungsprotokoll Kassen"));
 		Assert.Equal("Kasse\r\n", Auf(() => F.CBBank.Items.Text));
@@ -186,6 +191,16 @@ public class StatistikTests : IClassFixture<StatistikDaten>
 
 		Auf(() => Tippen(F.EStatistikVon, "1.2.24"));
 		Assert.Equal("01.02.2024", Auf(() => F.EStatistikVon.Text));
+		string jahr = DateTime.Today.Year.ToString();
+		foreach (var (eingabe, datum) in new[] { ("12.5.2007", "12.05.2007"), ("1.05", "01.05." + jahr), ("1.05.07", "01.05.2007"), ("1.5.2007", "01.05.2007") })
+			Assert.Equal(datum, Auf(() => { Tippen(F.EStatistikVon, eingabe); return F.EStatistikVon.Text; }));
+
+		// While typing, a one-digit month is a month and a four-digit year stays as it is.
+		Auf(() => { F.EStatistikVon.Text = "1.5"; Taste(F.EStatistikVon, 53); });
+		Assert.Equal("1.5", Auf(() => F.EStatistikVon.Text));
+		Auf(() => { F.EStatistikVon.Text = "1.5.2007"; Taste(F.EStatistikVon, 55); });
+		Assert.Equal("1.5.2007", Auf(() => F.EStatistikVon.Text));
+		Assert.DoesNotContain("Monat überprüfen!", Meldungen);
 	}
 
 	[Fact]

@@ -89,6 +89,11 @@ public class VorgangLeistungTests : IClassFixture<NeueDatenbank>
 			Auf(() => { F.PCVorgangsverwaltung.ActivePage = F.TSLeistungen; F.PCVorgangsverwaltung.ActivePage = F.TSLeistung; });
 		// Showing a service writes its total back; without a VAT box ticked it stays the price times the count.
 		Assert.Equal("0", Wert("select count(*) from VORGANG_LEISTUNGEN where VORGANG_ID_FK='000070' and PREIS1<>PREIS*ANZAHL_ZIMMER"));
+		// A sort picked while a service is shown re-sorts the booking's service list.
+		Sql("insert into \"VORGANG_LEISTUNGEN\" (\"VORGANG_LEISTUNGEN_ID_PK\",\"VORGANG_ID_FK\",\"LEISTUNG_ID_FK\",\"PREIS1\",\"PREIS\",\"ANZAHL_ZIMMER\") values ('000001','000070','8',5,5,1)");
+		Auf(() => { F.ComBSuche.Text = "PREIS"; Ereignis(F.ComBSuche, "OnSelect"); });
+		Assert.Equal("5", Auf(() => F.DBGridVorgangLeistungen.DataSource.DataSet.FieldByName("PREIS1").Text));
+		Sql("delete from \"VORGANG_LEISTUNGEN\" where \"VORGANG_LEISTUNGEN_ID_PK\"='000001'");
 	}
 
 	/// <summary>The default printer is the PDF printer of db/setup.sh: cups-pdf writes the page to $HOME/PDF.</summary>

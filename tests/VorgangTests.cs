@@ -186,6 +186,13 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 
 		Assert.Equal("Leistung wirklich löschen?", MitMessageBox(WF.DialogResult.No, () => Ereignis(F.ILoeschen)));
 		Assert.Equal("1", Wert("select count(*) from VORGANG_LEISTUNGEN"));
+		// A service that still has a traveller is refused and keeps its traveller.
+		Sql("insert into \"LEISTUNG_REISENDE\" (\"LEISTUNG_REISENDE_ID_PK\",\"LEISTUNG_ID_FK\",\"VORGANG_ID_FK\",\"NAME1\") values ('1','" + id + "','000050','Berger')");
+		Auf(() => Meldungen.Clear());
+		MitMessageBox(WF.DialogResult.Yes, () => Ereignis(F.ILoeschen));
+		Assert.Equal(new[] { "Leistung kann nicht gelöscht werden!\rReisende sind noch zugeordnet!" }, Meldungen);
+		Assert.Equal("1|1", Wert("select (select count(*) from VORGANG_LEISTUNGEN)||'|'||count(*) from LEISTUNG_REISENDE"));
+		Sql("delete from \"LEISTUNG_REISENDE\"");
 		MitMessageBox(WF.DialogResult.Yes, () => Ereignis(F.ILoeschen));
 		Assert.Equal("0", Wert("select count(*) from VORGANG_LEISTUNGEN"));
 		Assert.Equal("0", Wert("select PREIS from VORGANG_ZAHLUNGEN where VORGANG_ID_FK='000050'"));
@@ -247,6 +254,10 @@ public class VorgangTests : IClassFixture<NeueDatenbank>
 		Assert.Equal("000070", Wert("select list(VORGANG_ID_PK) from VORGANG_ARCHIV"));
 		Assert.Equal("0|1", Wert("select sum(iif(VORGANG_ID_PK='000070',1,0))||'|'||sum(iif(VORGANG_ID_PK='000071',1,0)) from VORGANG"));
 		Assert.Equal(1, Auf(() => Datenmodul.Units.Datenmodul.DataModule1.ADODSVorgangArchivArchiv.RecordCount));
+		// The archive's bookings are found by their travel date.
+		Auf(() => { F.PCVorgangsverwaltung.ActivePage = F.TSVorgaenge; F.RGVorgangArchiv.ItemIndex = 1; F.ComBSuche.Text = "REISEDATUM"; F.ESuchen.Text = "03.05.2020"; Taste(F.ESuchen, 13); });
+		Assert.Equal("1|000070", Auf(() => F.DBGridVorgaenge_Liste.DataSource.DataSet.RecordCount + "|" + F.DBGridVorgaenge_Liste.DataSource.DataSet.FieldByName("VORGANG_ID_PK").Text));
+		Auf(() => F.RGVorgangArchiv.ItemIndex = 0);
 
 		Auf(() => Ereignis(F.BtVorgangWiederherstellen));
 		Assert.Equal("0", Wert("select count(*) from VORGANG_ARCHIV"));

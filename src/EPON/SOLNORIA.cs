@@ -886,6 +886,7 @@ namespace EPON
                     // and the same command is sent again by TimerChkErr.
                     if (CheckSum(Str_RcvData) == ChkSum)  // Check the SOLNORIA check code is correct
                     {
+                        m_ErrCheckTimes = 0;
                         for (j = 0; j < 8; j++)// j means 1-byte of data
                             m_RxHex[j + m_RxBytes] = tempHex[j];
 
@@ -977,7 +978,7 @@ namespace EPON
             else
             {
                 // m_ErrCheckTimes is shared with TimerChkErr. Resends stop once it reaches
-                // MAX_ERRRESEND, and the shown code never resets it.
+                // MAX_ERRRESEND in a row; a good data frame resets it.
                 if (++m_ErrCheckTimes < MAX_ERRRESEND)
                 {
                     TB_Rx.Text = "";
@@ -985,6 +986,7 @@ namespace EPON
                     SendCommand(m_LastCmd);
                     m_bReceived = false;
                     TimerRxErr.Enabled = true;
+                    TimerNew.Enabled = true;
                 }
             }
         }
@@ -1029,7 +1031,7 @@ namespace EPON
 
         /// <summary>
         /// Resends the last command after a checksum failure, while the shared error count is under
-        /// MAX_ERRRESEND.
+        /// MAX_ERRRESEND, and lets TimerNew read the reply.
         /// </summary>
         private void TimerChkErr_Tick(object sender, EventArgs e)
         {
@@ -1039,7 +1041,7 @@ namespace EPON
                 TB_Rx.Text = "";
                 TB_Tx.Text = m_LastCmd;
                 SendCommand(m_LastCmd);
-                TimerChkErr.Enabled = true;
+                TimerNew.Enabled = true;
             }
         }
 
@@ -1058,6 +1060,7 @@ namespace EPON
             cb_port.Enabled = false; //forbid user changing port in the middle of reading
             // The watchdog runs for the whole transfer and restarts it if nothing arrives.
             TimerRxErr.Enabled = true;
+            m_bReceived = false;
             m_RxBytes = 0;
             // PB_Rx.Minimum is 1, so 1 is the lowest accepted value. 0 would throw.
             PB_Rx.Value = 1;

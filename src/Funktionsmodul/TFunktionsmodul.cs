@@ -74,8 +74,8 @@ namespace Funktionsmodul {
 					Test = Borland.Delphi.Units.System.Pos(".", SysUtils.Trim(Datum));
 					string tmpMonat = temp.Substring(Test);
 					// A month above "12" trims the input back to its first three characters so the
-					// user can retype the month.
-					if ( String.Compare(tmpMonat, "12") > 0 ) {
+					// user can retype the month. A one-digit month, as in "1.5", counts as "05".
+					if ( String.Compare(tmpMonat.PadLeft(2, '0'), "12") > 0 ) {
 						Dialogs.ShowMessage("Monat überprüfen!");
 						result = temp.Substring(0, 3);
 						return result;
@@ -224,11 +224,11 @@ namespace Funktionsmodul {
 				if ( DatumLaenge == 8 ) {
 					string temp = SysUtils.Trim(Datum);
 					Test = Borland.Delphi.Units.System.Pos(".", SysUtils.Trim(Datum));
-					// The seventh character is the first digit of the year; a leading "0" counts
-					// as a short year and gets the century prefix, e.g. "12.05.07" becomes
-					// "12.05.2007".
+					// In the dd.mm.yy form the seventh character is the first digit of the year; a
+					// leading "0" counts as a short year and gets the century prefix, e.g.
+					// "12.05.07" becomes "12.05.2007". "1.5.2007" is left as it is.
 					string tmpMonat = temp.Substring(6, 1);
-					if ( String.Compare(tmpMonat, "0") == 0 )
+					if ( Test == 3 && String.Compare(tmpMonat, "0") == 0 )
 						temp = temp.Substring(0, 5) + "." + Jahrestring + temp.Substring(6, 2);
 					result = temp;
 				}
@@ -299,6 +299,11 @@ namespace Funktionsmodul {
 								Jahr = Jahrestring + temp.Substring(6, 2);
 								temp = Tag + "." + Monat + "." + Jahr;
 								break;
+							case 9:
+								Monat = "0" + temp.Substring(3, 1);
+								Jahr = temp.Substring(5, 4);
+								temp = Tag + "." + Monat + "." + Jahr;
+								break;
 							default:
 								Monat = temp.Substring(3, 2);
 								Jahr = temp.Substring(6, 4);
@@ -322,9 +327,24 @@ namespace Funktionsmodul {
 								Jahr = SysUtils.IntToStr(JahreintAktuell);
 								temp = Tag + "." + Monat + "." + Jahr;
 								break;
+							case 4:
+								Monat = temp.Substring(2, 2);
+								Jahr = SysUtils.IntToStr(JahreintAktuell);
+								temp = Tag + "." + Monat + "." + Jahr;
+								break;
 							case 6:
 								Monat = "0" + temp.Substring(2, 1);
 								Jahr = Jahrestring + temp.Substring(4, 2);
+								temp = Tag + "." + Monat + "." + Jahr;
+								break;
+							case 7:
+								Monat = temp.Substring(2, 2);
+								Jahr = Jahrestring + temp.Substring(5, 2);
+								temp = Tag + "." + Monat + "." + Jahr;
+								break;
+							case 8:
+								Monat = "0" + temp.Substring(2, 1);
+								Jahr = temp.Substring(4, 4);
 								temp = Tag + "." + Monat + "." + Jahr;
 								break;
 							case 9:
@@ -333,8 +353,6 @@ namespace Funktionsmodul {
 								temp = Tag + "." + Monat + "." + Jahr;
 								break;
 							default:
-								// Default offsets assume a two-digit day, yet the day here has one
-								// digit, so the month and year are taken one place further on.
 								Monat = temp.Substring(3, 2);
 								Jahr = temp.Substring(6, 4);
 								if ( String.Compare(Jahr, "1900") < 0 )

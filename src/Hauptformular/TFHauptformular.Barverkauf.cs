@@ -361,9 +361,8 @@ namespace Hauptformular
           EBarKonto1_3.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f" , new Object[]{Borland.Vcl.Units.SysUtils.StrToFloat("0,00")}));
         }
         EBarBezeichnung.Text = Borland.Vcl.Units.SysUtils.Trim(DBGridBarverkaufListe.get_Fields(4).Text);
-        // Column 5 must parse as a number. An empty cell makes StrToFloat raise before the check
-        // below runs.
-        EBarBetrag.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f" , new Object[]{Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(DBGridBarverkaufListe.get_Fields(5).Text))}));
+        // An empty amount in column 5 counts as 0.
+        EBarBetrag.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f" , new Object[]{Borland.Vcl.Units.SysUtils.StrToFloatDef(Borland.Vcl.Units.SysUtils.Trim(DBGridBarverkaufListe.get_Fields(5).Text), 0)}));
         if (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(EBarBetrag.Text) , "") == 0)
         {
           EBarBetrag.Text = "0";

@@ -533,9 +533,10 @@ public partial class TFHauptformular: TForm {
                 ELeistung_ID.Text = Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.Fields[2].Text);
             }
 
-            // Resolves the service type ID to its name and keeps the ID in a separate field.
+            // Resolves the service type ID to its name and keeps the ID in a separate field. A
+            // type of 0 or blank clears both.
             if (!string.IsNullOrEmpty(Borland.Vcl.Units.SysUtils.
-              Trim(Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.Fields[3].Text)) || Borland.Vcl.
+              Trim(Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.Fields[3].Text)) && Borland.Vcl.
               Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADODVorgangLeistungDetail.Fields[3].Text) != "0") {
                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
                 Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();

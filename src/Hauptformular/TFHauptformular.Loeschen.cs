@@ -282,15 +282,8 @@ if (this.Leistung_Liste == true || this.Vorgang_Leistung == true)
 
       // ADOQAllgemain is one shared query object. Every step clears its SQL and sets its
       // parameters again, so the statements must stay strictly in this sequence.
-      TADOQuery LeistungLoeschen = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain;
-      TStrings ReisendeSQL = LeistungLoeschen.SQL;
-      ReisendeSQL.Clear();
-      ReisendeSQL.Add(@"Delete from ""LEISTUNG_REISENDE"" where ""LEISTUNG_ID_FK""=:LEISTUNG_ID");
-      LeistungLoeschen.Parameters.ParamByName("LEISTUNG_ID").Value = Leistung_ID;
-      LeistungLoeschen.ExecSQL();
-
-      // Counts the traveller rows still linked to the service after the delete above. The service
-      // row itself is removed only when this count is zero.
+      // Counts the traveller rows linked to the service. The service row itself is removed only
+      // when this count is zero.
       Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
       Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
       Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add(@"Select * from ""LEISTUNG_REISENDE"" where ");
@@ -299,15 +292,8 @@ if (this.Leistung_Liste == true || this.Vorgang_Leistung == true)
       Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = true;
       WAnzahl_Leistung_Reisende = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.RecordCount;
 
-      TADOQuery LeistungServiceLoeschen = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain;
-      TStrings ServiceSQL = LeistungServiceLoeschen.SQL;
-      ServiceSQL.Clear();
-      ServiceSQL.Add(@"Delete from ""VORGANG_SERVICE_RELATION"" where ""LEISTUNG_ID_FK""=:LEISTUNG_ID");
-      LeistungServiceLoeschen.Parameters.ParamByName("LEISTUNG_ID").Value = Leistung_ID;
-      LeistungServiceLoeschen.ExecSQL();
-
-      // Counts the remaining service-fee links the same way. Both counts must be zero before
-      // VORGANG_LEISTUNGEN is touched.
+      // Counts the service-fee links the same way. Both counts must be zero before anything is
+      // deleted.
       Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Active = false;
       Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Clear();
       Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.SQL.Add(@"Select * from  ""VORGANG_SERVICE_RELATION"" where ""LEISTUNG_ID_FK""=:LEISTUNG_ID");
@@ -317,6 +303,20 @@ if (this.Leistung_Liste == true || this.Vorgang_Leistung == true)
 
       if (WAnzahl_Leistung_Reisende == 0 && WAnzahl_Leistung_Service == 0)
       {
+        TADOQuery LeistungLoeschen = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain;
+        TStrings ReisendeSQL = LeistungLoeschen.SQL;
+        ReisendeSQL.Clear();
+        ReisendeSQL.Add(@"Delete from ""LEISTUNG_REISENDE"" where ""LEISTUNG_ID_FK""=:LEISTUNG_ID");
+        LeistungLoeschen.Parameters.ParamByName("LEISTUNG_ID").Value = Leistung_ID;
+        LeistungLoeschen.ExecSQL();
+
+        TADOQuery LeistungServiceLoeschen = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain;
+        TStrings ServiceSQL = LeistungServiceLoeschen.SQL;
+        ServiceSQL.Clear();
+        ServiceSQL.Add(@"Delete from ""VORGANG_SERVICE_RELATION"" where ""LEISTUNG_ID_FK""=:LEISTUNG_ID");
+        LeistungServiceLoeschen.Parameters.ParamByName("LEISTUNG_ID").Value = Leistung_ID;
+        LeistungServiceLoeschen.ExecSQL();
+
         TADOQuery VorgangLeistungenLoeschen = Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain;
         TStrings LeistungenSQL = VorgangLeistungenLoeschen.SQL;
         LeistungenSQL.Clear();

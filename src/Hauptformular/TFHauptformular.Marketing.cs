@@ -236,8 +236,8 @@ namespace Hauptformular
 					Defektfeststellung = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] { Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(0).Text)) }));
 					EAuszugReisepreis.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] { Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(Defektfeststellung)) }));
 					// The payment field is preset with the remaining amount (RESTZAHLUNG, field
-					// 3).
-					EAuszugZahlung.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] { Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text)) }));
+					// 3); an empty one counts as 0.
+					EAuszugZahlung.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] { Borland.Vcl.Units.SysUtils.StrToFloatDef(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text), 0) }));
 					// Only the exact text "0" counts as fully paid. In that case the received
 					// amount equals the full price. Any other text, including "0,00" or an empty
 					// value, takes the down payment (field 2) and gets the other colour.
@@ -255,7 +255,7 @@ namespace Hauptformular
 					// Income is the default. It is switched to Ausgaben below only when the
 					// remaining amount is negative.
 					ComBAuszugArt.Text = "Einnahmen";
-					EAuszugRestzahlung.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] { Borland.Vcl.Units.SysUtils.StrToFloat(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text)) }));
+					EAuszugRestzahlung.Text = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.Format("%10.2f", new object[] { Borland.Vcl.Units.SysUtils.StrToFloatDef(Borland.Vcl.Units.SysUtils.Trim(Datenmodul.Units.Datenmodul.DataModule1.ADOQAllgemain.Fields.get_Fields(3).Text), 0) }));
 					Volt_oder_Min = "0";
 					// A remaining amount is treated like a typed payment. A negative value loses
 					// its sign and flips the type to Ausgaben, in the same way as in

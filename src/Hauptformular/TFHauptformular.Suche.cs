@@ -1299,9 +1299,7 @@ namespace Hauptformular
                                 {
                                     if (RGVorgangArchiv.ItemIndex == 1)
                                     {
-                                        // The archive branch does not switch DSProc_VORGAN_LISTE,
-                                        // so the grid keeps showing whichever procedure it was
-                                        // last bound to.
+                                        Datenmodul.Units.Datenmodul.DataModule1.DSProc_VORGAN_LISTE.DataSet = Datenmodul.Units.Datenmodul.DataModule1.ADOStoredProc_VORGANG_SUCHE_REISEDATUM_A;
                                         Datenmodul.Units.Datenmodul.DataModule1.ADOStoredProc_VORGANG_SUCHE_REISEDATUM_A.Active = false;
                                         Datenmodul.Units.Datenmodul.DataModule1.ADOStoredProc_VORGANG_SUCHE_REISEDATUM_A.Parameters.ParamByName(paramInhalt1).Value = SysUtils.DateToStr(datumVon);
                                         Datenmodul.Units.Datenmodul.DataModule1.ADOStoredProc_VORGANG_SUCHE_REISEDATUM_A.Parameters.ParamByName(paramInhalt2).Value = SysUtils.DateToStr(datum);

@@ -158,7 +158,7 @@ namespace Hauptformular
 	
 
 			//*LEISTUNG*
-			if(Leistung_Liste == LokKonstante_7)
+			if(Leistung_Liste == LokKonstante_7 || Vorgang_Leistung == LokKonstante_7)
 			{
 				if(Leistung_Liste == LokKonstante_7)
 				{

@@ -177,6 +177,10 @@ namespace StatistikAuswertungen
 		/// </summary>
 		public void StatistikAuswertungenAnzeigen()
 		{
+			// Only the service fee reports hide the label and the list of the booking type panel,
+			// so every report shows them again first.
+			Hauptformular.Units.Hauptformular.FHauptformular.LStatistikBuchungsart.Visible = true;
+			Hauptformular.Units.Hauptformular.FHauptformular.CBStatistikBuchungsart.Visible = true;
 			// Each branch compares the selected text with a literal using an exact ordinal
 			// comparison. A report text added in StatistikHauptbereicheAnzeigen without an
 			// identical literal here leaves the page unchanged.
