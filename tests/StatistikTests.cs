@@ -192,7 +192,7 @@ public class StatistikTests : IClassFixture<StatistikDaten>
 		Auf(() => Tippen(F.EStatistikVon, "1.2.24"));
 		Assert.Equal("01.02.2024", Auf(() => F.EStatistikVon.Text));
 		string jahr = DateTime.Today.Year.ToString();
-		foreach (var (eingabe, datum) in new[] { ("12.5.2007", "12.05.2007"), ("1.05", "01.05." + jahr), ("1.05.07", "01.05.2007"), ("1.5.2007", "01.05.2007") })
+		foreach (var (eingabe, datum) in new[] { ("12.5.2007", "12.05.2007"), ("12.5.07", "12.05.2007"), ("1.05", "01.05." + jahr), ("1.05.07", "01.05.2007"), ("1.5.2007", "01.05.2007") })
 			Assert.Equal(datum, Auf(() => { Tippen(F.EStatistikVon, eingabe); return F.EStatistikVon.Text; }));
 
 		// While typing, a one-digit month is a month and a four-digit year stays as it is.

@@ -294,6 +294,11 @@ namespace Funktionsmodul {
 								Jahr = SysUtils.IntToStr(JahreintAktuell);
 								temp = Tag + "." + Monat + "." + Jahr;
 								break;
+							case 7:
+								Monat = "0" + temp.Substring(3, 1);
+								Jahr = Jahrestring + temp.Substring(5, 2);
+								temp = Tag + "." + Monat + "." + Jahr;
+								break;
 							case 8:
 								Monat = temp.Substring(3, 2);
 								Jahr = Jahrestring + temp.Substring(6, 2);
