@@ -237,9 +237,24 @@ public class EponTests
         }) { IsBackground = true }.Start();
     }
 
+    // Starts where ReadNewSOLNORIA leaves a new meter, the identity query sent, and lets the form's
+    // timers run until it sends the command last, for at most ticks times 10 ms; then the port closes.
+    static void ReadUntil(SOLNORIA form, string identity, string last, int ticks)
+    {
+        typeof(SOLNORIA).GetField("m_RxHex", Own).SetValue(form, new int[24000]);
+        typeof(SOLNORIA).GetField("m_LastCmd", Own).SetValue(form, identity);
+        form.SendCommand(identity);
+        Get<System.Windows.Forms.Timer>(form, "TimerNew").Enabled = true;
+        for (int i = 0; i < ticks && Get<TextBox>(form, "TB_Tx").Text != last; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+        Get<SerialPort>(form, "m_SerialPort").Close();
+    }
+
     // The meter answers a read it lost with its re-connect frame (CMD_RPT): the tool asks for the
-    // same reading again and stores only the reading. It starts where ReadNewSOLNORIA leaves it,
-    // the identity query sent.
+    // same reading again and stores only the reading.
     [Fact]
     public void EponNewMeterAsksAgainAfterReconnect()
     {
@@ -256,16 +271,7 @@ public class EponTests
                     return asked.Count(c => c == read1) == 1 ? "00 01 00 00 00 02 00 03" : "00 01 00 00 BC C1 00 7E";
                 return null;
             });
-            typeof(SOLNORIA).GetField("m_RxHex", Own).SetValue(form, new int[24000]);
-            typeof(SOLNORIA).GetField("m_LastCmd", Own).SetValue(form, identity);
-            form.SendCommand(identity);
-            Get<System.Windows.Forms.Timer>(form, "TimerNew").Enabled = true;
-            for (int i = 0; i < 300 && Get<TextBox>(form, "TB_Tx").Text != read2; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Get<SerialPort>(form, "m_SerialPort").Close();
+            ReadUntil(form, identity, read2, 300);
             lock (asked) Assert.Equal(new[] { identity, read1, read1, read2 }, asked);
             Assert.Equal("00 01 00 00 BC C1 00 7E ", Get<TextBox>(form, "TB_Rx").Text);
         });
@@ -292,16 +298,7 @@ public class EponTests
                     return times < 3 ? "00 01 00 00 BC C2 00 7E" : "00 01 00 00 BC C2 00 7F";
                 return null;
             });
-            typeof(SOLNORIA).GetField("m_RxHex", Own).SetValue(form, new int[24000]);
-            typeof(SOLNORIA).GetField("m_LastCmd", Own).SetValue(form, identity);
-            form.SendCommand(identity);
-            Get<System.Windows.Forms.Timer>(form, "TimerNew").Enabled = true;
-            for (int i = 0; i < 200 && Get<TextBox>(form, "TB_Tx").Text != read3; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Get<SerialPort>(form, "m_SerialPort").Close();
+            ReadUntil(form, identity, read3, 200);
             lock (asked) Assert.Equal(new[] { identity, read1, read1, read1, read1, read2, read2, read2, read3 }, asked);
         });
     }
