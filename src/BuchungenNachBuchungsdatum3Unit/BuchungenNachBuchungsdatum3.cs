@@ -10,8 +10,7 @@ namespace BuchungenNachBuchungsdatum3Unit
     /// every setter below ignores its value.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("BuchungenNachBuchungsdatum3Unit")]
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
-    public class CachedBuchungenNachBuchungsdatum3 : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
+    public partial class CachedBuchungenNachBuchungsdatum3 : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
 
         public CachedBuchungenNachBuchungsdatum3() : base()
@@ -90,7 +89,7 @@ namespace BuchungenNachBuchungsdatum3Unit
     /// sections and two parameters.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("BuchungenNachBuchungsdatum3Unit")]
-    public class BuchungenNachBuchungsdatum3 : CrystalDecisions.CrystalReports.Engine.ReportClass
+    public partial class BuchungenNachBuchungsdatum3 : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
 
         public BuchungenNachBuchungsdatum3() : base()

@@ -16,7 +16,7 @@ namespace BuchungenNachBuchungsdatum3Unit
 	/// Bookings grouped by booking date. The viewer uses CachedBuchungenNachBuchungsdatum3; keep
 	/// the names paired.
 	/// </summary>
-	public class BuchungenNachBuchungsdatum3 : ReportClass
+	public partial class BuchungenNachBuchungsdatum3 : ReportClass
 	{
 	}
 }

@@ -9,9 +9,8 @@ namespace BuchungenNachReisedatumUnit
     /// Viewer-facing component for BuchungenNachReisedatum. It creates the report on demand and
     /// reports fixed cache settings.
     /// </summary>
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     [Borland.Delphi.TUnitNameAttribute("BuchungenNachReisedatumUnit")]
-    public class CachedBuchungenNachReisedatum : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
+    public partial class CachedBuchungenNachReisedatum : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
         public CachedBuchungenNachReisedatum() : base()
         {
@@ -89,7 +88,7 @@ namespace BuchungenNachReisedatumUnit
     /// sections, two more than the other reports in this set.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("BuchungenNachReisedatumUnit")]
-    public class BuchungenNachReisedatum : CrystalDecisions.CrystalReports.Engine.ReportClass
+    public partial class BuchungenNachReisedatum : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         public BuchungenNachReisedatum() : base()
         {

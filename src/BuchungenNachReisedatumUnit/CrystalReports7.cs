@@ -16,7 +16,7 @@ namespace BuchungenNachReisedatumUnit
 	/// Bookings grouped by travel date. The viewer uses CachedBuchungenNachReisedatum as its cached
 	/// wrapper.
 	/// </summary>
-	public class BuchungenNachReisedatum : ReportClass
+	public partial class BuchungenNachReisedatum : ReportClass
 	{
 	}
 }

@@ -15,7 +15,7 @@ namespace IATAListeUnit
 	/// <summary>
 	/// Airline ticket (IATA) list report. The viewer uses CachedIATAListe as its cached wrapper.
 	/// </summary>
-	public class IATAListe : ReportClass
+	public partial class IATAListe : ReportClass
 	{
 	}
 }

@@ -13,7 +13,7 @@ namespace IATAListeUnit
     /// Cache wrapper the report server uses to create and cache IATAListe. Its settings are fixed:
     /// every setter discards the value it is given, so assigning a property changes nothing.
     /// </summary>
-    [ToolboxBitmap(typeof(ExportOptions), "report.bmp"), TUnitName("IATAListeUnit")]
+    [TUnitName("IATAListeUnit")]
     public partial class CachedIATAListe : Component, ICachedReport
     {
         public CachedIATAListe()
@@ -92,7 +92,7 @@ namespace IATAListeUnit
         }
     }
     [TUnitName("IATAListeUnit")]
-    public class IATAListe : CrystalDecisions.CrystalReports.Engine.ReportClass
+    public partial class IATAListe : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         public IATAListe()
         {

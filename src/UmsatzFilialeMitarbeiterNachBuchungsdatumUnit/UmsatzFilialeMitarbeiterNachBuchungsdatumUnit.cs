@@ -7,8 +7,7 @@ namespace UmsatzFilialeMitarbeiterNachBuchungsdatumUnit
     /// ICachedReport so a caching host can ask it for report instances on demand.
     /// </summary>
     [global::Borland.Delphi.TUnitNameAttribute(@"UmsatzFilialeMitarbeiterNachBuchungsdatumUnit")]
-    [global::System.Drawing.ToolboxBitmapAttribute(typeof(global::CrystalDecisions.Shared.ExportOptions), @"report.bmp")]
-    public class CachedUmsatzFilialeMitarbeiterNachBuchungsdatum : global::System.ComponentModel.Component, global::CrystalDecisions.ReportSource.ICachedReport
+    public partial class CachedUmsatzFilialeMitarbeiterNachBuchungsdatum : global::System.ComponentModel.Component, global::CrystalDecisions.ReportSource.ICachedReport
     {
         public CachedUmsatzFilialeMitarbeiterNachBuchungsdatum()
         {
@@ -90,7 +89,7 @@ namespace UmsatzFilialeMitarbeiterNachBuchungsdatumUnit
     /// positional sections as the travel-date report but only two parameters.
     /// </summary>
     [global::Borland.Delphi.TUnitNameAttribute(@"UmsatzFilialeMitarbeiterNachBuchungsdatumUnit")]
-    public class UmsatzFilialeMitarbeiterNachBuchungsdatum : global::CrystalDecisions.CrystalReports.Engine.ReportClass
+    public partial class UmsatzFilialeMitarbeiterNachBuchungsdatum : global::CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         public UmsatzFilialeMitarbeiterNachBuchungsdatum()
         {

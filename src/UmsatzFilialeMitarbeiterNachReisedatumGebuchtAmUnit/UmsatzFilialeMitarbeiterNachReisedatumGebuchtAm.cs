@@ -8,7 +8,7 @@ namespace UmsatzFilialeMitarbeiterNachReisedatumGebuchtAmUnit
     /// keeps the same order.
     /// </summary>
     [global::Borland.Delphi.TUnitNameAttribute(@"UmsatzFilialeMitarbeiterNachReisedatumGebuchtAmUnit")]
-    public class UmsatzFilialeMitarbeiterNachReisedatumGebuchtAm : global::CrystalDecisions.CrystalReports.Engine.ReportClass
+    public partial class UmsatzFilialeMitarbeiterNachReisedatumGebuchtAm : global::CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         public UmsatzFilialeMitarbeiterNachReisedatumGebuchtAm()
         {

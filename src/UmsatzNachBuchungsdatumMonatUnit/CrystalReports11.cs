@@ -16,7 +16,7 @@ namespace UmsatzNachBuchungsdatumMonatUnit
 	/// Revenue per month by booking date. The viewer uses CachedUmsatzNachBuchungsdatumMonat as its
 	/// cached wrapper.
 	/// </summary>
-	public class UmsatzNachBuchungsdatumMonat : ReportClass
+	public partial class UmsatzNachBuchungsdatumMonat : ReportClass
 	{
 	}
 }

@@ -14,7 +14,7 @@ namespace UmsatzNachBuchungsdatumMonatUnit
     /// always false, and CacheTimeOut always the default. Values assigned to any of them are
     /// discarded.
     /// </summary>
-    [ToolboxBitmap(typeof(ExportOptions), "report.bmp"), TUnitName("UmsatzNachBuchungsdatumMonatUnit")]
+    [TUnitName("UmsatzNachBuchungsdatumMonatUnit")]
     public partial class CachedUmsatzNachBuchungsdatumMonat : Component, ICachedReport
     {
         public CachedUmsatzNachBuchungsdatumMonat()
@@ -89,7 +89,7 @@ namespace UmsatzNachBuchungsdatumMonatUnit
         }
     }
     [TUnitName("UmsatzNachBuchungsdatumMonatUnit")]
-    public class UmsatzNachBuchungsdatumMonat : CrystalDecisions.CrystalReports.Engine.ReportClass
+    public partial class UmsatzNachBuchungsdatumMonat : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         public UmsatzNachBuchungsdatumMonat()
         {

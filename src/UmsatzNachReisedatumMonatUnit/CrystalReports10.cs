@@ -16,7 +16,7 @@ namespace UmsatzNachReisedatumMonatUnit
 	/// Revenue per month by travel date. The viewer uses CachedUmsatzNachReisedatumMonat as its
 	/// cached wrapper.
 	/// </summary>
-	public class UmsatzNachReisedatumMonat : ReportClass
+	public partial class UmsatzNachReisedatumMonat : ReportClass
 	{
 	}
 }

@@ -13,7 +13,7 @@ namespace UmsatzNachReisedatumMonatUnit
     /// Cache wrapper for UmsatzNachReisedatumMonat. Caching is always on, logon info is never
     /// shared, and the timeout is the default one. All setters drop their value.
     /// </summary>
-    [ToolboxBitmap(typeof(ExportOptions), "report.bmp"), TUnitName("UmsatzNachReisedatumMonatUnit")]
+    [TUnitName("UmsatzNachReisedatumMonatUnit")]
     public partial class CachedUmsatzNachReisedatumMonat : Component, ICachedReport
     {
         public CachedUmsatzNachReisedatumMonat()
@@ -90,7 +90,7 @@ namespace UmsatzNachReisedatumMonatUnit
     }
 
     [TUnitName("UmsatzNachReisedatumMonatUnit")]
-    public class UmsatzNachReisedatumMonat : CrystalDecisions.CrystalReports.Engine.ReportClass
+    public partial class UmsatzNachReisedatumMonat : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
         public UmsatzNachReisedatumMonat()
         {

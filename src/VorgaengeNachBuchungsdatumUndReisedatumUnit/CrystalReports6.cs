@@ -16,7 +16,7 @@ namespace VorgaengeNachBuchungsdatumUndReisedatumUnit
 	/// Transactions by booking date and travel date. The viewer uses
 	/// CachedVorgaengeNachBuchungsdatumUndReisedatum as the cached wrapper.
 	/// </summary>
-	public class VorgaengeNachBuchungsdatumUndReisedatum : ReportClass
+	public partial class VorgaengeNachBuchungsdatumUndReisedatum : ReportClass
 	{
 	}
 }

@@ -9,9 +9,8 @@ namespace VorgaengeNachBuchungsdatumUndReisedatumUnit
     /// Component that report viewers hold in place of the report itself. It hands out report
     /// instances through CreateReport and tells the cache how to treat them.
     /// </summary>
-    [System.Drawing.ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     [Borland.Delphi.TUnitNameAttribute("VorgaengeNachBuchungsdatumUndReisedatumUnit")]
-    public class CachedVorgaengeNachBuchungsdatumUndReisedatum : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
+    public partial class CachedVorgaengeNachBuchungsdatumUndReisedatum : System.ComponentModel.Component, CrystalDecisions.ReportSource.ICachedReport
     {
 
         public CachedVorgaengeNachBuchungsdatumUndReisedatum() : base()
@@ -92,7 +91,7 @@ namespace VorgaengeNachBuchungsdatumUndReisedatumUnit
     /// Typed wrapper over the embedded VorgaengeNachBuchungsdatumUndReisedatum.rpt layout.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("VorgaengeNachBuchungsdatumUndReisedatumUnit")]
-    public class VorgaengeNachBuchungsdatumUndReisedatum : CrystalDecisions.CrystalReports.Engine.ReportClass
+    public partial class VorgaengeNachBuchungsdatumUndReisedatum : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
 
         public VorgaengeNachBuchungsdatumUndReisedatum() : base()

@@ -11,7 +11,7 @@ namespace VorgaengeNachReisedatumUnit
     /// together.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("VorgaengeNachReisedatumUnit")]
-    public class VorgaengeNachReisedatum : CrystalDecisions.CrystalReports.Engine.ReportClass
+    public partial class VorgaengeNachReisedatum : CrystalDecisions.CrystalReports.Engine.ReportClass
     {
 
         public VorgaengeNachReisedatum() : base()
